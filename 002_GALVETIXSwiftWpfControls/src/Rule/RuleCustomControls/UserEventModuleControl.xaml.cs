@@ -1,0 +1,118 @@
+using System;
+using System.Collections.Generic;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Input;
+using GALVETIX.Swift.EL.Enums.GlobalVariable;
+using GALVETIX.Swift.EL.Modules.UserEvents;
+using GALVETIX.Swift.WpfControls.NumericControl;
+using GALVETIX.Swift.WpfControls.Properties;
+
+
+namespace GALVETIX.Swift.WpfControls.Rule.RuleCustomControls
+{
+    /// <summary>
+    /// Логика взаимодействия для UserEventModuleControl.xaml
+    /// </summary>
+    public partial class UserEventModuleControl : UserControl, ISave, IDescription
+    {
+        private readonly SwiftElUserEventModule m_userEventModule;
+
+        /// <summary>
+        /// Parameterless constructor leaves m_userEventModule null, so Save must not be called on
+        /// an instance built this way.
+        /// </summary>
+        public UserEventModuleControl()
+        {
+            InitializeComponent();
+        }
+
+        public UserEventModuleControl(SwiftElUserEventModule rule)
+        {
+            m_userEventModule = rule;
+            // Ensures the action holds at least one time step; an empty list gets one default step
+            // before the controls are built.
+            if (rule.Action.TimeSteps.Count == 0)
+            {
+                rule.Action.TimeSteps.Add(new EL.Modules.TimeLine.SwiftElActionStepModule());
+            }
+            InitializeComponent();
+
+            RuleTypeName.Init(rule);
+
+            // load() is not shown; comments here go only by what this file does. It runs after
+            // InitializeComponent so CbEvent and the numeric fields exist.
+            load();
+        }
+
+
+        public void Save()
+        {
+            // The cast throws if nothing is selected, because SelectedValue is then null and
+            // cannot unbox to UserEvents.
+            m_userEventModule.Event = (UserEvents)CbEvent.SelectedValue;
+            // Both parameters are written for every event, even when their rows are hidden; a
+            // negative ValueInt wraps to a large uint, e.g. -1 becomes 4294967295.
+            m_userEventModule.Parameter1 = (uint)NumParam1.ValueInt;
+            m_userEventModule.Parameter2 = (uint)NumParam2.ValueInt;
+        }
+
+
+        public static Dictionary<UserEvents, string> UserEventsDescriptions = new Dictionary<UserEvents, string>
+        {
+            {UserEvents.Userevent1, Properties.Resources.Userevent1},
+            {UserEvents.Userevent2, Properties.Resources.Userevent2},
+            {UserEvents.Userevent3, Properties.Resources.Userevent3},
+            {UserEvents.Userevent4, Properties.Resources.Userevent4},
+            {UserEvents.UsereventWParam1, Properties.Resources.UsereventWParam1},
+            {UserEvents.UsereventWParam2, Properties.Resources.UsereventWParam2},
+            {UserEvents.UsereventWParam3, Properties.Resources.UsereventWParam3},
+            {UserEvents.UsereventWParam4, Properties.Resources.UsereventWParam4},
+            {UserEvents.UsereventW2Param1, Properties.Resources.UsereventW2Param1},
+            {UserEvents.UsereventW2Param2, Properties.Resources.UsereventW2Param2},
+            {UserEvents.UsereventW2Param3, Properties.Resources.UsereventW2Param3},
+            {UserEvents.UsereventW2Param4, Properties.Resources.UsereventW2Param4}
+        };
+
+        private void CbEvent_OnSelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            // Clearing the selection raises the event with no added items; the row heights are
+            // left as they were.
+            if (e.AddedItems.Count == 0) return;
+
+            // Items must be KeyValuePair<UserEvents, string>, matching SelectedValuePath Key and
+            // DisplayMemberPath Value in the XAML.
+            var cbEvent = (KeyValuePair<UserEvents, string>)e.AddedItems[0];
+            switch (cbEvent.Key)
+            {
+                case UserEvents.Userevent1:
+                case UserEvents.Userevent2:
+                case UserEvents.Userevent3:
+                case UserEvents.Userevent4:
+                    // A height of 0 hides a parameter row while its control keeps its value; 30
+                    // shows it.
+                    Param1Row.Height = new GridLength(0);
+                    Param2Row.Height = new GridLength(0);
+                    break;
+
+                case UserEvents.UsereventWParam1:
+                case UserEvents.UsereventWParam2:
+                case UserEvents.UsereventWParam3:
+                case UserEvents.UsereventWParam4:
+                    Param1Row.Height = new GridLength(30);
+                    Param2Row.Height = new GridLength(0);
+                    break;
+
+                case UserEvents.UsereventW2Param1:
+                case UserEvents.UsereventW2Param2:
+                case UserEvents.UsereventW2Param3:
+                case UserEvents.UsereventW2Param4:
+                    Param1Row.Height = new GridLength(30);
+                    Param2Row.Height = new GridLength(30);
+                    break;
+            }
+        }
+
+        public string InfoText { get { return Properties.Resources.txtInfoUserEventModule; } }
+    }
+}

@@ -1,0 +1,42 @@
+using System;
+using System.IO;
+using GALVETIX.Swift.Configurations.Models;
+
+namespace GALVETIX.Swift.Configurations.Configurations
+{
+    public class IpNrfObGateDeviceConfigurationV2 : DeviceConfiguration
+    {
+        /// <summary>
+        /// Network block then radio V2 block; any read failure returns null instead of throwing.
+        /// </summary>
+        public static new DeviceConfiguration Parse(byte[] data, int index)
+        {
+            IpNrfObGateDeviceConfigurationV2 rvalue = null;
+
+            try
+            {
+                var netSettings = WisenetNetworkSettings.Parse(data, ref index);
+                var nrfSettings = NrfSettingsV2.Parse(data, ref index);
+
+                rvalue = new IpNrfObGateDeviceConfigurationV2();
+                rvalue.NetworkSettings = netSettings;
+                rvalue.NrfSettings = nrfSettings;
+            }
+            catch (Exception)
+            {
+               
+            }
+
+            return rvalue;
+        }
+
+        /// <summary>
+        /// Order must match Parse: network block first, then radio.
+        /// </summary>
+        public override void RenderSettings(Stream stream)
+        {
+            NetworkSettings.Render(stream);
+            NrfSettings.Render(stream);
+        }
+    }
+}

@@ -1,0 +1,77 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using GALVETIX.Swift.Configurations.Models.Audio;
+using GALVETIX.Swift.Configurations.Models.Gpio.StmF2Core.DigitalGate;
+using GALVETIX.Swift.Configurations.Models.Network;
+using GALVETIX.Swift.Configurations.Models.Nrf;
+using GALVETIX.Swift.Configurations.Models.RS232.Stm32;
+
+namespace GALVETIX.Swift.Configurations.Configurations.StmF2Core.NrfGate
+{
+	/// <summary>
+	/// Radio-link gate with the V5 serial layout. The audio section is hidden but still read and
+	/// written.
+	/// </summary>
+	public class IpNrfObGateDeviceConfigurationV5 : DeviceConfiguration
+	{
+        // ---------------------------------------------------
+        #region Properties
+
+        /// <summary>
+        /// Gets a value indicating whether [audio settings visible].
+        /// </summary>
+        /// <value>The audio settings visible.</value>
+        public override bool AudioSettingsVisible => false;
+        #endregion
+
+        // ---------------------------------------------------
+        #region Public methods
+
+        /// <summary>
+        /// Renders the settings.
+        /// </summary>
+        /// <param name="stream">The stream.</param>
+        public override void RenderSettings(Stream stream)
+		{
+			// Sections are packed with no tags, so this order must equal the read order in Parse.
+			NetworkSettings.Render(stream);
+			MainNrfSettings.Render(stream);
+			AudioSettings.Render(stream);
+			GpioSettings.Render(stream);
+			RS232Settings.Render(stream);
+		}
+		#endregion
+
+		// ---------------------------------------------------
+		#region Static methods
+
+		/// <summary>
+		/// Parses the specified data.
+		/// </summary>
+		/// <param name="data">The data.</param>
+		/// <param name="index">The index.</param>
+		/// <returns>DeviceConfiguration.</returns>
+		public static DeviceConfiguration Parse(byte[] data, int index)
+		{
+			// Stays null if any section fails; callers must check.
+			IpNrfObGateDeviceConfigurationV5 config = null;
+			try
+			{
+				var networkSettings = WisenetNetworkSettings.Parse(data, ref index);
+				var mainNrfSettings = NrfSettingsV2.Parse(data, ref index);
+				var audioSettings = StmF2CoreAudioSettings.Parse(data, ref index);
+				var gpioSettings = DigitalGateGpiosSettings.Parse(data, ref index);
+				// The V5 serial layout separates this generation from V4.
+				var rs232Settings = new Rs232StmF2SettingsV5(data, ref index);
+				config = new IpNrfObGateDeviceConfigurationV5 { NetworkSettings = networkSettings, MainNrfSettings = mainNrfSettings, AudioSettings = audioSettings, GpioSettings = gpioSettings, RS232Settings = rs232Settings };
+			}
+			catch (Exception e)
+			{
+				Trace.TraceError(e.ToString());
+			}
+			return config;
+		}
+		#endregion
+	}
+}

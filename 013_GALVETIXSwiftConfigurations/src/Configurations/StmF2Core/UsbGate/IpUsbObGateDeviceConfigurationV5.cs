@@ -1,0 +1,86 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using GALVETIX.Swift.Configurations.Configurations.StmF2Core.NrfGate;
+using GALVETIX.Swift.Configurations.Models.Audio;
+using GALVETIX.Swift.Configurations.Models.Gpio.StmF2Core.DigitalGate;
+using GALVETIX.Swift.Configurations.Models.Network;
+using GALVETIX.Swift.Configurations.Models.Nrf;
+using GALVETIX.Swift.Configurations.Models.RS232.Stm32;
+
+namespace GALVETIX.Swift.Configurations.Configurations.StmF2Core.UsbGate
+{
+	/// <summary>
+	/// Gate configuration with network, radio-link, audio, digital I/O and serial sections. Some
+	/// are hidden in the UI but are always read and written.
+	/// </summary>
+	public class IpUsbObGateDeviceConfigurationV5 : DeviceConfiguration
+	{
+		// ---------------------------------------------------
+		#region Properties
+
+		/// <summary>
+		/// Gets a value indicating whether [audio settings visible].
+		/// </summary>
+		/// <value>The audio settings visible.</value>
+		public override bool AudioSettingsVisible => false;
+		/// <summary>
+		/// Gets a value indicating whether [main NRF settings visible].
+		/// </summary>
+		/// <value>The main NRF settings visible.</value>
+		public override bool MainNrfSettingsVisible => false;
+		#endregion
+
+		// ---------------------------------------------------
+		#region Public methods
+
+		/// <summary>
+		/// Renders the settings.
+		/// </summary>
+		/// <param name="stream">The stream.</param>
+		public override void RenderSettings(Stream stream)
+		{
+			// Write order must match the read order in Parse, because the sections are packed back
+			// to back with no tags.
+			NetworkSettings.Render(stream);
+			MainNrfSettings.Render(stream);
+			AudioSettings.Render(stream);
+			GpioSettings.Render(stream);
+			RS232Settings.Render(stream);
+		}
+		#endregion
+
+		// ---------------------------------------------------
+		#region Static methods
+
+		/// <summary>
+		/// Parses the specified data.
+		/// </summary>
+		/// <param name="data">The data.</param>
+		/// <param name="index">The index.</param>
+		/// <returns>DeviceConfiguration.</returns>
+		public static DeviceConfiguration Parse(byte[] data, int index)
+		{
+			// Stays null if any section fails; later sections cannot be read once one fails,
+			// because positions depend on it.
+			IpUsbObGateDeviceConfigurationV5 config = null;
+			try
+			{
+				var networkSettings = WisenetNetworkSettings.Parse(data, ref index);
+				var mainNrfSettings = NrfSettingsV2.Parse(data, ref index);
+				var audioSettings = StmF2CoreAudioSettings.Parse(data, ref index);
+				var gpioSettings = DigitalGateGpiosSettings.Parse(data, ref index);
+				// This generation uses the V5 serial layout, which is what sets it apart from V4.
+				var rs232Settings = new Rs232StmF2SettingsV5(data, ref index);
+				config = new IpUsbObGateDeviceConfigurationV5 { NetworkSettings = networkSettings, MainNrfSettings = mainNrfSettings, AudioSettings = audioSettings, GpioSettings = gpioSettings, RS232Settings = rs232Settings };
+			}
+			catch (Exception e)
+			{
+				Trace.TraceError(e.ToString());
+			}
+			// Callers must check for null.
+			return config;
+		}
+		#endregion
+	}
+}

@@ -1,0 +1,16 @@
+using System;
+
+namespace GALVETIX.Swift.DeviceConnectors.Commands.AudioDevice
+{
+    /// <summary>
+    /// These values are separate bits, so a single value can combine several messages.
+    /// </summary>
+    [Flags]
+    public enum CallControlMessages
+    {
+        KeyRequest     = 0x01,
+        CallControl    = 0x02,
+        RemoteDeKey    = 0x04,
+        BundledRequest = 0x08
+    }
+}

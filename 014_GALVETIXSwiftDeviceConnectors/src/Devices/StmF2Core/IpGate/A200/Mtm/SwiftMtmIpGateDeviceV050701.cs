@@ -1,0 +1,29 @@
+using GALVETIX.Swift.Backbone.Devices;
+using GALVETIX.Swift.DeviceConnectors.Commands.AudioDevice;
+using GALVETIX.Swift.DeviceConnectors.Commands.AudioDevice.Stream.V1;
+
+namespace GALVETIX.Swift.DeviceConnectors.Devices.StmF2Core.IpGate.A200.Mtm
+{
+
+	/// <summary>
+	/// Used for every generation 5 firmware. It only restates the streaming audio it already
+	/// inherits.
+	/// </summary>
+	public class SwiftMtmIpGateDeviceV050701 : SwiftMtmIpGateDeviceV040609
+	{
+		internal static readonly SwiftVersion V050701 = new SwiftVersion(5, 7, 1);
+
+		public override SwiftAudioBase IsAudioDevice
+		{
+			get
+			{
+				var ipGateLanClient = Client as SwiftIpGateLanClient;
+				if (ipGateLanClient != null)
+				{
+					return new Pcm8KStreamIpGateAudio(ipGateLanClient);
+				}
+				return null;
+			}
+		}
+	}
+}

@@ -1,0 +1,20 @@
+using GALVETIX.Swift.Backbone.Devices;
+using GALVETIX.Swift.DeviceConnectors.Commands.AudioDevice;
+using GALVETIX.Swift.DeviceConnectors.Commands.AudioDevice.Stream.V1;
+
+namespace GALVETIX.Swift.DeviceConnectors.Devices.StmF2Core.IpGate.A200.R2.Ambe
+{
+    /// <summary>
+    /// The factory picks this class for every major-5 firmware. Audio is the stream-based AMBE
+    /// implementation.
+    /// </summary>
+    public class SwiftA200R2HlDeviceV050701 : SwiftA200R2HlDeviceV040605
+    {
+        internal static readonly SwiftVersion V050701 = new SwiftVersion(5, 7, 1);
+
+        /// <summary>
+        /// Null when the client is not a LAN client.
+        /// </summary>
+        public override SwiftAudioBase IsAudioDevice => Client is SwiftIpGateLanClient ? new AmbeStreamIpGateAudio((SwiftIpGateLanClient) Client) : null;
+    }
+}

@@ -1,0 +1,25 @@
+using GALVETIX.Swift.DeviceConnectors.Commands.Security;
+
+namespace GALVETIX.Swift.DeviceConnectors.Devices.StmF2Core.IpGate.A200.R2.Analog
+{
+    /// <summary>
+    /// Adds security commands for firmware 4.6.10 and later.
+    /// </summary>
+    public class SwiftA200R2AnalogDeviceV040610: SwiftA200R2AnalogDevice
+    {
+        internal static readonly Backbone.Devices.SwiftVersion V040610 = new Backbone.Devices.SwiftVersion(4, 6, 10);
+
+        private SwiftSecurityCommands m_supportSecurity;
+        public override SwiftSecurityCommands SupportSecurity => m_supportSecurity ?? (m_supportSecurity = new SwiftSecurityCommands(Client));
+
+        /// <summary>
+        /// Security commands are released before the base class disconnects.
+        /// </summary>
+        public override void Disconnect()
+        {
+            m_supportSecurity?.Dispose();
+            m_supportSecurity = null;
+            base.Disconnect();
+        }
+    }
+}

@@ -1,0 +1,81 @@
+using System;
+using System.Collections.Generic;
+using GALVETIX.Swift.Backbone;
+
+namespace GALVETIX.Swift.DeviceConnectors.Objects
+{
+    public class SwiftSdGpsSession
+    {
+        private enum SessionMemTag : byte
+        {
+            StartSessionTick,
+            StartSessionTime
+        }
+
+        public const string SessionIndexFile = "\\EL\\Session.ds1";
+        public const string GpsIndexRoot = "\\EL\\";
+        /// <summary>
+        /// Session times are stored as seconds since this date. A session still holding exactly
+        /// this date has no real time.
+        /// </summary>
+        public static readonly DateTime SwiftGpsStartDate = new DateTime(2012, 1, 1);
+
+        public DateTime DateTimeValue { get; set; } = new DateTime(2012, 1, 1);
+
+        public SwiftSdGpsSession(uint tick)
+        {
+            TickNumber = tick;
+        }
+
+        public uint TickNumber { get; private set; }
+
+        public override string ToString()
+        {
+            return $"{TickNumber:X8} {DateTimeValue}";
+        }
+
+        public static List<SwiftSdGpsSession> ParseIndex(byte[] sessionBytes)
+        {
+            if (sessionBytes == null)
+                throw new ArgumentNullException(nameof(sessionBytes));
+
+            var offset = 0;
+            var list = new List<SwiftSdGpsSession>();
+            SwiftSdGpsSession current = null;
+
+            // Each record is 5 bytes: a little-endian 32-bit value and then a tag byte. A trailing
+            // partial record is ignored.
+            while (offset + 5 <= sessionBytes.Length)
+            {
+                var dataValue = sessionBytes.ReadLeUInt32(ref offset);
+                var tag = (SessionMemTag)sessionBytes[offset++];
+                switch (tag)
+                {
+                    case SessionMemTag.StartSessionTick:
+                        current = new SwiftSdGpsSession(dataValue);
+                        list.Add(current);
+                        break;
+
+                    case SessionMemTag.StartSessionTime:
+                        // A time tag that comes before any tick tag leaves current null. Repeated
+                        // time tags add their seconds on top of each other.
+                        current.DateTimeValue = current.DateTimeValue.AddSeconds(dataValue);
+                        break;
+                    default:
+                        // Any tag other than tick or time stops parsing by throwing.
+                        throw new ArgumentOutOfRangeException();
+                }
+            }
+
+            return list;
+        }
+
+        public static string TickToGpsDataFilePath(uint tickNumber)
+        {
+            // For example, tick 0x1234ABCD maps to \EL\12\34.DT1.
+            var s1 = (byte) (tickNumber >> 24);
+            var s2 = (byte) ((tickNumber >> 16) & 0xFF);
+            return $"{GpsIndexRoot}{s1:X2}\\{s2:X2}.DT1";
+        }
+    }
+}

@@ -1,0 +1,206 @@
+using System;
+using GALVETIX.Swift.DeviceConnectors.SystemInterfaces;
+using System.Linq;
+using System.Collections.Generic;
+using System.IO;
+using System.Threading;
+using GALVETIX.Swift.Configurations.Annotations;
+
+namespace GALVETIX.Swift.DeviceConnectors
+{
+    /// <summary>
+    /// Base class for all SWIFT connectors.
+    /// </summary>
+    public abstract class SwiftConnector : IDisposable
+    {
+        /// <summary>
+        /// Shared counter for the index shown in ToString; incremented without locking.
+        /// </summary>
+        private static UInt64 m_connectorIndexer;
+        private readonly UInt64 m_connectorIndex;
+        /// <summary>
+        /// Holds a ConnectorStates value as int so derived classes can swap it with
+        /// Interlocked.Exchange.
+        /// </summary>
+        protected int ConnectorState;
+        /// <summary>
+        /// Registry of connectors for reuse lookups; callers lock on the list itself.
+        /// </summary>
+        protected static readonly List<SwiftConnector> AllocatedConnectors = new List<SwiftConnector>();
+
+        public delegate void DataRecievedEventHandler(SwiftConnector sender, [NotNull] ConnectorDataRecievedEventArgs args);
+       
+        [NotNull]
+        public abstract SwiftConnection Connection { get; }
+        public abstract int MaxMessageSize { get; }
+
+        private readonly object m_criticalSection;
+
+        /// <summary>
+        /// Send the data owner updates to destination defined in destination property.
+        /// </summary>
+        /// <param name="data">Data to transmit.</param>
+        public abstract void Send([NotNull] byte[] data);
+
+        public abstract void SendTo([NotNull] byte[] data, [NotNull] SwiftConnection destination);
+
+        /// <summary>
+        /// Gives a chance to allocate/init/open properly the connector.
+        /// </summary>
+        protected abstract bool Open();
+
+        /// <summary>
+        /// Must be called ilegaly from derrived on process data exchange error occured
+        /// </summary>
+        protected abstract void Close(CloseReason closeReason);
+
+        public ConnectorStates State
+        {
+            get
+            {
+                lock (m_criticalSection)
+                {
+                    return (ConnectorStates)ConnectorState;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Returns only once no other thread is inside the critical section, as a barrier after a
+        /// state change.
+        /// </summary>
+        public void SyncState()
+        {
+            lock (m_criticalSection)
+            {
+                Thread.Sleep(1);
+            }
+        }
+
+        /// <summary>
+        /// The connector opens on the first subscription and closes when the last one leaves.
+        /// </summary>
+        public event DataRecievedEventHandler DataReceived
+        {
+            add
+            {
+                lock (m_criticalSection)
+                {
+                    // Adding the same handler twice throws instead of letting it be invoked twice.
+                    bool contains = e_dataReceived?.GetInvocationList().Count(i => i.Equals(value)) > 0;
+
+                    if (contains)
+                        throw new Exceptions.SwiftDeviceConnectorException((String.Format("{0}.{1} invokes.Contains({2})", this, nameof(DataReceived), value.Target)));
+
+                    switch (ConnectorState)
+                    {
+                        case (int)ConnectorStates.Closed:
+                            // State is Connecting during Open; a derived Open sets Working on
+                            // success.
+                            ConnectorState = (int)ConnectorStates.Connecting;
+                            // When Open fails the handler is not added and the state stays
+                            // Connecting, so a later subscriber skips Open and is added without a
+                            // connection.
+                            if (Open())
+                            {
+                                e_dataReceived += value;
+                            }
+                            break;
+                        default:
+                            e_dataReceived += value;
+                            break;
+                    }
+                }
+            }
+
+            remove
+            {
+                lock (m_criticalSection)
+                {
+                    e_dataReceived -= value;
+
+                    // Removing the last handler closes the connection with NoSubscribers.
+                    if (e_dataReceived == null)
+                    {
+                        Close(CloseReason.NoSubscribers);
+                    }
+                }
+            }
+        }
+
+        private event DataRecievedEventHandler e_dataReceived;
+
+        public void Dispose()
+        {
+            lock (m_criticalSection)
+            {
+                Close(CloseReason.Disposed);
+            }
+        }
+
+        public int TimeOut { get; protected set; }
+        public int HandshakeTimeOut { get; set; }
+
+        /// <summary>
+        /// Detaches one handler and closes regardless of other subscribers, without taking the
+        /// lock.
+        /// </summary>
+        internal void ForcedDisposing([NotNull] DataRecievedEventHandler value)
+        {
+            e_dataReceived -= value;
+            Close(CloseReason.ForcedDisposing);
+        }
+
+        public override string ToString()
+        {
+            return $"{GetType().Name}[{m_connectorIndex}]({Connection})";
+        }
+
+        [CanBeNull]
+        protected static SwiftConnector LookupConnecotr([NotNull] SwiftConnection connection)
+        {
+            // Connections without Reuse always get a new connector.
+            if (!connection.Reuse)
+            {
+                return null;
+            }
+            foreach (var connector in AllocatedConnectors)
+            {
+                // Matches by Connection.Equals, so equal connection descriptions share one
+                // connector.
+                if (connector.Connection.Equals(connection))
+                {
+                    return connector;
+                }
+            }
+
+            return null;
+        }
+
+        public virtual Stream GetStream()
+        {
+            throw new NotSupportedException();
+        }
+
+        protected SwiftConnector()
+        {
+            // The first connector gets index 0.
+            m_connectorIndex = m_connectorIndexer++;
+            m_criticalSection = new object();
+        }
+
+        public delegate void DisconnectedEventHandler(SwiftConnector sender, DeviceDisconnectedEventArgs args);
+
+        public event DisconnectedEventHandler Disconnected;
+
+        protected void OnDisconnected([NotNull] DeviceDisconnectedEventArgs args)
+        {
+            Disconnected?.Invoke(this, args);
+        }
+
+        protected void OnDataRecevied([NotNull] ConnectorDataRecievedEventArgs message)
+        {
+            e_dataReceived?.Invoke(this, message);
+        }
+    }
+}

@@ -1,0 +1,13 @@
+using GALVETIX.Swift.Configurations;
+
+namespace GALVETIX.Swift.DeviceConnectors.SystemInterfaces
+{
+    /// <summary>
+    /// The underlying values are ushort numbers, and StringValue provides the display text.
+    /// </summary>
+    public enum RemoteIpGateTypes : ushort
+    {
+        [StringValue("RalreNex Server")] RalreNexServer = 4011,
+        [StringValue("Swift IP gate")] SwiftAgentRadio = 8002
+    }
+}

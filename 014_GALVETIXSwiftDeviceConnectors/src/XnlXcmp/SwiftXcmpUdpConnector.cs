@@ -1,0 +1,77 @@
+using System;
+using System.Net;
+using GALVETIX.Swift.DeviceConnectors.Core;
+using GALVETIX.Swift.DeviceConnectors.SystemInterfaces;
+
+namespace GALVETIX.Swift.DeviceConnectors.XnlXcmp
+{
+    /// <summary>
+    /// XCMP connector carried over XNL on top of UDP to one remote endpoint.
+    /// </summary>
+    public class SwiftXcmpUdpConnector : SwiftXcmpConnector
+    {
+        protected override SwiftConnection Connection { get; }
+
+        protected SwiftXcmpUdpConnector(SwiftIpRemoteConnection endPoint) : base()
+        {
+            if (endPoint == null)
+                throw new ArgumentNullException(nameof(endPoint));
+
+            // Wildcard and none addresses are refused because a socket cannot be connected to
+            // them.
+            if (
+                endPoint.Address.Equals(IPAddress.Any) ||
+                endPoint.Address.Equals(IPAddress.None)
+            )
+                throw new ArgumentOutOfRangeException(nameof(endPoint), endPoint,
+                    $"Socket can not be connected to {nameof(IPAddress.Any)} or {nameof(IPAddress.Broadcast)}");
+
+            if (endPoint.Port == 0)
+                throw new ArgumentOutOfRangeException(nameof(endPoint), endPoint,
+                    "Port can not be 0.");
+
+            Connection = endPoint;
+
+            // Create the UDP Connector that the XCMP will ride over
+            SwiftConnector udpConnector = new SwiftUdpConnector(endPoint);
+
+            // Create an XNL ontop of UDP
+            XnlConnector = new SwiftXnlConnector(udpConnector)
+            {
+                Retries = 5,
+                Timeout = 600
+            };
+
+            // Overall timeouts follow from the XNL settings: 600 * 5 = 3000 for a request and 3000
+            // * 5 = 15000 for the handshake.
+            TimeOut = (int) XnlConnector.Timeout * XnlConnector.Retries;
+            HandshakeTimeOut = (int) XnlConnector.Timeout *
+                               XnlConnector.Retries *
+                               5;
+        }
+
+        /// <summary>
+        /// Reuses an already registered connector for the same connection when one is found,
+        /// otherwise builds a new one.
+        /// </summary>
+        public static SwiftXcmpUdpConnector Create(SwiftIpRemoteConnection connection)
+        {
+            SwiftXcmpUdpConnector connector = LookupConnecotr(connection) as SwiftXcmpUdpConnector;
+
+            if (connector == null)
+            {
+                connector = new SwiftXcmpUdpConnector(connection);
+            }
+
+            // Every call adds the connector to the shared list under its lock, including when it
+            // was found there already.
+            lock (m_connectors)
+            {
+                m_connectors.Add(connector);
+            }
+
+
+            return connector;
+        }
+    }
+}

@@ -1,0 +1,20 @@
+using System.Xml.Serialization;
+using GALVETIX.Swift.EL.Attributes;
+using GALVETIX.Swift.EL.Enums.ELTypes;
+using GALVETIX.Swift.EL.Objects.Validation;
+using GALVETIX.Swift.EL.Properties;
+
+namespace GALVETIX.Swift.EL.Conditions.SwiftRegionsConditionsGVar {
+	[ElGroup(ElGroup.Conditions, ElGroup.ConditionsForRegions)]
+	[ElItemLocalization(ElCulture.En, "If the current position is NOT located in the regions specified in the mask regions")]
+	[ElItemLocalization(ElCulture.Ru, "Если текущие координаты НЕ находятся в регионах, указанных в маске регионов")]
+	[XmlType(TypeName = "If_Regions_Out_Mask")]
+	public class SwiftElConditionOutRegionsGVar : SwiftElConditionRegionsGVar {
+		#region Constructors
+
+		public SwiftElConditionOutRegionsGVar()
+			: base(SwiftConditionID.OutRegions) {}
+
+		#endregion
+	}
+}

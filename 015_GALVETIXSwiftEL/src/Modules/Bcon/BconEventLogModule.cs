@@ -1,0 +1,5 @@
+using GALVETIX.Swift.EL.Modules.GeoRoaming;
+
+namespace GALVETIX.Swift.EL.Modules.Bcon
+{
+}

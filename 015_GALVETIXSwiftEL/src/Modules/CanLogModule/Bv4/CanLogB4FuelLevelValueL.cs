@@ -1,0 +1,20 @@
+using GALVETIX.Swift.EL.Enums.GlobalVariable;
+
+namespace GALVETIX.Swift.EL.Modules.CanLogModule.Bv4
+{
+    public class CanLogB4FuelLevelValueL : CanLogB4Value
+    {
+        public CanLogB4FuelLevelValueL()
+            : base(Enums.CanLogV4Opcodes.FuelLevelL)
+        {
+        }
+
+        /// <summary>
+        /// Null means no scaling step: the raw value is reported as read.
+        /// </summary>
+        protected override Functions.SwiftElFunction ProcessValue(TGlobalRWVariable valueReg)
+        {
+            return null;
+        }
+    }
+}

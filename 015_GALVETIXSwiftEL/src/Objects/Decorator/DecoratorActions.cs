@@ -1,0 +1,127 @@
+using System.Collections.Generic;
+using System.ComponentModel;
+using GALVETIX.Swift.EL.Objects.Validation;
+using GALVETIX.Swift.EL.Functions;
+using GALVETIX.Swift.EL.Objects.ElContainers;
+
+namespace GALVETIX.Swift.EL.Objects.Decorator
+{
+	/// <summary>
+	/// Base class for decorator items: it raises property-change notifications and provides a
+	/// Validate method that returns null by default.
+	/// </summary>
+	public class BusinessEntityBaseEl : INotifyPropertyChanged
+	{
+		public event PropertyChangedEventHandler PropertyChanged;
+
+		protected void OnPropertyChanged(string propertyName)
+		{
+			var handler = PropertyChanged;
+
+			if (handler != null)
+				handler(this, new PropertyChangedEventArgs(propertyName));
+		}
+
+		public virtual ValidationObjectInfo Validate()
+		{
+			return null;
+		}
+	}
+
+	public class DecoratorActions : BusinessEntityBaseEl
+	{
+		public virtual bool CheckName(string name)
+		{
+			return false;
+		}
+
+		public virtual string GetName()
+		{
+			return null;
+		}
+
+		public virtual SwiftElFunction[] GetObject()
+		{
+			return null;
+		}
+
+		public virtual SwiftElFunction[] GetObjectStop()
+		{
+			return null;
+		}
+
+		/// <summary>
+		/// This appends the functions from GetObject to the handler. It always returns null,
+		/// whatever it added.
+		/// </summary>
+		public virtual SwiftElHandler GetAction(SwiftElHandler handler)
+		{
+			if (handler != null)
+			{
+				var mass = GetObject();
+
+				if (mass != null)
+				{
+					for (int i = 0; i < mass.Length; i++)
+					{
+						handler.SwiftFuns.Add(mass[i]);
+					}
+				}
+			}
+
+			return null;
+		}
+
+		/// <summary>
+		/// This returns true only when the handler is not null and GetObjectStop supplied an array.
+		/// </summary>
+		public bool GetActionStop(SwiftElHandler handler)
+		{
+			if (handler != null)
+			{
+				var mass = GetObjectStop();
+
+				if (mass != null)
+				{
+					for (int i = 0; i < mass.Length; i++)
+					{
+						handler.SwiftFuns.Add(mass[i]);
+					}
+
+					return true;
+				}
+			}
+
+			return false;
+		}
+
+		/// <summary>
+		/// GetObject is called twice, so subclasses that build new functions on every call may
+		/// return objects that are not attached to any handler.
+		/// </summary>
+		public bool DeleteAction()
+		{
+			if (GetObject() != null)
+			{
+				var mass = GetObject();
+
+				for (int i = 0; i < mass.Length; i++)
+				{
+					var o = mass[i].GetParent() as SwiftElHandler;
+
+					if (o != null)
+					{
+						o.SwiftFuns.Remove(mass[i]);
+
+						// Only the first function whose parent is a handler gets removed, and the
+						// method returns right after it.
+						return true;
+					}
+				}
+			}
+
+			return false;
+		}
+
+	}
+}

@@ -1,0 +1,14 @@
+using GALVETIX.Swift.EL.Objects.Interfaces;
+
+namespace GALVETIX.Swift.EL.Objects.Decorator
+{
+    public class PhysicalUserInputCondition : DecoratorConditions, IModels
+    {
+        /// <summary>
+        /// Accepts a name and does nothing with it.
+        /// </summary>
+        public void Name(string name)
+        {
+        }
+    }
+}

@@ -1,0 +1,37 @@
+using GALVETIX.Swift.EL.Enums;
+using GALVETIX.Swift.EL.Functions.TreceEventFunctions;
+using System;
+
+namespace GALVETIX.Swift.EL.Objects.Decorator
+{
+    public static class SwiftElFuncTraceEventTryParse
+    {
+        /// <summary>
+        /// Unparsable names fall back to CrashDetected.
+        /// </summary>
+        public static SwiftElFuncTraceEvent.TEvent Cheked(string item)
+        {
+            SwiftElFuncTraceEvent.TEvent result;
+            if (Enum.TryParse(item, out result))
+            {
+                return result;
+            }
+            return SwiftElFuncTraceEvent.TEvent.CrashDetected;
+        }
+
+        /// <summary>
+        /// Unparsable names fall back to AddToReport.
+        /// </summary>
+        public static TControl ChekedTControl(string item)
+        {
+            TControl result = TControl.AddToReport;
+            if (Enum.TryParse(item, out result))
+            {
+                return result;
+            }
+            return TControl.AddToReport;
+        }
+
+      
+    }
+}

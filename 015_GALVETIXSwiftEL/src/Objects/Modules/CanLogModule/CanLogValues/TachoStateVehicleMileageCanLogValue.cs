@@ -1,0 +1,50 @@
+using System.Collections.Generic;
+using GALVETIX.Swift.EL.Attributes;
+using GALVETIX.Swift.EL.Objects.ElContainers;
+using GALVETIX.Swift.EL.Properties;
+
+namespace GALVETIX.Swift.EL.Objects.Modules.CanLogModule.CanLogValues
+{
+    /// <summary>
+    /// The vehicle mileage reading from the tachograph, reported on value change and shown in km.
+    /// </summary>
+    [LocalizByResource("TachoStateVehicleMileageCanLogValue")]
+    public class TachoStateVehicleMileageCanLogValue : CanLogNumberX10Value
+    {
+        internal override Enumes.CanLogEventTypes CanLogEventType
+        {
+            get { return Enumes.CanLogEventTypes.TachoStateVehicleMileage; }
+        }
+
+        internal override Enumes.CanLogEventExtendedTypes CanLogExtededEventType
+        {
+            get { return Enumes.CanLogEventExtendedTypes.NA; }
+        }
+
+        public override string DividerDescription
+        {
+            get
+            {
+                return "km";
+            }
+        }
+
+        public TachoStateVehicleMileageCanLogValue()
+        {
+            Trigger = SendTrigger.ByValueChange;
+        }
+
+        internal override SwiftElHandler Add(ICollection<SwiftElContainer> collection)
+        {
+            SwiftElHandler handler = new SwiftElHandler
+            {
+                Name = "TachoStateVehicleMileageHandler",
+            };
+            collection.Add(handler);
+            // Reads the " TA" tag at offset 1. Trip mileage reads the same tag at offset 12, so
+            // changing either offset moves which part of the received data is read.
+            AddParser(handler, " TA", 0, 1);
+            return handler;
+        }
+    }
+}

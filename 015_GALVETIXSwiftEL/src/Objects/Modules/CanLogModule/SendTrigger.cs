@@ -1,0 +1,15 @@
+using System;
+
+namespace GALVETIX.Swift.EL.Objects.Modules.CanLogModule
+{
+	/// <summary>
+	/// Triggers combine as bits; timer plus change is 0x03.
+	/// </summary>
+	[Flags]
+	public enum SendTrigger : byte
+	{
+		ByMainTimer		= (1 << 0),
+		ByValueChange	= (1 << 1),
+		ByValueThreshold= (1 << 2),
+	}
+}

@@ -1,0 +1,16 @@
+namespace GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP.DeviceManagement
+{
+    /// <summary>
+    /// Device management function byte; 1 and 2 are unused, and 08 is written in decimal form.
+    /// </summary>
+    public enum DeviceManagementFunctions : byte
+    {
+        Query = 0,
+        Start = 03,
+        Stop = 04,
+        Reset = 05,
+        ObBootPinEnable = 06,
+        ObBootPinDisable = 07,
+        ResetMaster = 08
+    }
+}

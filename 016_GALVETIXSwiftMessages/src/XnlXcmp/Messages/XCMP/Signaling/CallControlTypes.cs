@@ -1,0 +1,22 @@
+namespace GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP.Signaling
+{
+    /// <summary>
+    /// Call type byte; 3 is not defined, so values are not contiguous.
+    /// </summary>
+    public enum CallControlTypes : byte
+    {
+        NoCallFeature = 0,
+        SelectiveCall = 1,
+        CallAlert = 2,
+        PrivateCall = 4,
+        PrivatePhoneCall = 5,
+        GroupCall = 6,
+        DispatchCall = 7,
+        CallAlertWithVoice = 8,
+        TelegramCall = 9,
+        GroupPhoneCall = 10,
+        BroadcastCall = 11,
+        IndividualStatusCall = 12,
+        GroupStatusCall = 13
+    }
+}

@@ -1,0 +1,69 @@
+using System;
+using System.Globalization;
+using System.Windows.Data;
+using GALVETIX.Swift.CPS.Properties;
+using GALVETIX.Swift.CPS.Properties.Bindings;
+using GALVETIX.Swift.Configurations.Models.Gpio.Enums;
+using ApplicationModels = GALVETIX.Swift.CPS.Models;
+
+namespace GALVETIX.Swift.CPS.Converters
+{
+	/// <inheritdoc cref="IValueConverter" />
+	/// <summary>
+	/// Represents converter from <see cref="ActiveLevels" />
+	/// </summary>
+	public class ActiveLevelConverter : IValueConverter
+	{
+		/// <summary>
+		/// Low uses the first slot and High the second. Convert and ConvertBack depend on this
+		/// order.
+		/// </summary>
+		private ApplicationModels.EnumConverterModel enum1 = new ApplicationModels.EnumConverterModel();
+		public ActiveLevelConverter()
+		{
+			var kdp1 = new ActiveLevel();
+			var kdp2 = new DefaultState();
+
+			kdp1.SetBinding(enum1, ApplicationModels.EnumConverterModel.FirstEnumItemProperty);
+			kdp2.SetBinding(enum1, ApplicationModels.EnumConverterModel.SecondEnumItemProperty);
+		}
+
+		/// <summary>
+		/// Returns the label for an ActiveLevels value. Null, empty text or a level other than Low
+		/// or High gives null.
+		/// </summary>
+		public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+		{
+			if (value != null)
+			{
+				if (value != null && !string.IsNullOrEmpty(value.ToString()))
+				{
+					if ((ActiveLevels)value == ActiveLevels.Low)
+						return enum1.FirstEnumItem;
+					if ((ActiveLevels)value == ActiveLevels.High)
+						return enum1.SecondEnumItem;
+				}
+
+				return null;
+			}
+
+			return null;
+		}
+		/// <summary>
+		/// Maps the text after any colon prefix back to Low or High, and throws for any other text.
+		/// </summary>
+		public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
+		{
+			if (value == null)
+				return null;
+
+			var str = value.ToString();
+			if (str.Contains(":")) str = str.Split(':')[1].Trim();
+			if (str == enum1.FirstEnumItem)
+				return ActiveLevels.Low;
+			if (str == enum1.SecondEnumItem)
+				return ActiveLevels.High;
+			throw new Exception(string.Format("Cannot convert, unknown value {0}", value));
+		}
+	}
+}

@@ -1,0 +1,518 @@
+using System;
+using System.CodeDom;
+using System.Linq;
+using System.Windows;
+using GALVETIX.Swift.Backbone;
+using GALVETIX.Swift.Backbone.Common;
+using GALVETIX.Swift.Backbone.Common.Interface;
+using GALVETIX.Swift.Configurations;
+using GALVETIX.Swift.CPS.Rules;
+using GALVETIX.Swift.CPS.UIModels;
+using GALVETIX.Swift.EL.Enums;
+using GALVETIX.Swift.EL.Objects;
+using GALVETIX.Swift.EL.Settings;
+using GALVETIX.Swift.EL.Functions;
+using GALVETIX.Swift.EL.Functions.ArithmeticFunctions;
+using GALVETIX.Swift.EL.Functions.DataArrayFunctions;
+using GALVETIX.Swift.EL.Functions.PackDataFunctions;
+using GALVETIX.Swift.EL.Functions.PackDataFunctions.PackDataArrayFunctions;
+using GALVETIX.Swift.EL.Functions.SendDataFunctions;
+using GALVETIX.Swift.EL.Functions.TreceEventFunctions;
+using GALVETIX.Swift.EL.Functions.TreceEventFunctions.TreceEventParamsFunctions;
+using GALVETIX.Swift.EL.Objects.ElContainers;
+using Microsoft.Win32;
+using GALVETIX.Common.Configurations;
+using System.ServiceModel.Security.Tokens;
+using GALVETIX.Swift.DeviceConnectors;
+using GALVETIX.Swift.VVM;
+using GALVETIX.Swift.VVM.Base;
+using GALVETIX.Swift.MessageBox;
+using GALVETIX.Swift.Events;
+using GALVETIX.Swift.EL.Conditions;
+using GALVETIX.Swift.EL.Conditions.LogicalConditions;
+using GALVETIX.Swift.EL.Conditions.PinsConditions;
+using GALVETIX.Swift.EL.Conditions.TaskTimersConditions;
+
+
+namespace GALVETIX.Swift.CPS.ViewModels
+{
+    public partial class ElBaseModeViewModel : BusinessEntityBase
+    {
+        
+         /// <summary>
+         /// Adds a default RFID rule set to MyConfig2. It extends the start handler, fills the
+         /// handler pool, adds a timer task, adds two speed-dependent report settings, pin handlers
+         /// and a received-data dispatcher. Pool handlers call each other by their Name string, so
+         /// renaming one means changing every HandlerName that points to it.
+         /// </summary>
+         public void RFIDInvoke(SwiftElConfiguration MyConfig2)
+        {
+            #region Start
+            // Nothing is added if the configuration has no start handler. None is created here.
+            if (MyConfig2.SwiftStartHandlers.Any())
+            {
+                // Only the first start handler is extended, and only if it is a SwiftElHandler.
+                SwiftElHandler MyStartHandler = MyConfig2.SwiftStartHandlers.FirstOrDefault() as SwiftElHandler;
+                if (MyStartHandler != null)
+                {
+                    // Shows the text in the lower display region and turns the speaker switch off,
+                    // so the unit starts in the same state the timer handler leaves it in.
+                    MyStartHandler.SwiftFuns.Add(new SwiftElFuncPrintText(){DisplayRegion = TDisplayTextRegion.Down, TimedDisplay = 10, Text = "RalreNex RFID"});
+                    SwiftElFuncSetOutputPin myFunc = new SwiftElFuncSetOutputPin{Control = SwiftElFuncSetOutputPin.TOutputPinControl.TurnOff};
+                    myFunc.Pins.Add(SwiftOutputPins.SwchSpkLoud);
+                    MyStartHandler.SwiftFuns.Add(myFunc);
+                }
+            }
+            #endregion
+
+            #region FindFreeElement
+
+            // This handler has no functions, so its result comes only from its conditions:
+            // ReadElement must succeed, FreeElement must fail, and the element just read
+            // (gVariable4) must differ from the tag (gVariable5). SerialDataRcvd calls it with
+            // IfEvntHndlrWhichWasCalledBeforeWasErr.
+            MyConfig2.SwiftHandlersPool.Add(new SwiftElHandler()
+            {
+                Name = "FindFreeElement",
+                SwiftConditions = { new SwiftElConditionResultOfTheHandler { Result = SwiftElConditionResultOfTheHandler.HandlerResult.OK, HandlerName="ReadElement" },
+                    new SwiftElConditionResultOfTheHandler { Result = SwiftElConditionResultOfTheHandler.HandlerResult.ERR, HandlerName="FreeElement" },
+                    new SwiftElConditionLogicalGVar(){ Operation = SwiftElConditionBaseLogical.SwiftLogicalConditionID.IsNotEqual, FirstOperand = GlobalVariable.TGlobalVariable.T_gVariable4, SecondOperand = GlobalVariable.TGlobalVariable.T_gVariable5 }    
+                }
+            });
+
+
+            #endregion
+
+            #region ReadElement
+
+            // Reads the next HEX word of the user data stream into gVariable4. FindFreeElement and
+            // AddToReport both depend on this read.
+            MyConfig2.SwiftHandlersPool.Add(new SwiftElHandler()
+            {
+                Name = "ReadElement",
+                SwiftConditions = { new SwiftElConditionLogical()
+                    {
+                        // The list walk runs only while gVariable24 is at most 256. ClearList uses
+                        // the same bound (0x0100), so change both together.
+                        Operation = SwiftElConditionBaseLogical.SwiftLogicalConditionID.IsLessThanOrEqualTo, FirstOperand = GlobalVariable.TGlobalVariable.T_gVariable24, SecondOperand = 256
+                    }
+                },
+                SwiftFuns = { new SwiftElFuncValueFromUserDataStream() { Algorithm = TPackAlgorithm.Protocol1_HEX_Words, Variable = GlobalVariable.TGlobalVariable.T_gVariable4 }}
+            });
+
+            #endregion
+
+            #region FreeElement
+
+            MyConfig2.SwiftHandlersPool.Add(new SwiftElHandler()
+            {
+                Name = "FreeElement",
+                SwiftConditions = { new SwiftElConditionLogical()
+                    {
+                        // Matches an empty slot, meaning an element equal to zero. The tag in
+                        // gVariable5 is then written into the user data stream after gVariable24
+                        // is set to 4.
+                        Operation = SwiftElConditionBaseLogical.SwiftLogicalConditionID.IsEqual, FirstOperand = GlobalVariable.TGlobalVariable.T_gVariable4, SecondOperand = 0x00
+                    }
+                },
+                SwiftFuns ={ new SwiftElFuncArithmeticWConst() { Action = SwiftElFuncArithmeticWConst.TArithmeticWConst.Assigment, Variable = GlobalVariable.TGlobalRWVariable.T_gVariable24, Param = 4 },
+                    new SwiftElFuncVariableToUserDataStream(){Algorithm = TPackAlgorithm.Protocol1_HEX_Words, Variable = GlobalVariable.TGlobalVariable.T_gVariable5}
+                    }
+            });
+            #endregion
+
+            #region AddToReport
+            // Runs only for non-zero elements. Each one is appended to the tx stream and counted
+            // in gVariable5. The timer handler resets gVariable5 first, so afterwards it holds the
+            // number of tags put into the report.
+            MyConfig2.SwiftHandlersPool.Add(new SwiftElHandler()
+            {
+                Name = "AddToReport",
+                SwiftConditions = { new SwiftElConditionResultOfTheHandler { Result = SwiftElConditionResultOfTheHandler.HandlerResult.OK, HandlerName="ReadElement"},
+                    new SwiftElConditionLogical(){ Operation = SwiftElConditionBaseLogical.SwiftLogicalConditionID.IsNotEqual, FirstOperand = GlobalVariable.TGlobalVariable.T_gVariable4, SecondOperand = 0 }    
+                },
+                SwiftFuns ={ new SwiftElFuncUnaryArithmetic() { Variable = GlobalVariable.TGlobalRWVariable.T_gVariable5, Action = SwiftElFuncUnaryArithmetic.TUnaryArithmetic.Increment },
+                    new SwiftElFuncVariableToTxDataStream(){Algorithm = TPackAlgorithm.Protocol1_HEX_Words, Variable = GlobalVariable.TGlobalVariable.T_gVariable4}
+                    }
+            });
+            #endregion
+
+            #region ClearList
+
+            MyConfig2.SwiftHandlersPool.Add(new SwiftElHandler()
+            {
+                Name = "ClearList",
+                SwiftConditions = { new SwiftElConditionLogical()
+                    {
+                        // Writes zero words while gVariable24 is at most 0x0100, which is 256 and
+                        // the same bound ReadElement uses, so every slot reads as free again.
+                        Operation = SwiftElConditionBaseLogical.SwiftLogicalConditionID.IsLessThanOrEqualTo, FirstOperand = GlobalVariable.TGlobalVariable.T_gVariable24, SecondOperand = 0x0100
+                    }
+                },
+                SwiftFuns = { new SwiftElFuncValueToUserDataStream() { Algorithm = TPackAlgorithm.Protocol1_HEX_Words, Value = 0 }}
+            });
+
+            #endregion
+
+            #region SerialDataRcvd
+
+            // Serial frames shorter than 26 bytes are ignored. The tag value is read as a HEX word
+            // from offset 22 into gVariable5. gVariable24 is then reassigned before
+            // FindFreeElement, as the timer and PTT handlers also do before walking the list.
+            MyConfig2.SwiftHandlersPool.Add(new SwiftElHandler()
+            {
+                Name = "SerialDataRcvd",
+                SwiftConditions = {
+                    new SwiftElConditionLogicalDataSource(){ Operation = SwiftElConditionBaseLogical.SwiftLogicalConditionID.IsEqual, Source = SwiftElConditionLogicalDataSource.DataTransport.RCITX_RxDataTransportSerial },
+                    new SwiftElConditionLogical()
+                    {
+                        Operation = SwiftElConditionBaseLogical.SwiftLogicalConditionID.IsGreaterThanOrEqualTo, FirstOperand = GlobalVariable.TGlobalVariable.T_Rx_ReceivedDataLength, SecondOperand = 26
+                    }
+                },
+                SwiftFuns ={  new SwiftElFuncValueFromRxData(){Algorithm = TPackAlgorithm.Protocol1_HEX_Words, Variable = GlobalVariable.TGlobalVariable.T_gVariable5, BufOffset = 22},
+                    new SwiftElFuncUnaryArithmetic() { Variable = GlobalVariable.TGlobalRWVariable.T_gVariable24, Action = SwiftElFuncUnaryArithmetic.TUnaryArithmetic.Assigment },
+                    new SwiftElFuncExecuteHandlerFromPool(){HandlerName = "FindFreeElement", ContinueIf = SwiftElFuncExecuteHandlerFromPool.PrerequisiteToContinue.IfEvntHndlrWhichWasCalledBeforeWasErr }
+                    }
+            });
+
+            #endregion
+
+            #region RadioDataRcvd
+
+            // Radio frames need more than 3 bytes. Byte 2 is read first so it can be echoed: the
+            // tx header becomes 1, 0, then the echoed byte. Only after that is byte 0 loaded into
+            // gVariable4 for ProcessRequests, so the two reads must stay in this order.
+            MyConfig2.SwiftHandlersPool.Add(new SwiftElHandler()
+            {
+                Name = "RadioDataRcvd",
+                SwiftConditions = {
+                    new SwiftElConditionLogicalDataSource(){ Operation = SwiftElConditionBaseLogical.SwiftLogicalConditionID.IsEqual, Source = SwiftElConditionLogicalDataSource.DataTransport.RCITX_RxDataTransportRadio },
+                    new SwiftElConditionLogical()
+                    {
+                        Operation = SwiftElConditionBaseLogical.SwiftLogicalConditionID.IsGreaterThan, FirstOperand = GlobalVariable.TGlobalVariable.T_Rx_ReceivedDataLength, SecondOperand = 3
+                    }
+                },
+                SwiftFuns ={  new SwiftElFuncValueFromRxData(){Algorithm = TPackAlgorithm.Protocol1_UnsignedNumber, Variable = GlobalVariable.TGlobalVariable.T_gVariable4, BufOffset = 2},
+                    new SwiftElFuncAllocDataBufMaxLen(),
+                    new SwiftElFuncValueToTxDataStream(){Algorithm = TPackAlgorithm.Protocol1_UnsignedNumber, Value = 1},
+                    new SwiftElFuncValueToTxDataStream(){Algorithm = TPackAlgorithm.Protocol1_UnsignedNumber, Value = 0},
+                    new SwiftElFuncVariableToTxDataStream(){Algorithm = TPackAlgorithm.Protocol1_UnsignedNumber, Variable = GlobalVariable.TGlobalVariable.T_gVariable4},
+                    new SwiftElFuncValueFromRxData(){Algorithm = TPackAlgorithm.Protocol1_UnsignedNumber, Variable = GlobalVariable.TGlobalVariable.T_gVariable4, BufOffset = 0},
+                    new SwiftElFuncExecuteHandlerFromPool(){HandlerName = "ProcessRequests", ContinueIf = SwiftElFuncExecuteHandlerFromPool.PrerequisiteToContinue.IfWasSuccess },
+                    new SwiftElFuncExecuteHandlerFromPool(){HandlerName = "SendErr", ContinueIf = SwiftElFuncExecuteHandlerFromPool.PrerequisiteToContinue.IfWasSuccess },
+                    }
+            });
+
+            #endregion
+
+            #region ProcessRequests
+
+            // Byte 0 must equal 1. Byte 1 then selects the command: 2 is CmdSetPin, 1 is
+            // CmdPinsReq and 3 is CmdPlay1. The value 0 is written to the tx stream before SendErr
+            // runs.
+            MyConfig2.SwiftHandlersPool.Add(new SwiftElHandler()
+            {
+                Name = "ProcessRequests",
+                SwiftConditions = { new SwiftElConditionLogical()
+                    {
+                        Operation = SwiftElConditionBaseLogical.SwiftLogicalConditionID.IsEqual, FirstOperand = GlobalVariable.TGlobalVariable.T_gVariable4, SecondOperand = 1
+                    }
+                },
+                SwiftFuns ={  new SwiftElFuncValueFromRxData(){Algorithm = TPackAlgorithm.Protocol1_UnsignedNumber, Variable = GlobalVariable.TGlobalVariable.T_gVariable4, BufOffset = 1},
+                    new SwiftElFuncExecuteHandlerFromPool(){HandlerName = "CmdSetPin", ContinueIf = SwiftElFuncExecuteHandlerFromPool.PrerequisiteToContinue.IfWasSuccess },
+                    new SwiftElFuncExecuteHandlerFromPool(){HandlerName = "CmdPinsReq", ContinueIf = SwiftElFuncExecuteHandlerFromPool.PrerequisiteToContinue.IfWasSuccess },
+                    new SwiftElFuncExecuteHandlerFromPool(){HandlerName = "CmdPlay1", ContinueIf = SwiftElFuncExecuteHandlerFromPool.PrerequisiteToContinue.IfWasSuccess },
+                    new SwiftElFuncValueToTxDataStream(){Algorithm = TPackAlgorithm.Protocol1_UnsignedNumber, Value = 0},
+                    new SwiftElFuncExecuteHandlerFromPool(){HandlerName = "SendErr", ContinueIf = SwiftElFuncExecuteHandlerFromPool.PrerequisiteToContinue.IfWasSuccess }
+                    }
+            });
+
+            #endregion
+
+            #region SendReply
+
+            // Builds a 7-byte reply. Bytes 0 to 2 are the header from RadioDataRcvd, with byte 1
+            // overwritten by 2. Bytes 3 to 6 hold gVariable7.
+            MyConfig2.SwiftHandlersPool.Add(new SwiftElHandler()
+            {
+                Name = "SendReply",
+                SwiftFuns = {new SwiftElFuncValueToTxData(){ Algorithm = TPackAlgorithm.Protocol1_UnsignedNumber, Value = 2, BufOffset = 1},
+                    new SwiftElFuncVariableToTxData(){ Algorithm = TPackAlgorithm.Protocol1_HEX_Words, Variable = GlobalVariable.TGlobalVariable.T_gVariable7, BufOffset = 3},
+                    new SwiftElFuncResizeDataBuf() { NewDataLenght = new SwiftElParam(){ ParamValue=7}},
+                    new SwiftElFuncSendTxBufToRadioServer()
+                }
+            });
+
+            #endregion
+
+            #region SendAck
+
+            // An ack is only the 3-byte header, with byte 1 set to 1.
+            MyConfig2.SwiftHandlersPool.Add(new SwiftElHandler()
+            {
+                Name = "SendAck",
+                SwiftFuns = {new SwiftElFuncValueToTxData(){ Algorithm = TPackAlgorithm.Protocol1_UnsignedNumber, Value = 1, BufOffset = 1},
+                    new SwiftElFuncResizeDataBuf() { NewDataLenght = new SwiftElParam(){ ParamValue=3}},
+                    new SwiftElFuncSendTxBufToRadioServer()
+                }
+            });
+
+            #endregion
+
+            #region SendErr
+
+            // Cuts the buffer back to the 3-byte header without touching byte 1. Byte 1 keeps the
+            // 0 written in RadioDataRcvd unless a command handler changed it.
+            MyConfig2.SwiftHandlersPool.Add(new SwiftElHandler()
+            {
+                Name = "SendErr",
+                SwiftFuns = {
+                    new SwiftElFuncResizeDataBuf() { NewDataLenght = new SwiftElParam(){ ParamValue=3}},
+                    new SwiftElFuncSendTxBufToRadioServer()
+                }
+            });
+
+            #endregion
+
+            #region CmdSetPin
+
+            // Built outside the initializer because pins are added to the Pins collection after
+            // construction. CmdSetPin turns SwchSpkLoud on. The start handler and the timer
+            // handler turn it off.
+            SwiftElFuncSetOutputPin mSwiftElFuncSetOutputPin = new SwiftElFuncSetOutputPin { Control = SwiftElFuncSetOutputPin.TOutputPinControl.TurnOn };
+            mSwiftElFuncSetOutputPin.Pins.Add(SwiftOutputPins.SwchSpkLoud);
+
+            MyConfig2.SwiftHandlersPool.Add(new SwiftElHandler()
+            {
+                Name = "CmdSetPin",
+                SwiftConditions = { new SwiftElConditionLogical()
+                    {
+                        Operation = SwiftElConditionBaseLogical.SwiftLogicalConditionID.IsEqual, FirstOperand = GlobalVariable.TGlobalVariable.T_gVariable4, SecondOperand = 2
+                    }
+                },
+                SwiftFuns = { mSwiftElFuncSetOutputPin,
+                    new SwiftElFuncExecuteHandlerFromPool(){HandlerName = "SendAck", ContinueIf = SwiftElFuncExecuteHandlerFromPool.PrerequisiteToContinue.None}
+                }
+            });
+
+
+            #endregion
+
+            #region CmdPinsReq
+
+            MyConfig2.SwiftHandlersPool.Add(new SwiftElHandler()
+            {
+                Name = "CmdPinsReq",
+                SwiftConditions = { new SwiftElConditionLogical()
+                    {
+                        // Copies gVariable9 into gVariable7 because SendReply always sends
+                        // gVariable7 at offset 3.
+                        Operation = SwiftElConditionBaseLogical.SwiftLogicalConditionID.IsEqual, FirstOperand = GlobalVariable.TGlobalVariable.T_gVariable4, SecondOperand = 1
+                    }
+                },
+                SwiftFuns = { 
+                    new SwiftElFuncArithmeticWVariable() { Variable = GlobalVariable.TGlobalRWVariable.T_gVariable7, Action = SwiftElFuncArithmeticWVariable.TArithmeticWVariable.Assigment, Param = GlobalVariable.TGlobalVariable.T_gVariable9},
+                    new SwiftElFuncExecuteHandlerFromPool(){HandlerName = "SendReply", ContinueIf = SwiftElFuncExecuteHandlerFromPool.PrerequisiteToContinue.None},
+                    new SwiftElFuncTraceEvent(){Control = TControl.AsInformation, Event = SwiftElFuncTraceEvent.TEvent.Pins_4_1}
+
+                }
+            });
+
+            #endregion
+
+            #region CmdPlay1
+
+            MyConfig2.SwiftHandlersPool.Add(new SwiftElHandler()
+            {
+                Name = "CmdPlay1",
+                SwiftConditions = { new SwiftElConditionLogical()
+                    {
+                        Operation = SwiftElConditionBaseLogical.SwiftLogicalConditionID.IsEqual, FirstOperand = GlobalVariable.TGlobalVariable.T_gVariable4, SecondOperand = 3
+                    }
+                },
+                SwiftFuns = { new SwiftElFuncSendTone(){Tone = SwiftElFuncSendTone.TToneIdentifier.R128_PowerUp, ToneControl = SwiftElFuncSendTone.TToneControl.ImmediatelyStart},
+                     new SwiftElFuncExecuteHandlerFromPool(){HandlerName = "SendAck", ContinueIf = SwiftElFuncExecuteHandlerFromPool.PrerequisiteToContinue.None}
+                }
+            });
+
+            #endregion
+
+            #region CmdPlay2
+
+            // Code 4 plays the tone at volume offset 0 and then acks.
+            MyConfig2.SwiftHandlersPool.Add(new SwiftElHandler()
+            {
+                Name = "CmdPlay2",
+                SwiftConditions = { new SwiftElConditionLogical()
+                    {
+                        Operation = SwiftElConditionBaseLogical.SwiftLogicalConditionID.IsEqual, FirstOperand = GlobalVariable.TGlobalVariable.T_gVariable4, SecondOperand = 4
+                    }
+                },
+                SwiftFuns = { new SwiftElFuncSetToneVolumeOffset(){Offset = 0},
+                    new SwiftElFuncSendTone(){Tone = SwiftElFuncSendTone.TToneIdentifier.R128_PowerUp, ToneControl = SwiftElFuncSendTone.TToneControl.ImmediatelyStart},
+                     new SwiftElFuncExecuteHandlerFromPool(){HandlerName = "SendAck", ContinueIf = SwiftElFuncExecuteHandlerFromPool.PrerequisiteToContinue.None}
+                }
+            });
+
+            #endregion
+
+            #region TaskTimeout
+
+            // Timer 0 is the task that the PTT-release handler starts with a 32-second timeout.
+            SwiftElConditionAsyncTasksTimeOut oSwiftElConditionAsyncTasksTimeOut = new SwiftElConditionAsyncTasksTimeOut();
+            oSwiftElConditionAsyncTasksTimeOut.Timers.Add(0);
+
+            SwiftElFuncSetOutputPin oSwiftElFuncSetOutputPin = new SwiftElFuncSetOutputPin { Control = SwiftElFuncSetOutputPin.TOutputPinControl.TurnOff };
+            oSwiftElFuncSetOutputPin.Pins.Add(SwiftOutputPins.SwchSpkLoud);
+
+            SwiftElFuncResizeDataBuf oSwiftElFuncResizeDataBuf = new SwiftElFuncResizeDataBuf();
+            // The final report length comes from gVariable22 when the handler runs, not from a
+            // constant.
+            oSwiftElFuncResizeDataBuf.NewDataLenght = new SwiftElParam() { Variable = GlobalVariable.TGlobalVariable.T_gVariable22 };
+
+            
+
+            // On timeout this walks the list and sends a report. Header: 16, 0, 0. The third byte
+            // is a placeholder that is overwritten at offset 2 with the tag count after the walk.
+            // Example: three non-zero tags give 16, 0, 3 followed by the three words. The buffer
+            // is resized before the count is written, so the count lands in the frame that is
+            // kept. The speaker switch is turned off only after sending.
+            MyConfig2.SwiftAsyncTaskHandlers.Add(new SwiftElHandler { 
+                SwiftConditions = {oSwiftElConditionAsyncTasksTimeOut},
+                 SwiftFuns = { new SwiftElFuncUnaryArithmetic() { Variable = GlobalVariable.TGlobalRWVariable.T_gVariable24, Action = SwiftElFuncUnaryArithmetic.TUnaryArithmetic.Assigment } ,
+                    new SwiftElFuncUnaryArithmetic() { Variable = GlobalVariable.TGlobalRWVariable.T_gVariable22, Action = SwiftElFuncUnaryArithmetic.TUnaryArithmetic.Assigment } ,
+                    new SwiftElFuncAllocDataBufMaxLen(),
+                    new SwiftElFuncValueToTxDataStream(){Algorithm = TPackAlgorithm.Protocol1_UnsignedNumber, Value = 16},
+                    new SwiftElFuncValueToTxDataStream(){Algorithm = TPackAlgorithm.Protocol1_UnsignedNumber, Value = 0},
+                    new SwiftElFuncValueToTxDataStream(){Algorithm = TPackAlgorithm.Protocol1_UnsignedNumber, Value = 0},
+                    new SwiftElFuncUnaryArithmetic() { Variable = GlobalVariable.TGlobalRWVariable.T_gVariable5, Action = SwiftElFuncUnaryArithmetic.TUnaryArithmetic.Assigment },
+                    new SwiftElFuncExecuteHandlerFromPool(){HandlerName = "AddToReport", ContinueIf = SwiftElFuncExecuteHandlerFromPool.PrerequisiteToContinue.IfEvntHndlrWhichWasCalledBeforeWasErr },
+                    oSwiftElFuncResizeDataBuf, new SwiftElFuncVariableToTxData(){Algorithm = TPackAlgorithm.Protocol1_UnsignedNumber, Variable = GlobalVariable.TGlobalVariable.T_gVariable5, BufOffset = 2},
+                    new SwiftElFuncSendTxBufToRadioServer() , oSwiftElFuncSetOutputPin
+                }
+
+            });
+
+            #endregion
+
+            #region Report
+            // Below speed 10 a direction change of 360 is required to add a report. At 10 and
+            // above it is 46. All other settings are the same in both. The two conditions are
+            // complementary, so exactly one applies at any speed.
+            SwiftElConditionLogical Condition1 = new SwiftElConditionLogical(){Operation = SwiftElConditionBaseLogical.SwiftLogicalConditionID.IsLessThan, FirstOperand = GlobalVariable.TGlobalVariable.T_Speed, SecondOperand = 10};
+
+            MyConfig2.SwiftRegionHandlers.Add(new SwiftElHandler
+            {
+                SwiftConditions = { Condition1 }, 
+                SwiftFuns = {new SwiftElSetReportParams(){ReportSetting = new ReportSettings()
+                {
+                    TriggerFeature = TriggerFeature.Coordinate,
+                    PositionElements = PositionElements.Numerical,
+                    MinDeltaPosForSave = 50,
+                    MinDeltaPosForAddReport = 250,
+                    IntervalForAdding = 6000,
+                    MinDirectionDeltaForAddReport = 360,
+                    MinDeltaPosForTransferReport = 1000,
+                    ReportPeriod = 120,
+                    RetransmitDelay = 10,
+                    RetransmitCount = 3,
+                }}}
+            });
+
+            // Keep this bound equal to the one in Condition1. Otherwise a speed range ends up with
+            // no settings, or with both.
+            SwiftElConditionLogical Condition2 = new SwiftElConditionLogical(){Operation = SwiftElConditionBaseLogical.SwiftLogicalConditionID.IsGreaterThanOrEqualTo, FirstOperand = GlobalVariable.TGlobalVariable.T_Speed, SecondOperand = 10};
+
+            MyConfig2.SwiftRegionHandlers.Add(new SwiftElHandler(){
+                SwiftConditions = { Condition2 }, 
+                SwiftFuns = {new SwiftElSetReportParams(){ReportSetting = new ReportSettings()
+                {
+                    TriggerFeature = TriggerFeature.Coordinate,
+                    PositionElements = PositionElements.Numerical,
+                    MinDeltaPosForSave = 50,
+                    MinDeltaPosForAddReport = 250,
+                    IntervalForAdding = 6000,
+                    MinDirectionDeltaForAddReport = 46,
+                    MinDeltaPosForTransferReport = 1000,
+                    ReportPeriod = 120,
+                    RetransmitDelay = 10,
+                    RetransmitCount = 3,
+                }}}
+            });
+
+            #endregion
+
+            #region Pins Events
+
+            #region SwPttDwn
+            // Releasing PTT clears the list, restarts timer 0 for 32 seconds and toggles the
+            // speaker switch. Tags read after this are collected until the timeout sends them.
+            MyConfig2.SwiftPinsHandlers.Add(new SwiftElHandler()
+            {
+                SwiftConditions = {new SwiftElConditionPinsTurnOff(){ Pins = { SwiftInputPins.EvtPtt }}},
+                    SwiftFuns = {
+                    new SwiftElFuncUnaryArithmetic() { Variable = GlobalVariable.TGlobalRWVariable.T_gVariable24, Action = SwiftElFuncUnaryArithmetic.TUnaryArithmetic.Assigment },
+                    new SwiftElFuncExecuteHandlerFromPool(){HandlerName = "ClearList", ContinueIf = SwiftElFuncExecuteHandlerFromPool.PrerequisiteToContinue.IfEvntHndlrWhichWasCalledBeforeWasErr},
+                    new SwiftElFuncSetAsyncTask(){TaskId=0, SecondsTimeout = 32, AsyncTaskAction=SwiftElFuncSetAsyncTask.SwiftAsyncTaskAction.Start},
+                    new SwiftElFuncSetOutputPin(){ Control= SwiftElFuncSetOutputPin.TOutputPinControl.Toggle, Pins = { SwiftOutputPins.SwchSpkLoud }}
+                }
+            });
+            #endregion
+
+            #region SwCarrSensDwn
+            // When squelch opens, a tone is played and the SwchTx pin is toggled.
+            MyConfig2.SwiftPinsHandlers.Add(new SwiftElHandler()
+            {
+                SwiftConditions = {new SwiftElConditionPinsTurnOn(){ Pins = { SwiftInputPins.EvtSquelch }}},
+                    SwiftFuns = {new SwiftElFuncSendTone(){Tone = SwiftElFuncSendTone.TToneIdentifier.R128_PowerDown, ToneControl = SwiftElFuncSendTone.TToneControl.ImmediatelyStart},
+                     new SwiftElFuncSetOutputPin(){ Control= SwiftElFuncSetOutputPin.TOutputPinControl.Toggle, Pins = {SwiftOutputPins.SwchTx}}
+                }
+            });
+            #endregion
+
+            #region SwAuxUp
+            // The volume offset is raised only for the alert tone and then set back to 0, so later
+            // tones play at the normal level. Keep the three steps in this order.
+            MyConfig2.SwiftPinsHandlers.Add(new SwiftElHandler()
+            {
+                SwiftConditions = {new SwiftElConditionPinsTurnOn(){ Pins = { SwiftInputPins.EvtAux }}},
+                    SwiftFuns = { new SwiftElFuncSetToneVolumeOffset(){Offset = 70},
+                    new SwiftElFuncSendTone(){Tone = SwiftElFuncSendTone.TToneIdentifier.R128_Alert, ToneControl = SwiftElFuncSendTone.TToneControl.ImmediatelyStart},
+                    new SwiftElFuncSetToneVolumeOffset(){Offset = 0},
+                    new SwiftElFuncSetOutputPin(){ Control= SwiftElFuncSetOutputPin.TOutputPinControl.Toggle, Pins = { SwiftOutputPins.SwchAux }}
+                }
+            });
+            #endregion
+
+            #region SwSerialConnDwn
+            // Connection loss and connection restore both log the same trace event.
+            MyConfig2.SwiftPinsHandlers.Add(new SwiftElHandler()
+            {
+                SwiftConditions = {new SwiftElConditionPinsTurnOff() {Pins = { SwiftInputPins.EvtConnectionState }}},
+                    SwiftFuns = { new SwiftElFuncTraceEvent(){Control = TControl.AsInformation, Event=SwiftElFuncTraceEvent.TEvent.Pins_4_1}}
+            });
+            #endregion
+
+            #region SwSerialConnUp
+            MyConfig2.SwiftPinsHandlers.Add(new SwiftElHandler()
+            {
+                SwiftConditions = {new SwiftElConditionPinsTurnOn() {Pins = { SwiftInputPins.EvtConnectionState }}},
+                    SwiftFuns = { new SwiftElFuncTraceEvent(){Control = TControl.AsInformation, Event=SwiftElFuncTraceEvent.TEvent.Pins_4_1}}
+            });
+            #endregion
+            #endregion
+
+            #region Serial Data Received
+            // Every received frame goes to both handlers. Each one filters on its own data-source
+            // condition, so only the matching one acts. ContinueIf None lets the radio handler run
+            // even when the serial handler did not match.
+            MyConfig2.SwiftReceivedDataHandlers.Add(new SwiftElHandler()
+            {
+                SwiftFuns = { new SwiftElFuncExecuteHandlerFromPool(){HandlerName = "SerialDataRcvd", ContinueIf = SwiftElFuncExecuteHandlerFromPool.PrerequisiteToContinue.None },
+                    new SwiftElFuncExecuteHandlerFromPool(){HandlerName = "RadioDataRcvd", ContinueIf = SwiftElFuncExecuteHandlerFromPool.PrerequisiteToContinue.None}
+                }
+            });
+            #endregion
+        }
+    }
+}
