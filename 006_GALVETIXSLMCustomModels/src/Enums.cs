@@ -48,6 +48,23 @@ namespace GALVETIX.SLM.CustomModels
     }
 
     /// <summary>
+    /// Activity ids that the history records give: a license service one takes the value of its
+    /// LicenseServiceActivity, the activation service ones follow after them.
+    /// </summary>
+    public enum Activities
+    {
+        UnbindingFirmwareFromDevice = LicenseServiceActivity.UnbindingFirmwareFromDevice,
+        EditLicense = LicenseServiceActivity.EditingLicense,
+        EditProductInLicense = LicenseServiceActivity.EditingProductInLicense,
+        ActivatingProduct = LicenseServiceActivity.ActivatingProduct,
+        EditProduct = LicenseServiceActivity.EditingProduct,
+        UnbindingProductFromDeviceFirmware = LicenseServiceActivity.UnbindingProductFromDeviceFirmware,
+        EditUser = LicenseServiceActivity.EditingUser,
+        ActivatingDemo = 32,
+        RestoringProducts = 33
+    }
+
+    /// <summary>
     /// Numeric values feed User.GetHashCode, so changing them changes user equality results.
     /// </summary>
     public enum UserRole

@@ -1,6 +1,7 @@
 #region Using Directives
 
 using System;
+using GALVETIX.Swift.Backbone;
 using System.Collections.ObjectModel;
 using GALVETIX.Swift.Proto.Enums;
 using GALVETIX.Swift.Proto.Util;
@@ -67,16 +68,16 @@ namespace GALVETIX.Swift.Proto
             if (latitude == 0 && longitude == 0)
             {
                 // первая точка, широта и долгота передаются >>8
-                latitude = (int)(Formatter.ReadUInt24(data, ref offset)) << 8 | 0x7F;
-                longitude = (int)(Formatter.ReadUInt24(data, ref offset)) << 8 | 0x7F;
+                latitude = (int)(SwiftFormatter.ReadBeUInt24(data, ref offset)) << 8 | 0x7F;
+                longitude = (int)(SwiftFormatter.ReadBeUInt24(data, ref offset)) << 8 | 0x7F;
             }
             else
             {
                 int readedBytes;
-                latitude = latitude + (Formatter.UnPackS32var(data, offset, out readedBytes) << 8);
+                latitude = latitude + (SwiftFormatter.UnPackS32var(data, offset, out readedBytes) << 8);
                 offset = offset + readedBytes;
 
-                longitude = longitude + (Formatter.UnPackS32var(data, offset, out readedBytes) << 8);
+                longitude = longitude + (SwiftFormatter.UnPackS32var(data, offset, out readedBytes) << 8);
                 offset = offset + readedBytes;
             }
 
@@ -88,7 +89,7 @@ namespace GALVETIX.Swift.Proto
             gPSData.Longitude = convers_from_semicircles * 2 * longitude;
 
             // определена скорость (есть направление)
-            if ((byte)(GpsElements & GPSElements.Speed) != 0)
+            if ((byte)(GpsElements & GPSElements.GPS_ELEMENT_SPEED_DIRECT) != 0)
             {
                 gPSData.SpeedHor = data[offset++] * 1.852;  // измеряется в узлах
                 if (gPSData.SpeedHor > 0)
@@ -119,14 +120,14 @@ namespace GALVETIX.Swift.Proto
             report.TimeIsValid = !((flags & F_TIME_VALID) == 0);
 
 
-            report.SessionStartTick = ConverterBinaryBE.ReadUInt32(data, offset);  // Tick
+            report.SessionStartTick = SwiftFormatter.ReadBeUInt32(data, offset);  // Tick
             offset += 4;
 
             uint secondsSinceGpsTime;
             if (report.TimeIsValid)
             {
                 sessionStartTime = new DateTime(2012, 1, 1, 0, 0, 0);
-                secondsSinceGpsTime = ConverterBinaryBE.ReadUInt32(data, offset);// время в секундах от 1.1.2012г.
+                secondsSinceGpsTime = SwiftFormatter.ReadBeUInt32(data, offset);// время в секундах от 1.1.2012г.
                 offset += 4;
 
                 sessionStartTime = sessionStartTime + TimeSpan.FromSeconds(secondsSinceGpsTime);
@@ -137,7 +138,7 @@ namespace GALVETIX.Swift.Proto
                 sessionStartTime = DateTime.MinValue;
             }
 
-            uint tick = report.SessionStartTick + Formatter.UnPackU32var(data, offset, out position);
+            uint tick = report.SessionStartTick + SwiftFormatter.UnPackU32var(data, offset, out position);
             offset += position;
 
             bool haveGPSBlock = !((flags & F_HAVE_GPS) == 0);
@@ -170,7 +171,7 @@ namespace GALVETIX.Swift.Proto
                 _events = null;
 
                 flags = data[offset];
-                uint diff = Formatter.UnPackU32varWflags(data, offset, 0x1F, out position);
+                uint diff = SwiftFormatter.UnPackU32varWflags(data, offset, 0x1F, out position);
                 if (diff == 0)
                 {
                     break;

@@ -1,6 +1,7 @@
 #region Using Directives
 
 using GALVETIX.Swift.Proto.Enums;
+using GALVETIX.Swift.Backbone;
 using GALVETIX.Swift.Proto.Util;
 
 #endregion
@@ -45,8 +46,8 @@ namespace GALVETIX.Swift.Proto
         private static bool CRC_OK(byte[] msg)
         {
             int offt = 1;
-            uint crcsum = Formatter.ReadLeUInt16(msg, ref offt);
-            return (crcsum == (ushort)Formatter.calc_crc16(msg, 3, msg.Length - 3));
+            uint crcsum = SwiftFormatter.ReadLeUInt16(msg, ref offt);
+            return (crcsum == (ushort)SwiftFormatter.calc_crc16(msg, 3, msg.Length - 3));
         }
 
         static public SwiftMessage Parse(byte[] data)
@@ -58,7 +59,7 @@ namespace GALVETIX.Swift.Proto
             {
                 case SwiftMessageType.MIXEDDATA_REPORT_REVERT:
                 case SwiftMessageType.MIXEDDATA_REPORT_NOREVERT:
-                    return new MixedDataReport(data);
+                    return MixedDataReport.Parse(data);
             }
             return null;
         }

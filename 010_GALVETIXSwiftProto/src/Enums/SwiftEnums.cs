@@ -124,6 +124,29 @@ namespace GALVETIX.Swift.Proto.Enums
     }
 
     /// <summary>
+    /// Типы входных пинов с битовой маской. PinIgn sits between Pin12 and Pin13, so the pin
+    /// number is not the bit position.
+    /// </summary>
+    [Flags]
+    public enum SwiftInputPins : uint
+    {
+        Pin12V = 1 << 0,
+        Pin1 = 1 << 1,
+        Pin2 = 1 << 2,
+        Pin3 = 1 << 3,
+        Pin4 = 1 << 4,
+        Pin5 = 1 << 5,
+        Pin6 = 1 << 6,
+        Pin7 = 1 << 7,
+        Pin8 = 1 << 8,
+        Pin9 = 1 << 9,
+        Pin10 = 1 << 10,
+        Pin11 = 1 << 11,
+        Pin12 = 1 << 12,
+        PinIgn = 1 << 13,
+    }
+
+    /// <summary>
     /// Типы выходных пинов с битовой маской
     /// </summary>
     [Flags]

@@ -1,4 +1,5 @@
 using System.Text;
+using GALVETIX.Swift.Backbone;
 using GALVETIX.Swift.Proto.Util.SwiftEvents;
 using GALVETIX.Swift.Proto.Enums;
 
@@ -47,7 +48,7 @@ namespace GALVETIX.Swift.Proto.Util
             {
                 // The first parameter is always present for codes at or above 0x80. Some types
                 // then read further data after it.
-                uint param = (uint)Formatter.UnPackU32var(data, ref offset);
+                uint param = (uint)SwiftFormatter.UnPackU32var(data, ref offset);
 
                 switch (code)
                 {
@@ -61,9 +62,9 @@ namespace GALVETIX.Swift.Proto.Util
                     case SwiftEventType.UserEventW2Param3:
                     case SwiftEventType.UserEventW2Param4:
                         // A second variable-length number follows directly after the first.
-                        out_ev = new SwiftEventW2Param(code, param, Formatter.UnPackU32var(data, ref offset));
+                        out_ev = new SwiftEventW2Param(code, param, SwiftFormatter.UnPackU32var(data, ref offset));
                         break;
-                    case SwiftEventType.IndoorData: out_ev = new SwiftIndoorDataEvent(param, Formatter.UnPackU32var(data, ref offset)); break;
+                    case SwiftEventType.IndoorData: out_ev = new SwiftIndoorDataEvent(param, SwiftFormatter.UnPackU32var(data, ref offset)); break;
                     case SwiftEventType.VarLenData: out_ev = new SwiftEventWVarLenData(param, data, ref offset); break;
                     case SwiftEventType.FormsData: out_ev = new SwiftEventWFormsData(param, data, ref offset); break;
                     // Unknown codes with parameters keep their raw first parameter.

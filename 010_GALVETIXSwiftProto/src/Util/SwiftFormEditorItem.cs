@@ -1,4 +1,5 @@
 using System;
+using GALVETIX.Swift.Backbone;
 using System.Text;
 using GALVETIX.Swift.Proto.Enums;
 using System.IO;
@@ -16,7 +17,7 @@ namespace GALVETIX.Swift.Proto.Util
             : base(data, ref offset)
         {
             // The text follows the id and runs up to a 0 terminator.
-            m_text = Formatter.UnPackUnicodeString(data, ref offset);
+            m_text = SwiftFormatter.UnPackUnicodeString(data, ref offset);
         }
 
         public override string ToString()

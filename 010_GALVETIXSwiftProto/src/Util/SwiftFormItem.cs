@@ -1,4 +1,5 @@
 using System;
+using GALVETIX.Swift.Backbone;
 using System.Text;
 using GALVETIX.Swift.Proto.Enums;
 using System.IO;
@@ -17,7 +18,7 @@ namespace GALVETIX.Swift.Proto.Util
             int l;
             // The id comes from the low 6 bits of the first byte plus any following groups. Bit
             // 0x40 is the editor flag and is cleared in data.
-            m_id = Formatter.UnPackU32varWflags(data, offset, 0x3F, out l);
+            m_id = SwiftFormatter.UnPackU32varWflags(data, offset, 0x3F, out l);
             offset += l;
         }
 

@@ -55,7 +55,7 @@ namespace GALVETIX.SLM.CustomModels.HystoryModels.LicenseServiceHistory
         /// This is fixed per type and has no DataMember, so it is never written to the XML. The
         /// stored entry gets its kind only from whoever saves the id next to the XML.
         /// </summary>
-        public int ActivityId { get { return (int)CommonActivityTypeEnum.AddingNewLicense; } }
+        public int ActivityId { get { return (int)LicenseServiceActivity.AddingNewLicense; } }
 
         /// <summary>
         /// Writes this object as a DataContract XML fragment. The root element is named after this
@@ -162,7 +162,7 @@ namespace GALVETIX.SLM.CustomModels.HystoryModels.LicenseServiceHistory
         /// <summary>
         /// This is not serialized. See ActivityId in the other history types.
         /// </summary>
-        public int ActivityId { get { return (int)CommonActivityTypeEnum.AddingProductToLicense; } }
+        public int ActivityId { get { return (int)LicenseServiceActivity.AddingProductToLicense; } }
 
         public string Serialize()
         {
@@ -249,7 +249,7 @@ namespace GALVETIX.SLM.CustomModels.HystoryModels.LicenseServiceHistory
         public List<Product> AddingFirmwareProducts { get { return _addingFirmwareProducts; } set { if (value == null) return; _addingFirmwareProducts = value; } }
         #region Члены IActivitiesHistory
 
-        public int ActivityId { get { return (int)CommonActivityTypeEnum.AddingFirmware; } }
+        public int ActivityId { get { return (int)LicenseServiceActivity.AddingFirmware; } }
 
         public string Serialize()
         {
@@ -369,7 +369,7 @@ namespace GALVETIX.SLM.CustomModels.HystoryModels.LicenseServiceHistory
         /// <summary>
         /// This is not serialized. The kind of entry is implied by the type.
         /// </summary>
-        public int ActivityId { get { return (int)CommonActivityTypeEnum.AddingDevice; } }
+        public int ActivityId { get { return (int)LicenseServiceActivity.AddingDevice; } }
 
         public string Serialize()
         {
@@ -481,7 +481,7 @@ namespace GALVETIX.SLM.CustomModels.HystoryModels.LicenseServiceHistory
 
         #region Члены IActivitiesHistory
 
-        public int ActivityId { get { return (int)CommonActivityTypeEnum.BindingFirmwareToDevice; } }
+        public int ActivityId { get { return (int)LicenseServiceActivity.BindingFirmwareToDevice; } }
 
         public string Serialize()
         {
@@ -561,7 +561,7 @@ namespace GALVETIX.SLM.CustomModels.HystoryModels.LicenseServiceHistory
         public string AddingProductComment { get { return _addingProductComment; } set { if (value == null) return; _addingProductComment = value; } }
         #region Члены IActivitiesHistory
 
-        public int ActivityId { get { return (int) CommonActivityTypeEnum.AddingProduct; } }
+        public int ActivityId { get { return (int) LicenseServiceActivity.AddingProduct; } }
 
         public string Serialize()
         {
@@ -646,7 +646,7 @@ namespace GALVETIX.SLM.CustomModels.HystoryModels.LicenseServiceHistory
 
         #region Члены IActivitiesHistory
 
-        public int ActivityId { get { return (int) CommonActivityTypeEnum.BindingProductToDeviceFirmware; } }
+        public int ActivityId { get { return (int) LicenseServiceActivity.BindingProductToDeviceFirmware; } }
 
         public string Serialize()
         {
@@ -727,7 +727,7 @@ namespace GALVETIX.SLM.CustomModels.HystoryModels.LicenseServiceHistory
 
         #region Члены IActivitiesHistory
 
-        public int ActivityId { get { return (int) CommonActivityTypeEnum.AddingUser; } }
+        public int ActivityId { get { return (int) LicenseServiceActivity.AddingUser; } }
 
         public string Serialize()
         {
@@ -820,7 +820,7 @@ namespace GALVETIX.SLM.CustomModels.HystoryModels.LicenseServiceHistory
 
         #region Члены IActivitiesHistory
 
-        public int ActivityId { get { return (int) CommonActivityTypeEnum.Authorizing; } }
+        public int ActivityId { get { return (int) LicenseServiceActivity.Authorizing; } }
 
         public string Serialize()
         {

@@ -1,4 +1,5 @@
 using System;
+using GALVETIX.Swift.Backbone;
 using System.Text;
 using GALVETIX.Swift.Proto.Enums;
 
@@ -10,9 +11,9 @@ namespace GALVETIX.Swift.Proto.Util.SwiftEvents
         public SwiftTimeCorrectionEvent(UInt32 param)
             : base(SwiftEventType.TimeCorrection)
         {
-            // The parameter uses the packed time layout of Formatter.IntToDateTime, so 0 and
+            // The parameter uses the packed time layout of SwiftFormatter.IntToDateTime, so 0 and
             // UInt32.MaxValue map to MinValue and MaxValue.
-            CurrentSystemTime = Formatter.IntToDateTime(param);
+            CurrentSystemTime = SwiftFormatter.IntToDateTime(param);
         }
 
         public DateTime CurrentSystemTime { get; private set; }

@@ -1,16 +1,15 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using GALVETIX.Swift.Proto.Enums;
 using System.IO;
 
-namespace GALVETIX.Swift.Proto.Util
+namespace GALVETIX.Swift.Backbone
 {
     /// <summary>
     /// Static helpers for the device wire format: CRC16, XOR coding, packed timestamps, endian
     /// reads and writes, 7-bit variable-length numbers and compact strings.
     /// </summary>
-    public static class Formatter
+    public static class SwiftFormatter
     {
         /// <summary>
         /// Lookup table for a table-driven, MSB-first CRC16 with one entry per byte value. Coder
@@ -519,7 +518,7 @@ namespace GALVETIX.Swift.Proto.Util
         * @return uint - значение
         ************************************************************
         */
-        public static uint ReadUInt24(byte[] data, ref int offset)
+        public static uint ReadBeUInt24(byte[] data, ref int offset)
         {
             uint res = 0;
             // Reads three bytes, high byte first. Example: 01 02 03 gives 0x010203.
@@ -538,7 +537,7 @@ namespace GALVETIX.Swift.Proto.Util
         * @return uint - значение
         ************************************************************
         */
-        public static uint ReadUInt32(byte[] data, ref int offset)
+        public static uint ReadBeUInt32(byte[] data, ref int offset)
         {
             uint res = 0;
             // Reads four bytes, high byte first.
@@ -547,6 +546,14 @@ namespace GALVETIX.Swift.Proto.Util
                 res |= (uint)(data[offset++] << i);
             }
             return res;
+        }
+
+        /// <summary>
+        /// Same as the ref version, but the caller's offset is not moved.
+        /// </summary>
+        public static uint ReadBeUInt32(byte[] data, int offset)
+        {
+            return ReadBeUInt32(data, ref offset);
         }
 
         /**
