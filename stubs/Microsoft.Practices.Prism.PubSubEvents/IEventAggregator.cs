@@ -1,0 +1,9 @@
+// Stand-in for Prism's PubSubEvents (no registry serves it): the event aggregator type that 017's
+// ApplicationService hands out. No file gets, publishes or subscribes to an event through it, so it
+// holds no members.
+namespace Microsoft.Practices.Prism.PubSubEvents
+{
+    public interface IEventAggregator
+    {
+    }
+}
