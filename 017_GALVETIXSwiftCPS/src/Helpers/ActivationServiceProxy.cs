@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.Net;
 using System.ServiceModel;
 using System.Threading.Tasks;
@@ -93,7 +94,7 @@ namespace GALVETIX.Swift.CPS.Helpers
             try
             {
                 using (var client = new WebClient())
-                using (client.OpenRead("http://www.google.com"))
+                using (client.OpenRead(ConfigurationManager.AppSettings["NetworkCheckAddress"]))
                 {
                     return true;
                 }

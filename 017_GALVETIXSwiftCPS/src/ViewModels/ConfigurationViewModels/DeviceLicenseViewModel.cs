@@ -10,6 +10,7 @@ using GALVETIX.Swift.CPS.Views.ElBaseModeViews;
 using GALVETIX.Swift.DeviceConnectors;
 using GALVETIX.Swift.Configurations.DataModels;
 using GALVETIX.SLM.ActivationServiceCaller;
+using ActivationServiceProxy = GALVETIX.SLM.ActivationServiceCaller.ActivationServiceProxy;
 
       namespace GALVETIX.Swift.CPS.ViewModels.ConfigurationViewModels
 {
