@@ -23,10 +23,10 @@ namespace GALVETIX.MapCalibrator
         private NumericUpDown m_pY;
         private NumericUpDown m_pX;
         private GroupBox groupBox2;
-        private DDControl m_geoDD;
+        private Converter_DD m_geoDD;
         private RadioButton m_rbDMS;
         private RadioButton m_rbDD;
-        private DMSControl m_geoDMS;
+        private Converter_DMS m_geoDMS;
 
         public EnterCoordinatesForm()
         {
@@ -159,8 +159,8 @@ namespace GALVETIX.MapCalibrator
             this.groupBox2 = new GroupBox();
             this.m_rbDMS = new RadioButton();
             this.m_rbDD = new RadioButton();
-            this.m_geoDD = new DDControl();
-            this.m_geoDMS = new DMSControl();
+            this.m_geoDD = new Converter_DD();
+            this.m_geoDMS = new Converter_DMS();
             this.groupBox1.SuspendLayout();
             ((ISupportInitialize)(this.m_pY)).BeginInit();
             ((ISupportInitialize)(this.m_pX)).BeginInit();
