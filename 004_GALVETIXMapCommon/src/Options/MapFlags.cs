@@ -73,16 +73,15 @@ namespace GALVETIX.Map.Common.Options
     {
       get
       {
-        // Each read sets the current thread's CurrentCulture to the user's default locale. That
-        // also changes number formatting elsewhere on this thread, such as the decimal separator
-        // in coordinate text.
-        Thread.CurrentThread.CurrentCulture = new CultureInfo( (Int32)GetUserDefaultLCID() );
-        RegionInfo myRegInfo = new RegionInfo(Thread.CurrentThread.CurrentCulture.LCID);
-
         // SystemDefault follows the user's region. Any other value counts as metric only when it
         // is Metric.
         if (this.MeasurementSystem == MeasurementSystemsEnum.SystemDefault)
         {
+          // Each such read sets the current thread's CurrentCulture to the user's default locale.
+          // That also changes number formatting elsewhere on this thread, such as the decimal
+          // separator in coordinate text.
+          Thread.CurrentThread.CurrentCulture = new CultureInfo( (Int32)GetUserDefaultLCID() );
+          RegionInfo myRegInfo = new RegionInfo(Thread.CurrentThread.CurrentCulture.LCID);
           return myRegInfo.IsMetric;
         }
         else

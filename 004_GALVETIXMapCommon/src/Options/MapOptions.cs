@@ -893,7 +893,7 @@ namespace GALVETIX.Map.Common.Options
             // Cleared first so repeated loads into the same instance, as CopyFrom does, do not
             // accumulate entries.
             TileMatrixLimitsSet.Clear();
-            string[] vals = Xml_Helper.GetListXmlObjects(root, "TileMatrixLimitsSet");
+            var vals = Xml_Helper.GetListXmlObjects(root, "TileMatrixLimitsSet");
             foreach (var lim in vals)
             { TileMatrixLimitsSet.Add(new MapTileMatrixLimits(lim)); }
 

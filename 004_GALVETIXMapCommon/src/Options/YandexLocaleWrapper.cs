@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
-using GALVETIX.Common.Base;
+using static GALVETIX.Common.Base;
 using GALVETIX.Common.Helpers;
 
 namespace GALVETIX.Map.Common.Options

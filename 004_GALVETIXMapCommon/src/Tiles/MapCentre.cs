@@ -149,6 +149,33 @@ namespace GALVETIX.Map.Common.Tiles {
         }
 
         /// <summary>
+        /// How <see cref="LongitudeToGlobalTilePosX"/> treats a longitude far from the centre.
+        /// </summary>
+        public enum LongitudeNormalizeTypeEnum {
+            /// <summary>
+            /// Moved to its copy nearer the centre, as <see cref="LongitudeToX"/> does.
+            /// </summary>
+            Normalize
+        }
+
+        /// <summary>
+        /// Maps longitude to a horizontal position in tiles at the current zoom.
+        /// </summary>
+        public double LongitudeToGlobalTilePosX(double longitude, LongitudeNormalizeTypeEnum normalizeType) {
+            if (normalizeType == LongitudeNormalizeTypeEnum.Normalize && Math.Abs(longitude - Longitude) > 180) {
+                longitude += longitude > 0 ? -360 : 360;
+            }
+            return TilesCalculator.GetTilePosX(longitude, Zoom);
+        }
+
+        /// <summary>
+        /// Maps a horizontal position in tiles to screen X coordinate.
+        /// </summary>
+        public double GlobalXToControlX(double globalTilePosX) {
+            return CentralTilePosX + (globalTilePosX - GlobalTileNumX)*256;
+        }
+
+        /// <summary>
         /// Maps latitude to screen Y coordinate.
         /// </summary>
         /// <param name="latitude">Latitude.</param>

@@ -9,7 +9,6 @@ using System.Globalization;
 using GALVETIX.Map.Common.Geometric;
 using GALVETIX.Map.Common.Components;
 using GALVETIX.Map.Common.Helpers;
-using GALVETIX.Map.Common.Extensions;
 using GALVETIX.Map.Common.Options;
 using GALVETIX.Map.Common.Tiles.Loading;
 

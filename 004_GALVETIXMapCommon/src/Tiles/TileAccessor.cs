@@ -7,7 +7,6 @@ using GALVETIX.Common.Helpers;
 using GALVETIX.Map.Common.Geometric;
 using GALVETIX.Map.Common.Components;
 using GALVETIX.Map.Common.Helpers;
-using GALVETIX.Map.Common.Extensions;
 using GALVETIX.Map.Common.Options;
 using GALVETIX.Map.Common.Tiles.Loading;
 

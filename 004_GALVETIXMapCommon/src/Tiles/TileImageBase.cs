@@ -130,9 +130,13 @@ namespace GALVETIX.Map.Common.Tiles
             createImage(bytes);
         }
 
+        /// <summary>
+        /// A tile with no image of its own (one TilesEngine creates for parameters that create
+        /// none) only stores the bytes; a displayed tile overrides this.
+        /// </summary>
         protected virtual void createImage(byte[] bytes)
         {
-
+            createImage((object)bytes);
         }
 
         /// <summary>

@@ -1,0 +1,23 @@
+using System;
+
+namespace GALVETIX.Common.Helpers
+{
+    public static class DateHelper
+    {
+        /// <summary>
+        /// True once at least <paramref name="value"/> units of <paramref name="interval"/> have
+        /// passed since <paramref name="start"/> (local time).
+        /// </summary>
+        public static bool TimeExpired(DateTime start, double value, DateInterval interval)
+        {
+            TimeSpan passed = DateTime.Now - start;
+            switch (interval)
+            {
+                case DateInterval.Seconds:
+                    return passed.TotalSeconds >= value;
+                default:
+                    throw new ArgumentOutOfRangeException("interval");
+            }
+        }
+    }
+}
