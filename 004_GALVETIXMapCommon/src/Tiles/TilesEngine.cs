@@ -76,10 +76,12 @@ namespace GALVETIX.Map.Common.Tiles
             TileImageBase tile;
             using (s_locker.Lock())
             {
+                bool mustDownload = redownload || isExpired(parameters);
                 if (s_tiles.TryGetValue(key, out tile) && tile.DownloadStatus != TileImageDownloadStatusEnum.Terminated)
                 {
+                    // A tile still queued or loading is not queued a second time.
                     tile.Generation = s_generation;
-                    if (!redownload || tile.Parameters.Names.IsOffline || tile.DownloadStatus == TileImageDownloadStatusEnum.Busy)
+                    if (!mustDownload || tile.Parameters.Names.IsOffline || tile.DownloadStatus != TileImageDownloadStatusEnum.Done)
                     {
                         return tile;
                     }
@@ -93,7 +95,6 @@ namespace GALVETIX.Map.Common.Tiles
 
                     // ReadFromFile is false only for a missing file of a tile that can be
                     // downloaded.
-                    bool mustDownload = redownload || isExpired(parameters);
                     if ((!mustDownload || parameters.Names.IsOffline) && tile.ReadFromFile(readFileAsynch))
                     {
                         return tile;
