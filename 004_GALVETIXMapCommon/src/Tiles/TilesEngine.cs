@@ -76,7 +76,7 @@ namespace GALVETIX.Map.Common.Tiles
             TileImageBase tile;
             using (s_locker.Lock())
             {
-                bool mustDownload = redownload || isExpired(parameters);
+                bool mustDownload = redownload || IsExpired(parameters);
                 if (s_tiles.TryGetValue(key, out tile) && tile.DownloadStatus != TileImageDownloadStatusEnum.Terminated)
                 {
                     // A tile still queued or loading is not queued a second time.
@@ -145,7 +145,11 @@ namespace GALVETIX.Map.Common.Tiles
             }
         }
 
-        private static bool isExpired(TileParametersBase parameters)
+        /// <summary>
+        /// True for a cached file older than the environment's ExpireTilesTime, unless tiles are kept
+        /// Forever.
+        /// </summary>
+        internal static bool IsExpired(TileParametersBase parameters)
         {
             if (parameters.Environment.TileOperability == TileOperabilityEnum.Forever)
             {
