@@ -225,7 +225,7 @@ namespace GALVETIX.Swift.Backbone
         * @return void
         ************************************************************
         */
-        public static void WriteLeUInt16(byte[] data, ref int offset, short value)
+        public static void WriteLeUInt16(this byte[] data, ref int offset, short value)
         {
             // Low byte first. Both bytes must fit in data at offset.
             data[offset] = (byte)(value & 0xFF);
@@ -233,7 +233,7 @@ namespace GALVETIX.Swift.Backbone
             // Advances offset past the two written bytes so that calls can be chained.
             offset += 2;
         }
-        public static void WriteLeUInt16(byte[] data, ref int offset, UInt16 value)
+        public static void WriteLeUInt16(this byte[] data, ref int offset, UInt16 value)
         {
             data[offset] = (byte)(value & 0xFF);
             data[offset + 1] = (byte)((value >> 8) & 0xFF);
@@ -242,13 +242,13 @@ namespace GALVETIX.Swift.Backbone
         /// <summary>
         /// Writes the value without moving offset.
         /// </summary>
-        public static void WriteLeUInt16(byte[] data, int offset, UInt16 value)
+        public static void WriteLeUInt16(this byte[] data, int offset, UInt16 value)
         {
             data[offset] = (byte)(value & 0xFF);
             data[offset + 1] = (byte)((value >> 8) & 0xFF);
         }
 
-        public static void WriteLeUInt16(Stream stream, ushort value)
+        public static void WriteLeUInt16(this Stream stream, ushort value)
         {
             stream.WriteByte((byte)(value));
             stream.WriteByte((byte)(value >> 8));
@@ -256,12 +256,12 @@ namespace GALVETIX.Swift.Backbone
         /// <summary>
         /// Network order: high byte first.
         /// </summary>
-        public static void WriteBeUInt16(Stream stream, ushort value)
+        public static void WriteBeUInt16(this Stream stream, ushort value)
         {
             stream.WriteByte((byte)(value >> 8));
             stream.WriteByte((byte)(value));
         }
-        public static void WriteBeUInt32(Stream stream, UInt32 value)
+        public static void WriteBeUInt32(this Stream stream, UInt32 value)
         {
             stream.WriteByte((byte)(value >> 24));
             stream.WriteByte((byte)(value >> 16));
@@ -462,7 +462,7 @@ namespace GALVETIX.Swift.Backbone
             * @return ushort - значение
             ************************************************************
             */
-        public static ushort ReadLeUInt16(byte[] data, ref int offset)
+        public static ushort ReadLeUInt16(this byte[] data, ref int offset)
         {
             ushort res = 0;
             // Reads two bytes, low byte first, and advances offset by 2.
@@ -481,7 +481,7 @@ namespace GALVETIX.Swift.Backbone
         * @return ushort - значение
         ************************************************************
         */
-        public static ushort ReadLeUInt16(byte[] data, int offset)
+        public static ushort ReadLeUInt16(this byte[] data, int offset)
         {
             // Same as the ref version, but the caller's offset is not moved.
             ushort res = 0;
@@ -500,7 +500,7 @@ namespace GALVETIX.Swift.Backbone
         * @return uint - значение
         ************************************************************
         */
-        public static uint ReadLeUInt32(byte[] data, ref int offset)
+        public static uint ReadLeUInt32(this byte[] data, ref int offset)
         {
             uint res = 0;
             for (int i = 0; i < 32; i = i + 8)
@@ -518,7 +518,7 @@ namespace GALVETIX.Swift.Backbone
         * @return uint - значение
         ************************************************************
         */
-        public static uint ReadBeUInt24(byte[] data, ref int offset)
+        public static uint ReadBeUInt24(this byte[] data, ref int offset)
         {
             uint res = 0;
             // Reads three bytes, high byte first. Example: 01 02 03 gives 0x010203.
@@ -537,7 +537,7 @@ namespace GALVETIX.Swift.Backbone
         * @return uint - значение
         ************************************************************
         */
-        public static uint ReadBeUInt32(byte[] data, ref int offset)
+        public static uint ReadBeUInt32(this byte[] data, ref int offset)
         {
             uint res = 0;
             // Reads four bytes, high byte first.
@@ -551,7 +551,7 @@ namespace GALVETIX.Swift.Backbone
         /// <summary>
         /// Same as the ref version, but the caller's offset is not moved.
         /// </summary>
-        public static uint ReadBeUInt32(byte[] data, int offset)
+        public static uint ReadBeUInt32(this byte[] data, int offset)
         {
             return ReadBeUInt32(data, ref offset);
         }
@@ -649,5 +649,165 @@ namespace GALVETIX.Swift.Backbone
         }
 
 
+            /// <summary>
+        /// Value masks of the first byte of a flagged varint: the bits below the record flags
+        /// (0x20 GPS data, 0x40 events) that carry the value.
+        /// </summary>
+        public static class FirstByteMask
+        {
+            public const byte Tick = 0x1F;
+            public const byte c_GpsTimeMask = 0x1F;
+        }
+
+        /// <summary>
+        /// Same as the out version, but advances iIndex past the bytes read.
+        /// </summary>
+        public static uint UnPackU32varWflags(byte[] pBuf, ref int iIndex, byte cMaxFirstByteValue)
+        {
+            int len;
+            var value = UnPackU32varWflags(pBuf, iIndex, cMaxFirstByteValue, out len);
+            iIndex += len;
+            return value;
+        }
+
+        /// <summary>
+        /// Writes value as a 7-bit varint whose first byte also carries flags (0x40 marks a
+        /// variable reference). The first byte keeps 6 value bits, as in PackS32var: when the
+        /// leading group uses bit 0x40, an extra lead byte 0x80|flags with zero value comes first.
+        /// </summary>
+        public static void PackU32varWflags(Stream stream, uint value, byte flags)
+        {
+            byte[] buff = new byte[5];
+            int i = 4;
+
+            buff[i] = (byte)(value & 0x7f);
+
+            while ((value >>= 7) != 0)
+                buff[--i] = (byte)((value & 0x7f) | 0x80);
+
+            if ((buff[i] & 0x7f) < 0x40)
+                stream.WriteByte((byte)(flags | buff[i]));
+            else
+            {
+                stream.WriteByte((byte)(flags | 0x80));
+                stream.WriteByte(buff[i]);
+            }
+            while ((buff[i] & 0x80) == 0x80) stream.WriteByte(buff[++i]);
+        }
+
+        /// <summary>
+        /// Reads two bytes, high byte first, and advances offset by 2.
+        /// </summary>
+        public static ushort ReadBeUInt16(this byte[] data, ref int offset)
+        {
+            ushort res = (ushort)((data[offset] << 8) | data[offset + 1]);
+            offset += 2;
+            return res;
+        }
+
+        /// <summary>
+        /// Same as the ref version, but the caller's offset is not moved.
+        /// </summary>
+        public static ushort ReadBeUInt16(this byte[] data, int offset)
+        {
+            return ReadBeUInt16(data, ref offset);
+        }
+
+        /// <summary>
+        /// Same as the ref version, but the caller's offset is not moved.
+        /// </summary>
+        public static uint ReadLeUInt32(this byte[] data, int offset)
+        {
+            return ReadLeUInt32(data, ref offset);
+        }
+
+        public static ushort ReadBeUInt16(this Stream stream)
+        {
+            return (ushort)ReadBe(stream, 2);
+        }
+
+        public static uint ReadBeUInt24(this Stream stream)
+        {
+            return ReadBe(stream, 3);
+        }
+
+        public static uint ReadBeUInt32(this Stream stream)
+        {
+            return ReadBe(stream, 4);
+        }
+
+        /// <summary>
+        /// Reads four bytes, low byte first.
+        /// </summary>
+        public static uint ReadLeUInt32(this Stream stream)
+        {
+            uint res = 0;
+            for (int i = 0; i < 32; i += 8)
+            {
+                res |= (uint)(byte)stream.ReadByte() << i;
+            }
+            return res;
+        }
+
+        /// <summary>
+        /// Reads count bytes, high byte first.
+        /// </summary>
+        private static uint ReadBe(Stream stream, int count)
+        {
+            uint res = 0;
+            for (int i = 0; i < count; i++)
+            {
+                res = (res << 8) | (byte)stream.ReadByte();
+            }
+            return res;
+        }
+
+        /// <summary>
+        /// Writes the value high byte first without moving offset.
+        /// </summary>
+        public static void WriteBeUInt16(this byte[] data, int offset, UInt16 value)
+        {
+            data[offset] = (byte)(value >> 8);
+            data[offset + 1] = (byte)value;
+        }
+
+        /// <summary>
+        /// Writes the low 24 bits high byte first without moving offset.
+        /// </summary>
+        public static void WriteBeUInt24(this byte[] data, int offset, UInt32 value)
+        {
+            data[offset] = (byte)(value >> 16);
+            data[offset + 1] = (byte)(value >> 8);
+            data[offset + 2] = (byte)value;
+        }
+
+        /// <summary>
+        /// Writes the low 24 bits, high byte first.
+        /// </summary>
+        public static void WriteBeUInt24(this Stream stream, UInt32 value)
+        {
+            stream.WriteByte((byte)(value >> 16));
+            stream.WriteByte((byte)(value >> 8));
+            stream.WriteByte((byte)(value));
+        }
+
+        /// <summary>
+        /// Writes four bytes, low byte first, and advances offset by 4.
+        /// </summary>
+        public static void WriteLeUInt32(this byte[] data, ref int offset, UInt32 value)
+        {
+            for (int i = 0; i < 4; i++)
+            {
+                data[offset++] = (byte)(value >> (i * 8));
+            }
+        }
+
+        public static void WriteLeUInt32(this Stream stream, UInt32 value)
+        {
+            stream.WriteByte((byte)(value));
+            stream.WriteByte((byte)(value >> 8));
+            stream.WriteByte((byte)(value >> 16));
+            stream.WriteByte((byte)(value >> 24));
+        }
     }
 }
