@@ -2,7 +2,7 @@ using System;
 using GALVETIX.Swift.Configurations;
 using GALVETIX.Swift.Configurations.Config;
 using GALVETIX.Swift.Configurations.Config.Tools;
-using GALVETIX.Swift.Configurations.DataModels;
+using GALVETIX.Swift.Backbone.Devices;
 
 namespace GALVETIX.Swift.DeviceConnectors
 {

@@ -2,7 +2,7 @@ using System;
 using System.Text.RegularExpressions;
 using System.Xml.Serialization;
 
-namespace GALVETIX.Swift.Configurations.DataModels
+namespace GALVETIX.Swift.Backbone.Devices
 {
     public class SwiftVersion : IComparable<SwiftVersion>
     {

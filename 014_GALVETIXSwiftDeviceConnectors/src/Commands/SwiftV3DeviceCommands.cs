@@ -3,7 +3,7 @@ using System;
 using GALVETIX.Swift.Backbone.Exceptions;
 using GALVETIX.Swift.Configurations;
 using GALVETIX.Swift.Configurations.Firmware;
-using GALVETIX.Swift.Configurations.DataModels;
+using GALVETIX.Swift.Backbone.Devices;
 using GALVETIX.Swift.DeviceConnectors.Exceptions;
 using GALVETIX.Swift.DeviceConnectors.SwiftClients;
 using GALVETIX.Swift.Messages.SwiftV2.Messages.DeviceOperatios;

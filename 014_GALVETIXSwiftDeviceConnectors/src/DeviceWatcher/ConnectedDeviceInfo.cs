@@ -1,5 +1,5 @@
 using System;
-using GALVETIX.Swift.Configurations.DataModels;
+using GALVETIX.Swift.Backbone.Devices;
 
 namespace GALVETIX.Swift.DeviceConnectors.DeviceWatcher
 {

@@ -4,7 +4,7 @@ namespace GALVETIX.Swift.DeviceConnectors.SwiftClients
     using System.Diagnostics;
     using System.Threading;
 
-    using GALVETIX.Swift.Configurations.DataModels;
+    using GALVETIX.Swift.Backbone.Devices;
     using GALVETIX.Swift.DeviceConnectors.Core;
     using GALVETIX.Swift.DeviceConnectors.XnlXcmp.Messages.XCMP;
     using GALVETIX.Swift.DeviceConnectors.XnlXcmp.Messages.XCMP.DeviceDiscovery;

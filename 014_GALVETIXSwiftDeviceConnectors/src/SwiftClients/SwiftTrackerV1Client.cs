@@ -169,7 +169,7 @@ namespace GALVETIX.Swift.DeviceConnectors.SwiftClients
 			return true;
 		}
 
-		public override Configurations.DataModels.SwiftDeviceInfo GetDeviceInfo()
+		public override Backbone.Devices.SwiftDeviceInfo GetDeviceInfo()
 		{
 			var reply = Request(new ProgrammReadMessage()) as ProgrammReadMessage;
 			if (reply == null)
@@ -186,12 +186,12 @@ namespace GALVETIX.Swift.DeviceConnectors.SwiftClients
 			return true;
 		}
 
-		private class SwiftV1DeviceInfo : Configurations.DataModels.SwiftDeviceInfo
+		private class SwiftV1DeviceInfo : Backbone.Devices.SwiftDeviceInfo
 		{
-			public SwiftV1DeviceInfo(Configurations.DataModels.SwiftDeviceID deviceUid, uint firmwareVer)
+			public SwiftV1DeviceInfo(Backbone.Devices.SwiftDeviceID deviceUid, uint firmwareVer)
 			{
 				DeviceUid = deviceUid;
-				FirmwareId = Configurations.Models.SwiftVersion.Parse(firmwareVer);
+				FirmwareId = Backbone.Devices.SwiftVersion.Parse(firmwareVer);
 			}
 		}
 

@@ -8,7 +8,7 @@ namespace GALVETIX.Swift.DeviceConnectors.SwiftClients
     using GALVETIX.Swift.Backbone;
     using GALVETIX.Swift.Configurations;
     using GALVETIX.Swift.Configurations.Configurations.SwiftTransferV1;
-    using GALVETIX.Swift.Configurations.DataModels;
+    using GALVETIX.Swift.Backbone.Devices;
     using GALVETIX.Swift.Configurations.Firmware;
     using GALVETIX.Swift.Configurations.Models;
     using GALVETIX.Swift.DeviceConnectors.Core;

@@ -1,5 +1,5 @@
 using GALVETIX.Swift.CPS.Helpers;
-using GALVETIX.Swift.Configurations.DataModels;
+using GALVETIX.Swift.Backbone.Devices;
 using GALVETIX.Swift.CPS.UIModels;
 
 

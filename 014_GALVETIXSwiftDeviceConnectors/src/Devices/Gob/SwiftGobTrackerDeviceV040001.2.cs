@@ -1,6 +1,6 @@
 using GALVETIX.Swift.Audio.Formats.SwiftPcm;
 using GALVETIX.Swift.Audio.Formats.Wav;
-using GALVETIX.Swift.Configurations.DataModels;
+using GALVETIX.Swift.Backbone.Devices;
 using GALVETIX.Swift.DeviceConnectors.Objects;
 using GALVETIX.Swift.DeviceConnectors.SwiftClients;
 using GALVETIX.Swift.Messages.Swift.Data;

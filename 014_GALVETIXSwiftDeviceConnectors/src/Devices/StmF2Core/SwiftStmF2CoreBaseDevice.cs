@@ -1,4 +1,4 @@
-using GALVETIX.Swift.Configurations.DataModels;
+using GALVETIX.Swift.Backbone.Devices;
 
 using GALVETIX.Swift.DeviceConnectors.CommonUtils;
 using GALVETIX.Swift.DeviceConnectors.Core;

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using GALVETIX.Swift.Configurations.Configurations.SwiftTransferV1;
-using GALVETIX.Swift.Configurations.DataModels;
+using GALVETIX.Swift.Backbone.Devices;
 using GALVETIX.Swift.Configurations.Firmware;
 using GALVETIX.Swift.Configurations.Models;
 using GALVETIX.Swift.DeviceConnectors.Devices.Swift6.Transfer;

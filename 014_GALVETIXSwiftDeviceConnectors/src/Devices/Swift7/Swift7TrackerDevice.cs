@@ -4,7 +4,7 @@ using System.Net.NetworkInformation;
 using System.Xml.Serialization;
 using GALVETIX.Swift.Audio.Formats.SwiftPcm;
 using GALVETIX.Swift.Audio.Formats.Wav;
-using GALVETIX.Swift.Configurations.DataModels;
+using GALVETIX.Swift.Backbone.Devices;
 using GALVETIX.Swift.DeviceConnectors.CommonUtils;
 using GALVETIX.Swift.DeviceConnectors.Core;
 using GALVETIX.Swift.DeviceConnectors.Objects;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using GALVETIX.Swift.Audio.Formats.SwiftPcm;
 using GALVETIX.Swift.Audio.Formats.Wav;
-using GALVETIX.Swift.Configurations.DataModels;
+using GALVETIX.Swift.Backbone.Devices;
 using GALVETIX.Swift.Configurations.Firmware;
 using GALVETIX.Swift.DeviceConnectors.CommonUtils;
 using GALVETIX.Swift.DeviceConnectors.Objects;

@@ -1,5 +1,5 @@
 using System;
-using GALVETIX.Swift.Configurations.DataModels;
+using GALVETIX.Swift.Backbone.Devices;
 using GALVETIX.Swift.DeviceConnectors.SwiftClients;
 namespace GALVETIX.Swift.DeviceConnectors.Devices.Swift7
 {

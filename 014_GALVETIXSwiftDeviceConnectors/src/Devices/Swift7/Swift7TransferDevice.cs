@@ -1,7 +1,7 @@
 using System;
 using System.Net.NetworkInformation;
 using System.Xml.Serialization;
-using GALVETIX.Swift.Configurations.DataModels;
+using GALVETIX.Swift.Backbone.Devices;
 using GALVETIX.Swift.DeviceConnectors.CommonUtils;
 using GALVETIX.Swift.DeviceConnectors.Core;
 using GALVETIX.Swift.DeviceConnectors.SwiftClients;

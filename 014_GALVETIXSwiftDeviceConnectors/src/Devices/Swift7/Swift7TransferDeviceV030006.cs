@@ -1,5 +1,5 @@
 using System.Net.NetworkInformation;
-using GALVETIX.Swift.Configurations.DataModels;
+using GALVETIX.Swift.Backbone.Devices;
 using GALVETIX.Swift.DeviceConnectors.CommonUtils;
 using GALVETIX.Swift.DeviceConnectors.SwiftClients;
 using GALVETIX.Swift.Messages.Swift.Messages.Configurations;

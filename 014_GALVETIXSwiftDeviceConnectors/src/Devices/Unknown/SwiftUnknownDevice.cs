@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Threading;
 using System.Threading.Tasks;
-using GALVETIX.Swift.Configurations.DataModels;
+using GALVETIX.Swift.Backbone.Devices;
 using GALVETIX.Swift.DeviceConnectors.Core;
 using GALVETIX.Swift.DeviceConnectors.Exceptions;
 using GALVETIX.Swift.DeviceConnectors.SwiftClients;

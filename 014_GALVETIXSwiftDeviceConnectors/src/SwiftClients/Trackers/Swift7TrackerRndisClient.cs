@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using GALVETIX.Swift.Configurations.DataModels;
+using GALVETIX.Swift.Backbone.Devices;
 using GALVETIX.Swift.DeviceConnectors.Core;
 using GALVETIX.Swift.DeviceConnectors.DeviceWatcher;
 using GALVETIX.Swift.DeviceConnectors.XnlXcmp;

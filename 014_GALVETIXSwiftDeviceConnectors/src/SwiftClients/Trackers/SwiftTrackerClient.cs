@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
-using GALVETIX.Swift.Configurations.DataModels;
+using GALVETIX.Swift.Backbone.Devices;
 using GALVETIX.Swift.DeviceConnectors.DeviceWatcher;
 using GALVETIX.Swift.Messages.SwiftV2.Messages.DeviceOperatios.ExternalMemory;
 

@@ -8,7 +8,7 @@ using GALVETIX.Swift.CPS.Models;
 using GALVETIX.Swift.CPS.Proxy;
 using GALVETIX.Swift.CPS.Views.ElBaseModeViews;
 using GALVETIX.Swift.DeviceConnectors;
-using GALVETIX.Swift.Configurations.DataModels;
+using GALVETIX.Swift.Backbone.Devices;
 using GALVETIX.SLM.ActivationServiceCaller;
 
       namespace GALVETIX.Swift.CPS.ViewModels.ConfigurationViewModels

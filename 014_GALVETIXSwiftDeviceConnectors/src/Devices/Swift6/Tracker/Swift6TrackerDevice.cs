@@ -208,7 +208,7 @@ namespace GALVETIX.Swift.DeviceConnectors.Devices.Swift6.Tracker
         /// <param name="encryptedServerData">данные</param>
         /// <param name="progress">Процесс операции</param>
         /// <returns>Информация об устройстве</returns>
-        public override Configurations.DataModels.SwiftDeviceInfo SetDeviceInfo(byte[] encryptedServerData, IProgress<SwiftProgressEventArgs> progress)
+        public override Backbone.Devices.SwiftDeviceInfo SetDeviceInfo(byte[] encryptedServerData, IProgress<SwiftProgressEventArgs> progress)
         {
             // The returned info is cached in DeviceInfo before being returned, so later reads of
             // the property reflect the new data.

@@ -2,7 +2,7 @@ using System.Collections.Concurrent;
 using System.Net;
 using GALVETIX.Swift.Configurations;
 using GALVETIX.Swift.Configurations.Configurations.SwiftTransferV1;
-using GALVETIX.Swift.Configurations.DataModels;
+using GALVETIX.Swift.Backbone.Devices;
 using GALVETIX.Swift.Configurations.Models;
 using GALVETIX.Swift.DeviceConnectors.Core;
 using GALVETIX.Swift.DeviceConnectors.Exceptions;
