@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Text;
 using GALVETIX.Swift.Proto.Util;
@@ -12,6 +13,14 @@ namespace GALVETIX.Swift.Proto
             DatetimeInfo = datetimeInfo;
             GPSPoint = gpsdata;
             EventsCollection = events;
+        }
+
+        /// <summary>
+        /// Takes the events as any sequence, as the Swift V2 report parsers collect them in a list.
+        /// </summary>
+        public MixedData(DateTime datetimeInfo, GPSData gpsdata, IEnumerable<SwiftEvent> events)
+            : this(datetimeInfo, gpsdata, events == null ? null : new ObservableCollection<SwiftEvent>(events))
+        {
         }
 
         public MixedData()

@@ -1,6 +1,5 @@
 using System;
 using GALVETIX.Swift.Backbone;
-using GALVETIX.Swift.Messages.Swift.Messages.Data;
 using GALVETIX.Swift.Messages.SwiftV2.Messages;
 using GALVETIX.Swift.Messages.SwiftV2.Messages.DeviceOperatios;
 

@@ -2,7 +2,8 @@ using System.Collections.Generic;
 using GALVETIX.Swift.Backbone;
 using GALVETIX.Swift.Messages.Swift.Data;
 using GALVETIX.Swift.Messages.Swift.Event;
-using GALVETIX.Swift.Messages.Swift.Messages.Data;
+using GALVETIX.Swift.Proto;
+using GALVETIX.Swift.Proto.Util;
 
 namespace GALVETIX.Swift.Messages.SwiftV2.Messages
 {
@@ -53,7 +54,7 @@ namespace GALVETIX.Swift.Messages.SwiftV2.Messages
         if (puckEvent)
         {
           bitsFlag = data[offset];
-          eventData.Add(SwiftEvent.UnPuckEvent(data, ref offset));
+          eventData.Add(SwiftEvent.Parse(data, ref offset));
         }
         unpuckGpsData = (bitsFlag & c_PresenceOfGpsFlag) != 0 ? true : false;
         puckEvent = (bitsFlag & c_PresenceOfEventFlag) != 0 ? true : false;
@@ -98,7 +99,7 @@ namespace GALVETIX.Swift.Messages.SwiftV2.Messages
           if (puckEvent)
           {
             bitsFlag = data[offset];
-            eventData.Add(SwiftEvent.UnPuckEvent(data, ref offset));
+            eventData.Add(SwiftEvent.Parse(data, ref offset));
           }
           unpuckGpsData = (bitsFlag & c_PresenceOfGpsFlag) != 0 ? true : false;
           puckEvent = (bitsFlag & c_PresenceOfEventFlag) != 0 ? true : false;

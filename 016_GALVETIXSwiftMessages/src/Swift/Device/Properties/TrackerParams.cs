@@ -22,7 +22,7 @@ namespace GALVETIX.Swift.Messages.Swift.Device.Properties
     //Parsing binary message (data) into class members
     public TrackerParams(byte[] data, ref int offset)
     {
-      ReportParams = new ReportParams(ReportParamsAction.SetReportParametrs_DIFF);
+      ReportParams = new ReportParams(ReportParamsAction.REPORT_SET_MASK);
       PioParams = new PioParams(ActionMask.ACTION_SET_MASK);
 
       // The GPS word carries the element flags split over two bytes: the low nibble of the flags

@@ -22,7 +22,7 @@ namespace GALVETIX.Swift.Messages.SwiftV1.Messages.Tracker
     /// </summary>
     public abstract class ProgrammMessage : RequestMessage
     {
-        protected ProgrammMessage(ProgrammActions action) : base(SwiftMessageTypes.P)
+        protected ProgrammMessage(ProgrammActions action) : base(SwiftMessageTypes.PROGRAM_REQUEST)
         {
             this.Actions = action;
         }

@@ -1,7 +1,7 @@
 namespace GALVETIX.Swift.Messages.SwiftV1.Messages.Transfer
 {
     /// <summary>
-    /// Reply for code 255; no error detail is extracted.
+    /// Error reply (SwiftTransferOperationReplys.Error); no error detail is extracted.
     /// </summary>
     public class SwiftTransferOperationErrorReplyMessage : SwiftTransferOperationReply
     {

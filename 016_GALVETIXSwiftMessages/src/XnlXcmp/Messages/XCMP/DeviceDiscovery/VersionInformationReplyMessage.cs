@@ -1,7 +1,7 @@
 using System;
 using System.Text;
 
-namespace GALVETIX.Swift.DeviceConnectors.XnlXcmp.Messages.XCMP.DeviceDiscovery
+namespace GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP.DeviceDiscovery
 {
 	/// <summary>
 	/// Reply to a version information request: either a single byte or an ASCII string that may

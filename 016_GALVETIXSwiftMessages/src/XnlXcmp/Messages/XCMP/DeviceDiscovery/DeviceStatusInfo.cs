@@ -1,7 +1,7 @@
 using System.Text;
 using GALVETIX.Swift.Backbone;
 
-namespace GALVETIX.Swift.DeviceConnectors.XnlXcmp.Messages.XCMP.DeviceDiscovery
+namespace GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP.DeviceDiscovery
 {
 	/// <summary>
 	/// Device type, a 16-bit status and an optional descriptor, as carried in a start-up broadcast.

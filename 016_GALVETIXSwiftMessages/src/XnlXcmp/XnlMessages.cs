@@ -3,7 +3,7 @@ using GALVETIX.Swift.Backbone;
 using System.Text;
 using System.IO;
 
-namespace GALVETIX.Swift.DeviceConnectors.XnlXcmp
+namespace GALVETIX.Swift.Messages.XnlXcmp
 {
     /// <summary>
     /// One five-byte entry of a device map: type, number, two-byte big-endian address, auth index.
@@ -86,7 +86,7 @@ namespace GALVETIX.Swift.DeviceConnectors.XnlXcmp
     /// <summary>
     /// Common header for every link message; subclasses supply only the payload bytes.
     /// </summary>
-    public abstract class XnlMessage
+    public abstract class XnlMessage : Message
     {
         const byte c_noAckFlag = 0x8;
         readonly XnlMessageTypes m_messageType;
@@ -249,7 +249,7 @@ namespace GALVETIX.Swift.DeviceConnectors.XnlXcmp
         /// Layout: length(2), type(2), protocol(1), flags(1), dest(2), source(2), transaction
         /// id(2), payload length(2), payload.
         /// </summary>
-        public virtual byte[] Render()
+        public override byte[] Render()
         {
             byte[] mp = RenderPayload();
             
@@ -285,7 +285,7 @@ namespace GALVETIX.Swift.DeviceConnectors.XnlXcmp
         /// </summary>
         protected internal abstract byte[] RenderPayload();
 
-        public virtual string Dump()
+        public override string Dump()
         {
             var sb = new StringBuilder();
             sb.AppendLine(string.Concat("Timestamp:",m_timeStamp));

@@ -2,7 +2,7 @@ using System;
 using System.Text;
 using GALVETIX.Swift.Backbone;
 
-namespace GALVETIX.Swift.DeviceConnectors.XnlXcmp.Messages
+namespace GALVETIX.Swift.Messages.XnlXcmp.Messages
 {
     /// <summary>
     /// Asks for the device map; the request itself carries no payload.

@@ -3,7 +3,7 @@ using System.Text;
 
 using GALVETIX.Swift.Backbone;
 
-namespace GALVETIX.Swift.DeviceConnectors.XnlXcmp.Messages
+namespace GALVETIX.Swift.Messages.XnlXcmp.Messages
 {
     /// <summary>
     /// Connection request; by default it describes an IP peripheral with the matching auth index.

@@ -1,4 +1,4 @@
-namespace GALVETIX.Swift.DeviceConnectors.XnlXcmp.Messages
+namespace GALVETIX.Swift.Messages.XnlXcmp.Messages
 {
     /// <summary>
     /// Master query request with an empty payload.

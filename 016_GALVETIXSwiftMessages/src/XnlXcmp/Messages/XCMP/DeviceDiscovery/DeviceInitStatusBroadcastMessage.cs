@@ -1,7 +1,7 @@
 using System;
 using System.Text;
 
-namespace GALVETIX.Swift.DeviceConnectors.XnlXcmp.Messages.XCMP.DeviceDiscovery
+namespace GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP.DeviceDiscovery
 {
 	/// <summary>
 	/// Device start-up status announcement: a three-part version, core type, init type and, unless

@@ -2,7 +2,7 @@ using System.Net;
 using System.Text;
 using GALVETIX.Swift.Backbone;
 
-namespace GALVETIX.Swift.DeviceConnectors.XnlXcmp.Messages.XCMP.Signaling
+namespace GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP.Signaling
 {
 	/// <summary>
 	/// Call state notification. The layout is call type, state, address type, address length, the

@@ -1,7 +1,7 @@
 using System.Text;
 using System.IO;
 
-namespace GALVETIX.Swift.DeviceConnectors.XnlXcmp.Messages.XCMP.DeviceDiscovery
+namespace GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP.DeviceDiscovery
 {
 	/// <summary>
 	/// Hardware description sent as attribute-id/value byte pairs; fields not in the data keep

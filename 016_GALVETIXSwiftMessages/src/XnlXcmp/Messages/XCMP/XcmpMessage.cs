@@ -4,17 +4,17 @@ using System.IO;
 using System.Text;
 using GALVETIX.Swift.Backbone;
 
-namespace GALVETIX.Swift.DeviceConnectors.XnlXcmp.Messages.XCMP
+namespace GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP
 {
-    using GALVETIX.Swift.DeviceConnectors.XnlXcmp.Messages.XCMP.Data;
-    using GALVETIX.Swift.DeviceConnectors.XnlXcmp.Messages.XCMP.DeviceDiscovery;
-    using GALVETIX.Swift.DeviceConnectors.XnlXcmp.Messages.XCMP.DeviceManagement;
-    using GALVETIX.Swift.DeviceConnectors.XnlXcmp.Messages.XCMP.DeviceOperation;
-    using GALVETIX.Swift.DeviceConnectors.XnlXcmp.Messages.XCMP.Ergonomic;
-    using GALVETIX.Swift.DeviceConnectors.XnlXcmp.Messages.XCMP.Menu;
-    using GALVETIX.Swift.DeviceConnectors.XnlXcmp.Messages.XCMP.PersonalityAccess;
-    using GALVETIX.Swift.DeviceConnectors.XnlXcmp.Messages.XCMP.Signaling;
-    using GALVETIX.Swift.DeviceConnectors.XnlXcmp.Messages.XCMP.UserInput;
+    using GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP.Data;
+    using GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP.DeviceDiscovery;
+    using GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP.DeviceManagement;
+    using GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP.DeviceOperation;
+    using GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP.Ergonomic;
+    using GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP.Menu;
+    using GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP.PersonalityAccess;
+    using GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP.Signaling;
+    using GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP.UserInput;
 
     /// <summary>
     /// Data message whose payload starts with a two-byte operation code at bytes 14-15.

@@ -3,7 +3,7 @@ using System.Text;
 
 using GALVETIX.Swift.Backbone;
 
-namespace GALVETIX.Swift.DeviceConnectors.XnlXcmp.Messages
+namespace GALVETIX.Swift.Messages.XnlXcmp.Messages
 {
     /// <summary>
     /// Asks for an authentication key; the request itself carries no payload.

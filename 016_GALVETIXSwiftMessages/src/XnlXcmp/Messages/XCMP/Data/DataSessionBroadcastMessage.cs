@@ -2,7 +2,7 @@ using System;
 using System.Text;
 using GALVETIX.Swift.Backbone;
 
-namespace GALVETIX.Swift.DeviceConnectors.XnlXcmp.Messages.XCMP.Data
+namespace GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP.Data
 {
     /// <summary>
     /// Carries a one-byte state, optionally followed by session id, a two-byte data length and the

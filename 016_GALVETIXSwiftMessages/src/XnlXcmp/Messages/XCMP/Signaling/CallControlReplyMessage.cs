@@ -1,6 +1,6 @@
 using System.Text;
 
-namespace GALVETIX.Swift.DeviceConnectors.XnlXcmp.Messages.XCMP.Signaling
+namespace GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP.Signaling
 {
 	/// <summary>
 	/// Reply to a call control request; CallState is filled only when the function is Query.

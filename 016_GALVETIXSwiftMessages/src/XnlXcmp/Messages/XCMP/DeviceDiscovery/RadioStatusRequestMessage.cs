@@ -1,7 +1,7 @@
 using System.Text;
 using GALVETIX.Swift.Backbone;
 
-namespace GALVETIX.Swift.DeviceConnectors.XnlXcmp.Messages.XCMP.DeviceDiscovery
+namespace GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP.DeviceDiscovery
 {
 	/// <summary>
 	/// Asks a radio for one status condition; the default condition is SerialNumber.

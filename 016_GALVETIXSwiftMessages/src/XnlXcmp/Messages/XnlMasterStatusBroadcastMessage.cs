@@ -2,7 +2,7 @@ using System;
 using System.Text;
 using GALVETIX.Swift.Backbone;
 
-namespace GALVETIX.Swift.DeviceConnectors.XnlXcmp.Messages
+namespace GALVETIX.Swift.Messages.XnlXcmp.Messages
 {
     /// <summary>
     /// Receive-only status broadcast; reads bytes 14 to 20, so input must be at least 21 bytes.

@@ -1,7 +1,7 @@
 using System;
 using GALVETIX.Swift.Backbone;
 
-namespace GALVETIX.Swift.DeviceConnectors.XnlXcmp.Messages
+namespace GALVETIX.Swift.Messages.XnlXcmp.Messages
 {
     /// <summary>
     /// Base for data messages, which always request an acknowledgement.
