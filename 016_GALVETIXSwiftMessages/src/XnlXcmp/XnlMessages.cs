@@ -212,7 +212,7 @@ namespace GALVETIX.Swift.Messages.XnlXcmp
                         var pt = (XnlProtocolTypes) data[4];
                         switch (pt)
                         {
-                            case XnlProtocolTypes.Reserved:
+                            case XnlProtocolTypes.Xnl:
                                 {
                                     return new Messages.XnlUnknownMessage(data);
                                 }

@@ -11,7 +11,7 @@ namespace GALVETIX.Swift.Messages.XnlXcmp.Messages
     public class XnlDeviceAuthKeyRequestMessage : XnlMessage
     {
 
-        public XnlDeviceAuthKeyRequestMessage() : base(XnlMessageTypes.XnlDeviceAuthKeyReq, XnlProtocolTypes.Reserved)
+        public XnlDeviceAuthKeyRequestMessage() : base(XnlMessageTypes.XnlDeviceAuthKeyRequest, XnlProtocolTypes.Xnl)
         {
         }
 

@@ -16,12 +16,12 @@ namespace GALVETIX.Swift.Messages.XnlXcmp.Messages
         readonly byte[] m_authKey = new byte[8];
 
         public XnlDeviceConnRequestMessage()
-            : base(XnlMessageTypes.XnlDeviceConnReq, XnlProtocolTypes.Reserved)
+            : base(XnlMessageTypes.XnlDeviceConnRequest, XnlProtocolTypes.Xnl)
         {
         }
         
         public XnlDeviceConnRequestMessage(byte[] authKey)
-            : base(XnlMessageTypes.XnlDeviceConnReq, XnlProtocolTypes.Reserved)
+            : base(XnlMessageTypes.XnlDeviceConnRequest, XnlProtocolTypes.Xnl)
         {
             // Copies exactly eight bytes into the existing key buffer, so authKey must be at least
             // eight bytes long.

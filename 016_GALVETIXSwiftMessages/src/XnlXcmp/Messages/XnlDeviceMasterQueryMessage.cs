@@ -6,7 +6,7 @@ namespace GALVETIX.Swift.Messages.XnlXcmp.Messages
     public class XnlDeviceMasterQueryMessage : XnlMessage
     {
         public XnlDeviceMasterQueryMessage()
-            : base(XnlMessageTypes.XnlDeviceMasterQuery, XnlProtocolTypes.Reserved)
+            : base(XnlMessageTypes.XnlDeviceMasterQuery, XnlProtocolTypes.Xnl)
         {
         }
 

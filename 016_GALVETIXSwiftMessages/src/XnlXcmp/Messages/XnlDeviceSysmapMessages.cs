@@ -10,7 +10,7 @@ namespace GALVETIX.Swift.Messages.XnlXcmp.Messages
     public class XnlDeviceSysmapRequestMessage : XnlMessage
     {
         public XnlDeviceSysmapRequestMessage()
-            : base(XnlMessageTypes.XnlDeviceSysmapReq, XnlProtocolTypes.Reserved)
+            : base(XnlMessageTypes.XnlDeviceSysmapRequest, XnlProtocolTypes.Xnl)
         {
         }
 

@@ -20,7 +20,7 @@ namespace GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP.DeviceDiscovery
 		public DeviceStatusInfo DeviceStatus { get; private set; }
 
 		public DeviceInitStatusBroadcastMessage()
-			: base((XcmpOperations)XcmpOperationIds.DeviceInitStatusBroadcast, XnlProtocolTypes.Xcmp)
+			: base(XcmpOperations.Devinitsts, XnlProtocolTypes.Xcmp)
 		{
 			Version = CEmptyVersion;
 			CoreType = XnlCoreTypes.StationCore;

@@ -18,7 +18,7 @@ namespace GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP.DeviceDiscovery
 		{
 			// On a non-OK result only the base fields are set, and Condition and Value keep their
 			// defaults, so Value stays null.
-			if (ResultCode == XCMPResultCodes.OK)
+			if (ResultCode == XcmpResultCode.Success)
 			{
 				// The condition byte echoes the request; its value starts at byte 18.
 				m_condition = ((RadioStatusCondition) data[17]);
@@ -115,7 +115,7 @@ namespace GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP.DeviceDiscovery
 
 		public override string Dump()
 		{
-			if (ResultCode != XCMPResultCodes.OK) return base.Dump();
+			if (ResultCode != XcmpResultCode.Success) return base.Dump();
 
 			var sb = new StringBuilder();
 			sb.Append(base.Dump());

@@ -11,7 +11,7 @@ namespace GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP.DeviceDiscovery
 		private RadioStatusCondition m_condition = RadioStatusCondition.SerialNumber;
 
 		public RadioStatusRequestMessage()
-			: base((XcmpOperations) XcmpOperationIds.RadioStatusRequest, XnlProtocolTypes.Xcmp)
+			: base(XcmpOperations.Rstatus, XnlProtocolTypes.Xcmp)
 		{
 		}
 

@@ -25,7 +25,7 @@ namespace GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP.DeviceDiscovery
 			ValueString = string.Empty;
 			Version = new Version();
 
-			if (ResultCode == XCMPResultCodes.OK)
+			if (ResultCode == XcmpResultCode.Success)
 			{
 				// An 18-byte message carries one value byte and no string, so Version stays 0.0
 				// and ValueString empty.
@@ -70,7 +70,7 @@ namespace GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP.DeviceDiscovery
 
 		public override string Dump()
 		{
-			if (ResultCode != XCMPResultCodes.OK) return base.Dump();
+			if (ResultCode != XcmpResultCode.Success) return base.Dump();
 
 			var sb = new StringBuilder();
 			sb.Append(base.Dump());

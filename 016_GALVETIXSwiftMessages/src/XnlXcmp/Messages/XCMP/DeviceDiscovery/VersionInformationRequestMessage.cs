@@ -11,7 +11,7 @@ namespace GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP.DeviceDiscovery
 		private VersionInformationType m_informationType;
 
 		public VersionInformationRequestMessage()
-			: base((XcmpOperations) XcmpOperationIds.VersionInformationRequest, XnlProtocolTypes.Xcmp)
+			: base(XcmpOperations.Verinfo, XnlProtocolTypes.Xcmp)
 		{
 		}
 

@@ -22,7 +22,7 @@ namespace GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP.DeviceManagement
 		/// </summary>
 		/// <param name="function">The device management function to request.</param>
 		/// <param name="deviceId">The ID of the device.</param>
-		public DeviceManagementRquestMessage(DeviceManagementFunctions function, ushort deviceId) : base(XcmpOperations.DEVICE_MGMT_REQUEST, XnlProtocolTypes.BINARY)
+		public DeviceManagementRquestMessage(DeviceManagementFunctions function, ushort deviceId) : base(XcmpOperations.Devmgmtreq, XnlProtocolTypes.Xcmp)
 		{
 			Function = function;
 			DeviceId = deviceId;

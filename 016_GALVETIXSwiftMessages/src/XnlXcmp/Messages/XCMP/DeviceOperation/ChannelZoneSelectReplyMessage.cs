@@ -32,7 +32,7 @@ namespace GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP.DeviceOperation
 		{
 			// Function, zone and channel are present only in an Ok reply; otherwise all three stay
 			// zero.
-			if (ResultCode == XcmpResultCodes.Ok)
+			if (ResultCode == XcmpResultCode.Success)
 			{
 				// The function is at byte 17, and zone and channel follow directly at bytes 18 and
 				// 20.
@@ -48,7 +48,7 @@ namespace GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP.DeviceOperation
 		/// <returns>String containing the data.</returns>
 		public override string Dump()
 		{
-			if (ResultCode != XcmpResultCodes.Ok)
+			if (ResultCode != XcmpResultCode.Success)
 				return base.Dump();
 
 			StringBuilder x = new StringBuilder();

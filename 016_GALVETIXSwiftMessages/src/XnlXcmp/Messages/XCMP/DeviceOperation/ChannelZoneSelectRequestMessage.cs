@@ -28,7 +28,7 @@ namespace GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP.DeviceOperation
 		/// Constructs a new, default message.
 		/// </summary>
 		public ChannelZoneSelectRequestMessage()
-			: base(XcmpOperations.DEVICE_OPERATION_REQUEST, XnlProtocolTypes.BINARY)
+			: base(XcmpOperations.Chznselreq, XnlProtocolTypes.Xcmp)
 		{
 			// The default request is a query, so the zone and channel fields go out as zero.
 			SelectFunction = ChannelZoneSelectFunctions.QueryChannelZone;

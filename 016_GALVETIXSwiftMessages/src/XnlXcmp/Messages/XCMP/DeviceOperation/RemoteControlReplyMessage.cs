@@ -38,7 +38,7 @@ namespace GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP.DeviceOperation
 			: base(data)
 		{
 			// Status, feature, operation and device ID are parsed only for Ok replies.
-			if (ResultCode == XcmpResultCodes.Ok)
+			if (ResultCode == XcmpResultCode.Success)
 			{
 				ControlStatus = (RemoteControlStatus)data[17];
 				ControlFeature = (RemoteControlFeatures)data[18];
@@ -72,7 +72,7 @@ namespace GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP.DeviceOperation
 		/// <returns>String containing the data.</returns>
 		public override string Dump()
 		{
-			if (ResultCode != XcmpResultCodes.Ok)
+			if (ResultCode != XcmpResultCode.Success)
 				return base.Dump();
 
 			StringBuilder x = new StringBuilder();

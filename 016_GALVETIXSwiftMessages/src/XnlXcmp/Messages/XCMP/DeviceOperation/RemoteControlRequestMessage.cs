@@ -14,7 +14,7 @@ namespace GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP.DeviceOperation
 		/// Constructs a new, default message.
 		/// </summary>
 		public RemoteControlRequestMessage()
-			: base(XcmpOperations.DEVICE_OPERATION_REMOTE_CONTROL_REQUEST, XnlProtocolTypes.BINARY)
+			: base(XcmpOperations.Rrctrlreq, XnlProtocolTypes.Xcmp)
 		{
 			// By default, the request executes Monitor on the local device.
 			ControlFeature = RemoteControlFeatures.Monitor;

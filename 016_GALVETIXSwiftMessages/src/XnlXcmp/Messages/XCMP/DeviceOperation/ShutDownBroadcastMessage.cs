@@ -11,7 +11,7 @@ namespace GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP.DeviceOperation
 		/// <summary>
 		/// Constructs a new, default message.
 		/// </summary>
-		public ShutDownBroadcastMessage() : base(XcmpOperations.DEVICE_OPERATION_SHUT_DOWN_BROADCAST, XnlProtocolTypes.BINARY)
+		public ShutDownBroadcastMessage() : base(XcmpOperations.Shutdwnbrdcst, XnlProtocolTypes.Xcmp)
 		{
 			// By default, the broadcast is a shutdown with no specified reason.
 			ShutDownOperation = ShutDownOperations.ShutDown;

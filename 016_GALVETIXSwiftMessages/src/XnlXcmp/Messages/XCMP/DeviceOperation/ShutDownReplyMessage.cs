@@ -25,7 +25,7 @@ namespace GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP.DeviceOperation
 		public ShutDownReplyMessage(byte[] data) : base(data)
 		{
 			// The operation and reason are read only for Ok replies.
-			if (ResultCode == XcmpResultCodes.Ok)
+			if (ResultCode == XcmpResultCode.Success)
 			{
 				this.ShutDownOperation = (ShutDownOperations)data[17];
 
@@ -40,7 +40,7 @@ namespace GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP.DeviceOperation
 		/// <returns>String containing the data.</returns>
 		public override string Dump()
 		{
-			if (ResultCode != XcmpResultCodes.Ok)
+			if (ResultCode != XcmpResultCode.Success)
 				return base.Dump();
 
 			StringBuilder x = new StringBuilder();

@@ -12,7 +12,7 @@ namespace GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP.DeviceOperation
 		/// <summary>
 		/// Constructs a new, default message.
 		/// </summary>
-		public ShutDownRequestMessage() : base(XcmpOperations.DEVICE_OPERATION_SHUT_DOWN_REQUEST, XnlProtocolTypes.BINARY)
+		public ShutDownRequestMessage() : base(XcmpOperations.Shutdwnreq, XnlProtocolTypes.Xcmp)
 		{
 			ShutDownOperation = ShutDownOperations.ShutDown;
 			this.ShutDownReason = ShutDownReasons.NotSpecified;

@@ -24,7 +24,7 @@ namespace GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP.DeviceOperation
 		/// <summary>
 		/// Constructs a new, default message.
 		/// </summary>
-		public SuperBundleRequestMessage() : base(XcmpOperations.BUNDLE, XnlProtocolTypes.BINARY)
+		public SuperBundleRequestMessage() : base(XcmpOperations.Superbundle, XnlProtocolTypes.Xcmp)
 		{
 		}
 

@@ -26,7 +26,7 @@ namespace GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP.Ergonomic
 		/// <summary>
 		/// Constructs a new, default message.
 		/// </summary>
-		public DisplayTextRequestMessage() : base(XcmpOperations.ERGONOMIC_DISPLAY_TEXT_REQUEST, XnlProtocolTypes.BINARY)
+		public DisplayTextRequestMessage() : base(XcmpOperations.Disptxtrq, XnlProtocolTypes.Xcmp)
 		{
 		}
 

@@ -12,7 +12,7 @@ namespace GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP.Ergonomic
 		/// <summary>
 		/// Constructs a new, default message.
 		/// </summary>
-		public IndicatorUpdateRequestMessage() : base(XcmpOperations.ERGONOMIC_INDICATOR_UPDATE_REQUEST, XnlProtocolTypes.BINARY)
+		public IndicatorUpdateRequestMessage() : base(XcmpOperations.Indupdrq, XnlProtocolTypes.Xcmp)
 		{
 		}
 

@@ -26,7 +26,7 @@ namespace GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP.Ergonomic
 		{
 			// Fields are parsed only when the result is Ok; otherwise they keep their default
 			// values. The identifier starts at byte 17, and byte 16 is not read here.
-			if (ResultCode == XcmpResultCodes.Ok)
+			if (ResultCode == XcmpResultCode.Success)
 			{
 				ToneIdentifier = (ToneControlIdentifiers)SwiftFormatter.ReadBeUInt16(data, 17);
 				ToneDuration = SwiftFormatter.ReadBeUInt16(data, 19);
@@ -40,7 +40,7 @@ namespace GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP.Ergonomic
 		public override string Dump()
 		{
 			// A failed reply has no tone fields to show.
-			if(ResultCode != XcmpResultCodes.Ok)
+			if(ResultCode != XcmpResultCode.Success)
 				return base.Dump();
 
 			StringBuilder x = new StringBuilder();

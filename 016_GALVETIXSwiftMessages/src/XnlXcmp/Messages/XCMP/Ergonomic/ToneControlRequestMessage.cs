@@ -27,7 +27,7 @@ namespace GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP.Ergonomic
 		/// <summary>
 		/// Constructs a new, default message.
 		/// </summary>
-		public ToneControlRequestMessage() : base(XcmpOperations.ERGONOMIC_TONE_CONTROL_REQUEST, XnlProtocolTypes.BINARY)
+		public ToneControlRequestMessage() : base(XcmpOperations.Tonectrlreq, XnlProtocolTypes.Xcmp)
 		{
 		}
 

@@ -18,7 +18,7 @@ namespace GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP.Menu
         public MenuNavigationReplyMessage( byte[] data )
         : base( data )
         {
-            if ( ResultCode != XcmpResultCodes.Success )
+            if ( ResultCode != XcmpResultCode.Success )
                 return;
 
             m_function = ( MenuNavigationFunctions ) data[ 17 ];
@@ -28,7 +28,6 @@ namespace GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP.Menu
             switch ( m_function )
             {
                 case MenuNavigationFunctions.EnterMenuOrList:
-                case MenuNavigationFunctions.EnterMenuOrListCurrentTask:
                     m_numberOfItems = SwiftFormatter.ReadBeUInt16( data, 19 );
                     break;
             }
@@ -55,7 +54,7 @@ namespace GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP.Menu
 
         public override string Dump()
         {
-            if ( ResultCode != XcmpResultCodes.Success )
+            if ( ResultCode != XcmpResultCode.Success )
                 return base.Dump();
 
             var sb = new StringBuilder();

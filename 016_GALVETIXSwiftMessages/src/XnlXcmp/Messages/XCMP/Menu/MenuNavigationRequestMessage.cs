@@ -19,7 +19,7 @@ namespace GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP.Menu
         private MenuNavigationFunctions m_function = MenuNavigationFunctions.QueryListOfItems;
 
         public MenuNavigationRequestMessage()
-        : base( XcmpOperations.MenuNavigationRequest, XnlProtocolTypes.Xcmp)
+        : base( XcmpOperations.Navreq, XnlProtocolTypes.Xcmp)
         {
         }
 
@@ -58,8 +58,8 @@ namespace GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP.Menu
             switch (m_function)
             {
                 case MenuNavigationFunctions.EnterMenuOrList:
-                case MenuNavigationFunctions.SelectMenuOrListItem:
-                case MenuNavigationFunctions.SelectMenuOrListItemCurrentTask:
+                case MenuNavigationFunctions.SelectItemNo:
+                case MenuNavigationFunctions.SelectItemId:
                     SwiftFormatter.WriteBeUInt16(stream, m_menuOrListId);
                     break;
                 case MenuNavigationFunctions.QueryListOfItems:

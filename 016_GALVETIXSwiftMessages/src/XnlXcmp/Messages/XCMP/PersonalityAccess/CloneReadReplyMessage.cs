@@ -14,7 +14,7 @@ namespace GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP.PersonalityAccess
         public CloneReadReplyMessage( byte[] data )
         : base( data )
         {
-            if (ResultCode != XcmpResultCodes.Success)
+            if (ResultCode != XcmpResultCode.Success)
                 return;
 
             // Each block reports its own Length. A block whose Length would not move the offset
@@ -32,7 +32,7 @@ namespace GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP.PersonalityAccess
 
         public override string Dump()
         {
-            if ( ResultCode != XcmpResultCodes.Success )
+            if ( ResultCode != XcmpResultCode.Success )
                 return base.Dump();
 
             var sb = new StringBuilder();

@@ -13,7 +13,7 @@ namespace GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP.PersonalityAccess
         private List<BlockInfoRequest> m_blocks = new List<BlockInfoRequest>();
 
         public CloneReadRequestMessage()
-        : base( XcmpOperations.CloneReadRequest, XnlProtocolTypes.Xcmp)
+        : base( XcmpOperations.Clonerd, XnlProtocolTypes.Xcmp)
         {
         }
 

@@ -10,7 +10,7 @@ namespace GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP.Signaling
 		public CallControlReplyMessage(byte[] data)
 			: base(data)
 		{
-			if (ResultCode == XCMPResultCodes.OK) {
+			if (ResultCode == XcmpResultCode.Success) {
 				CallFunction = (CallControlFunctions)data[17];
 				if(CallFunction == CallControlFunctions.Query)
 				{
@@ -26,7 +26,7 @@ namespace GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP.Signaling
 
 		public override string Dump()
 		{
-			if (ResultCode != XCMPResultCodes.OK) return base.Dump();
+			if (ResultCode != XcmpResultCode.Success) return base.Dump();
 
 			var sb = new StringBuilder();
 			sb.Append(base.Dump());

@@ -13,7 +13,7 @@ namespace GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP.Signaling
     public class CallControlRequestMessage : XcmpMessage
     {
         public CallControlRequestMessage()
-        : base(XcmpOperations.CallControlRequest, XnlProtocolTypes.Xcmp)
+        : base(XcmpOperations.Callctrlreq, XnlProtocolTypes.Xcmp)
         {
             CallFunction = CallControlFunctions.Initiate;
             CallType = CallControlTypes.GroupCall;
@@ -27,7 +27,7 @@ namespace GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP.Signaling
         /// for placing new calls to a radio or talkgroup.
         /// </summary>
         public CallControlRequestMessage( CallControlTypes callType, int source, int destination)
-        : base(XcmpOperations.CallControlRequest, XnlProtocolTypes.Xcmp)
+        : base(XcmpOperations.Callctrlreq, XnlProtocolTypes.Xcmp)
         {
             CallFunction = CallControlFunctions.Initiate;
             AddressType = XcmpAddressTypes.MototrboId;

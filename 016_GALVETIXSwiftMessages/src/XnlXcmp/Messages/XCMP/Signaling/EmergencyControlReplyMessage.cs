@@ -14,7 +14,7 @@ namespace GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP.Signaling
         public EmergencyControlReplyMessage( byte[] data )
         : base( data )
         {
-            if (ResultCode != XcmpResultCodes.Success)
+            if (ResultCode != XcmpResultCode.Success)
                 return;
             EmergencyFunction = ( EmergencyFunctions ) data[ 17 ];
             m_options = SwiftFormatter.ReadBeUInt16( data, 18 );
@@ -30,7 +30,7 @@ namespace GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP.Signaling
 
         public override string Dump()
         {
-            if (ResultCode != XcmpResultCodes.Success)
+            if (ResultCode != XcmpResultCode.Success)
                 return base.Dump();
 
             var sb = new StringBuilder();

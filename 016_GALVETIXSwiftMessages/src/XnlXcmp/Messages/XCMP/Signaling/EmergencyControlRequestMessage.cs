@@ -13,7 +13,7 @@ namespace GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP.Signaling
         private ushort m_options;
 
         public EmergencyControlRequestMessage()
-        : base( XcmpOperations.EmergencyControlRequest, XnlProtocolTypes.Xcmp)
+        : base( XcmpOperations.Emgreq, XnlProtocolTypes.Xcmp)
         {
             EmergencyFunction = EmergencyFunctions.Status;
         }
