@@ -1,0 +1,31 @@
+using System;
+using System.IO;
+using System.Text;
+using GALVETIX.Swift.Backbone;
+using GALVETIX.Swift.Messages.SwiftV2.Messages.DeviceOperatios;
+
+namespace GALVETIX.Swift.Messages.SwiftV2.Messages.DeviceOperatios.History
+{
+  /// <summary>
+  /// Asks for the history recorded from StartTime over Interval. Payload: start (seconds since 2012-01-01 UTC, 4 bytes), interval in seconds (4 bytes), largest reply size (2 bytes).
+  /// </summary>
+  public class RequestDeviceHistoryData : SwiftDeviceOperationRequest
+  {
+    public RequestDeviceHistoryData() : base(SwiftOpcodes.GetHistory)
+    {
+    }
+
+    public DateTime StartTime { get; set; }
+
+    public TimeSpan Interval { get; set; }
+
+    public ushort PacketSize { get; set; }
+
+    protected override void RenderParameters(Stream stream)
+    {
+      SwiftFormatter.WriteBeUInt32(stream, SwiftFormatter.DateTimeToInt(StartTime));
+      SwiftFormatter.WriteBeUInt32(stream, (uint)Interval.TotalSeconds);
+      SwiftFormatter.WriteBeUInt16(stream, PacketSize);
+    }
+  }
+}
