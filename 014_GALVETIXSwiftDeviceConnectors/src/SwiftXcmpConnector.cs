@@ -5,10 +5,11 @@ using System.Linq;
 using System.Net;
 using GALVETIX.Swift.DeviceConnectors.Core;
 using GALVETIX.Swift.DeviceConnectors.XnlXcmp;
-using GALVETIX.Swift.DeviceConnectors.XnlXcmp.Messages;
-using GALVETIX.Swift.DeviceConnectors.XnlXcmp.Messages.XCMP;
-using GALVETIX.Swift.DeviceConnectors.XnlXcmp.Messages.XCMP.Data;
-using GALVETIX.Swift.DeviceConnectors.XnlXcmp.Messages.XCMP.DeviceDiscovery;
+using GALVETIX.Swift.Messages.XnlXcmp;
+using GALVETIX.Swift.Messages.XnlXcmp.Messages;
+using GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP;
+using GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP.Data;
+using GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP.DeviceDiscovery;
 
 namespace GALVETIX.Swift.DeviceConnectors
 {

@@ -1,6 +1,7 @@
 using System.Net;
 using System.Net.Sockets;
 using GALVETIX.Swift.DeviceConnectors.XnlXcmp;
+using GALVETIX.Swift.Messages.XnlXcmp;
 
 namespace GALVETIX.Swift.DeviceConnectors
 {

@@ -3,8 +3,8 @@ using System.IO;
 using System.Net;
 using System.Text;
 using GALVETIX.Swift.Backbone;
-using GALVETIX.Swift.DeviceConnectors.XnlXcmp.Messages.XCMP;
-using GALVETIX.Swift.DeviceConnectors.XnlXcmp.Messages.XCMP.Signaling;
+using GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP;
+using GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP.Signaling;
 
 namespace GALVETIX.Swift.DeviceConnectors.Objects
 {

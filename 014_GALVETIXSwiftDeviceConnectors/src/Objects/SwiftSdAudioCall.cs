@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading;
-using GALVETIX.Swift.DeviceConnectors.XnlXcmp.Messages.XCMP.Signaling;
+using GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP.Signaling;
 
 namespace GALVETIX.Swift.DeviceConnectors.Objects
 {

@@ -6,10 +6,10 @@ namespace GALVETIX.Swift.DeviceConnectors.SwiftClients
 
     using GALVETIX.Swift.Configurations.DataModels;
     using GALVETIX.Swift.DeviceConnectors.Core;
-    using GALVETIX.Swift.DeviceConnectors.XnlXcmp.Messages.XCMP;
-    using GALVETIX.Swift.DeviceConnectors.XnlXcmp.Messages.XCMP.DeviceDiscovery;
+    using GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP;
+    using GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP.DeviceDiscovery;
     using GALVETIX.Swift.DeviceConnectors.XnlXcmp.Messages.XCMP.DeviceMode;
-    using GALVETIX.Swift.DeviceConnectors.XnlXcmp.Messages.XCMP.DeviceOperation;
+    using GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP.DeviceOperation;
 
     /// <summary>
     /// Base for clients that exchange XCMP requests and replies with a radio; only one request can

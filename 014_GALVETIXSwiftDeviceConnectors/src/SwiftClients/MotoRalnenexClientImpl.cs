@@ -4,6 +4,7 @@ namespace GALVETIX.Swift.DeviceConnectors.SwiftClients
 
     using GALVETIX.Swift.DeviceConnectors.Core;
     using GALVETIX.Swift.DeviceConnectors.XnlXcmp;
+    using GALVETIX.Swift.Messages.XnlXcmp;
 
     /// <summary>
     /// Client that opens its own TCP link to port 8002 of the gate and registers as a DT_MASTR XNL

@@ -3,6 +3,7 @@ namespace GALVETIX.Swift.DeviceConnectors.SwiftClients
     using GALVETIX.Swift.Configurations;
     using GALVETIX.Swift.DeviceConnectors.Core;
     using GALVETIX.Swift.DeviceConnectors.XnlXcmp;
+    using GALVETIX.Swift.Messages.XnlXcmp;
     using GALVETIX.Swift.Messages.SwiftV1.Messages.Transfer;
 
     /// <summary>

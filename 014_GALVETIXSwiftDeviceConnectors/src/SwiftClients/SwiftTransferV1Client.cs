@@ -14,7 +14,8 @@ namespace GALVETIX.Swift.DeviceConnectors.SwiftClients
     using GALVETIX.Swift.DeviceConnectors.Core;
     using GALVETIX.Swift.DeviceConnectors.SwiftClients;
     using GALVETIX.Swift.DeviceConnectors.XnlXcmp;
-    using GALVETIX.Swift.DeviceConnectors.XnlXcmp.Messages.XCMP.DeviceDiscovery;
+    using GALVETIX.Swift.Messages.XnlXcmp;
+    using GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP.DeviceDiscovery;
     using GALVETIX.Swift.Messages.SwiftV1.Messages.Transfer;
 
     /// <summary>

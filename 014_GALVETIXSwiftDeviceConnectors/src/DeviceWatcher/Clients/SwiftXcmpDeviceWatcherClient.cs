@@ -1,6 +1,7 @@
 using GALVETIX.Swift.Configurations.DataModels;
 using GALVETIX.Swift.DeviceConnectors.Core;
 using GALVETIX.Swift.DeviceConnectors.XnlXcmp;
+using GALVETIX.Swift.Messages.XnlXcmp;
 
 namespace GALVETIX.Swift.DeviceConnectors.DeviceWatcher.Clients
 {

@@ -2,7 +2,7 @@ using GALVETIX.Swift.DeviceConnectors.Core;
 using GALVETIX.Swift.DeviceConnectors.SwiftClients;
 using GALVETIX.Swift.DeviceConnectors.SystemInterfaces;
 using GALVETIX.Swift.DeviceConnectors.XnlXcmp;
-using GALVETIX.Swift.DeviceConnectors.XnlXcmp.Messages;
+using GALVETIX.Swift.Messages.XnlXcmp.Messages;
 
 namespace GALVETIX.Swift.DeviceConnectors.Devices.Gob
 {

@@ -4,7 +4,8 @@ using GALVETIX.Swift.DeviceConnectors.Core;
 using GALVETIX.Swift.DeviceConnectors.SwiftClients;
 using GALVETIX.Swift.DeviceConnectors.SystemInterfaces;
 using GALVETIX.Swift.DeviceConnectors.XnlXcmp;
-using GALVETIX.Swift.DeviceConnectors.XnlXcmp.Messages;
+using GALVETIX.Swift.Messages.XnlXcmp;
+using GALVETIX.Swift.Messages.XnlXcmp.Messages;
 using GALVETIX.Swift.DeviceConnectors.Commands;
 using GALVETIX.Swift.DeviceConnectors.Devices.StmF2Core.A200;
 

@@ -6,6 +6,7 @@ using GALVETIX.Swift.DeviceConnectors.Core;
 using GALVETIX.Swift.DeviceConnectors.SwiftClients;
 using GALVETIX.Swift.DeviceConnectors.SystemInterfaces;
 using GALVETIX.Swift.DeviceConnectors.XnlXcmp;
+using GALVETIX.Swift.Messages.XnlXcmp;
 using GALVETIX.Swift.Messages.Abstract;
 using GALVETIX.Swift.Messages.SwiftV2.Messages.DeviceOperatios.GeneralSetting;
 using GALVETIX.Swift.Messages.SwiftV2.Messages.DeviceOperatios.MessageCenter;

@@ -3,6 +3,7 @@ using GALVETIX.Swift.Configurations.DataModels;
 using GALVETIX.Swift.DeviceConnectors.Core;
 using GALVETIX.Swift.DeviceConnectors.DeviceWatcher;
 using GALVETIX.Swift.DeviceConnectors.XnlXcmp;
+using GALVETIX.Swift.Messages.XnlXcmp;
 using GALVETIX.Swift.Messages.SwiftV2.Messages.DeviceOperatios;
 using GALVETIX.Swift.Messages.SwiftV2.Messages.DeviceOperatios.EventLogic;
 using GALVETIX.Swift.Messages.SwiftV2.Messages.DeviceOperatios.Ftp;

@@ -2,6 +2,7 @@ using GALVETIX.Swift.Configurations.DataModels;
 using GALVETIX.Swift.DeviceConnectors.Core;
 using GALVETIX.Swift.DeviceConnectors.DeviceWatcher;
 using GALVETIX.Swift.DeviceConnectors.XnlXcmp;
+using GALVETIX.Swift.Messages.XnlXcmp;
 using GALVETIX.Swift.Messages.SwiftV2.Messages.DeviceOperatios.Ftp;
 
 namespace GALVETIX.Swift.DeviceConnectors.SwiftClients.Trackers

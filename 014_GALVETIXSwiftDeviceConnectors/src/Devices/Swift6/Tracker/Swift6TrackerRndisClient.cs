@@ -6,6 +6,7 @@ using GALVETIX.Swift.DeviceConnectors.Exceptions;
 using GALVETIX.Swift.DeviceConnectors.SwiftClients;
 using GALVETIX.Swift.DeviceConnectors.SystemInterfaces;
 using GALVETIX.Swift.DeviceConnectors.XnlXcmp;
+using GALVETIX.Swift.Messages.XnlXcmp;
 using GALVETIX.Swift.DeviceConnectors.XnlXcmp.Messages.Transfer;
 
 namespace GALVETIX.Swift.DeviceConnectors.Devices.Swift6.Tracker

@@ -8,6 +8,7 @@ using GALVETIX.Swift.Backbone.Mototrbo;
 using GALVETIX.Swift.DeviceConnectors.Commands.AudioDevice.Stream.V1.Frame;
 using GALVETIX.Swift.DeviceConnectors.Devices.StmF2Core.IpGate;
 using GALVETIX.Swift.DeviceConnectors.XnlXcmp;
+using GALVETIX.Swift.Messages.XnlXcmp;
 using GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP.DeviceOperation;
 using GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP.Signaling;
 using GALVETIX.Swift.Messages.XnlXcmp.Messages.NSCP.DeviceDiscovery;
