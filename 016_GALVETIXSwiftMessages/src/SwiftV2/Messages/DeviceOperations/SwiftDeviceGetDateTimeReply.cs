@@ -6,7 +6,7 @@ using GALVETIX.Swift.Messages.SwiftV2.Messages.DeviceOperatios;
 namespace GALVETIX.Swift.Messages.SwiftV2.Messages.DeviceOperations
 {
   /// <summary>
-  /// The device clock. Payload: seconds since 2012-01-01 UTC (4 bytes).
+  /// The device clock. Payload: the time (4 bytes, packed as SwiftFormatter.DateTimeToInt packs it).
   /// </summary>
   public class SwiftDeviceGetDateTimeReply : SwiftDeviceOperationReply
   {

@@ -7,7 +7,7 @@ using GALVETIX.Swift.Messages.SwiftV2.Messages.DeviceOperatios;
 namespace GALVETIX.Swift.Messages.SwiftV2.Messages.DeviceOperations
 {
   /// <summary>
-  /// Sets the device clock. Payload: the time as seconds since 2012-01-01 UTC (4 bytes), then the flag byte.
+  /// Sets the device clock. Payload: the time (4 bytes, packed as SwiftFormatter.DateTimeToInt packs it), then the flag byte.
   /// </summary>
   public class SwiftDeviceSetDateTimeRequest : SwiftDeviceOperationRequest
   {

@@ -7,7 +7,7 @@ using GALVETIX.Swift.Messages.SwiftV2.Messages.DeviceOperatios;
 namespace GALVETIX.Swift.Messages.SwiftV2.Messages.DeviceOperatios.History
 {
   /// <summary>
-  /// Asks for the index of recording sessions from StartTime over Interval. Payload: start (seconds since 2012-01-01 UTC, 4 bytes), interval in seconds (4 bytes), largest reply size (2 bytes).
+  /// Asks for the index of recording sessions from StartTime over Interval. Payload: start (4 bytes, packed as SwiftFormatter.DateTimeToInt packs it), interval in seconds (4 bytes), largest reply size (2 bytes).
   /// </summary>
   public class DeviceSessionsRequest : SwiftDeviceOperationRequest
   {

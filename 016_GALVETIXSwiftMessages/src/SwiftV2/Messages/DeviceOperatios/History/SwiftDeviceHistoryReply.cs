@@ -8,9 +8,9 @@ namespace GALVETIX.Swift.Messages.SwiftV2.Messages.DeviceOperatios.History
 {
   /// <summary>
   /// A page of recorded history (GetHistory, GetHistoryWithSpeed). Payload: the time of the page
-  /// (seconds since 2012-01-01 UTC, packed varint), then records, then one last byte that is
-  /// non-zero on the final page. A record starts with a flag byte that also holds the start of a
-  /// packed time step added to the running time; flag 0x20 says a GPS block follows (the first
+  /// (in the SwiftFormatter.DateTimeToInt form, as a packed varint), then records, then one last
+  /// byte that is non-zero on the final page. A record starts with a flag byte that also holds the
+  /// start of a packed time step added to the running time; flag 0x20 says a GPS block follows (the first
   /// one in full, later ones as deltas, see UnPuckGpsData), flag 0x40 says events follow, each
   /// event's own first byte saying whether another follows.
   /// </summary>
