@@ -5,6 +5,15 @@ namespace GALVETIX.Common.Helpers
     public static class DateHelper
     {
         /// <summary>
+        /// True once at least <paramref name="milliseconds"/> have passed since
+        /// <paramref name="start"/> (local time).
+        /// </summary>
+        public static bool TimeExpired(DateTime start, double milliseconds)
+        {
+            return (DateTime.Now - start).TotalMilliseconds >= milliseconds;
+        }
+
+        /// <summary>
         /// True once at least <paramref name="value"/> units of <paramref name="interval"/> have
         /// passed since <paramref name="start"/> (local time).
         /// </summary>
