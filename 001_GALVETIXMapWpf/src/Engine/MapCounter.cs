@@ -3,7 +3,6 @@ using System.Windows.Media;
 using System.Globalization;
 using System.Windows;
 
-using GALVETIX.Map.Common.Types;
 using GALVETIX.Map.Common.Tiles;
 
 

@@ -1,6 +1,6 @@
 namespace GALVETIX.Map.Wpf.Engine
 {
-    using GALVETIX.Map.Common.Components.Locker;
+    using static GALVETIX.Map.Common.Components.Locker;
     using GALVETIX.Map.Common.Geometric;
     using GALVETIX.Map.Common.Tiles;
     using GALVETIX.Map.Common.Tiles.Loading;
@@ -43,6 +43,26 @@ namespace GALVETIX.Map.Wpf.Engine
         /// Текущее окно скачивания карты.
         /// </summary>
         internal static BulkDownloaderWindow ActiveBulkDownloaderWindow = null;
+
+        /// <summary>
+        /// Raised when a bulk download starts, and when it stops or its window goes.
+        /// </summary>
+        public static event EventHandler StartBulkDownloadEvent;
+        public static event EventHandler EndBulkDownloadEvent;
+
+        internal static void ThrowEventStartBulkDownload()
+        {
+            var handler = StartBulkDownloadEvent;
+            if (handler != null)
+                handler(null, EventArgs.Empty);
+        }
+
+        internal static void ThrowEventEndBulkDownload()
+        {
+            var handler = EndBulkDownloadEvent;
+            if (handler != null)
+                handler(null, EventArgs.Empty);
+        }
 
         // Статический конструктор.
         static MapRender()
@@ -704,7 +724,7 @@ namespace GALVETIX.Map.Wpf.Engine
             }
 
             // A new region cannot be opened while a bulk download is running.
-            if (BulkDownloadsManager.Status == BulkDownloadsManagerStatusEnum.Working)
+            if (BulkDownloadsManager.Status == BulkDownloadsManagerStatusEnum.Progress)
             {
                 MessageBox.Show(Common.Localization.Downloader_Loca.StopDownloading,
                     Common.Localization.Downloader_Loca.Title, MessageBoxButton.OK, MessageBoxImage.Exclamation);

@@ -1,6 +1,6 @@
 namespace GALVETIX.Map.Wpf.Engine
 {
-    using GALVETIX.Map.Common.Components.Locker;
+    using static GALVETIX.Map.Common.Components.Locker;
     using GALVETIX.Map.Common.Tiles;
     using System;
     using System.Globalization;

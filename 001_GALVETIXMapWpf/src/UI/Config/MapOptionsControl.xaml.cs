@@ -154,7 +154,7 @@ namespace GALVETIX.Map.Wpf.UI.Config
         }
 
         /// <summary>
-        /// retourne TileSourceEnum.None si rien n'est sélectionné
+        /// retourne TileSourceEnum.UNDEFINED si rien n'est sélectionné
         /// </summary>
         /// <returns></returns>
         private TileSourceEnum getTileSource()
@@ -162,7 +162,7 @@ namespace GALVETIX.Map.Wpf.UI.Config
             TileSourceItem tsi = m_boxWebTileSource.SelectedItem as TileSourceItem;
             if (tsi == null)
             {
-                return TileSourceEnum.None;
+                return TileSourceEnum.UNDEFINED;
             }
 
             return tsi.WebTileSource;

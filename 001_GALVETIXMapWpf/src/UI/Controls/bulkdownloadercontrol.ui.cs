@@ -551,7 +551,7 @@ namespace GALVETIX.Map.Wpf.UI.Controls
                 var control = this;
                 if (control.Dispatcher.Thread == Thread.CurrentThread)
                 {
-                    setControlsEnabled(BulkDownloadsManager.Status != BulkDownloadsManagerStatusEnum.Working);
+                    setControlsEnabled(BulkDownloadsManager.Status != BulkDownloadsManagerStatusEnum.Progress);
                     // The argument order must match the placeholders in txtBulkLoad_ReportText:
                     // new line, status, zoom, web, updated, local, failed.
                     ResultText = string.Format(GALVETIX.Map.Wpf.Properties.Resources.txtBulkLoad_ReportText,
@@ -583,7 +583,7 @@ namespace GALVETIX.Map.Wpf.UI.Controls
                         percent.ToString("N0"));
                     ProgressBar = inProcess;
 
-                    DownloadStatus = (BulkDownloadsManager.Status != BulkDownloadsManagerStatusEnum.Working);
+                    DownloadStatus = (BulkDownloadsManager.Status != BulkDownloadsManagerStatusEnum.Progress);
                 }
                 else
                 {
@@ -657,7 +657,7 @@ namespace GALVETIX.Map.Wpf.UI.Controls
         {
             try
             {
-                if (BulkDownloadsManager.Status == BulkDownloadsManagerStatusEnum.Working)
+                if (BulkDownloadsManager.Status == BulkDownloadsManagerStatusEnum.Progress)
                 {
                     showStopMessageWin();
                     e.Cancel = true;
@@ -758,7 +758,7 @@ namespace GALVETIX.Map.Wpf.UI.Controls
             try
             {
                 var control = sender as BulkDownloaderControlUi;
-                if (BulkDownloadsManager.Status == BulkDownloadsManagerStatusEnum.Working)
+                if (BulkDownloadsManager.Status == BulkDownloadsManagerStatusEnum.Progress)
                 {
                     // The controls are switched back to idle before Stop is called.
                     control.setControlsEnabled(true);

@@ -8,7 +8,7 @@ namespace GALVETIX.Map.Wpf.UI.Controls
 {
     /// <summary>
     /// Gives a GridLength for row or column sizing. The size is nonzero only when the bound tile
-    /// source is CN01.
+    /// source is the custom one.
     /// </summary>
     public class CustomZoomVisibilityConverter : IValueConverter
     {
@@ -21,7 +21,7 @@ namespace GALVETIX.Map.Wpf.UI.Controls
             }
             var item = value as TileSourceItem;
             //For the custom tile source only.
-            if (item != null && item.WebTileSource == TileSourceConsts.CN01)
+            if (item != null && item.WebTileSource == TileSourceEnum.CUSTOM)
             {
                 // Parameter forms: "Auto" (any case) gives Auto. Text containing "*" gives a star
                 // size, and anything else a pixel size, both built from the digits kept by

@@ -69,6 +69,9 @@ namespace GALVETIX.Map.Wpf.UI.Download
 			m_boxText.Text = String.Empty;
 			m_txtProgress.Text = String.Empty;
 
+			// The map opens one downloader window at a time; Window_Unloaded clears this.
+			MapRender.ActiveBulkDownloaderWindow = this;
+
 			// This is a static event and is unsubscribed in Window_Unloaded. Removing a new
 			// delegate works because delegates compare equal by target and method.
 			BulkDownloadsManager.TileDownloadEvent += new TileDownloadEventHandler(BulkDownloadsManager_TileDownloadEvent);
@@ -240,7 +243,7 @@ namespace GALVETIX.Map.Wpf.UI.Download
 			try
 			{
 				//остановка загрузки тайлов
-				if (BulkDownloadsManager.Status == BulkDownloadsManagerStatusEnum.Started)
+				if (BulkDownloadsManager.Status == BulkDownloadsManagerStatusEnum.Progress)
 				{
 					setControlsEnabled(true);
 					BulkDownloadsManager.Stop();
@@ -307,13 +310,13 @@ namespace GALVETIX.Map.Wpf.UI.Download
 		}
 
 		/// <summary>
-		/// Clears ActiveBulkDownloadWindow and raises the end event even if no download ran.
+		/// Clears ActiveBulkDownloaderWindow and raises the end event even if no download ran.
 		/// </summary>
 		private void Window_Unloaded(object sender, RoutedEventArgs e)
 		{
 			try
 			{
-				MapRender.ActiveBulkDownloadWindow = null;
+				MapRender.ActiveBulkDownloaderWindow = null;
 				BulkDownloadsManager.TileDownloadEvent -= new TileDownloadEventHandler(BulkDownloadsManager_TileDownloadEvent);
 
 				MapRender.ThrowEventEndBulkDownload();
@@ -371,7 +374,7 @@ namespace GALVETIX.Map.Wpf.UI.Download
 		/// </summary>
 		private void updateUI()
 		{
-			setControlsEnabled(!(BulkDownloadsManager.Status == BulkDownloadsManagerStatusEnum.Started));
+			setControlsEnabled(!(BulkDownloadsManager.Status == BulkDownloadsManagerStatusEnum.Progress));
 
 			m_boxText.Text = String.Format(Properties.Resources.txtBulkLoad_ReportText,
 				   Environment.NewLine,
@@ -394,7 +397,7 @@ namespace GALVETIX.Map.Wpf.UI.Download
 
 			m_progressBar.Value = index;
 
-			if (BulkDownloadsManager.Status == BulkDownloadsManagerStatusEnum.Started)
+			if (BulkDownloadsManager.Status == BulkDownloadsManagerStatusEnum.Progress)
 			{
 				m_progressBar.Visibility = System.Windows.Visibility.Visible;
 			}
@@ -415,7 +418,7 @@ namespace GALVETIX.Map.Wpf.UI.Download
 			{
 				// Closing is refused while a download runs, so the overlays stay on the map until
 				// it is stopped.
-				if (BulkDownloadsManager.Status == BulkDownloadsManagerStatusEnum.Started)
+				if (BulkDownloadsManager.Status == BulkDownloadsManagerStatusEnum.Progress)
 				{
 					MessageBox.Show(Properties.Resources.txtBulkLoad_StopDownloading, Title, MessageBoxButton.OK, MessageBoxImage.Warning);
 					e.Cancel = true;
