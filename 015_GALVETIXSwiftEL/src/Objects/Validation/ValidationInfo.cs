@@ -28,12 +28,16 @@ namespace GALVETIX.Swift.EL.Objects.Validation
         /// </summary>
         public bool IsValidly => ValidationResult != ValidationResults.Invalid && ValidationResult != ValidationResults.InternalError;
 
-        public void NestedValidation(ValidationInfo info)
+        /// <summary>
+        /// Adds a nested result and returns this one.
+        /// </summary>
+        public ValidationInfo NestedValidation(ValidationInfo info)
         {
-            if (info == null) return;
+            if (info == null) return this;
             m_nested.Add(info);
             if (info.ValidationResult > ValidationResult)
                 ValidationResult = info.ValidationResult;
+            return this;
         }
 
         /// <summary>

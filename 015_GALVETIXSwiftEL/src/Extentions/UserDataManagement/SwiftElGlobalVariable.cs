@@ -1,0 +1,108 @@
+using System.ComponentModel;
+using System.Runtime.CompilerServices;
+using System.Xml.Serialization;
+using GALVETIX.Swift.EL.Enums;
+using GALVETIX.Swift.EL.Objects.EventArgs;
+using GALVETIX.Swift.EL.Objects.Validation;
+
+namespace GALVETIX.Swift.EL.Extentions.UserDataManagement
+{
+    /// <summary>
+    /// A named user variable in the device's global memory. The collection packs the variables
+    /// one after another and sets each Address.
+    /// </summary>
+    [XmlType(TypeName = "Variable")]
+    [XmlInclude(typeof(SwiftElGlobalMemoryArray))]
+    public class SwiftElGlobalVariable : INotifyPropertyChanged, ISwiftElValidable
+    {
+        private string m_name = string.Empty;
+        private TPackAlgorithm m_variableType = TPackAlgorithm.BeUInt32;
+
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        public event SwiftElValidationEventHandler Validated;
+
+        [XmlAttribute]
+        public string Name
+        {
+            get { return m_name; }
+            set
+            {
+                m_name = value;
+                OnPropertyChanged();
+            }
+        }
+
+        [XmlAttribute("Type")]
+        public TPackAlgorithm VariableType
+        {
+            get { return m_variableType; }
+            set
+            {
+                m_variableType = value;
+                OnPropertyChanged();
+            }
+        }
+
+        /// <summary>
+        /// Byte address in global memory, set by the collection.
+        /// </summary>
+        [XmlIgnore]
+        public int Address { get; set; }
+
+        /// <summary>
+        /// Bytes the value takes: the width of the pack format (4 for the packed integer forms,
+        /// N for the N-character text forms).
+        /// </summary>
+        public virtual int GetValueSize()
+        {
+            return SizeOf(VariableType);
+        }
+
+        protected static int SizeOf(TPackAlgorithm type)
+        {
+            switch (type)
+            {
+                case TPackAlgorithm.Byte:
+                    return 1;
+                case TPackAlgorithm.BeUInt16:
+                case TPackAlgorithm.LeUInt16:
+                    return 2;
+                case TPackAlgorithm.BeUInt24:
+                case TPackAlgorithm.LeUInt24:
+                    return 3;
+                case TPackAlgorithm.Uintvar:
+                case TPackAlgorithm.Sintvar:
+                case TPackAlgorithm.BeUInt32:
+                case TPackAlgorithm.LeUInt32:
+                    return 4;
+                default:
+                    if (type >= TPackAlgorithm.Hex_1Char && type <= TPackAlgorithm.Hex_8Char)
+                        return type - TPackAlgorithm.Hex_1Char + 1;
+                    if (type >= TPackAlgorithm.Dec_1Char && type <= TPackAlgorithm.Dec_8Char)
+                        return type - TPackAlgorithm.Dec_1Char + 1;
+                    return 4;
+            }
+        }
+
+        public virtual ValidationObjectInfo Validate()
+        {
+            var result = new ValidationObjectInfo(this, ValidationResults.NotValidated);
+            result.NestedValidation(new ValidationPropertyInfo("Name", Name.ValidateNameId()));
+            result.NestedValidation(VariableType.ValidateEnum("VariableType"));
+            return result;
+        }
+
+        protected internal virtual void OnValidated(ValidationInfo validationInfo)
+        {
+            Validated?.Invoke(this, new SwiftElValidationEventArgs(validationInfo));
+        }
+
+        protected virtual void OnPropertyChanged([CallerMemberName] string propertyName = null)
+        {
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+        }
+
+        public override string ToString() => Name;
+    }
+}
