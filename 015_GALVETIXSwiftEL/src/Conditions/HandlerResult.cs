@@ -1,4 +1,3 @@
-using GALVETIX.Enums;
 using GALVETIX.Swift.EL.Objects.CustomDataStructures.EventCollections;
 using GALVETIX.Swift.EL.Properties;
 using GALVETIX.Swift.EL.Attributes;

@@ -1,6 +1,5 @@
 using System;
 using System.Xml.Serialization;
-using GALVETIX.Linq.Extensions.Enum;
 using GALVETIX.Swift.EL.Properties;
 
 namespace GALVETIX.Swift.EL.Enums

@@ -1,4 +1,3 @@
-using GALVETIX.Enums;
 using GALVETIX.Swift.EL.Properties;
 
 namespace GALVETIX.Swift.EL.Enums

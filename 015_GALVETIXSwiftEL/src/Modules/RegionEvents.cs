@@ -1,16 +1,8 @@
-using GALVETIX.Swift.EL.Config.Actions;
-using GALVETIX.Swift.EL.Config.Geofence;
-using GALVETIX.Swift.EL.Config.Groups;
-using GALVETIX.Swift.EL.Geofence;
 using System;
 using System.Xml.Serialization;
 using GALVETIX.Swift.EL.Attributes;
 using GALVETIX.Swift.EL.Enums;
-using GALVETIX.Swift.EL.Functions.BooleanFunctions;
-using GALVETIX.Swift.EL.Config.Functions.SwiftFuncSimple;
 using GALVETIX.Swift.EL.Functions.ArithmeticFunctions;
-using GALVETIX.Swift.Localization;
-using GALVETIX.Swift.EL.Config.Functions.SwiftFuncPacked.ArithmeticFunctions;
 using GALVETIX.Swift.EL.Enums.GlobalVariable;
 using GALVETIX.Swift.EL.Functions;
 

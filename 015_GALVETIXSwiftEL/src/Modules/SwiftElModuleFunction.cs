@@ -1,7 +1,6 @@
 using System.IO;
 using System.Xml.Serialization;
 using GALVETIX.Swift.EL.Functions;
-using GALVETIX.Swift.EL.Functions.EventFunctions;
 using GALVETIX.Swift.EL.Objects;
 using GALVETIX.Swift.EL.Objects.Exceptions.RenderExceptions;
 using GALVETIX.Swift.EL.Objects.Validation;

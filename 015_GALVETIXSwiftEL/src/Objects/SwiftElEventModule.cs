@@ -8,7 +8,6 @@ using GALVETIX.Swift.EL.Conditions;
 using GALVETIX.Swift.EL.Functions;
 using GALVETIX.Swift.EL.Modules;
 using GALVETIX.Swift.EL.Modules.Bcon;
-using GALVETIX.Swift.EL.Modules.BatteryCharge;
 using GALVETIX.Swift.EL.Modules.Ergonomic;
 using GALVETIX.Swift.EL.Modules.Safety;
 using GALVETIX.Swift.EL.Modules.Telemetry;

@@ -4,7 +4,6 @@ using System.Xml.Serialization;
 using GALVETIX.Swift.Backbone;
 using GALVETIX.Swift.EL.Attributes;
 using GALVETIX.Swift.EL.Config;
-using GALVETIX.Swift.EL.Conditions.BooleanConditions;
 using GALVETIX.Swift.EL.Enums.GlobalVariable;
 
 namespace GALVETIX.Swift.EL.Conditions.LogicalConditions

@@ -1,7 +1,6 @@
 using System.Xml.Serialization;
 using GALVETIX.Swift.EL.Attributes;
 using GALVETIX.Swift.EL.Enums.GlobalVariable;
-using GALVETIX.Swift.EL.Interfaces;
 using GALVETIX.Swift.EL.Objects.CustomDataStructures.EventCollections;
 using GALVETIX.Swift.EL.Objects.Validation;
 using GALVETIX.Swift.EL.Properties;

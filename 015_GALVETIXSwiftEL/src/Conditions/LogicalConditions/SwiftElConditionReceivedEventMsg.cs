@@ -1,6 +1,5 @@
 using System.Xml.Serialization;
 using GALVETIX.Swift.EL.Attributes;
-using GALVETIX.Swift.EL.Interfaces;
 using GALVETIX.Swift.EL.Objects.CustomDataStructures.EventCollections;
 
 namespace GALVETIX.Swift.EL.Conditions.LogicalConditions

@@ -1,7 +1,6 @@
 using System.Xml.Serialization;
 using GALVETIX.Swift.Backbone;
 using GALVETIX.Swift.EL.Attributes;
-using GALVETIX.Swift.EL.Enums.ELTypes;
 using GALVETIX.Swift.EL.Objects;
 using GALVETIX.Swift.EL.Objects.Exceptions.RenderExceptions;
 using GALVETIX.Swift.EL.Objects.Validation;

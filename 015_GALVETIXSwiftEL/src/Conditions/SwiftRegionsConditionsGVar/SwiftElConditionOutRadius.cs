@@ -1,6 +1,5 @@
 using System.Xml.Serialization;
 using GALVETIX.Swift.EL.Attributes;
-using GALVETIX.Swift.EL.Enums.ELTypes;
 
 namespace GALVETIX.Swift.EL.Conditions.SwiftRegionsConditionsGVar {
 	[ElGroup(ElGroup.Conditions, ElGroup.ConditionsForRegions)]

@@ -8,7 +8,6 @@ using GALVETIX.Swift.EL.Objects.Validation;
 using GALVETIX.Swift.EL.Properties;
 using System.Xml.Serialization;
 using GALVETIX.Swift.EL.Attributes;
-using GALVETIX.Swift.EL.Enums.ELTypes;
 
 namespace GALVETIX.Swift.EL.Conditions.SwiftRegionsConditionsGVar {
 	/// <summary>

@@ -1,7 +1,5 @@
 using GALVETIX.Swift.EL.Conditions;
 using GALVETIX.Swift.EL.Objects.CustomDataStructures.EventCollections;
-using GALVETIX.Swift.EL.Objects.CustomElements;
-using GALVETIX.Swift.EL.Objects.CustomElements.Handler;
 using GALVETIX.Swift.EL.Properties;
 
 namespace GALVETIX.Swift.EL.Enums.GlobalVariable

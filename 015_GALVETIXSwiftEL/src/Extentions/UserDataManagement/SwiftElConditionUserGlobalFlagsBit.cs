@@ -2,7 +2,6 @@ namespace GALVETIX.Swift.EL.Extentions.UserDataManagement
 {
     using GALVETIX.Swift.EL.Attributes;
     using GALVETIX.Swift.EL.Conditions;
-    using GALVETIX.Swift.EL.Conditions.CommonConditions;
     using GALVETIX.Swift.EL.Extentions;
     using GALVETIX.Swift.EL.Enums;
     using GALVETIX.Swift.EL.Enums.GlobalVariable;

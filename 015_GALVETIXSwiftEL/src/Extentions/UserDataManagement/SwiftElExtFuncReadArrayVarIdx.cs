@@ -3,8 +3,6 @@ using System.Linq;
 using System.Xml.Serialization;
 using GALVETIX.Swift.EL.Attributes;
 using GALVETIX.Swift.EL.Config.Functions;
-using GALVETIX.Swift.EL.Config.Functions.SwiftFuncPacked.ArithmeticFunctions;
-using GALVETIX.Swift.EL.Config.Variables;
 using GALVETIX.Swift.EL.Enums.GlobalVariable;
 using GALVETIX.Swift.EL.Functions;
 using GALVETIX.Swift.EL.Functions.ArithmeticFunctions;

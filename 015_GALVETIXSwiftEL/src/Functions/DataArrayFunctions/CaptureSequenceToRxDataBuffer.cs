@@ -2,7 +2,6 @@ using System.Linq;
 using System.Xml.Serialization;
 using GALVETIX.Swift.Backbone;
 using GALVETIX.Swift.EL.Attributes;
-using GALVETIX.Swift.EL.Containers;
 using GALVETIX.Swift.EL.Objects;
 using GALVETIX.Swift.EL.Objects.Exceptions.RenderExceptions;
 using GALVETIX.Swift.EL.Objects.Validation;

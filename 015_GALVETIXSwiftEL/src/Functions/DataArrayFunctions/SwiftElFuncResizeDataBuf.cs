@@ -1,5 +1,3 @@
-using GALVETIX.Swift.EL.Objects.Linking.Overrides;
-using GALVETIX.Swift.EL.Objects.Linking;
 using GALVETIX.Swift.EL.Config;
 using GALVETIX.Swift.Backbone;
 using GALVETIX.Swift.EL.Objects.Validation;

@@ -1,7 +1,5 @@
 using System.Linq;
 using GALVETIX.Swift.EL.Attributes;
-using GALVETIX.Swift.EL.Objects.Linking;
-using GALVETIX.Swift.EL.Objects.Linking.Overrides;
 using GALVETIX.Swift.EL.Config;
 using GALVETIX.Swift.EL.Enums;
 using GALVETIX.Swift.EL.Objects.Validation;

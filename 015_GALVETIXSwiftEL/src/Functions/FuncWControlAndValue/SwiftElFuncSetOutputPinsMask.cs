@@ -1,6 +1,4 @@
 using GALVETIX.Swift.EL.Attributes;
-using GALVETIX.Swift.EL.Objects.Linking;
-using GALVETIX.Swift.EL.Objects.Linking.Overrides;
 using GALVETIX.Swift.EL.Config;
 using GALVETIX.Swift.EL.Enums;
 using GALVETIX.Swift.EL.Objects.Validation;

@@ -1,13 +1,10 @@
 using GALVETIX.Swift.Backbone;
-using GALVETIX.Swift.EL.Objects.Linking;
 using GALVETIX.Swift.EL.Enums.GlobalVariable;
 using GALVETIX.Swift.EL.Objects;
 using GALVETIX.Swift.EL.Objects.Validation;
 using GALVETIX.Swift.EL.Attributes;
-using GALVETIX.Swift.EL.Objects.Linking.Overrides;
 using System.Linq.Expressions;
 using System.IO;
-using GALVETIX.Swift.EL.Containers;
 using System.Xml.Serialization;
 
 namespace GALVETIX.Swift.EL.Functions.Mototrbo

@@ -1,4 +1,5 @@
 using System;
+using GALVETIX.Swift.EL.Annotations;
 using GALVETIX.Swift.EL.Attributes;
 using GALVETIX.Swift.EL.Objects;
 using System.IO;

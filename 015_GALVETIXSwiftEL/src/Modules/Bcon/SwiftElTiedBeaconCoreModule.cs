@@ -13,7 +13,6 @@ using GALVETIX.Swift.EL.Modules.GeoRoaming;
 using GALVETIX.Swift.EL.Objects;
 using GALVETIX.Swift.EL.Objects.ElContainers;
 using GALVETIX.Swift.EL.Objects.Exceptions.RenderExceptions;
-using GALVETIX.Swift.EL.Objects.Interfaces;
 
 namespace GALVETIX.Swift.EL.Modules.Bcon
 {

@@ -1,22 +1,14 @@
-using GALVETIX.Swift.EL.Config.Interaction.SwiftElCanLogModule;
 using System;
 using System.Xml.Serialization;
 using GALVETIX.Swift.Backbone;
 using GALVETIX.Swift.EL.Attributes;
 using GALVETIX.Swift.EL.Config;
-using GALVETIX.Swift.EL.Config.Actions;
-using GALVETIX.Swift.EL.Config.Interaction;
-using GALVETIX.Swift.EL.Config.Mobitalk;
-using GALVETIX.Swift.EL.Config.Variables;
 using GALVETIX.Swift.EL.Enums.GlobalVariable;
 using GALVETIX.Swift.EL.Functions;
 using GALVETIX.Swift.EL.Functions.ArithmeticFunctions;
-using GALVETIX.Swift.EL.Functions.BooleanFunctions;
 using GALVETIX.Swift.EL.Functions.PackDataFunctions.PackDataArrayFunctions;
 using GALVETIX.Swift.EL.Objects;
 using GALVETIX.Swift.EL.Objects.Validation;
-using GALVETIX.Swift.EL.Server.SIIL.Mobitalk;
-using GALVETIX.Swift.EL.Functions.SwiftFuncPacked.BooleanFunctions;
 
 namespace GALVETIX.Swift.EL.Modules.CanLogModule
 {

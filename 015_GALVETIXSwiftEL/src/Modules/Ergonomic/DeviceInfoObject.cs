@@ -1,5 +1,4 @@
 using GALVETIX.Swift.EL.Objects;
-using GALVETIX.Swift.EL.Objects.Datagramm;
 
 namespace GALVETIX.Swift.EL.Modules.Ergonomic
 {

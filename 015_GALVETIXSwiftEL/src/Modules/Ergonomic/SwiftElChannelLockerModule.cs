@@ -5,7 +5,6 @@ using GALVETIX.Swift.EL.Enums;
 using GALVETIX.Swift.EL.Enums.GlobalVariable;
 using GALVETIX.Swift.EL.Extentions.UserDataManagement;
 using GALVETIX.Swift.EL.Functions;
-using GALVETIX.Swift.EL.Functions.Internal;
 using GALVETIX.Swift.EL.Functions.Mototrbo;
 using GALVETIX.Swift.EL.Objects;
 using GALVETIX.Swift.EL.Objects.ElContainers;

@@ -6,7 +6,6 @@ using GALVETIX.Swift.EL.Functions;
 using GALVETIX.Swift.EL.Modules.Functions;
 using GALVETIX.Swift.EL.Objects;
 using GALVETIX.Swift.EL.Objects.Validation;
-using GALVETIX.Swift.EL.Variables;
 
 namespace GALVETIX.Swift.EL.Modules.Ergonomic
 {

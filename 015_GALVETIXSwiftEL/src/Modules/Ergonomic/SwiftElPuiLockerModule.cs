@@ -1,7 +1,6 @@
 using System.Xml.Serialization;
 using GALVETIX.Swift.EL.Attributes;
 using GALVETIX.Swift.EL.Enums;
-using GALVETIX.Swift.EL.Enums.ElFields;
 using GALVETIX.Swift.EL.Enums.GlobalVariable;
 using GALVETIX.Swift.EL.Extentions.UserDataManagement;
 using GALVETIX.Swift.EL.Functions;

@@ -1,8 +1,6 @@
 using GALVETIX.Swift.EL.Functions;
-using GALVETIX.Swift.EL.Functions.Telemetry;
 using GALVETIX.Swift.EL.Modules.Ergonomic;
 using GALVETIX.Swift.EL.Objects;
-using GALVETIX.Swift.EL.Objects.ExceptionHanler;
 
 namespace GALVETIX.Swift.EL.Modules.GeoRoaming
 {

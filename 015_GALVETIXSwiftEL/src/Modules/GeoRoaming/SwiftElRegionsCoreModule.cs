@@ -7,7 +7,6 @@ using GALVETIX.Swift.EL.Conditions;
 using GALVETIX.Swift.EL.Enums;
 using GALVETIX.Swift.EL.Enums.GlobalVariable;
 using GALVETIX.Swift.EL.Extentions;
-using GALVETIX.Swift.EL.Extentions.GpsCore;
 using GALVETIX.Swift.EL.Functions;
 using GALVETIX.Swift.EL.Objects;
 using GALVETIX.Swift.EL.Objects.Exceptions.RenderExceptions;
@@ -15,7 +14,6 @@ using GALVETIX.Swift.EL.Objects.Validation;
 using HandlerContainer = GALVETIX.Swift.EL.Objects.ElContainers.SwiftElHandler;
 using GALVETIX.Swift.EL.Extentions.UserDataManagement;
 using GALVETIX.Swift.EL.Conditions.LogicalConditions;
-using GALVETIX.Swift.EL.Functions.Internal;
 using GALVETIX.Swift.EL.Objects.ElContainers;
 
 namespace GALVETIX.Swift.EL.Modules.GeoRoaming

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Xml.Serialization;
 
-using GALVETIX.Swift.EL.Modules.TimeLine;
 using GALVETIX.Swift.EL.Objects;
 using GALVETIX.Swift.EL.Objects.EventArgs;
 using GALVETIX.Swift.EL.Objects.Validation;

@@ -1,6 +1,5 @@
 using System.Xml.Serialization;
 using GALVETIX.Swift.EL.Conditions;
-using GALVETIX.Swift.EL.Conditions.GeoFenceConditions;
 using GALVETIX.Swift.EL.Conditions.LogicalConditions;
 using GALVETIX.Swift.EL.Enums;
 using GALVETIX.Swift.EL.Enums.GlobalVariable;

@@ -4,7 +4,6 @@ using GALVETIX.Swift.EL.Conditions;
 using GALVETIX.Swift.EL.Enums;
 using GALVETIX.Swift.EL.Functions;
 using GALVETIX.Swift.EL.Functions.TreceEventFunctions;
-using GALVETIX.Swift.EL.Modules.TimeLine;
 using GALVETIX.Swift.EL.Objects;
 using GALVETIX.Swift.EL.Objects.ElContainers;
 

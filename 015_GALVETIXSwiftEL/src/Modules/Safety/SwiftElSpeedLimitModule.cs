@@ -2,7 +2,6 @@ using System;
 using GALVETIX.Swift.EL.Conditions.LogicalConditions;
 using GALVETIX.Swift.EL.Enums.GlobalVariable;
 using GALVETIX.Swift.EL.Functions.TreceEventFunctions;
-using GALVETIX.Swift.EL.Modules.TimeLine;
 using GALVETIX.Swift.EL.Objects;
 using GALVETIX.Swift.EL.Objects.ElContainers;
 using GALVETIX.Swift.EL.Objects.Exceptions;

@@ -7,7 +7,6 @@ using GALVETIX.Swift.EL.Enums;
 using GALVETIX.Swift.EL.Functions;
 using GALVETIX.Swift.EL.Functions.FuncWControlAndValue;
 using GALVETIX.Swift.EL.Functions.SendDataFunctions;
-using GALVETIX.Swift.EL.Modules.AppProtocols.Telemetry;
 using GALVETIX.Swift.EL.Objects;
 using GALVETIX.Swift.EL.Objects.ElContainers;
 

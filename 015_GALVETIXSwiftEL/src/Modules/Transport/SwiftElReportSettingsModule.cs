@@ -1,7 +1,6 @@
 using GALVETIX.Swift.EL.Functions;
 using GALVETIX.Swift.EL.Objects;
 using GALVETIX.Swift.EL.Objects.ElContainers;
-using GALVETIX.Swift.EL.Settings;
 using System.Linq;
 using System.Xml.Serialization;
 

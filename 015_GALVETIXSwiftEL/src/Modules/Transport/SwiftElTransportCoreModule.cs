@@ -10,7 +10,6 @@ using GALVETIX.Swift.EL.Objects;
 using GALVETIX.Swift.EL.Objects.ElContainers;
 using GALVETIX.Swift.EL.Objects.Validation;
 using GALVETIX.Swift.EL.Properties;
-using GALVETIX.Swift.EL.StringResources;
 
 namespace GALVETIX.Swift.EL.Modules.Transport
 {

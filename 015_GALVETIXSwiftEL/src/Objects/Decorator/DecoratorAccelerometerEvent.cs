@@ -5,7 +5,6 @@ using System.Collections.ObjectModel;
 using GALVETIX.Swift.EL.Conditions.LogicalConditions;
 using GALVETIX.Swift.EL.Objects.ElContainers;
 using GALVETIX.Swift.EL.Functions;
-using GALVETIX.Swift.EL.Objects.ElContainers.IConditions;
 using GALVETIX.Swift.EL.Functions.SetMultiTaskFunctions;
 using System.Reflection;
 using GALVETIX.Swift.EL.Conditions;

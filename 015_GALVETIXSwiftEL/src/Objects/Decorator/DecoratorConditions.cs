@@ -1,22 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Windows;
-using GALVETIX.Swift.EL.Actions;
-using GALVETIX.Swift.EL.Animations;
-using GALVETIX.Swift.EL.Brushes;
 using GALVETIX.Swift.EL.Conditions;
-using GALVETIX.Swift.EL.DataProvider;
-using GALVETIX.Swift.EL.Effects;
 using GALVETIX.Swift.EL.Enums;
-using GALVETIX.Swift.EL.Geometrys;
 using GALVETIX.Swift.EL.Objects.ElContainers;
-using GALVETIX.Swift.EL.Objects.ES;
-using GALVETIX.Swift.EL.Triggers;
-using GALVETIX.Swift.EL.Trim;
-using GALVETIX.Swift.EL.Visibilitys;
-using GALVETIX.Swift.EL.Objects.Expands;
-using GALVETIX.Swift.EL.IO;
-using GALVETIX.Swift.EL.Classes;
 namespace GALVETIX.Swift.EL.Objects.Decorator
 {
    /// <summary>

@@ -1,7 +1,5 @@
 using System.Xml.Serialization;
 using GALVETIX.Swift.EL.Functions;
-using GALVETIX.Swift.EL.Objects.Interfaces;
-using GALVETIX.Swift.SwiftMddRead;
 
 namespace GALVETIX.Swift.EL.Objects.Decorator
 {

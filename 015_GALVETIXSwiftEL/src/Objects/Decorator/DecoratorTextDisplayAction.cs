@@ -3,8 +3,6 @@ using System.Xml.Serialization;
 using GALVETIX.Swift.EL.Enums;
 using GALVETIX.Swift.EL.Functions;
 using GALVETIX.Swift.EL.Objects.Decorator.Helpers;
-using GALVETIX.Swift.EL.Objects.Interfaces;
-using GALVETIX.Swift.SwiftMddRead;
 
 namespace GALVETIX.Swift.EL.Objects.Decorator
 {

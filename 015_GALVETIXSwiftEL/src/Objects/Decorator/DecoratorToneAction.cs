@@ -3,9 +3,7 @@ using GALVETIX.Swift.EL.Functions;
 using GALVETIX.Swift.EL.Functions.SetMultiTaskFunctions;
 using GALVETIX.Swift.EL.Objects.Decorator.Actions;
 using GALVETIX.Swift.EL.Objects.Decorator.Helpers;
-using GALVETIX.Swift.EL.Objects.Interfaces;
 using GALVETIX.Swift.EL.Objects.Validation;
-using GALVETIX.Swift.SwiftMddRead;
 
 namespace GALVETIX.Swift.EL.Objects.Decorator
 {

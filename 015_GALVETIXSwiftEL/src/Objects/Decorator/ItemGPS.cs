@@ -1,7 +1,6 @@
 using System;
 using System.Collections.ObjectModel;
 using System.Xml.Serialization;
-using GALVETIX.Swift.EL.Conditions.ReceivedDataConditions;
 using GALVETIX.Swift.EL.Enums;
 using GALVETIX.Swift.EL.Conditions;
 using GALVETIX.Swift.EL.Functions;

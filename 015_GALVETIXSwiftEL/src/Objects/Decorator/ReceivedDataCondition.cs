@@ -1,4 +1,3 @@
-using GALVETIX.Swift.EL.Objects.Interfaces;
 
 namespace GALVETIX.Swift.EL.Objects.Decorator
 {

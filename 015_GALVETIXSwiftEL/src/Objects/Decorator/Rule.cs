@@ -7,8 +7,6 @@ using System.Xml.Serialization;
 using GALVETIX.Swift.EL.Objects.Decorator.Actions;
 using GALVETIX.Swift.EL.Objects.Decorator.Condition;
 using GALVETIX.Swift.EL.Objects.ElContainers;
-using GALVETIX.Swift.License;
-using GALVETIX.Swift.EL.Serialize;
 
 namespace GALVETIX.Swift.EL.Objects.Decorator
 {

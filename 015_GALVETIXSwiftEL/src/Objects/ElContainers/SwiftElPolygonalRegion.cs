@@ -6,6 +6,7 @@ using System.Xml.Serialization;
 using GALVETIX.Swift.Backbone;
 using GALVETIX.Swift.EL.Objects.CustomDataStructures.EventCollections;
 using GALVETIX.Swift.EL.Objects.EventArgs;
+using GALVETIX.Swift.EL.Objects.Geo;
 using GALVETIX.Swift.EL.Objects.Exceptions.RenderExceptions;
 using GALVETIX.Swift.EL.Objects.Validation;
 using GALVETIX.Swift.EL.Properties;

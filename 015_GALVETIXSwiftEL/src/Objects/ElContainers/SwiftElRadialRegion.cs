@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Xml.Serialization;
 using GALVETIX.Swift.EL.Objects.CustomDataStructures.EventCollections;
 using GALVETIX.Swift.EL.Objects.EventArgs;
+using GALVETIX.Swift.EL.Objects.Geo;
 using GALVETIX.Swift.EL.Objects.Validation;
 
 namespace GALVETIX.Swift.EL.Objects.ElContainers

@@ -1,10 +1,7 @@
 using System.Collections.Generic;
 using GALVETIX.Swift.EL.Attributes;
-using GALVETIX.Swift.EL.Attributes.PropHandlers;
 using GALVETIX.Swift.EL.Conditions.LogicalConditions;
-using GALVETIX.Swift.EL.Gui.SwiftControlExtentions.AppendixGui;
 using GALVETIX.Swift.EL.Modules.CanLogModule.Enumes;
-using GALVETIX.Swift.EL.Multibyte.MultibyteReaders;
 using GALVETIX.Swift.EL.Enums;
 using GALVETIX.Swift.EL.Objects.ElContainers;
 using static GALVETIX.Swift.EL.Conditions.LogicalConditions.SwiftElConditionBaseLogical;

@@ -22,9 +22,6 @@ using GALVETIX.Swift.EL.Functions.TreceEventFunctions;
 using GALVETIX.Swift.EL.Modules.CanLogModule.Pv1.Enums;
 using GALVETIX.Swift.EL.Objects;
 using GALVETIX.Swift.EL.Objects.ElContainers;
-using GALVETIX.Swift.EL.Objects.ElContainers.ElConditionFunctionContainers;
-using GALVETIX.Swift.EL.Objects.ElContainers.ElConditionFunctionContainers.ElConditionFunctions;
-using GALVETIX.Swift.EL.Objects.ElContainers.ElConditionFunctionContainers.ElFunctions;
 
 namespace GALVETIX.Swift.EL.Modules.CanLogModule.Pv1
 {

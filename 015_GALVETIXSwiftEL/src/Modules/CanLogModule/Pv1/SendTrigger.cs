@@ -1,8 +1,4 @@
 using System;
-using GALVETIX.Swift.Backbone.Enums;
-using GALVETIX.Swift.EL.Modules.ExceptionHanler;
-using GALVETIX.Swift.EL.Modules.SwiftForwardDataModule;
-using GALVETIX.Swift.EL.Objects.Datagramm;
 
 namespace GALVETIX.Swift.EL.Modules.CanLogModule.Pv1
 {

@@ -1,11 +1,8 @@
 using System;
-using GALVETIX.Swift.EL.Axes;
 using GALVETIX.Swift.EL.Objects;
 using GALVETIX.Swift.EL.Objects.Decorator;
 using GALVETIX.Swift.EL.Objects.Decorator.Enums;
 using GALVETIX.Swift.EL.Objects.Validation;
-using GALVETIX.Swift.EL.Actions;
-using GALVETIX.Swift.EL.Actions.ReportAction.SubActions;
 using GALVETIX.Swift.EL.Enums;
 using GALVETIX.Swift.EL.Functions;
 using System.Xml.Serialization;

@@ -1,5 +1,4 @@
 using System;
-using GALVETIX.Swift.EL.Axes;
 using GALVETIX.Swift.EL.Conditions;
 using GALVETIX.Swift.EL.Objects;
 using GALVETIX.Swift.EL.Objects.Decorator;
@@ -7,11 +6,7 @@ using GALVETIX.Swift.EL.Objects.Decorator.Enums;
 using GALVETIX.Swift.EL.Objects.Validation;
 using GALVETIX.Swift.EL.Conditions.LogicalConditions;
 using GALVETIX.Swift.EL.Enums.GlobalVariable;
-using GALVETIX.Swift.EL.Actions;
-using GALVETIX.Swift.EL.Actions.ReportAction.SubActions;
 using GALVETIX.Swift.EL.Enums;
-using GALVETIX.Swift.EL.Conditions.UserInputConditions.Button;
-using GALVETIX.Swift.EL.Axes.Beacons;
 using System.ComponentModel;
 using System.Xml.Serialization;
 namespace GALVETIX.Swift.EL.Objects.Decorator.Condition

@@ -6,7 +6,6 @@ using GALVETIX.Swift.EL.Objects.ElContainers;
 using GALVETIX.Swift.EL.Objects.Decorator.Helpers;
 using GALVETIX.Swift.EL.Conditions.TaskTimersConditions;
 using GALVETIX.Swift.EL.Functions;
-using GALVETIX.Swift.EL.Functions.TaskTimerFunctions;
 using GALVETIX.Swift.EL.Enums.GlobalVariable;
 using GALVETIX.Swift.EL.Functions.SetMultiTaskFunctions;
 using GALVETIX.Swift.EL.Conditions.LogicalConditions;

@@ -8,7 +8,6 @@ using GALVETIX.Swift.EL.Conditions;
 using GALVETIX.Swift.EL.Conditions.LogicalConditions;
 using GALVETIX.Swift.EL.Conditions.TaskTimersConditions;
 using GALVETIX.Swift.EL.Functions;
-using GALVETIX.Swift.EL.Functions.TaskTimerFunctions;
 using GALVETIX.Swift.EL.Functions.SetMultiTaskFunctions;
 using GALVETIX.Swift.EL.Objects.CustomDataStructures;
 using System.Reflection;

@@ -1,26 +1,19 @@
 using System;
 using System.ComponentModel;
-using GALVETIX.Swift.EL.Axes;
 using GALVETIX.Swift.EL.Objects;
 using GALVETIX.Swift.EL.Objects.Decorator;
 using System.Xml.Serialization;
 using GALVETIX.Swift.EL.Conditions;
 using GALVETIX.Swift.EL.Conditions.TaskTimersConditions;
 using GALVETIX.Swift.EL.Functions;
-using GALVETIX.Swift.EL.Actions;
 using System.Collections.ObjectModel;
 using GALVETIX.Swift.EL.Enums;
 using GALVETIX.Swift.EL.Objects.ElContainers;
-using GALVETIX.Swift.EL.Functions.SetTransportParamsFunctions;
-using GALVETIX.Swift.EL.Actions.ReportAction.SubActions;
 using GALVETIX.Swift.EL.Functions.TreceEventFunctions;
-using GALVETIX.Swift.EL.Conditions.GlobalVariables;
 using GALVETIX.Swift.EL.Conditions.LogicalConditions;
 using GALVETIX.Swift.EL.Functions.SetMultiTaskFunctions;
 using GALVETIX.Swift.EL.Objects.Decorator.Enums;
-using GALVETIX.Swift.EL.Conditions.GlobalVariables.Bitwises;
 using GALVETIX.Swift.EL.Objects.CustomDataStructures;
-using GALVETIX.Swift.EL.Conditions.UserInputConditions.Button;
 
 namespace GALVETIX.Swift.EL.Objects.Decorator.Events
 {

@@ -1,7 +1,5 @@
 using GALVETIX.Swift.EL.Conditions;
-using GALVETIX.Swift.EL.Conditions.SetMultiTaskConditions;
 using GALVETIX.Swift.EL.Conditions.TaskTimersConditions;
-using GALVETIX.Swift.EL.Functions.GPIOI2CFunctions;
 using GALVETIX.Swift.EL.Functions.SetMultiTaskFunctions;
 using GALVETIX.Swift.EL.Objects.Decorator.Condition;
 using GALVETIX.Swift.EL.Objects.ElContainers;

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using GALVETIX.Swift.EL.Common;
 using GALVETIX.Swift.EL.Conditions;
 using GALVETIX.Swift.EL.Conditions.LogicalConditions;
 using GALVETIX.Swift.EL.Enums.GlobalVariable;

@@ -1,4 +1,3 @@
-using GALVETIX.Swift.Backbone.Enums;
 
 namespace GALVETIX.Swift.EL.Modules.CanLogModule.Bv4.Enums
 {

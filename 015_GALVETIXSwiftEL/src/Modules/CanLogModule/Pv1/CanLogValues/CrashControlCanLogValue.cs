@@ -1,9 +1,7 @@
 using System.Xml.Serialization;
 using GALVETIX.Swift.EL.Enums;
-using GALVETIX.Swift.EL.Loggers;
 using GALVETIX.Swift.EL.Modules.CanLogModule.Pv1.Enums;
 using GALVETIX.Swift.EL.Objects.ElContainers;
-using GALVETIX.Swift.EL.Objects.Settings;
 
 namespace GALVETIX.Swift.EL.Modules.CanLogModule.Pv1.CanLogValues
 {

@@ -1,6 +1,5 @@
 using System.Xml.Serialization;
 using GALVETIX.Swift.EL.Enums;
-using GALVETIX.Swift.EL.Loggers;
 using GALVETIX.Swift.EL.Modules.CanLogModule.Pv1.Enums;
 using GALVETIX.Swift.EL.Objects.ElContainers;
 

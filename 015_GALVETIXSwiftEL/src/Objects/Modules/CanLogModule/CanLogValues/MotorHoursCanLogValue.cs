@@ -4,16 +4,8 @@ using System.Windows.Controls;
 using System.Xml.Serialization;
 
 using GALVETIX.Swift.EL.Attributes;
-using GALVETIX.Swift.EL.ViewModel.ControlHelpers.IconsConverters;
-using GALVETIX.Swift.EL.ViewModel.ControlHelpers.Misc;
-using GALVETIX.Swift.EL.ViewModel.ControlHelpers.SelectionPanel;
-using GALVETIX.Swift.EL.ViewModel.Navigation;
 
 using GALVETIX.Swift.EL.Objects.ElContainers;
-using GALVETIX.Swift.EL.Objects.Modules.CanLogModule.ConfigureCanLogPage;
-using GALVETIX.Swift.EL.ViewModel.ControlHelpers.SelectionPanel.Ex;
-using GALVETIX.Swift.EL.Objects.ElContainers.ElNumberContainers;
-using GALVETIX.Swift.EL.ViewModel.ControlHelpers;
 using GALVETIX.Swift.EL.Objects.Modules.CanLogModule.Enumes;
 using GALVETIX.Swift.EL.Objects.Modules.CanLogModule.Attributes;
 

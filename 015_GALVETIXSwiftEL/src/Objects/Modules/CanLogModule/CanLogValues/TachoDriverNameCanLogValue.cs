@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Xml.Serialization;
 using GALVETIX.Swift.EL.Attributes;
-using GALVETIX.Swift.EL.Common;
 using GALVETIX.Swift.EL.Conditions;
 using GALVETIX.Swift.EL.Enums;
 using GALVETIX.Swift.EL.Objects.ElContainers;
