@@ -19,14 +19,13 @@ namespace GALVETIX.Swift.EL.Objects
     [XmlInclude(typeof(GALVETIX.Swift.EL.Modules.SwiftElTimeStepMoule))]
     [XmlInclude(typeof(GALVETIX.Swift.EL.Modules.SwiftElTimelineModule))]
     [XmlInclude(typeof(SwiftElExecutableModule))]
-    [XmlInclude(typeof(Modules.CanLogModule.CanLogModule))]
-    [XmlInclude(typeof(Modules.Telemetry.SwiftElTelemetryReplyModule))]
-    [XmlInclude(typeof(Modules.Telemetry.SwiftElTelemetryReportModule))]
+    [XmlInclude(typeof(EL.Modules.CanLogModule.CanLogModule))]
+    [XmlInclude(typeof(EL.Modules.Telemetry.SwiftElTelemetryReplyModule))]
+    [XmlInclude(typeof(EL.Modules.Telemetry.SwiftElTelemetryReportModule))]
     [XmlInclude(typeof(Modules.BatteryCharge.SwiftElBatteryChargeEventModule))]
-    [XmlInclude(typeof(Modules.BatteryCharge.SwiftElBatteryChargeReportModule))]
-    [XmlInclude(typeof(Modules.Ergonomic.SwiftElChannelStoreModule))]
-    [XmlInclude(typeof(Modules.Bcon.SwiftElBconModule))]
-    [XmlInclude(typeof(Modules.Bcon.SwiftElBconReportModule))]
+    [XmlInclude(typeof(EL.Modules.Ergonomic.SwiftElChannelStoreModule))]
+    [XmlInclude(typeof(EL.Modules.Bcon.SwiftElBconModule))]
+    [XmlInclude(typeof(EL.Modules.Bcon.SwiftElBconReportModule))]
     public abstract class SwiftElConfigurationModule : INotifyPropertyChanged
     {
         /// <summary>

@@ -15,14 +15,14 @@ namespace GALVETIX.Swift.EL.Objects.Modules.CanLogModule.CanLogValues
     [LocalizByResource("TachoStateCanLogValue")]
     public class TachoDriverNameCanLogValue : CanLogValue
     {
-        internal override Enumes.CanLogEventTypes CanLogEventType
+        internal override CanLogEventTypes CanLogEventType
         {
-            get { return Enumes.CanLogEventTypes.TachographDriver1; }
+            get { return CanLogEventTypes.TachographDriver1; }
         }
 
-        internal override Enumes.CanLogEventExtendedTypes CanLogExtededEventType
+        internal override CanLogEventExtendedTypes CanLogExtededEventType
         {
-            get { return Enumes.CanLogEventExtendedTypes.NA; }
+            get { return CanLogEventExtendedTypes.NA; }
         }
 
         public TachoDriverNameCanLogValue()

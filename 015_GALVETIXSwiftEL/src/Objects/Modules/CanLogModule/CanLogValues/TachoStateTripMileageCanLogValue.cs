@@ -11,14 +11,14 @@ namespace GALVETIX.Swift.EL.Objects.Modules.CanLogModule.CanLogValues
     [LocalizByResource("TachoStateTripMileageCanLogValue")]
     public class TachoStateTripMileageCanLogValue : CanLogNumberX10Value
     {
-        internal override Enumes.CanLogEventTypes CanLogEventType
+        internal override CanLogEventTypes CanLogEventType
         {
-            get { return Enumes.CanLogEventTypes.TachoStateTripMileage; }
+            get { return CanLogEventTypes.TachoStateTripMileage; }
         }
 
-        internal override Enumes.CanLogEventExtendedTypes CanLogExtededEventType
+        internal override CanLogEventExtendedTypes CanLogExtededEventType
         {
-            get { return Enumes.CanLogEventExtendedTypes.NA; }
+            get { return CanLogEventExtendedTypes.NA; }
         }
 
         public override string DividerDescription

@@ -11,14 +11,14 @@ namespace GALVETIX.Swift.EL.Objects.Modules.CanLogModule.CanLogValues
     [LocalizByResource("TachoStateVehicleMileageCanLogValue")]
     public class TachoStateVehicleMileageCanLogValue : CanLogNumberX10Value
     {
-        internal override Enumes.CanLogEventTypes CanLogEventType
+        internal override CanLogEventTypes CanLogEventType
         {
-            get { return Enumes.CanLogEventTypes.TachoStateVehicleMileage; }
+            get { return CanLogEventTypes.TachoStateVehicleMileage; }
         }
 
-        internal override Enumes.CanLogEventExtendedTypes CanLogExtededEventType
+        internal override CanLogEventExtendedTypes CanLogExtededEventType
         {
-            get { return Enumes.CanLogEventExtendedTypes.NA; }
+            get { return CanLogEventExtendedTypes.NA; }
         }
 
         public override string DividerDescription

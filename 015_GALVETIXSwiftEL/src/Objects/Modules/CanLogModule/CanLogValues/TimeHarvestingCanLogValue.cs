@@ -14,14 +14,14 @@ namespace GALVETIX.Swift.EL.Objects.Modules.CanLogModule.CanLogValues
     [LocalizByResource("TimeHarvestingCanLogValue")]
     public class TimeHarvestingCanLogValue : CanLogNumberX10Value
     {
-        internal override Enumes.CanLogEventTypes CanLogEventType
+        internal override CanLogEventTypes CanLogEventType
         {
-            get { return Enumes.CanLogEventTypes.ExtendedValue; }
+            get { return CanLogEventTypes.ExtendedValue; }
         }
 
-        internal override Enumes.CanLogEventExtendedTypes CanLogExtededEventType
+        internal override CanLogEventExtendedTypes CanLogExtededEventType
         {
-            get { return Enumes.CanLogEventExtendedTypes.TimeHarvesting; }
+            get { return CanLogEventExtendedTypes.TimeHarvesting; }
         }
 
         public override string DividerDescription
