@@ -5,6 +5,7 @@ namespace GALVETIX.Swift.EL.Functions
 	using System.IO;
 	using GALVETIX.Swift.EL.Attributes;
 	using GALVETIX.Swift.EL.Enums;
+	using GlobalVariable = GALVETIX.Swift.EL.Enums.GlobalVariable;
 
 		#region SendPui
 

@@ -3,6 +3,7 @@ using GALVETIX.Swift.EL.Enums;
 using GALVETIX.Swift.EL.Enums.GlobalVariable;
 using System;
 using System.Xml.Serialization;
+using GlobalVariable = GALVETIX.Swift.EL.Enums.GlobalVariable;
 
 namespace GALVETIX.Swift.EL.Functions.PackDataFunctions
 {

@@ -3,6 +3,7 @@ using System.Xml.Serialization;
 using GALVETIX.Swift.Backbone;
 using GALVETIX.Swift.EL.Attributes;
 using GALVETIX.Swift.EL.Enums;
+using GlobalVariable = GALVETIX.Swift.EL.Enums.GlobalVariable;
 
 namespace GALVETIX.Swift.EL.Functions.TreceEventFunctions
 {

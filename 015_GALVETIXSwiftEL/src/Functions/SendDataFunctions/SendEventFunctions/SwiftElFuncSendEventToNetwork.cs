@@ -1,6 +1,7 @@
 using GALVETIX.Swift.EL.Attributes;
 using GALVETIX.Swift.EL.Enums;
 using System.Xml.Serialization;
+using SwiftEvents = GALVETIX.Swift.EL.Enums.SwiftEvents;
 
 namespace GALVETIX.Swift.EL.Functions.SendDataFunctions.SendEventFunctions
 {

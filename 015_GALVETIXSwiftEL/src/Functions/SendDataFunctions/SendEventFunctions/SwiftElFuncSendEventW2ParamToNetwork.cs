@@ -13,10 +13,11 @@ namespace GALVETIX.Swift.EL.Functions.SendDataFunctions.SendEventFunctions
 
     using System.Xml.Serialization;
 
-    using SwiftElFuncEx = GALVETIX.Swift.EL.Functions.SendDataFunctions;
+    using SwiftElFuncEx = GALVETIX.Swift.EL.Functions;
     using SwiftElFuncUDM = GALVETIX.Swift.EL.Extentions.UserDataManagement;
     using GALVETIX.Swift.EL.Functions.TreceEventFunctions;
     using GALVETIX.Swift.Backbone;
+    using SwiftEvents = GALVETIX.Swift.EL.Enums.SwiftEvents;
 
     /// <summary>
     /// The event ID sits in slot 3 and the two parameters in slots 4 and 5, one place lower than in

@@ -13,10 +13,11 @@ namespace GALVETIX.Swift.EL.Functions.SendDataFunctions.SendEventFunctions
 
     using System.Xml.Serialization;
 
-    using SwiftElFuncEx = GALVETIX.Swift.EL.Functions.SendDataFunctions;
+    using SwiftElFuncEx = GALVETIX.Swift.EL.Functions;
     using SwiftElFuncUDM = GALVETIX.Swift.EL.Extentions.UserDataManagement;
     using GALVETIX.Swift.EL.Functions.TreceEventFunctions;
     using GALVETIX.Swift.Backbone;
+    using SwiftEvents = GALVETIX.Swift.EL.Enums.SwiftEvents;
 
     //all events and 2 parameters for radioID
     [ElItemLocalization(ElCulture.En,

@@ -2,6 +2,7 @@ using GALVETIX.Swift.EL.Attributes;
 using GALVETIX.Swift.EL.Enums;
 using GALVETIX.Swift.EL.Objects;
 using System.Xml.Serialization;
+using SwiftEvents = GALVETIX.Swift.EL.Enums.SwiftEvents;
 
 namespace GALVETIX.Swift.EL.Functions.SendDataFunctions.SendEventFunctions
 {
