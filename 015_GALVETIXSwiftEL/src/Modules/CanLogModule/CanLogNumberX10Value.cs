@@ -7,6 +7,7 @@ using GALVETIX.Swift.EL.Functions.ArithmeticFunctions;
 using GALVETIX.Swift.EL.Functions.PackDataFunctions;
 using GALVETIX.Swift.EL.Modules.CanLogModule.Attributes;
 using GALVETIX.Swift.EL.Objects.ElContainers;
+using LocalizByResourceAttribute = GALVETIX.Swift.EL.Attributes.LocalizByResourceAttribute;
 
 namespace GALVETIX.Swift.EL.Modules.CanLogModule
 {

@@ -18,6 +18,7 @@ using GALVETIX.Swift.EL.Modules.CanLogModule.Enumes;
 using GALVETIX.Swift.EL.Objects;
 using GALVETIX.Swift.EL.Objects.ElContainers;
 using GALVETIX.Swift.EL.Objects.Validation;
+using LocalizByResourceAttribute = GALVETIX.Swift.EL.Attributes.LocalizByResourceAttribute;
 
 namespace GALVETIX.Swift.EL.Modules.CanLogModule
 {

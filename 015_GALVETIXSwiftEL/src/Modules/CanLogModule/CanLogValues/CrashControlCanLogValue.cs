@@ -5,6 +5,7 @@ using GALVETIX.Swift.EL.Modules.CanLogModule.Attributes;
 using GALVETIX.Swift.EL.Modules.CanLogModule.Enumes;
 using GALVETIX.Swift.EL.Enums;
 using GALVETIX.Swift.EL.Objects.ElContainers;
+using LocalizByResourceAttribute = GALVETIX.Swift.EL.Attributes.LocalizByResourceAttribute;
 
 namespace GALVETIX.Swift.EL.Modules.CanLogModule.CanLogValues
 {
