@@ -10,6 +10,7 @@ using GALVETIX.Swift.EL.Objects.EventArgs;
 using GALVETIX.Swift.EL.Objects.Exceptions.RenderExceptions;
 using GALVETIX.Swift.EL.Objects.Validation;
 using GALVETIX.Swift.EL.Properties;
+using GALVETIX.Swift.EL.Functions.Mototrbo;
 
 namespace GALVETIX.Swift.EL.Objects
 {

@@ -11,6 +11,7 @@ using static GALVETIX.Swift.EL.Functions.PrerequisiteToContinue;
 using System;
 using System.Linq;
 using System.Xml.Serialization;
+using HandlerContainer = GALVETIX.Swift.EL.Objects.ElContainers.SwiftElHandler;
 namespace GALVETIX.Swift.EL.Modules.Ergonomic
 {
     /// <summary>

@@ -1,5 +1,6 @@
 using System.Xml.Serialization;
 using GALVETIX.Swift.EL.Functions;
+using GALVETIX.Swift.EL.Functions.Mototrbo;
 
 namespace GALVETIX.Swift.EL.Objects.Decorator
 {

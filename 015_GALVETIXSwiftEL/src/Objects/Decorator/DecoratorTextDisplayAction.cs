@@ -3,6 +3,7 @@ using System.Xml.Serialization;
 using GALVETIX.Swift.EL.Enums;
 using GALVETIX.Swift.EL.Functions;
 using GALVETIX.Swift.EL.Objects.Decorator.Helpers;
+using GALVETIX.Swift.EL.Functions.Mototrbo;
 
 namespace GALVETIX.Swift.EL.Objects.Decorator
 {

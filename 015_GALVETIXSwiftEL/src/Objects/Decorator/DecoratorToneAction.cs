@@ -4,6 +4,7 @@ using GALVETIX.Swift.EL.Functions.SetMultiTaskFunctions;
 using GALVETIX.Swift.EL.Objects.Decorator.Actions;
 using GALVETIX.Swift.EL.Objects.Decorator.Helpers;
 using GALVETIX.Swift.EL.Objects.Validation;
+using GALVETIX.Swift.EL.Functions.Mototrbo;
 
 namespace GALVETIX.Swift.EL.Objects.Decorator
 {

@@ -1,6 +1,7 @@
 using GALVETIX.Swift.EL.Functions;
 using System.Xml.Serialization;
 using System.Windows.Controls;
+using GALVETIX.Swift.EL.Functions.Mototrbo;
 
 namespace GALVETIX.Swift.EL.Objects.Decorator.Actions
 {
