@@ -50,6 +50,15 @@ namespace GALVETIX.Swift.EL.Functions
             TraceEvent
         }
 
+        /// <summary>
+        /// For functions that never render themselves (module functions are replaced by plain
+        /// functions before rendering).
+        /// </summary>
+        protected SwiftElFunction()
+        {
+            Params = new ObservableCollection<SwiftElParam>();
+        }
+
         protected SwiftElFunction(SwiftFunID funId)
         {
             FunID = funId;

@@ -3,6 +3,7 @@ using GALVETIX.Swift.EL.Objects;
 using GALVETIX.Swift.EL.Objects.ElContainers;
 using System.Linq;
 using System.Xml.Serialization;
+using GALVETIX.Swift.EL.Settings;
 
 namespace GALVETIX.Swift.EL.Modules.Transport
 {
