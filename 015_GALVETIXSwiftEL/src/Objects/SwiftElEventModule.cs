@@ -171,7 +171,7 @@ namespace GALVETIX.Swift.EL.Objects
             if (asFunction)
                 masterHandler.SwiftFuns.Add(new SwiftElFuncExecuteHandlerFromPool() { HandlerName = handler.Name, ContinueIf = SwiftElFuncExecuteHandlerFromPool.PrerequisiteToContinue.HandlerHasNotExecuted });
             else
-                masterHandler.SwiftConditions.Add(new SwiftElConditionResultOfTheHandler() { HandlerName = handler.Name, Result = SwiftElConditionResultOfTheHandler.HandlerResult.HandlerHasNotExecuted });
+                masterHandler.SwiftConditions.Add(new SwiftElConditionResultOfTheHandler() { HandlerName = handler.Name, Result = HandlerResult.HandlerHasNotExecuted });
 
             // The counter keeps child names unique when two conditions have the same text, e.g.
             // "Condition0.X" and "Condition1.X".
@@ -184,7 +184,7 @@ namespace GALVETIX.Swift.EL.Objects
                     SwiftConditions = { condition }
                 };
                 configuration.SwiftHandlersPool.Add(condHandler);
-                handler.SwiftConditions.Add(new SwiftElConditionResultOfTheHandler() { HandlerName = condHandler.Name, Result = SwiftElConditionResultOfTheHandler.HandlerResult.HandlerHasNotExecuted });
+                handler.SwiftConditions.Add(new SwiftElConditionResultOfTheHandler() { HandlerName = condHandler.Name, Result = HandlerResult.HandlerHasNotExecuted });
             }
         }
 
