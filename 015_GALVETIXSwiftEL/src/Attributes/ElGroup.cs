@@ -137,5 +137,20 @@ namespace GALVETIX.Swift.EL.Attributes
         [ElEnumLocalization(ElCulture.Ru, "Сообщения")] OtherMessages = 0x20,
 
         #endregion
+
+        #region Groups the items name that the list above lacked (numbered in the order they are used)
+
+        [ElEnumLocalization(ElCulture.En, "Regions events")]
+        [ElEnumLocalization(ElCulture.Ru, "События регионов")] RegionsEvents = 0x21,
+        [ElEnumLocalization(ElCulture.En, "Conditions for tasks")]
+        [ElEnumLocalization(ElCulture.Ru, "Условия для задач")] ConditionsForTasks = 0x22,
+        [ElEnumLocalization(ElCulture.En, "Await actions")]
+        [ElEnumLocalization(ElCulture.Ru, "Действия ожидания")] AwaitActions = 0x23,
+        [ElEnumLocalization(ElCulture.En, "Actions with tasks")]
+        [ElEnumLocalization(ElCulture.Ru, "Действия с задачами")] ActionsWithTasks = 0x24,
+        [ElEnumLocalization(ElCulture.En, "Actions with timer")]
+        [ElEnumLocalization(ElCulture.Ru, "Действия с таймером")] ActionsWithTimer = 0x25,
+
+        #endregion
     }
 }

@@ -20,8 +20,8 @@ namespace GALVETIX.Swift.EL.Conditions
         /// </summary>
         public enum HandlerState : byte
         {
-            HandlerHasStarted = (byte)SwiftConditionID.HandlerHasStarted,
-            HandlerHasNotStarted = (byte)SwiftConditionID.HandlerHasNotStarted
+            HandlerHasStarted = (byte)SwiftConditionID.DeferredHandlerIsStarted,
+            HandlerHasNotStarted = (byte)SwiftConditionID.DeferredHandlerIsNotStarted
         }
 
         private HandlerState m_result = HandlerState.HandlerHasStarted;

@@ -11,7 +11,7 @@ namespace GALVETIX.Swift.EL.Extensions
     /// button.
     /// </summary>
     [ElGroup(ElGroup.CpsWrappers, ElGroup.CpsWrappersActions)]
-    [ElItemLocalization(ElCulture.En, Name = "[CPS] Press_Button")]
+    [ElItemLocalization(ElCulture.En, "", Name = "[CPS] Press_Button")]
     public class SwiftElFunWrprPressButton : SwiftElFunction
     {
         //////////////////////////////////////////////////////////////////////////

@@ -77,6 +77,18 @@ namespace GALVETIX.Swift.EL.Functions
         [XmlIgnore]
         public SwiftFunID FunID { get; }
 
+        /// <summary>
+        /// True for functions whose effect lasts until cancelled (displayed text, tones); a
+        /// timeline then adds GetCancelFunction() when the step ends.
+        /// </summary>
+        [XmlIgnore]
+        public virtual bool IsContinuously { get { return false; } set { } }
+
+        /// <summary>
+        /// The function that ends this one's lasting effect, or null when there is none.
+        /// </summary>
+        public virtual SwiftElFunction GetCancelFunction() => null;
+
         protected ObservableCollection<SwiftElParam> Params { get; }
 
         /// <summary>

@@ -147,6 +147,11 @@ namespace GALVETIX.Swift.EL.Objects
         public string CresteStrongName(string name) => $"{StrongName}.{name}";
 
         /// <summary>
+        /// True for events whose state the device can trace (the safety events override it).
+        /// </summary>
+        public virtual bool CanTraceState() => false;
+
+        /// <summary>
         /// Сгенерирование объектов, включающих все условия выполнения записи.
         /// </summary>
         /// <param name="configuration">Протокол устройства.</param>

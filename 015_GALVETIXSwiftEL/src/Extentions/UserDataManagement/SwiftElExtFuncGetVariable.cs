@@ -2,7 +2,7 @@ using System.IO;
 using System.Xml.Serialization;
 using GALVETIX.Swift.EL.Attributes;
 using GALVETIX.Swift.EL.Enums.GlobalVariable;
-using GALVETIX.Swift.EL.Functions.SwiftElFincEx;
+using static GALVETIX.Swift.EL.Functions.SwiftElFincEx;
 using GALVETIX.Swift.EL.Objects.Validation;
 
 namespace GALVETIX.Swift.EL.Extentions.UserDataManagement

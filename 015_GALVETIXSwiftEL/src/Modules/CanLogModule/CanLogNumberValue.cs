@@ -50,7 +50,7 @@ namespace GALVETIX.Swift.EL.Modules.CanLogModule
 
         [XmlAttribute]
         [NotUsedInUI]
-        [UnionPropety("ThresholdCondition", (int)SwiftElConditionBaseLogical.SwiftLogicalConditionID.None)]
+        [UnionPropety("ThresholdCondition", 0)]
         [LocalizByResource("CanLogThrechold")]
         [Converter(
             "GALVETIX.Swift.CPS.Converters.CanLogDThresholdConditionConverter"
