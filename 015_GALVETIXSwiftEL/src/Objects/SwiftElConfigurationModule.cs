@@ -27,7 +27,7 @@ namespace GALVETIX.Swift.EL.Objects
     [XmlInclude(typeof(EL.Modules.Ergonomic.SwiftElChannelStoreModule))]
     [XmlInclude(typeof(EL.Modules.Bcon.SwiftElBconModule))]
     [XmlInclude(typeof(EL.Modules.Bcon.SwiftElBconReportModule))]
-    public abstract class SwiftElConfigurationModule : INotifyPropertyChanged
+    public abstract class SwiftElConfigurationModule : SwiftElConfigurationObject, INotifyPropertyChanged
     {
         /// <summary>
         /// Тип команды (См. документацию).
@@ -103,6 +103,16 @@ namespace GALVETIX.Swift.EL.Objects
             // and only the returned one holds the new code.
             var cfgClone = configuration.Clone();
             return IncludeInternal(cfgClone);
+        }
+
+        /// <summary>
+        /// Includes the module into the configuration itself (not into a clone); true when it was
+        /// included.
+        /// </summary>
+        public virtual bool Use(SwiftElConfiguration configuration)
+        {
+            IncludeInternal(configuration);
+            return true;
         }
 
         /// <summary>

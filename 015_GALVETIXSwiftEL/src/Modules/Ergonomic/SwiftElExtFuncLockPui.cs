@@ -15,7 +15,7 @@ namespace GALVETIX.Swift.EL.Modules.Ergonomic
     /// </summary>
     [ElGroup(ElGroup.CpsWrappers, ElGroup.CpsWrappersActions)]
     [XmlType(TypeName = "LockPui")]
-    public class SwiftElExtFuncLockPui : SwiftElModuleFunction
+    public class SwiftElExtFuncLockPui : Functions.SwiftElModuleFunction
     {
         private bool m_isActive;
         /// <summary>

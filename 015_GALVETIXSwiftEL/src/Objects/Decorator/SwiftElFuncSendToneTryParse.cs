@@ -1,6 +1,6 @@
 using GALVETIX.Swift.EL.Enums;
 using System;
-using TToneIdentifier = GALVETIX.Swift.EL.Functions.SwiftElFuncSendTone.TToneIdentifier;
+using TToneIdentifier = GALVETIX.Swift.EL.Enums.ToneIdentifiers;
 
 namespace GALVETIX.Swift.EL.Objects.Decorator
 {

@@ -9,14 +9,14 @@ namespace GALVETIX.Swift.EL.Objects.Decorator
         /// <summary>
         /// Unparsable names fall back to CrashDetected.
         /// </summary>
-        public static SwiftElFuncTraceEvent.TEvent Cheked(string item)
+        public static EL.Enums.SwiftEvents.TEvent Cheked(string item)
         {
-            SwiftElFuncTraceEvent.TEvent result;
+            EL.Enums.SwiftEvents.TEvent result;
             if (Enum.TryParse(item, out result))
             {
                 return result;
             }
-            return SwiftElFuncTraceEvent.TEvent.CrashDetected;
+            return EL.Enums.SwiftEvents.TEvent.CrashDetected;
         }
 
         /// <summary>

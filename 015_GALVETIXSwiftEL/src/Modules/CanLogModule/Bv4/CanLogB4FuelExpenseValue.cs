@@ -12,7 +12,7 @@ namespace GALVETIX.Swift.EL.Modules.CanLogModule.Bv4
         /// <summary>
         /// Halves the raw register value, so a raw 150 is reported as 75.
         /// </summary>
-        protected override Functions.SwiftElFunction ProcessValue(TGlobalRWVariable valueReg)
+        protected override EL.Functions.SwiftElFunction ProcessValue(TGlobalRWVariable valueReg)
         {
             return GlobalRwVariableExtensions.ElFunDiv(valueReg, 2u);
         }

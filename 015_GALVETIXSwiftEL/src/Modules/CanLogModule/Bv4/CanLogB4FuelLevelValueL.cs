@@ -12,7 +12,7 @@ namespace GALVETIX.Swift.EL.Modules.CanLogModule.Bv4
         /// <summary>
         /// Null means no scaling step: the raw value is reported as read.
         /// </summary>
-        protected override Functions.SwiftElFunction ProcessValue(TGlobalRWVariable valueReg)
+        protected override EL.Functions.SwiftElFunction ProcessValue(TGlobalRWVariable valueReg)
         {
             return null;
         }

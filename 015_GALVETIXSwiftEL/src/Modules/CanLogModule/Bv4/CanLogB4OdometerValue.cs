@@ -12,7 +12,7 @@ namespace GALVETIX.Swift.EL.Modules.CanLogModule.Bv4
         /// <summary>
         /// Divides the raw register value by 20, so a raw 2000 is reported as 100.
         /// </summary>
-        protected override Functions.SwiftElFunction ProcessValue(TGlobalRWVariable valueReg)
+        protected override EL.Functions.SwiftElFunction ProcessValue(TGlobalRWVariable valueReg)
         {
             return GlobalRwVariableExtensions.ElFunDiv(valueReg, 20u);
         }

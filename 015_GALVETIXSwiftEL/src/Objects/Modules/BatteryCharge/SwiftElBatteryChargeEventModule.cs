@@ -26,6 +26,15 @@ namespace GALVETIX.Swift.EL.Objects.Modules.BatteryCharge
         internal const string BatteryStateMsgHandler = "BatteryCharge.EventModule";
         internal const string BatteryStateU8 = "BatteryStateU8";
 
+        [XmlIgnore]
+        public override string TypeName => BatteryStateMsgHandler;
+
+        internal override SwiftElConfiguration IncludeInternal(SwiftElConfiguration configuration)
+        {
+            Use(configuration);
+            return configuration;
+        }
+
         public override bool Use(SwiftElConfiguration cfg)
         {
             // If the variable already exists, this returns false and adds nothing, so repeated

@@ -132,7 +132,7 @@ namespace GALVETIX.Swift.EL.Objects.Modules.CanLogModule
         [XmlIgnore]
         [NotUsedInUI]
         [XmlAttribute]
-        public SwiftElConditionLogicalDataSource.DataTransport DataTransport { get; set; }
+        public DataTransport DataTransport { get; set; }
 
         /// <summary>
         /// TMER check handler.
@@ -187,7 +187,7 @@ namespace GALVETIX.Swift.EL.Objects.Modules.CanLogModule
             PowerSource = false;
             MaxDataBufferSize = 255;
             MainTimerPeriod = 300;
-            DataTransport = SwiftElConditionLogicalDataSource.DataTransport.SerialPort;
+            DataTransport = DataTransport.SerialPort;
             UsedValues = new ObservableCollection<CanLogValue>();
             UsedValues.CollectionChanged += UsedValues_CollectionChanged;
         }
@@ -209,6 +209,15 @@ namespace GALVETIX.Swift.EL.Objects.Modules.CanLogModule
         /// Use swift module.
         /// </summary>
         /// <param name="config">SWIFT UserSpace configuration.</param>
+        [XmlIgnore]
+        public override string TypeName => nameof(CanLog);
+
+        internal override SwiftElConfiguration IncludeInternal(SwiftElConfiguration configuration)
+        {
+            Use(configuration);
+            return configuration;
+        }
+
         public override bool Use(SwiftElConfiguration config)
         {
             // With no values there is nothing to log, so the module is not added and the
@@ -497,7 +506,7 @@ namespace GALVETIX.Swift.EL.Objects.Modules.CanLogModule
             var reqCond = new SwiftElConditionLogicalDataSource
             {
                 Operation = SwiftElConditionBaseLogical.SwiftLogicalConditionID.Equal,
-                Source = SwiftElConditionLogicalDataSource.DataTransport.Radio
+                Source = DataTransport.Radio
             };
             var requestHandler = new SwiftElHandler
             {
