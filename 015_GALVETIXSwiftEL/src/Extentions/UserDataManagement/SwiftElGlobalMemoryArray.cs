@@ -26,5 +26,13 @@ namespace GALVETIX.Swift.EL.Extentions.UserDataManagement
         {
             return SizeOf(VariableType) * Lenth;
         }
+
+        /// <summary>
+        /// Bytes of one element.
+        /// </summary>
+        public uint GetElementSize()
+        {
+            return (uint)SizeOf(VariableType);
+        }
     }
 }

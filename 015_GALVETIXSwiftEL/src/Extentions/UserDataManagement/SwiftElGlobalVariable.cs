@@ -1,4 +1,7 @@
 using System.ComponentModel;
+using GALVETIX.Swift.EL.Conditions.LogicalConditions;
+using GALVETIX.Swift.EL.Enums.GlobalVariable;
+using GALVETIX.Swift.EL.Objects;
 using System.Runtime.CompilerServices;
 using System.Xml.Serialization;
 using GALVETIX.Swift.EL.Enums;
@@ -101,6 +104,47 @@ namespace GALVETIX.Swift.EL.Extentions.UserDataManagement
         protected virtual void OnPropertyChanged([CallerMemberName] string propertyName = null)
         {
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+        }
+
+        /// <summary>
+        /// A function that stores value in this variable.
+        /// </summary>
+        public SwiftElExtFuncSetVariable ElFunSet(SwiftElParam value)
+        {
+            return new SwiftElExtFuncSetVariable { Variable = Name, Value = value };
+        }
+
+        /// <summary>
+        /// A function that reads this variable into a register.
+        /// </summary>
+        public SwiftElExtFuncGetVariable ElFunGet(TGlobalRWVariable register)
+        {
+            return new SwiftElExtFuncGetVariable { Variable = Name, Register = register };
+        }
+
+        public SwiftElConditionGlobalLogical ElConEqual(SwiftElParam value) => Compare(SwiftElConditionBaseLogical.SwiftLogicalConditionID.Equal, value);
+
+        public SwiftElConditionGlobalLogical ElConNotEqual(SwiftElParam value) => Compare(SwiftElConditionBaseLogical.SwiftLogicalConditionID.NotEqual, value);
+
+        public SwiftElConditionGlobalLogical ElConGreater(SwiftElParam value) => Compare(SwiftElConditionBaseLogical.SwiftLogicalConditionID.Greater, value);
+
+        public SwiftElConditionGlobalLogical ElConGreaterOrEqual(SwiftElParam value) => Compare(SwiftElConditionBaseLogical.SwiftLogicalConditionID.GreaterOrEqual, value);
+
+        public SwiftElConditionGlobalLogical ElConLess(SwiftElParam value) => Compare(SwiftElConditionBaseLogical.SwiftLogicalConditionID.Less, value);
+
+        public SwiftElConditionGlobalLogical ElConLessOrEqual(SwiftElParam value) => Compare(SwiftElConditionBaseLogical.SwiftLogicalConditionID.LessOrEqual, value);
+
+        /// <summary>
+        /// A condition comparing this variable (first operand) with value.
+        /// </summary>
+        private SwiftElConditionGlobalLogical Compare(SwiftElConditionBaseLogical.SwiftLogicalConditionID operation, SwiftElParam value)
+        {
+            return new SwiftElConditionGlobalLogical
+            {
+                FirstOperand = (SwiftElVarParam)this,
+                Operation = operation,
+                SecondOperand = value
+            };
         }
 
         public override string ToString() => Name;
