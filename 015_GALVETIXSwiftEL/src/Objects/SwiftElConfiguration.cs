@@ -84,6 +84,9 @@ namespace GALVETIX.Swift.EL.Objects
 
         [XmlArray(ElementName = "RadioStatusBrdcst")]
         public RadioStatusBrdcstHandlersCollection RadioStatusBrdcstHandlers { get; private set; }
+
+        [XmlArray(ElementName = "MultiTask")]
+        public SwiftElMultiTaskHandlersCollection SwiftMultiTasks { get; private set; }
 		#endregion // Properties
 
 
@@ -94,7 +97,7 @@ namespace GALVETIX.Swift.EL.Objects
             GlobalVariables = new SwiftElGlobalVariablesCollection();
             RadialRegions = new SwiftElRadialRegionsCollection();
             PolygonalRegions = new SwiftElPolygonalRegionsCollection();
-            Regions = new SwiftElRegionsCollection(RadialRegions, PolygonalRegions );
+            Regions = new SwiftElRegionsCollection(this);
             SwiftHandlersPool = new SwiftElHandlersPoolCollection(this);
             SwiftStartHandlers = new SwiftElStartEventHandlersCollection(this);
             SwiftRegionHandlers = new SwiftElRegionEventHandlersCollection(this);
@@ -107,6 +110,7 @@ namespace GALVETIX.Swift.EL.Objects
             SwiftElReceivedEventMsgHandlers = new SwiftElReceivedEventMsgHandlersCollection(this);
             SwiftBconHandlers = new SwiftBconHandlersCollection(this);
             RadioStatusBrdcstHandlers = new RadioStatusBrdcstHandlersCollection(this);
+            SwiftMultiTasks = new SwiftElMultiTaskHandlersCollection(this);
 
             // Must run after all collections are assigned, because the enumerator reads them
             // through reflection.

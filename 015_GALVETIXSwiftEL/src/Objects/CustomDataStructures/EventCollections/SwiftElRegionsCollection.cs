@@ -3,14 +3,14 @@ using GALVETIX.Swift.EL.Objects.ElContainers;
 namespace GALVETIX.Swift.EL.Objects.CustomDataStructures.EventCollections
 {
   /// <summary>
-  /// Region list bound to the regions offset slot in the configuration header.
+  /// Region list. The message header has no slot for these regions, so it is not rendered.
   /// </summary>
   public class SwiftElRegionsCollection : SwiftElObservableCollection<SwiftElRegion>
   {
     #region Constructors
 
     public SwiftElRegionsCollection(SwiftElConfiguration parentConfiguration)
-      : base(parentConfiguration, SwiftConfigHeader.ConfigHeaderAddressFlag.RegionsOffset)
+      : base(parentConfiguration, ConfigHeaderAddressFlag.NonRenderedConfig)
     {
     }
 
