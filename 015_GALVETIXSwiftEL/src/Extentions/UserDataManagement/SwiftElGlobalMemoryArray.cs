@@ -1,4 +1,5 @@
 using System.Xml.Serialization;
+using GALVETIX.Swift.EL.Enums.GlobalVariable;
 
 namespace GALVETIX.Swift.EL.Extentions.UserDataManagement
 {
@@ -25,6 +26,14 @@ namespace GALVETIX.Swift.EL.Extentions.UserDataManagement
         public override int GetValueSize()
         {
             return SizeOf(VariableType) * Lenth;
+        }
+
+        /// <summary>
+        /// A function that reads the element at index (a register) into register.
+        /// </summary>
+        public SwiftElExtFuncReadArrayVarIdx ElFunGet(TGlobalRWVariable register, TGlobalRWVariable index)
+        {
+            return new SwiftElExtFuncReadArrayVarIdx { Variable = Name, Index = index, Register = register };
         }
 
         /// <summary>

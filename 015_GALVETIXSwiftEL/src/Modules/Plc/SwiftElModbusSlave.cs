@@ -88,6 +88,13 @@ namespace GALVETIX.Swift.EL.Modules.Plc
 
         #region "  METHODS  "
         /// <summary>
+        /// Adds to the PLC loop handler the requests that read (and set) this slave's tags.
+        /// </summary>
+        internal virtual void ModbusLoop(SwiftElConfiguration cfg, Objects.ElContainers.SwiftElHandler loop)
+        {
+        }
+
+        /// <summary>
         /// Renders the cfg object to perform data change events
         /// </summary>
         /// <param name="cfg"></param>

@@ -98,6 +98,30 @@ namespace GALVETIX.Swift.EL.Objects.ElContainers
         }
 
         /// <summary>
+        /// A function that runs this (pool) handler after a delay in milliseconds.
+        /// </summary>
+        public SwiftElFuncDefferedExecuteHandlerFromPool ElFunStart(uint milisecondsDelay)
+        {
+            return new SwiftElFuncDefferedExecuteHandlerFromPool { HandlerName = Name, MilisecondsDelay = milisecondsDelay };
+        }
+
+        /// <summary>
+        /// A function that runs this (pool) handler after a delay, replacing a pending start.
+        /// </summary>
+        public SwiftElFuncOverridingDefferedExecutionHandlerFromPool ElFunRestart(uint milisecondsDelay)
+        {
+            return new SwiftElFuncOverridingDefferedExecutionHandlerFromPool { HandlerName = Name, MilisecondsDelay = milisecondsDelay };
+        }
+
+        /// <summary>
+        /// A function that cancels a pending delayed run of this (pool) handler.
+        /// </summary>
+        public SwiftElFuncCancelingDefferedExecutionHandlerFromPool ElFunStop()
+        {
+            return new SwiftElFuncCancelingDefferedExecutionHandlerFromPool { HandlerName = Name };
+        }
+
+        /// <summary>
         /// A condition that holds when this (pool) handler has executed.
         /// </summary>
         public SwiftElConditionResultOfTheHandler ElConExecuted()
