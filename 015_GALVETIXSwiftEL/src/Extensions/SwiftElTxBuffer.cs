@@ -11,6 +11,7 @@ using GALVETIX.Swift.EL.Objects;
 using GALVETIX.Swift.EL.Objects.ElContainers;
 using GALVETIX.Swift.EL.Enums;
 using GALVETIX.Swift.EL.Enums.SwiftEvents;
+using GlobalVariable = GALVETIX.Swift.EL.Enums.GlobalVariable;
 
 namespace GALVETIX.Swift.EL.Extensions
 {

@@ -13,6 +13,7 @@ namespace GALVETIX.Swift.EL.Extentions
     using System;
     using System.IO;
     using System.Xml.Serialization;
+    using SwiftEvents = GALVETIX.Swift.EL.Enums.SwiftEvents;
 
     /// <summary>
     /// Chooses at render time between a local trace event and a send to a radio, depending on

@@ -159,6 +159,22 @@ namespace GALVETIX.Swift.EL.Objects
             return BaseItemValidate();
         }
 
+        /// <summary>
+        /// The configuration above this item, as ElParentExtentions.TryGetConfiguration gives it.
+        /// </summary>
+        protected ValidationInfo TryGetConfiguration(out SwiftElConfiguration configuration)
+        {
+            return ElParentExtentions.TryGetConfiguration(this, out configuration);
+        }
+
+        /// <summary>
+        /// The configuration above this item; throws when there is none.
+        /// </summary>
+        protected SwiftElConfiguration GetConfiguration()
+        {
+            return ElParentExtentions.GetConfiguration(this);
+        }
+
         public override string ToString()
         {
             return GetType().Name;

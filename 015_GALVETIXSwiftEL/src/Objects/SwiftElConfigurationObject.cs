@@ -8,7 +8,19 @@ namespace GALVETIX.Swift.EL.Objects
     /// </summary>
     public abstract class SwiftElConfigurationObject : INotifyPropertyChanged
     {
+        private object m_parent;
+
         public event PropertyChangedEventHandler PropertyChanged;
+
+        /// <summary>
+        /// The object that holds this one (a CAN-LOG value's module).
+        /// </summary>
+        public object GetParent() => m_parent;
+
+        public void SetParent(object parent)
+        {
+            m_parent = parent;
+        }
 
         protected virtual void OnPropertyChanged(string propertyName)
         {

@@ -13,7 +13,7 @@ namespace GALVETIX.Swift.EL.Conditions.RegionConditions {
 	/// Base for conditions that list regions by name; at render time each name becomes a bit set at
 	/// that region's index in the configuration.
 	/// </summary>
-	public abstract class SwiftElConditionRegions : SwiftElCondition {
+	public abstract class SwiftElConditionRegions : SwiftElConditionBase {
 		#region Public Attributes
 
 		[XmlElement]

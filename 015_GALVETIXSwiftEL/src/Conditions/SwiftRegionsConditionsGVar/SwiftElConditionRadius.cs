@@ -14,7 +14,7 @@ namespace GALVETIX.Swift.EL.Conditions.SwiftRegionsConditionsGVar {
 	/// Base for radius conditions: renders a radius in thousandths together with a centre point
 	/// reduced to 24 bits per axis.
 	/// </summary>
-	public abstract class SwiftElConditionRadius : SwiftElCondition {
+	public abstract class SwiftElConditionRadius : SwiftElConditionBase {
 		#region Private Fields
 
 		/// <summary>

@@ -7,7 +7,7 @@ namespace GALVETIX.Swift.EL.Conditions.SwiftRegionsConditionsGVar {
 	/// Base for regions conditions that name a user variable holding the regions mask, instead of
 	/// listing regions directly.
 	/// </summary>
-	public abstract class SwiftElConditionRegionsGVar : SwiftElCondition {
+	public abstract class SwiftElConditionRegionsGVar : SwiftElConditionBase {
 		#region Public Attributes
 
 		[XmlAttribute("RegionsMask")]

@@ -11,7 +11,7 @@ namespace GALVETIX.Swift.EL.Conditions.TaskTimersConditions {
 	/// Base for timer conditions: holds timer numbers 0 to 31 and renders them to the device as a
 	/// single 32-bit mask.
 	/// </summary>
-	public abstract class SwiftElConditionTimers : SwiftElCondition {
+	public abstract class SwiftElConditionTimers : SwiftElConditionBase {
 		#region Public Attributes
 
 		[XmlElement]

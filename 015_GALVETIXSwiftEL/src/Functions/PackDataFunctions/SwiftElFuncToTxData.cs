@@ -4,6 +4,7 @@ using GALVETIX.Swift.EL.Objects;
 using GALVETIX.Swift.EL.Objects.Validation;
 using System.Linq;
 using System.Xml.Serialization;
+using GlobalVariable = GALVETIX.Swift.EL.Enums.GlobalVariable;
 
 namespace GALVETIX.Swift.EL.Functions.PackDataFunctions
 {

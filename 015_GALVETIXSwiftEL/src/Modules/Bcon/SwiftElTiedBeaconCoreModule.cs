@@ -13,6 +13,7 @@ using GALVETIX.Swift.EL.Modules.GeoRoaming;
 using GALVETIX.Swift.EL.Objects;
 using GALVETIX.Swift.EL.Objects.ElContainers;
 using GALVETIX.Swift.EL.Objects.Exceptions.RenderExceptions;
+using SwiftEvents = GALVETIX.Swift.EL.Enums.SwiftEvents;
 
 namespace GALVETIX.Swift.EL.Modules.Bcon
 {

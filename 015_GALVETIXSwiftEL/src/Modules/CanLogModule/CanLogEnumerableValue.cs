@@ -8,6 +8,7 @@ using GALVETIX.Swift.EL.Functions.ArithmeticFunctions;
 using GALVETIX.Swift.EL.Modules.CanLogModule.Attributes;
 using GALVETIX.Swift.EL.Objects;
 using GALVETIX.Swift.EL.Objects.ElContainers;
+using GlobalVariable = GALVETIX.Swift.EL.Enums.GlobalVariable;
 
 namespace GALVETIX.Swift.EL.Modules.CanLogModule
 {

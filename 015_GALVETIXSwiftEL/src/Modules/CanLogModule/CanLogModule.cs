@@ -25,6 +25,8 @@ using GALVETIX.Swift.EL.Modules.CanLogModule.Attributes;
 using GALVETIX.Swift.EL.Modules.CanLogModule.Enumes;
 using GALVETIX.Swift.EL.Objects;
 using GALVETIX.Swift.EL.Objects.ElContainers;
+using SwiftEvents = GALVETIX.Swift.EL.Enums.SwiftEvents;
+using GlobalVariable = GALVETIX.Swift.EL.Enums.GlobalVariable;
 
 // ReSharper disable once CheckNamespace
 namespace GALVETIX.Swift.EL.Modules.CanLogModule

@@ -9,6 +9,7 @@ using GALVETIX.Swift.EL.Modules.CanLogModule.Attributes;
 using GALVETIX.Swift.EL.Modules.CanLogModule.Enumes;
 using GALVETIX.Swift.EL.Objects;
 using GALVETIX.Swift.EL.Objects.ElContainers;
+using GlobalVariable = GALVETIX.Swift.EL.Enums.GlobalVariable;
 using LocalizByResourceAttribute = GALVETIX.Swift.EL.Attributes.LocalizByResourceAttribute;
 
 namespace GALVETIX.Swift.EL.Modules.CanLogModule

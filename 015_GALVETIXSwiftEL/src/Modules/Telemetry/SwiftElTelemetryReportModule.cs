@@ -6,6 +6,8 @@ using GALVETIX.Swift.EL.Enums;
 using GALVETIX.Swift.EL.Functions.TreceEventFunctions;
 using GALVETIX.Swift.EL.Objects;
 using GALVETIX.Swift.EL.Objects.ElContainers;
+using SwiftEvents = GALVETIX.Swift.EL.Enums.SwiftEvents;
+using GlobalVariable = GALVETIX.Swift.EL.Enums.GlobalVariable;
 
 #endregion
 

@@ -7,6 +7,7 @@ using GALVETIX.Swift.EL.Functions;
 using GALVETIX.Swift.EL.Functions.TreceEventFunctions;
 using GALVETIX.Swift.EL.Objects;
 using GALVETIX.Swift.EL.Objects.ElContainers;
+using SwiftEvents = GALVETIX.Swift.EL.Enums.SwiftEvents;
 
 namespace GALVETIX.Swift.EL.Modules.Transport
 {

@@ -7,6 +7,7 @@ using GALVETIX.Swift.EL.Enums;
 using GALVETIX.Swift.EL.Objects;
 using GALVETIX.Swift.EL.Objects.ElContainers;
 using GALVETIX.Swift.EL.Objects.Exceptions.RenderExceptions;
+using GlobalVariable = GALVETIX.Swift.EL.Enums.GlobalVariable;
 
 #endregion
 
