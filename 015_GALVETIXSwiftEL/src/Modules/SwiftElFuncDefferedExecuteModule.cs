@@ -61,7 +61,7 @@ namespace GALVETIX.Swift.EL.Modules
             {
                 // ModuleName must be the module's strong name "TypeName.Name", as the same name is
                 // matched against StrongName when including.
-                vi = cfg.Modules.Contains(m_moduleName);
+                vi = cfg.Modules.ValidateItem(m_moduleName);
                 if (vi.IsValidly)
                     return new ValidationPropertyInfo("ModuleName", ValidationResults.Success, null);
             }

@@ -91,12 +91,12 @@ namespace GALVETIX.Swift.EL.Modules
             if (Configuration == null)
                 return new ValidationPropertyInfo(nameof(Region), ValidationResults.Invalid, Resources.Validation_RootIsNull);
 
-            var result = Configuration.RadialRegions.Contains(Region);
+            var result = Configuration.RadialRegions.ValidateReference(Region);
 
             if (result.IsValidly)
                 return new ValidationPropertyInfo(nameof(Region), result);
 
-            result = Configuration.PolygonalRegions.Contains(Region);
+            result = Configuration.PolygonalRegions.ValidateReference(Region);
 
             if (result.IsValidly)
                 return new ValidationPropertyInfo(nameof(Region), result);
@@ -144,7 +144,7 @@ namespace GALVETIX.Swift.EL.Modules
 
             // Polygonal regions win here, while validation checks radial first; a name present in
             // both lists renders as a polygon.
-            if (cfg.PolygonalRegions.Contains(m_region).IsValidly)
+            if (cfg.PolygonalRegions.ValidateReference(m_region).IsValidly)
                 switch (m_regionEvent)
                 {
                     // For entering, "internal" means inside the region and "external" means
@@ -176,7 +176,7 @@ namespace GALVETIX.Swift.EL.Modules
 
                         break;
                 }
-            else if (cfg.RadialRegions.Contains(m_region).IsValidly)
+            else if (cfg.RadialRegions.ValidateReference(m_region).IsValidly)
                 switch (m_regionEvent)
                 {
                     case RegionEvents.Entering:

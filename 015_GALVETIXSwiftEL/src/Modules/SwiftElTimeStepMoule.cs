@@ -95,6 +95,14 @@ namespace GALVETIX.Swift.EL.Modules
             }
         }
 
+        /// <summary>
+        /// Time values are whole seconds, at least 1 (a zero delay cannot be scheduled).
+        /// </summary>
+        internal static uint NormalizeTimeValue(uint value)
+        {
+            return Math.Max(1u, value);
+        }
+
         [XmlAttribute]
         public uint TimePoint
         {

@@ -140,6 +140,14 @@ namespace GALVETIX.Swift.EL.Modules
             });
         }
 
+        /// <summary>
+        /// A function that stops the timeline (runs its stop handler).
+        /// </summary>
+        internal SwiftElFunction ElFunStop()
+        {
+            return new SwiftElFuncExecuteHandlerFromPool { HandlerName = SotpHandlerName };
+        }
+
         internal void Stop(SwiftElHandler handler)
         {
             handler.SwiftFuns.Add(new SwiftElFuncExecuteHandlerFromPool()

@@ -81,7 +81,7 @@ namespace GALVETIX.Swift.EL.Objects
 
             // Contains returns a validation result rather than a bool; a failed result means the
             // strong name is already taken.
-            res = Configuration.Modules.Contains(strongName);
+            res = Configuration.Modules.ValidateItem(strongName);
             if (!res.IsValidly)
                 return new ValidationPropertyInfo("Name", res);
 

@@ -152,6 +152,42 @@ namespace GALVETIX.Swift.EL.Objects
         public virtual bool CanTraceState() => false;
 
         /// <summary>
+        /// For events that can trace their state: puts the trace function first in the first
+        /// step of the action, so the event is reported when its action starts.
+        /// </summary>
+        protected void TraceEvent(SwiftElFunction traceFunction)
+        {
+            if (!CanTraceState())
+                return;
+            if (Action.TimeSteps.Count == 0)
+                Action.TimeSteps.Add(new SwiftElTimeStepMoule { TimePoint = 0 });
+            Action.TimeSteps[0].Functions.Insert(0, traceFunction);
+        }
+
+        /// <summary>
+        /// Puts the result of the event's conditions into the given condition list.
+        /// </summary>
+        protected void IncludeConditions(SwiftElConfiguration configuration, InnerObservableCollection<SwiftElCondition> conditions)
+        {
+            var collector = new SwiftElHandler();
+            IncludeConditionsAs(configuration, collector, false);
+            foreach (var condition in collector.SwiftConditions.ToList())
+                conditions.Add(condition);
+        }
+
+        /// <summary>
+        /// Puts the check of the event's conditions into the given function list, so they guard
+        /// the functions after it rather than the whole handler.
+        /// </summary>
+        protected void IncludeConditions(SwiftElConfiguration configuration, InnerObservableCollection<SwiftElFunction> functions)
+        {
+            var collector = new SwiftElHandler();
+            IncludeConditionsAs(configuration, collector, true);
+            foreach (var function in collector.SwiftFuns.ToList())
+                functions.Add(function);
+        }
+
+        /// <summary>
         /// Сгенерирование объектов, включающих все условия выполнения записи.
         /// </summary>
         /// <param name="configuration">Протокол устройства.</param>

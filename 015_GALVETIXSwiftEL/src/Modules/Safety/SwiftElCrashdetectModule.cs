@@ -62,7 +62,7 @@ namespace GALVETIX.Swift.EL.Modules.Safety
             {
                 if (m_guardInterval != value)
                 {
-                    m_guardInterval = SwiftElActionStepModule.NormalizeTimeValue(value);
+                    m_guardInterval = SwiftElTimeStepMoule.NormalizeTimeValue(value);
                     OnPropertyChanged("GuardInterval");
                 }
             }
@@ -139,11 +139,11 @@ namespace GALVETIX.Swift.EL.Modules.Safety
 
             // An empty step is put at the front of the timeline, so the step that was first moves
             // to index 1 and receives ControlTime as its time point. This assumes the timeline
-            // already holds at least one step of type SwiftElActionStepModule.
-            var ifDelta = new SwiftElActionStepModule();
+            // already holds at least one step of type SwiftElTimeStepMoule.
+            var ifDelta = new SwiftElTimeStepMoule();
             Action.TimeSteps.Insert(0, ifDelta);
 
-            ((SwiftElActionStepModule) Action.TimeSteps[1]).TimePoint = m_controlTime;
+            ((SwiftElTimeStepMoule) Action.TimeSteps[1]).TimePoint = m_controlTime;
 
             // Debug text goes into the inserted first step, so it shows when the accident is
             // confirmed.

@@ -37,7 +37,7 @@ namespace GALVETIX.Swift.EL.Modules.Safety
             {
                 if (m_guardInterval != value)
                 {
-                    m_guardInterval = SwiftElActionStepModule.NormalizeTimeValue(value);
+                    m_guardInterval = SwiftElTimeStepMoule.NormalizeTimeValue(value);
                     OnPropertyChanged("GuardInterval");
                 }
             }
@@ -71,7 +71,7 @@ namespace GALVETIX.Swift.EL.Modules.Safety
 
                 IncludeConditions(cfg, preStepHandler);
 
-                Action.TimeSteps.Insert(0, new SwiftElActionStepModule(1, preStepHandler));
+                Action.TimeSteps.Insert(0, new SwiftElTimeStepMoule(1, preStepHandler));
             }
 
             Action.IncludeInternal(cfg);

@@ -52,7 +52,7 @@ namespace GALVETIX.Swift.EL.Modules.Safety
             {
                 if (m_guardInterval != value)
                 {
-                    m_guardInterval = SwiftElActionStepModule.NormalizeTimeValue(value);
+                    m_guardInterval = SwiftElTimeStepMoule.NormalizeTimeValue(value);
                     OnPropertyChanged("GuardInterval");
                 }
             }

@@ -61,7 +61,7 @@ namespace GALVETIX.Swift.EL.Modules.Safety
                     // The comparison uses the raw value but the stored value is normalized, so
                     // setting a value that normalizes to the current one still raises
                     // PropertyChanged.
-                    m_guardInterval = SwiftElActionStepModule.NormalizeTimeValue(value);
+                    m_guardInterval = SwiftElTimeStepMoule.NormalizeTimeValue(value);
                     OnPropertyChanged("GuardInterval");
                 }
             }

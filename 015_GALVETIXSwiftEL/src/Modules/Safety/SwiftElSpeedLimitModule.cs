@@ -70,7 +70,7 @@ namespace GALVETIX.Swift.EL.Modules.Safety
                 if (m_guardInterval == value) return;
                 // The equality check compares the raw value, but the stored value is normalized,
                 // so a set that normalizes to the current value still raises PropertyChanged.
-                m_guardInterval = SwiftElActionStepModule.NormalizeTimeValue(value);
+                m_guardInterval = SwiftElTimeStepMoule.NormalizeTimeValue(value);
                 OnPropertyChanged();
             }
         }

@@ -46,7 +46,7 @@ namespace GALVETIX.Swift.EL.Modules.Transport
             if (res.IsValidly)
             {
                 string reportParams = string.Format("{0}.{1}", SwiftElReportSettingsModule.SetReportSettings, ReportParams);
-                res = cfg.Modules.Contains(reportParams);
+                res = cfg.Modules.ValidateItem(reportParams);
                 if (res.IsValidly)
                 {
                     return new ValidationPropertyInfo("ReportParams", ValidationResults.Success, null);

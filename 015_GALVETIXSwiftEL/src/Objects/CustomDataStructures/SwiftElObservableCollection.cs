@@ -261,6 +261,40 @@ namespace GALVETIX.Swift.EL.Objects.CustomDataStructures
             return _parentConfiguration; 
         }
 
+        /// <summary>
+        /// The container with that name, with a Success result; null and the reason otherwise.
+        /// </summary>
+        public ValidationInfo TryGetContainer(string containerName, out SwiftElContainer container)
+        {
+            var result = Contains(containerName);
+            container = result.IsValidly ? _innerCollection.First(c => c.Name == containerName) : null;
+            return result;
+        }
+
+        /// <summary>
+        /// The collection's unnamed handler without conditions, which collects functions added
+        /// to the collection directly; created and added on first use.
+        /// </summary>
+        public SwiftElHandler GetGlobalHandler()
+        {
+            var handler = _innerCollection.OfType<SwiftElHandler>()
+                .FirstOrDefault(h => string.IsNullOrEmpty(h.Name) && h.SwiftConditions.Count == 0);
+            if (handler == null)
+            {
+                handler = new SwiftElHandler();
+                Add(handler);
+            }
+            return handler;
+        }
+
+        /// <summary>
+        /// Adds a function to the global handler.
+        /// </summary>
+        public void Add(Functions.SwiftElFunction function)
+        {
+            GetGlobalHandler().SwiftFuns.Add(function);
+        }
+
         internal virtual void Render(Stream stream, Stream headersStream, ref uint flags)
         {
             // An empty collection, or one marked NonRenderedConfig, writes nothing and leaves

@@ -128,7 +128,7 @@ namespace GALVETIX.Swift.EL.Objects.ElContainers
                 return new ValidationPropertyInfo("Name", ValidationResults.Invalid,
                     Resources.Validation_ParentIsNull);
 
-            res = MasterCollection.Contains(strongName);
+            res = MasterCollection.ValidateItemName(strongName);
             if (!res.IsValidly)
                 return new ValidationPropertyInfo("Name", res);
 
