@@ -37,8 +37,8 @@ namespace GALVETIX.Swift.EL.Conditions
             // Bit 7 of the id byte is set on every condition except the last, marking that more
             // conditions follow.
             stream.WriteByte(islast
-                                 ? (byte)SwiftConditionID.DeltaAcceleration
-                                 : (byte)((byte)SwiftConditionID.DeltaAcceleration | 0x80));
+                                 ? (byte)SwiftConditionID.DeltaAccelerationCondition
+                                 : (byte)((byte)SwiftConditionID.DeltaAccelerationCondition | 0x80));
             // The threshold is written unchanged, in tenths of G, as a variable-length unsigned
             // integer.
             SwiftFormatter.PackU32var(stream, DeltaThreshold);

@@ -48,8 +48,8 @@ namespace GALVETIX.Swift.EL.Conditions
         public override void RenderParameters(Stream stream, bool islast)
         {
             stream.WriteByte(islast
-                                 ? (byte)SwiftConditionID.Option_Board_Feature
-                                 : (byte)((byte)SwiftConditionID.Option_Board_Feature | 0x80));
+                                 ? (byte)SwiftConditionID.OptionBoardFeaturesCondition
+                                 : (byte)((byte)SwiftConditionID.OptionBoardFeaturesCondition | 0x80));
             SwiftFormatter.PackU32var(stream, (uint)Feature);
         }
     }

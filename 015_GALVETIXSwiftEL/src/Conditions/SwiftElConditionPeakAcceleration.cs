@@ -36,8 +36,8 @@ namespace GALVETIX.Swift.EL.Conditions
         public override void RenderParameters(Stream stream, bool islast)
         {
             stream.WriteByte(islast
-                                 ? (byte)SwiftConditionID.PeakAcceleration
-                                 : (byte)((byte)SwiftConditionID.PeakAcceleration | 0x80));
+                                 ? (byte)SwiftConditionID.PeakAccelerationCondition
+                                 : (byte)((byte)SwiftConditionID.PeakAccelerationCondition | 0x80));
             // The squared value is written, not the G value shown in the editor.
             SwiftFormatter.PackU32var(stream, _peakAccelerationFactor);
         }

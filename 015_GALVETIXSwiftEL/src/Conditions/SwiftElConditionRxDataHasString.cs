@@ -31,7 +31,7 @@ namespace GALVETIX.Swift.EL.Conditions
         }
 
         public SwiftElConditionRxDataHasString()
-            : base(SwiftElCondition.SwiftConditionID.If_RxData_HasString)
+            : base(SwiftElCondition.SwiftConditionID.FindSubArrayInRxData)
         {
         }
 

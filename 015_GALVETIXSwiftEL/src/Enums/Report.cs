@@ -11,7 +11,12 @@ namespace GALVETIX.Swift.EL.Enums
         AddToReport = 0x1,
         AddToReportAndTransmit = 0x2,
         AddToReportAndPriorityTransmit = 0x3,
-        AddToReportAndImmediatelyTransmit = 0x4
+        AddToReportAndImmediatelyTransmit = 0x4,
+
+        // No file gives these values; they follow the last one, in the order the callers use them. They must stay below 8 (3 bits).
+        ResetOffsetOnStart = 0x5,
+        Down = 0x6,
+        Verbose = 0x7
     }
 
     /// <summary>

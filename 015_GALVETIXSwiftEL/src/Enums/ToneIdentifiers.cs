@@ -123,6 +123,14 @@ namespace GALVETIX.Swift.EL.Enums
         /// identifier.
         /// </summary>
         AllTones = 0xFFFF,
+
+        // No file gives these values; they follow 173, in the order the callers use them (184 and 186 belong to the continuous tones).
+        PA_RESET = 174,
+        D_MED_RANCH_NORM = 175,
+        PA_BK_PRIORITY = 176,
+        CAN_Received = 177,
+        ErrorTone = 178,
+        Intercom_Tone = 179
     }
 
     /// <summary>

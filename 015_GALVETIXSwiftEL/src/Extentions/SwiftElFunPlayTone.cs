@@ -5,6 +5,7 @@ using GALVETIX.Swift.EL.Config;
 using GALVETIX.Swift.EL.Config.Functions;
 using GALVETIX.Swift.EL.Enums;
 using GALVETIX.Swift.EL.Functions;
+using GALVETIX.Swift.EL.Functions.Mototrbo;
 
 namespace GALVETIX.Swift.EL.Extentions
 {

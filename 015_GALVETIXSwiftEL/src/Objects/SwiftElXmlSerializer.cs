@@ -65,7 +65,7 @@ namespace GALVETIX.Swift.EL.Objects
 
             // Gives the beacon module a chance to accept an attribute it still understands; only
             // when it declines is the attribute recorded as an error.
-            if ((e.ObjectBeingDeserialized as Modules.Bcon.SwiftElTiedBeaconModule)?.TryCompatibility(e.Attr) ?? false)
+            if ((e.ObjectBeingDeserialized as EL.Modules.Bcon.SwiftElTiedBeaconModule)?.TryCompatibility(e.Attr) ?? false)
             {
                 return;
             }

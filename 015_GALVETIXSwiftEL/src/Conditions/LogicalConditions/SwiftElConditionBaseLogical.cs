@@ -92,7 +92,7 @@ namespace GALVETIX.Swift.EL.Conditions.LogicalConditions
                 // notification and new validation, including from constructors.
                 m_ConditionId = value; 
                 OnPropertyChanged(nameof(Operation));
-                OnValidated(ValidateEnum(Operation, nameof(Operation)));
+                OnValidated(Operation.ValidateEnum(nameof(Operation)));
             }
         }
         #region Overridden methods

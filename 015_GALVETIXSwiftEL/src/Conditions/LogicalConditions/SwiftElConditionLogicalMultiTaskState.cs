@@ -164,7 +164,7 @@ namespace GALVETIX.Swift.EL.Conditions.LogicalConditions
 
 			// The high bit 0x80 marks that another condition follows; the last condition is
 			// written without it. This only holds while ConditionID stays below 0x80.
-			stream.WriteByte(islast ? (byte)ConditionID : (byte)((byte)ConditionID | 0x80));
+			stream.WriteByte(islast ? (byte)Operation : (byte)((byte)Operation | 0x80));
 			// The task index is shifted by 70 into the operand range for tasks, so task 0 is
 			// written as 70 and task 3 as 73.
 			SwiftFormatter.PackU32var(stream, Operand1 + MultiTaskParamOffset);

@@ -8,6 +8,7 @@ using GALVETIX.Swift.EL.Objects.Validation;
 using GALVETIX.Swift.EL.Properties;
 using System.Xml.Serialization;
 using GALVETIX.Swift.EL.Attributes;
+using GALVETIX.Swift.EL.Objects.Geo;
 
 namespace GALVETIX.Swift.EL.Conditions.SwiftRegionsConditionsGVar {
 	/// <summary>

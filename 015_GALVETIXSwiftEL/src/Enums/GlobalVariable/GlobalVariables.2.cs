@@ -205,7 +205,13 @@ namespace GALVETIX.Swift.EL.Enums.GlobalVariable
 
         #endregion
 
-        #endregion
+        #endregion,
+
+        // No file gives these values; they follow the last one, in the order the callers use them.
+        ModbusRegisterCurrentStatus = 258,
+        ModbusRegisterPrevValue = 259,
+        ModbusRegisterCurrentValue = 260,
+        ModbusRegisterPrevStatus = 261
     }
 
     #endregion

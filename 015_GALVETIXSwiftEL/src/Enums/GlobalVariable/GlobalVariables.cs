@@ -84,6 +84,13 @@ namespace GALVETIX.Swift.EL.Enums.GlobalVariable
         [AllowInSwiftEventCollection(typeof(SwiftElHandlersPoolCollection),typeof(SwiftPhysicalUserInputHandlersCollection))]
         PuiID = 0x70,
         [AllowInSwiftEventCollection(typeof(SwiftElHandlersPoolCollection), typeof(SwiftPhysicalUserInputHandlersCollection))]
-        PuiState=0x71
+        PuiState=0x71,
+
+        // No file gives these values: UserVariable5/6 continue UserVariable1-4 (8, 9); the rest take the free ids after them, in the order the callers use them.
+        UserVariable5 = 8,
+        UserVariable6 = 9,
+        DataBuf = 0x0A,
+        RxValue4 = 0x0B,
+        RxValue5 = 0x0C
     }
 }

@@ -37,6 +37,14 @@ namespace GALVETIX.Swift.EL.Extentions.UserDataManagement
         }
 
         /// <summary>
+        /// A function that writes value into the element at index (a register).
+        /// </summary>
+        public SwiftElExtFuncWriteArrayVarIdx ElFunSet(Objects.SwiftElParam value, TGlobalRWVariable index)
+        {
+            return new SwiftElExtFuncWriteArrayVarIdx { Variable = Name, Index = index, Value = value };
+        }
+
+        /// <summary>
         /// Bytes of one element.
         /// </summary>
         public uint GetElementSize()

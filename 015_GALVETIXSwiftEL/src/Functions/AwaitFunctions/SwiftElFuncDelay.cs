@@ -17,7 +17,7 @@ namespace GALVETIX.Swift.EL.Functions.AwaitFunctions
         public SwiftElFuncDelay()
             : base(SwiftElAwaitFunc.SwiftAwaitFincID.Delay, 2)
         {
-            SwiftElFuncDelay.ResetProperty("MilisecondsDelay", 0, this);
+            ResetProperty("MilisecondsDelay", 0, this);
             // Assigning through the setter also runs ResetProperty on slot 1 and raises a change
             // notification, and the event number starts at zero.
             this.EventID = new SwiftElParam()
@@ -38,7 +38,7 @@ namespace GALVETIX.Swift.EL.Functions.AwaitFunctions
                 this.Params[0] = value;
                 // The reset runs after the slot is replaced, so it acts on the new value before
                 // listeners are notified.
-                SwiftElFuncDelay.ResetProperty("MilisecondsDelay", 0, this);
+                ResetProperty("MilisecondsDelay", 0, this);
                 this.OnPropertyChanged("MilisecondsDelay");
             }
         }
@@ -52,7 +52,7 @@ namespace GALVETIX.Swift.EL.Functions.AwaitFunctions
             set
             {
                 this.Params[1] = value;
-                SwiftElFuncDelay.ResetProperty("EventID", 1, this);
+                ResetProperty("EventID", 1, this);
                 this.OnPropertyChanged("EventID");
             }
         }

@@ -151,7 +151,7 @@ namespace GALVETIX.Swift.EL.Modules.Bcon
 
             // Only Enter and Lost attach a trigger; any other value leaves the handler without an
             // event.
-            if (Event == iBeaconEvents.Enter)
+            if (Event == iBeaconEvents.Found)
             {
                 bconModule.AddChangeEvent(cfg, handlerBcon);
             }

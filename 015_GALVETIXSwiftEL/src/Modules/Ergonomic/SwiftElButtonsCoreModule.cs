@@ -107,8 +107,8 @@ namespace GALVETIX.Swift.EL.Modules.Ergonomic
                 Name = c_puiHandlerName,
                 SwiftFuns =
                 {
-                    buttonName.ElFunSet(PuiID),
-                    buttonState.ElFunSet(PuiState),
+                    buttonName.ElFunSet(GALVETIX.Swift.EL.Enums.GlobalVariable.TGlobalVariable.PuiID),
+                    buttonState.ElFunSet(GALVETIX.Swift.EL.Enums.GlobalVariable.TGlobalVariable.PuiState),
                     // start watching for pressing state of the button
                     buttonWatcher.ElFunRestart(1U),
                 }

@@ -12,6 +12,7 @@ using GALVETIX.Swift.EL.Objects.Exceptions.RenderExceptions;
 using GALVETIX.Swift.EL.Objects.Validation;
 using System;
 using System.Xml.Serialization;
+using HandlerContainer = GALVETIX.Swift.EL.Objects.ElContainers.SwiftElHandler;
 
 namespace GALVETIX.Swift.EL.Modules.Ergonomic
 {

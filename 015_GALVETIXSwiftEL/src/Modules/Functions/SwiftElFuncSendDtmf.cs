@@ -185,18 +185,18 @@ namespace GALVETIX.Swift.EL.Modules.Functions
         {
             switch (c)
             {
-                case '1': return ButtonControlOpcode.BtnNum1;
-                case '2': return ButtonControlOpcode.BtnNum2;
-                case '3': return ButtonControlOpcode.BtnNum3;
-                case '4': return ButtonControlOpcode.BtnNum4;
-                case '5': return ButtonControlOpcode.BtnNum5;
-                case '6': return ButtonControlOpcode.BtnNum6;
-                case '7': return ButtonControlOpcode.BtnNum7;
-                case '8': return ButtonControlOpcode.BtnNum8;
-                case '9': return ButtonControlOpcode.BtnNum9;
-                case '0': return ButtonControlOpcode.BtnNum0;
-                case '*': return ButtonControlOpcode.BtnAsterisk;
-                case '#': return ButtonControlOpcode.BtnHash;
+                case '1': return ButtonControlOpcode.BttnKeypad1;
+                case '2': return ButtonControlOpcode.BttnKeypad2;
+                case '3': return ButtonControlOpcode.BttnKeypad3;
+                case '4': return ButtonControlOpcode.BttnKeypad4;
+                case '5': return ButtonControlOpcode.BttnKeypad5;
+                case '6': return ButtonControlOpcode.BttnKeypad6;
+                case '7': return ButtonControlOpcode.BttnKeypad7;
+                case '8': return ButtonControlOpcode.BttnKeypad8;
+                case '9': return ButtonControlOpcode.BttnKeypad9;
+                case '0': return ButtonControlOpcode.BttnKeypad0;
+                case '*': return ButtonControlOpcode.BttnKeypadAstrx;
+                case '#': return ButtonControlOpcode.BttnKeypadGrid;
                 default: return null;
             }
         }

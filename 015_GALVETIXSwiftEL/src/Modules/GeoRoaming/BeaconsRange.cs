@@ -82,6 +82,11 @@ namespace GALVETIX.Swift.EL.Modules.GeoRoaming
             return result;
         }
 
+        /// <summary>
+        /// The range check, for an owner that validates against a configuration.
+        /// </summary>
+        public ValidationObjectInfo Validate(Objects.SwiftElConfiguration configuration) => Validate();
+
         public override string ToString() => GetNameString();
 
         private void OnPropertyChanged([CallerMemberName] string propertyName = null)

@@ -141,7 +141,7 @@ namespace GALVETIX.Swift.EL.Modules.Safety
                 {
                     SwiftFuns =
                     {
-                        PrintElDebug,
+                        SwiftElConfigurationModule.PrintElDebug,
                         @"Sudden Accel.".ElFunDisplayHdr(TDisplayTextRegion.Region2),
                         axis.ElFunDisplay(TDisplayTextRegion.Region3, 10, "Acc. THLD: %d"),
                     }

@@ -9,6 +9,7 @@ using GALVETIX.Swift.EL.Functions.FuncWControlAndValue;
 using GALVETIX.Swift.EL.Functions.SendDataFunctions;
 using GALVETIX.Swift.EL.Objects;
 using GALVETIX.Swift.EL.Objects.ElContainers;
+using GALVETIX.Swift.EL.Modules.AppProtocols.Telemetry;
 
 #endregion
 

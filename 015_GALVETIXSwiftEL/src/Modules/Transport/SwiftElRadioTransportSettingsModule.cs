@@ -64,7 +64,7 @@ namespace GALVETIX.Swift.EL.Modules.Transport
     /// </summary>
     protected override void Apply( SwiftElHandler handler )
     {
-      handler.SwiftFuns.Add( new SwiftElFuncSetTransportParams { Cai = m_cai, RadioId = m_radioId,Port = m_port } );
+      handler.SwiftFuns.Add( new SwiftElFuncSetTransportParams { CAI = m_cai, RadioID = m_radioId,Port = m_port } );
     }
   }
 }

@@ -30,6 +30,9 @@ namespace GALVETIX.Swift.EL.Modules.Transport
                     return;
                 m_isDefault = value;
                 OnPropertyChanged(nameof(IsDefault));
+                // One default profile: making this one default clears the others of its core.
+                if (m_isDefault)
+                    Module?.ResetDefault(this);
             }
         }
 
@@ -44,6 +47,12 @@ namespace GALVETIX.Swift.EL.Modules.Transport
         }
 
         internal override string EntryPoint => StrongName;
+
+        /// <summary>
+        /// The transport core whose profile this is.
+        /// </summary>
+        [XmlIgnore]
+        internal SwiftElTransportCoreModule Module { get; set; }
 
         /// <summary>
         /// Adds the functions that point the device at this profile's destination.

@@ -219,13 +219,13 @@ namespace GALVETIX.Swift.EL.Objects.CustomDataStructures
             OnCollectionChanged(NotifyCollectionChangedAction.Move, movedContainer, newIndex, oldIndex);
         }
 
-        public SwiftElContainer GetContainer(string containerName)
+        public T GetContainer(string containerName)
         {
             try
             {
                 // Single throws both when no container has the name and when several do. Both
                 // cases come out as WrongReferenceRenderException.
-                return _innerCollection.Single(container => container.Name == containerName);
+                return (T)_innerCollection.Single(container => container.Name == containerName);
             }
             catch (Exception ex)
             {

@@ -122,11 +122,35 @@ namespace GALVETIX.Swift.EL.Objects.ElContainers
         }
 
         /// <summary>
+        /// A condition on the result of this (pool) handler.
+        /// </summary>
+        public SwiftElConditionResultOfTheHandler ElConResult(HandlerResult result)
+        {
+            return new SwiftElConditionResultOfTheHandler { HandlerName = Name, Result = result };
+        }
+
+        /// <summary>
         /// A condition that holds when this (pool) handler has executed.
         /// </summary>
         public SwiftElConditionResultOfTheHandler ElConExecuted()
         {
             return new SwiftElConditionResultOfTheHandler { HandlerName = Name, Result = HandlerResult.HandlerHasExecuted };
+        }
+
+        /// <summary>
+        /// A condition that holds while a delayed run of this (pool) handler is pending.
+        /// </summary>
+        public SwiftElConditionStateOfTheDeferredHandler ElConStarted()
+        {
+            return new SwiftElConditionStateOfTheDeferredHandler { HandlerName = Name, Result = SwiftElConditionStateOfTheDeferredHandler.HandlerState.HandlerHasStarted };
+        }
+
+        /// <summary>
+        /// A condition that holds while no delayed run of this (pool) handler is pending.
+        /// </summary>
+        public SwiftElConditionStateOfTheDeferredHandler ElConNotStarted()
+        {
+            return new SwiftElConditionStateOfTheDeferredHandler { HandlerName = Name, Result = SwiftElConditionStateOfTheDeferredHandler.HandlerState.HandlerHasNotStarted };
         }
 
         /// <summary>

@@ -72,7 +72,7 @@ namespace GALVETIX.Swift.EL.Objects.ElContainers
         public int IndexOfStep(string stepName)
         {
             // Returns -1 when no step has this name; with duplicates the first match wins.
-            return MultiTaskSteps.FindIndex(step => step.Name == stepName);
+            return MultiTaskSteps.ToList().FindIndex(step => step.Name == stepName);
         }
 
         /// <summary>

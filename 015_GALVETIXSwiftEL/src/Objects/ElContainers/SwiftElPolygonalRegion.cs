@@ -35,6 +35,11 @@ namespace GALVETIX.Swift.EL.Objects.ElContainers
         /// </summary>
         public event SwiftElValidationEventHandler Validated;
 
+        internal void OnValidated(ValidationInfo validationInfo)
+        {
+            Validated?.Invoke(this, new SwiftElValidationEventArgs(validationInfo));
+        }
+
         internal SwiftElPolygonalRegionsCollection MasterCollection { get; set; }
 
         private string m_name = "PolygonalRegion";

@@ -24,6 +24,11 @@ namespace GALVETIX.Swift.EL.Objects.ElContainers
         /// </summary>
         public event SwiftElValidationEventHandler Validated;
 
+        internal void OnValidated(ValidationInfo validationInfo)
+        {
+            Validated?.Invoke(this, new SwiftElValidationEventArgs(validationInfo));
+        }
+
         internal SwiftElRadialRegionsCollection MasterCollection { get; set; }
 
         private string m_name = "RadialRegion";

@@ -147,8 +147,7 @@ namespace GALVETIX.Swift.EL.Objects.CustomDataStructures.EventCollections
         {
             if (e.PropertyName == "Name")
             {
-                // The cast goes through the SwiftElRegion base type to reach OnValidated.
-                var item = (SwiftElRegion) sender;
+                var item = (SwiftElRadialRegion) sender;
                 item.OnValidated(new ValidationPropertyInfo(e.PropertyName, ValidateItemName(item.Name)));
             }
         }

@@ -107,6 +107,8 @@ namespace GALVETIX.Swift.EL.Functions.DataArrayFunctions.SwiftExFunctionsW.Strin
         /// <summary>
         /// The format string is stored as XML element text rather than as an attribute.
         /// </summary>
+        private string _data = string.Empty;
+
         [XmlText]
         public string Data
         {
