@@ -49,6 +49,11 @@ namespace GALVETIX.Swift.EL.Enums
         Dec_5Char = 22,
         Dec_6Char = 23,
         Dec_7Char = 24,
-        Dec_8Char = 25
+        Dec_8Char = 25,
+
+        // No file gives these values: None is the 0 that names no format, Dec_9Char follows Dec_8Char; Auto takes the next code after 27 (the PLC's bit format).
+        None = 0,
+        Dec_9Char = 26,
+        Auto = 28
     }
 }

@@ -9,10 +9,10 @@ namespace GALVETIX.Swift.EL.Extentions.UserDataManagement
     [XmlType(TypeName = "MemoryArray")]
     public class SwiftElGlobalMemoryArray : SwiftElGlobalVariable
     {
-        private byte m_lenth = 1;
+        private ushort m_lenth = 1;
 
         [XmlAttribute("Length")]
-        public byte Lenth
+        public ushort Lenth
         {
             get { return m_lenth; }
             set

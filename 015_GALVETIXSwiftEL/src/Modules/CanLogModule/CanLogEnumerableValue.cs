@@ -59,7 +59,7 @@ namespace GALVETIX.Swift.EL.Modules.CanLogModule
         /// records the change in the mask. The frame handler then resets the receive offset to 0 so
         /// the next value parser starts from the beginning of the frame.
         /// </summary>
-        protected override void AddParser(SwiftElHandler handler, string tag, TPackAlgorithm readAlgorithm, byte dataOffset)
+        protected override void AddParser(SwiftElHandler handler, string tag, TPackAlgorithm readAlgorithm = default(TPackAlgorithm), byte dataOffset = 0)
         {
             handler.SwiftConditions.Add(new SwiftElConditionRxDataHasStringWAutoInc
             {

@@ -41,7 +41,7 @@ namespace GALVETIX.Swift.EL.Modules.CanLogModule
             handler.SwiftFuns.Add(new SwiftElFuncValueFromRxDataStream
             {
                 Algorithm = TPackAlgorithm.Dec_8Char,
-                Variable = TGlobalVariable.UserVariable1
+                Variable = TGlobalRWVariable.UserVariable1
             });
 
             handler.SwiftFuns.Add(new SwiftElFuncArithmeticWConst
@@ -82,7 +82,7 @@ namespace GALVETIX.Swift.EL.Modules.CanLogModule
                 handler.SwiftFuns.Add(new SwiftElFuncValueFromRxDataStream
                 {
                     Algorithm = TPackAlgorithm.Dec_1Char,
-                    Variable = TGlobalVariable.UserVariable2
+                    Variable = TGlobalRWVariable.UserVariable2
                 });
 
                 handler.SwiftFuns.Add(new SwiftElFuncArithmeticWVariable

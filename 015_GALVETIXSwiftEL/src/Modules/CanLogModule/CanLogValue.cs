@@ -18,6 +18,7 @@ using GALVETIX.Swift.EL.Modules.CanLogModule.Enumes;
 using GALVETIX.Swift.EL.Objects;
 using GALVETIX.Swift.EL.Objects.ElContainers;
 using GALVETIX.Swift.EL.Objects.Validation;
+using GALVETIX.Swift.EL.Functions.Mototrbo;
 using LocalizByResourceAttribute = GALVETIX.Swift.EL.Attributes.LocalizByResourceAttribute;
 
 namespace GALVETIX.Swift.EL.Modules.CanLogModule
@@ -232,7 +233,7 @@ namespace GALVETIX.Swift.EL.Modules.CanLogModule
             handler.SwiftFuns.Add(new SwiftElFuncValueFromRxDataStream
                                   {
                                       Algorithm = readAlgorithm,
-                                      Variable = TGlobalVariable.UserVariable1
+                                      Variable = TGlobalRWVariable.UserVariable1
                                   });
         }
 
@@ -267,7 +268,7 @@ namespace GALVETIX.Swift.EL.Modules.CanLogModule
         /// swap the saved value, reset the counter, run the enabled trigger checks, then report if
         /// any check fired and set the mask bits.
         /// </summary>
-        protected virtual void AddParser(SwiftElHandler handler, string tag, TPackAlgorithm readAlgorithm, byte dataOffset)
+        protected virtual void AddParser(SwiftElHandler handler, string tag, TPackAlgorithm readAlgorithm = default(TPackAlgorithm), byte dataOffset = 0)
         {
             // This condition advances the receive offset past the tag, so the reader starts right
             // after it.
@@ -492,7 +493,7 @@ namespace GALVETIX.Swift.EL.Modules.CanLogModule
         /// Copy-free null check, so a handler removed on another thread between the check and the
         /// call could throw.
         /// </summary>
-        protected virtual void OnPropertyChanged(string propertyName)
+        protected virtual void OnPropertyChanged([System.Runtime.CompilerServices.CallerMemberName] string propertyName = null)
         {
             if (PropertyChanged != null)
             {

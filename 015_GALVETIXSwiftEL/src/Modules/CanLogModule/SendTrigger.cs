@@ -21,7 +21,11 @@ namespace GALVETIX.Swift.EL.Modules.CanLogModule
     {
         ByMainTimer = 0x01,
         ByValueChange = 0x02,
-        ByValueThreshold = 0x04
+        ByValueThreshold = 0x04,
+
+        // No file gives these values; None is 0 (no flag), the rest follow in the order the callers use them.
+        None = 0x00,
+        ByRequest = 0x08
     }
 
 }

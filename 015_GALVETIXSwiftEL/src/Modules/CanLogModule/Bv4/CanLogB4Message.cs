@@ -12,6 +12,12 @@ namespace GALVETIX.Swift.EL.Modules.CanLogModule.Bv4
     [XmlInclude(typeof(CanLogB4CommandMessage))]
     public abstract class CanLogB4Message
     {
+        /// <summary>
+        /// First byte of every message to the CAN-LOG B4 (as the set-interval and set-program
+        /// messages write it).
+        /// </summary>
+        protected const byte Header = 0xC7;
+
         private IElParent m_parent;
 
         /// <summary>

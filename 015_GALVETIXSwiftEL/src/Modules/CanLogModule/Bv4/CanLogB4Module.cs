@@ -195,7 +195,7 @@ namespace GALVETIX.Swift.EL.Modules.CanLogModule.Bv4
                     // value.
                     if (m_debug)
                     {
-                        parser.SwiftFuns.Add(StringExtension.ElFunDisplay(String.Format("{0} %x", item.Opcode), TDisplayTextRegion.TextRegionHeader, 0x05, valueReg));
+                        parser.SwiftFuns.Add(StringExtension.ElFunDisplay(String.Format("{0} %x", item.Opcode), TDisplayTextRegion.OverlayText, 0x05, valueReg));
                         parser.SwiftFuns.Add(ToneExtensions.ElFunPlay(ToneIdentifiers.CAN_Received));
                     }
                 }
@@ -239,9 +239,9 @@ namespace GALVETIX.Swift.EL.Modules.CanLogModule.Bv4
                     SwiftFuns =
                 {
                     ToneExtensions.ElFunPlay(ToneIdentifiers.ErrorTone),
-                    StringExtension.ElFunDisplayHdr("CAN LOG PROGRAM", TDisplayTextRegion.TextRegionHeader, 0x1E),
-                    StringExtension.ElFunDisplay("Current: %d", TDisplayTextRegion.TextRegion1, 0x1E, resultReg),
-                    StringExtension.ElFunDisplay("New: %d", TDisplayTextRegion.TextRegion2, 0x1E, ProgramNumberMem)
+                    StringExtension.ElFunDisplayHdr("CAN LOG PROGRAM", TDisplayTextRegion.OverlayText, 0x1E),
+                    StringExtension.ElFunDisplay("Current: %d", TDisplayTextRegion.Region1, 0x1E, resultReg),
+                    StringExtension.ElFunDisplay("New: %d", TDisplayTextRegion.Region2, 0x1E, ProgramNumberMem)
                 }
                 };
 
@@ -289,8 +289,8 @@ namespace GALVETIX.Swift.EL.Modules.CanLogModule.Bv4
                 SwiftFuns =
                 {
                     ToneExtensions.ElFunPlay(ToneIdentifiers.Intercom_Tone),
-                    StringExtension.ElFunDisplayHdr("CAN LOG", TDisplayTextRegion.TextRegionHeader, 0x1E),
-                    StringExtension.ElFunDisplay("Interval: %d", TDisplayTextRegion.TextRegion1, 0x1E, resultReg)
+                    StringExtension.ElFunDisplayHdr("CAN LOG", TDisplayTextRegion.OverlayText, 0x1E),
+                    StringExtension.ElFunDisplay("Interval: %d", TDisplayTextRegion.Region1, 0x1E, resultReg)
                 }
             };
 

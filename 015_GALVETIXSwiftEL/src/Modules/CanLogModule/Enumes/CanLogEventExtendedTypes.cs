@@ -51,6 +51,10 @@ namespace GALVETIX.Swift.EL.Modules.CanLogModule.Enumes
         /// <summary>
         /// Включение дополнительного байта параметров
         /// </summary>
-        ExtendedValue = 0x80000000
+        ExtendedValue = 0x80000000,
+
+        // No file gives these values; None is 0 (no flag), the rest follow in the order the callers use them.
+        None = 0x00000000,
+        Time = 0x00000200
     }
 }

@@ -35,7 +35,7 @@ namespace GALVETIX.Swift.EL.Modules.CanLogModule.Pv1
             handler.SwiftFuns.Add(new SwiftElFuncArithmeticWConst() { Variable = TGlobalRWVariable.UserVariable1, Action = SwiftElFuncArithmeticWConst.TArithmeticWConst.LogicalAnd, Param = m_threshold });
             handler.SwiftFuns.Add(new SwiftElExtFuncWriteArray() { Variable = CanLogP1Module.MemValuesArrayName, Value = new SwiftElParam { Variable = TGlobalVariable.UserVariable1 }, Index = VariableIndex });
         }
-        protected override void AddParser(SwiftElHandler dataHandler, SwiftElHandler handler, string tag, TPackAlgorithm readAlgorithm, byte dataOffset)
+        protected override void AddParser(SwiftElHandler dataHandler, SwiftElHandler handler, string tag, TPackAlgorithm readAlgorithm = default(TPackAlgorithm), byte dataOffset = 0)
         {
             // Matching the tag also moves the receive offset past it, so the reader starts at the
             // value.
@@ -43,7 +43,7 @@ namespace GALVETIX.Swift.EL.Modules.CanLogModule.Pv1
             AddReader(handler, readAlgorithm);
             RenewSavedValue(handler);
             // Later steps run only when the comparer handler reports a change.
-            handler.SwiftFuns.Add(new SwiftElFuncExecuteHandlerFromPool() { ContinueIf = PrerequisiteToContinue.HandlerHasExecuted, HandlerName = ComparerHandler.Name });
+            handler.SwiftFuns.Add(new SwiftElFuncExecuteHandlerFromPool() { ContinueIf = SwiftElFuncExecuteHandlerFromPool.PrerequisiteToContinue.HandlerHasExecuted, HandlerName = ComparerHandler.Name });
             SaveToMask(handler);
             Debug(handler, tag + ": %d", TGlobalVariable.UserVariable1);
 

@@ -8,6 +8,7 @@ using GALVETIX.Swift.EL.Modules.CanLogModule.Pv1.Enums;
 using GALVETIX.Swift.EL.Objects;
 using GALVETIX.Swift.EL.Objects.ElContainers;
 using GALVETIX.Swift.EL.Enums;
+using GALVETIX.Swift.EL.Enums.GlobalVariable;
 using GlobalVariable = GALVETIX.Swift.EL.Enums.GlobalVariable;
 
 namespace GALVETIX.Swift.EL.Modules.CanLogModule.Pv1

@@ -189,7 +189,7 @@ namespace GALVETIX.Swift.EL.Modules.CanLogModule.Pv1
             handler.SwiftFuns.Add(new SwiftElExtFuncWriteArray { Variable = $"CanLogValues", Value = new SwiftElParam { Variable = TGlobalVariable.UserVariable1 }, Index = VariableIndex });
         }
 
-        protected virtual void AddParser(SwiftElHandler dataHandler, SwiftElHandler handler, string tag, TPackAlgorithm readAlgorithm, byte dataOffset)
+        protected virtual void AddParser(SwiftElHandler dataHandler, SwiftElHandler handler, string tag, TPackAlgorithm readAlgorithm = default(TPackAlgorithm), byte dataOffset = 0)
         {
             #region Add handler to buffer processor
 

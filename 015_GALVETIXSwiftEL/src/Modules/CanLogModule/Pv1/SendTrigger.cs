@@ -13,6 +13,9 @@ namespace GALVETIX.Swift.EL.Modules.CanLogModule.Pv1
         /// </summary>
         ByMainTimer = 0x01,
         ByValueChange = 0x02,
-        ByValueThreshold = 0x04
+        ByValueThreshold = 0x04,
+
+        // No file gives this value; None is 0, no flag.
+        None = 0x00
     }
 }

@@ -147,7 +147,7 @@ namespace GALVETIX.Swift.EL.Objects.Modules.BatteryCharge
                 fun = new SwiftElFuncTraceUserEventWVariable
                 {
                     Control = TControl.AddToReport,
-                    Event = SwiftElFuncTraceUserEventWVariable.TEventWVariable.BatteryDischarge,
+                    Event = SwiftElFuncTraceUserEventWVariable.TEventWVariable.TBatteryDischarge,
                     Param = TGlobalVariable.UserVariable1
                 };
 

@@ -519,7 +519,7 @@ namespace GALVETIX.Swift.EL.Objects.Modules.CanLogModule
                     new SwiftElFuncValueFromRxDataStream
                     {
                         Algorithm = TPackAlgorithm.BeUInt24, 
-                        Variable = TGlobalVariable.UserVariable1
+                        Variable = TGlobalRWVariable.UserVariable1
                     },
                     new SwiftElFuncArithmeticWConst
                     {

@@ -69,7 +69,7 @@ namespace GALVETIX.Swift.EL.Objects.Modules.CanLogModule
         /// <param name="tag">Tag.</param>
         /// <param name="readAlgorithm">Read algorithm.</param>
         /// <param name="dataOffset">Data offset.</param>
-        protected override void AddParser(SwiftElHandler handler, string tag, TPackAlgorithm readAlgorithm, byte dataOffset)
+        protected override void AddParser(SwiftElHandler handler, string tag, TPackAlgorithm readAlgorithm = default(TPackAlgorithm), byte dataOffset = 0)
         {
             // The handler runs only when the received data contains the tag, and reading continues
             // right after it.

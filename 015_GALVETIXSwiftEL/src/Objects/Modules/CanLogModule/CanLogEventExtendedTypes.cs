@@ -66,5 +66,8 @@ namespace GALVETIX.Swift.EL.Objects.Modules.CanLogModule
 		/// The same top bit as in CanLogEventTypes.ExtendedValue.
 		/// </summary>
 		ExtendedValue = 0x80000000,
+
+		// No file gives this value; NA (not an extended value) is 0, no flag.
+		NA = 0x00000000
 	}
 }

@@ -39,7 +39,7 @@ namespace GALVETIX.Swift.EL.Objects.Modules.CanLogModule
                     new SwiftElFuncValueFromRxDataStream
                         {
                             Algorithm = TPackAlgorithm.Dec_8Char,
-                            Variable = TGlobalVariable.UserVariable1
+                            Variable = TGlobalRWVariable.UserVariable1
                         }
                 );
 
@@ -88,7 +88,7 @@ namespace GALVETIX.Swift.EL.Objects.Modules.CanLogModule
                         new SwiftElFuncValueFromRxDataStream
                             {
                                 Algorithm = TPackAlgorithm.Dec_1Char,
-                                Variable = TGlobalVariable.UserVariable2
+                                Variable = TGlobalRWVariable.UserVariable2
                             }
                     );
 

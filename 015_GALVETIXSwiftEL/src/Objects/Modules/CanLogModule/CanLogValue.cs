@@ -203,7 +203,7 @@ namespace GALVETIX.Swift.EL.Objects.Modules.CanLogModule
                     new SwiftElFuncValueFromRxDataStream
                         {
                             Algorithm = readAlgorithm,
-                            Variable = TGlobalVariable.UserVariable1
+                            Variable = TGlobalRWVariable.UserVariable1
                         }
                 );
         }
@@ -225,7 +225,7 @@ namespace GALVETIX.Swift.EL.Objects.Modules.CanLogModule
         /// </summary>
         /// <param name="handler">Обработчик, в котором добавлены обработчики для конвертации в необходимом формате</param>
         /// <param name="tag">Тэг</param>
-        protected virtual void AddParser(SwiftElHandler handler, string tag, TPackAlgorithm readAlgorithm, byte dataOffset)
+        protected virtual void AddParser(SwiftElHandler handler, string tag, TPackAlgorithm readAlgorithm = default(TPackAlgorithm), byte dataOffset = 0)
         {
             handler.SwiftConditions.Add(new SwiftElConditionRxDataHasStringWAutoInc() { Data = tag });
             if (dataOffset > 0)

@@ -11,5 +11,8 @@ namespace GALVETIX.Swift.EL.Objects.Modules.CanLogModule
 		ByMainTimer		= (1 << 0),
 		ByValueChange	= (1 << 1),
 		ByValueThreshold= (1 << 2),
+
+		// No file gives this value; None is 0, no flag.
+		None = 0
 	}
 }

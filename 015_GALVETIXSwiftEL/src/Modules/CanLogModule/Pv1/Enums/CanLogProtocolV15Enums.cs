@@ -175,7 +175,10 @@ namespace GALVETIX.Swift.EL.Modules.CanLogModule.Pv1.Enums
         ThreshingDrumRpm = 0x80,
         ClearanceThreshingDrum = 0x100,
 
-        ExtendedValue = 0x80000000
+        ExtendedValue = 0x80000000,
+
+        // No file gives this value; None is 0, no flag.
+        None = 0x00
     }
 
     /// <summary>
