@@ -76,6 +76,9 @@ namespace GALVETIX.Swift.EL.Enums
         Pout16 = 0x40,
 
         Pout17 = 0x80,
+
+        // No file gives this value; the switched output takes the next bit after Pout17.
+        PoutSwb = 0x100
     }
 
     /// <summary>

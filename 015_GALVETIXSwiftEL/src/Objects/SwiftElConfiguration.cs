@@ -87,6 +87,9 @@ namespace GALVETIX.Swift.EL.Objects
 
         [XmlArray(ElementName = "MultiTask")]
         public SwiftElMultiTaskHandlersCollection SwiftMultiTasks { get; private set; }
+
+        [XmlArray(ElementName = "AsyncTask")]
+        public SwiftElTimersEventHandlersCollection SwiftAsyncTaskHandlers { get; private set; }
 		#endregion // Properties
 
 
@@ -111,6 +114,7 @@ namespace GALVETIX.Swift.EL.Objects
             SwiftBconHandlers = new SwiftBconHandlersCollection(this);
             RadioStatusBrdcstHandlers = new RadioStatusBrdcstHandlersCollection(this);
             SwiftMultiTasks = new SwiftElMultiTaskHandlersCollection(this);
+            SwiftAsyncTaskHandlers = new SwiftElTimersEventHandlersCollection(this);
 
             // Must run after all collections are assigned, because the enumerator reads them
             // through reflection.

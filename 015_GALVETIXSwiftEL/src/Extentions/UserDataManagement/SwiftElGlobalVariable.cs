@@ -1,7 +1,10 @@
+using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
 using GALVETIX.Swift.EL.Conditions.LogicalConditions;
 using GALVETIX.Swift.EL.Enums.GlobalVariable;
 using GALVETIX.Swift.EL.Objects;
+using GALVETIX.Swift.EL.Objects.ElContainers;
 using System.Runtime.CompilerServices;
 using System.Xml.Serialization;
 using GALVETIX.Swift.EL.Enums;
@@ -12,28 +15,30 @@ namespace GALVETIX.Swift.EL.Extentions.UserDataManagement
 {
     /// <summary>
     /// A named user variable in the device's global memory. The collection packs the variables
-    /// one after another and sets each Address.
+    /// one after another and sets each Address. It is a container by its name, so a module can
+    /// gather variables among its other containers before adding them.
     /// </summary>
     [XmlType(TypeName = "Variable")]
     [XmlInclude(typeof(SwiftElGlobalMemoryArray))]
-    public class SwiftElGlobalVariable : INotifyPropertyChanged, ISwiftElValidable
+    public class SwiftElGlobalVariable : SwiftElContainer, INotifyPropertyChanged
     {
-        private string m_name = string.Empty;
         private TPackAlgorithm m_variableType = TPackAlgorithm.BeUInt32;
 
         public event PropertyChangedEventHandler PropertyChanged;
 
-        public event SwiftElValidationEventHandler Validated;
-
-        [XmlAttribute]
-        public string Name
+        public SwiftElGlobalVariable()
         {
-            get { return m_name; }
-            set
-            {
-                m_name = value;
-                OnPropertyChanged();
-            }
+            Name = string.Empty;
+        }
+
+        /// <summary>
+        /// A rename is passed on as a property change, which the collection watches.
+        /// </summary>
+        protected internal override void OnSwiftElContainerChanged(SwiftElContainerChangedEventArgs e)
+        {
+            base.OnSwiftElContainerChanged(e);
+            if (e.PropertyName == "Name")
+                OnPropertyChanged("Name");
         }
 
         [XmlAttribute("Type")]
@@ -88,17 +93,20 @@ namespace GALVETIX.Swift.EL.Extentions.UserDataManagement
             }
         }
 
-        public virtual ValidationObjectInfo Validate()
+        /// <summary>
+        /// Bytes the global variables among the containers take.
+        /// </summary>
+        public static int GetUsedMemorySize(IEnumerable<SwiftElContainer> containers)
+        {
+            return containers.OfType<SwiftElGlobalVariable>().Sum(v => v.GetValueSize());
+        }
+
+        public override ValidationObjectInfo Validate()
         {
             var result = new ValidationObjectInfo(this, ValidationResults.NotValidated);
             result.NestedValidation(new ValidationPropertyInfo("Name", Name.ValidateNameId()));
             result.NestedValidation(VariableType.ValidateEnum("VariableType"));
             return result;
-        }
-
-        protected internal virtual void OnValidated(ValidationInfo validationInfo)
-        {
-            Validated?.Invoke(this, new SwiftElValidationEventArgs(validationInfo));
         }
 
         protected virtual void OnPropertyChanged([CallerMemberName] string propertyName = null)

@@ -94,7 +94,7 @@ namespace GALVETIX.Swift.EL.Objects.Decorator
                 if (value != cond)
                 {
                     cond = value;
-                    if (cond == EnumRegionCondition.Enter)
+                    if (cond == EnumRegionCondition.Input)
                     {
                         conditEl = new SwiftElConditionEnteringRegions();
                         conditRegionStop = new SwiftElConditionLeavingRegions();

@@ -216,7 +216,7 @@ namespace GALVETIX.Swift.EL.Objects.Decorator
 		{
 			var result = base.Create(_config, actions, conditions);
 
-			if (result == ErrorStatus.NoErrors)
+			if (result == ErrorStatus.None)
 			{
 				// The base Create runs a second time after it succeeded, so any side effects it
 				// has happen twice.

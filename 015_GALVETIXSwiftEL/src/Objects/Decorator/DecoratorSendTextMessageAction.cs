@@ -17,8 +17,8 @@ namespace GALVETIX.Swift.EL.Objects.Decorator
         {
             sendText = new SwiftElFuncSendTms();
             sendText.Text = "Sample text";
-            sendText.RadioID = 1;
-            sendText.CAI = 12;
+            sendText.RadioId = 1;
+            sendText.Cai = 12;
         }
         #region Properties
 
@@ -48,19 +48,19 @@ namespace GALVETIX.Swift.EL.Objects.Decorator
         {
             get
             {
-               // The mode is derived from CAI on every read: 0xE1 means Silent and any other value
-               // means Beep. The read also updates the cached field that the setter compares
+               // The mode is derived from CAI on every read: 0xE1 (a group CAI) means RadioGroup and
+               // any other value means Radios. The read also updates the cached field that the setter compares
                // against.
-               return cond = sendText.CAI == 0xE1 ? Enums.EnumSendTextCondition.Silent : Enums.EnumSendTextCondition.Beep;
+               return cond = sendText.Cai == 0xE1 ? Enums.EnumSendTextCondition.RadioGroup : Enums.EnumSendTextCondition.Radios;
             }
             set
             {
                 if (value != cond)
                 {
                     cond = value;
-                    // Beep writes 0x0C, which equals the default CAI of 12, and Silent writes
-                    // 0xE1.
-                    sendText.CAI = value == Enums.EnumSendTextCondition.Beep ? (byte)0x0C : (byte)0xE1;
+                    // Radios writes 0x0C, which equals the default CAI of 12, and RadioGroup
+                    // writes 0xE1.
+                    sendText.Cai = value == Enums.EnumSendTextCondition.Radios ? (byte)0x0C : (byte)0xE1;
                     this.OnPropertyChanged("SendText");
                 }
             }
@@ -72,14 +72,14 @@ namespace GALVETIX.Swift.EL.Objects.Decorator
             get
             {
                 // RadioID is unsigned; values above int.MaxValue read back as negative numbers.
-                return (int)sendText.RadioID;
+                return (int)sendText.RadioId;
             }
             set
             {
-                if (value != (int)sendText.RadioID)
+                if (value != (int)sendText.RadioId)
                 {
                     // A negative value wraps to a large unsigned ID.
-                    sendText.RadioID = (uint)value;
+                    sendText.RadioId = (uint)value;
                     this.OnPropertyChanged("Number");
                 }
             }

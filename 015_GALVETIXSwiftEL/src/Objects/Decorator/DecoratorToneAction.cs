@@ -26,8 +26,8 @@ namespace GALVETIX.Swift.EL.Objects.Decorator
         public DecoratorToneAction()
         {
             sendTone = new SwiftElFuncSendTone();
-            sendTone.ToneControl = SwiftElFuncSendTone.TToneControl.Start;
-            sendTone.Tone = SwiftElFuncSendTone.TToneIdentifier.RepeatingRingStyleTone1;
+            sendTone.ToneControl = EL.Enums.ToneControls.Start;
+            sendTone.Tone = EL.Enums.ToneIdentifiers.RepeatingRingStyleTone1;
             toneVolumeOffset = new SwiftElFuncSetToneVolumeOffset();
 
             // The tone is preceded by the volume offset in both arrays; only the multi-task array
@@ -187,7 +187,7 @@ namespace GALVETIX.Swift.EL.Objects.Decorator
         public override SwiftElFunction[] GetObjectStop()
         {
           swiftElFunctionStop = new SwiftElFunction[] { new SwiftElFuncSendTone() { Tone = sendTone.Tone,
-                ToneControl = SwiftElFuncSendTone.TToneControl.Stop } };
+                ToneControl = EL.Enums.ToneControls.Stop } };
                return swiftElFunctionStop; 
         }
 

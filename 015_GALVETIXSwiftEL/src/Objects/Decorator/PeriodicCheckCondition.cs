@@ -166,7 +166,7 @@ namespace GALVETIX.Swift.EL.Objects.Decorator
 		{
 			var result = base.Create(_config, actions, conditions);
 
-			if (result == ErrorStatus.NoErrors)
+			if (result == ErrorStatus.None)
 			{
 				base.Create(_config, actions, conditions);
 

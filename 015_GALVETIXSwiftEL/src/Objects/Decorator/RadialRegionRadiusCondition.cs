@@ -82,7 +82,7 @@ namespace GALVETIX.Swift.EL.Objects.Decorator
 
             // Only the chosen condition gets the region. Any other value than Enter falls through
             // to the leave condition, which keeps whatever region it was given before.
-            if (Condition == EnumRegionCondition.Enter)
+            if (Condition == EnumRegionCondition.Input)
             {
                 puiCond.RadialRegion = RadialRegion;
             }
@@ -91,7 +91,7 @@ namespace GALVETIX.Swift.EL.Objects.Decorator
                 outregion.RadialRegion = RadialRegion;
             }
 
-            conditions[0] = (Condition == EnumRegionCondition.Enter) ? puiCond : (Conditions.SwiftElCondition)outregion;
+            conditions[0] = (Condition == EnumRegionCondition.Input) ? puiCond : (Conditions.SwiftElCondition)outregion;
             return conditions;
          }
 

@@ -85,7 +85,7 @@ namespace GALVETIX.Swift.EL.Objects.Decorator
 
                 foreach (string reg in Regions)
                 {
-                    if (Condition == EnumRegionCondition.Enter)
+                    if (Condition == EnumRegionCondition.Input)
                     {
                         puiCond.Regions.Add(reg);
                     }
@@ -96,7 +96,7 @@ namespace GALVETIX.Swift.EL.Objects.Decorator
                 }
 
                 // Any Condition other than Enter returns the leave condition.
-                conditions[0] = (Condition == EnumRegionCondition.Enter) ? (Conditions.SwiftElCondition)puiCond : (Conditions.SwiftElCondition)outregion;
+                conditions[0] = (Condition == EnumRegionCondition.Input) ? (Conditions.SwiftElCondition)puiCond : (Conditions.SwiftElCondition)outregion;
                 return conditions;
  
            }

@@ -72,7 +72,7 @@ namespace GALVETIX.Swift.EL.Objects.Decorator.Actions
     public DecoratorSendEmergancyRALNENEX()
     {
       emergency = new SwiftElFuncTraceEvent();
-      emergency.Event = SwiftElFuncTraceEvent.TEvent.CrashDetected;
+      emergency.Event = EL.Enums.SwiftEvents.TEvent.CrashDetected;
       emergency.Control = TControl.AddToReportAndImmediatelyTransmit;
       // GetObject hands out this one array, so later changes to Event reach the same function
       // instance.

@@ -195,8 +195,8 @@ namespace GALVETIX.Swift.EL.Objects.Decorator.Events
                 };
                 // First() throws if "2" is missing, since only "RssiTout" was checked; in this
                 // branch both are expected to exist from the first call.
-                config.SwiftHandlersPool.Where(x => (((SwiftElHandler)x).Name.Equals("RssiTout"))).First().SwiftFuns.Add(Execute);
-                config.SwiftHandlersPool.Where(x => (((SwiftElHandler)x).Name.Equals("2"))).First().SwiftFuns.Add(Execute);
+                ((SwiftElHandler)config.SwiftHandlersPool.Where(x => (((SwiftElHandler)x).Name.Equals("RssiTout"))).First()).SwiftFuns.Add(Execute);
+                ((SwiftElHandler)config.SwiftHandlersPool.Where(x => (((SwiftElHandler)x).Name.Equals("2"))).First()).SwiftFuns.Add(Execute);
                 config.SwiftHandlersPool.Add(setMultyTsk);
             }
             //добавление задачи синхрониз над пдключением,  начал измерений и Rssi

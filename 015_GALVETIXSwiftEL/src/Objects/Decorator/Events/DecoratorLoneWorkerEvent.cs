@@ -158,7 +158,7 @@ namespace GALVETIX.Swift.EL.Objects.Decorator.Events
             // so no other handler may be added between the two steps.
             foreach (var t in startConds)
             {
-                config.SwiftRegionHandlers.Last().SwiftConditions.Add(t);
+                ((SwiftElHandler)config.SwiftRegionHandlers.Last()).SwiftConditions.Add(t);
             }
 
             // Stops the task on the stop conditions, but only while it is still below Step2.
@@ -169,7 +169,7 @@ namespace GALVETIX.Swift.EL.Objects.Decorator.Events
             });
             foreach (var t in stopConditions)
             {
-                config.SwiftRegionHandlers.Last().SwiftConditions.Add(t);
+                ((SwiftElHandler)config.SwiftRegionHandlers.Last()).SwiftConditions.Add(t);
             }
 
             // The multitask itself is created only after its handlers have been registered, in
@@ -272,7 +272,7 @@ namespace GALVETIX.Swift.EL.Objects.Decorator.Events
                         {
                             RegionCondition one = t as RegionCondition;
 
-                            if (one.Condition == EnumRegionCondition.In)
+                            if (one.Condition == EnumRegionCondition.Input)
                             {
                                 SwiftElConditionInRegions inregion = new SwiftElConditionInRegions();
                                 SwiftElConditionOutRegions outregion = new SwiftElConditionOutRegions();
@@ -306,7 +306,7 @@ namespace GALVETIX.Swift.EL.Objects.Decorator.Events
                         {
                             RadialRegionRadiusCondition radius = t as RadialRegionRadiusCondition;
 
-                            if (radius.Condition == EnumRadialRegionCondition.In)
+                            if (radius.Condition == EnumRegionCondition.Input)
                             {
                                 Conditions.SwiftRegionsConditionsGVar.SwiftElConditionInRadius inradius = new Conditions.SwiftRegionsConditionsGVar.SwiftElConditionInRadius();
                                 Conditions.SwiftRegionsConditionsGVar.SwiftElConditionOutRadius outradius = new Conditions.SwiftRegionsConditionsGVar.SwiftElConditionOutRadius();

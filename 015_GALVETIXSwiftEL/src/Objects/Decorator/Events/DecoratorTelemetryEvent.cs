@@ -93,7 +93,7 @@ namespace GALVETIX.Swift.EL.Objects.Decorator.Events
         /// <summary>
         /// Функция отправляет пакет
         /// </summary>
-        SwiftElFuncTraceEvent traceEvent = new SwiftElFuncTraceEvent { Event = SwiftElFuncTraceEvent.TEvent.InputPin };
+        SwiftElFuncTraceEvent traceEvent = new SwiftElFuncTraceEvent { Event = EL.Enums.SwiftEvents.TEvent.InputPin };
 
 
         #endregion

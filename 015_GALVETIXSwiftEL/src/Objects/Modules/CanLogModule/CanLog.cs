@@ -18,6 +18,7 @@ using GALVETIX.Swift.EL.Objects.Modules.CanLogModule.Attributes;
 using GALVETIX.Swift.EL.Objects.ElContainers;
 using GALVETIX.Swift.EL.Objects.Validation;
 using System.Xml.Serialization;
+using GALVETIX.Swift.EL.Functions.PackDataFunctions.PackDataUdVarFunctions;
 
 // ReSharper disable InconsistentNaming
 
@@ -197,7 +198,7 @@ namespace GALVETIX.Swift.EL.Objects.Modules.CanLogModule
             if ((e.NewItems == null) || (e.NewItems.Count <= 0)) return;
             foreach (var x in e.NewItems)
             {
-                var d = x as IElChild;
+                var d = x as SwiftElConfigurationObject;
                 if (d != null)
                 {
                     d.SetParent(this);
@@ -234,7 +235,7 @@ namespace GALVETIX.Swift.EL.Objects.Modules.CanLogModule
             }
             // Extended values are left out of the change mask built below, so only ordinary event
             // types are flipped by it.
-            var ordinaryLogVals = UsedValues.Where(v => v.CanLogEventType != Enumes.CanLogEventTypes.ExtendedValue);
+            var ordinaryLogVals = UsedValues.Where(v => v.CanLogEventType != CanLogEventTypes.ExtendedValue);
             // The two trigger masks are 4-byte big-endian globals; they take up device memory that
             // is counted in the 256-byte check below.
             foreach (var monitString in MaskVariables)
@@ -341,7 +342,7 @@ namespace GALVETIX.Swift.EL.Objects.Modules.CanLogModule
             };
             if(Debug)
             {
-                DataRcvHandler.SwiftFuns.Add(new SwiftElFuncTraceEvent{Control = TControl.SaveToMemory, Event = SwiftElFuncTraceEvent.TEvent.VarLenDebugData});
+                DataRcvHandler.SwiftFuns.Add(new SwiftElFuncTraceEvent{Control = TControl.SaveToMemory, Event = EL.Enums.SwiftEvents.TEvent.VarLenDebugData});
             }
             // One 4-byte slot per used value; each value's VariableIndex addresses its slot here.
             Memory.Add(new SwiftElGlobalMemoryArray { Name = c_memValuesArrayName, VariableType = TPackAlgorithm.BeUInt32, Lenth = (ushort)UsedValues.Count });
@@ -363,7 +364,7 @@ namespace GALVETIX.Swift.EL.Objects.Modules.CanLogModule
             // Loads the first trigger mask into UserVariable1; processing continues only if it is
             // non-zero, so a packet that changed nothing sends no report.
             DataRcvHandler.SwiftFuns.Add(new SwiftElExtFuncGetVariable{Register = TGlobalRWVariable.UserVariable1, Variable = MaskVariables[0]});
-            DataRcvHandler.SwiftFuns.Add(new SwiftElFuncExecuteHandlerFromPool{ContinueIf = SwiftElFuncExecuteHandlerFromPool.PrerequisiteToContinue.HandlerHasExecuted, HandlerName = GreaterZeroHandler.InternalName});
+            DataRcvHandler.SwiftFuns.Add(new SwiftElFuncExecuteHandlerFromPool{ContinueIf = SwiftElFuncExecuteHandlerFromPool.PrerequisiteToContinue.HandlerHasExecuted, HandlerName = GreaterZeroHandler.Name});
             // OR of all ordinary event types, e.g. types 0x1 and 0x4 give 0x5.
             uint changeMask = 0;
             foreach (var item in ordinaryLogVals)
@@ -421,8 +422,8 @@ namespace GALVETIX.Swift.EL.Objects.Modules.CanLogModule
                 },
                 SwiftFuns =
                 {
-                    new SwiftElFuncExecuteHandlerFromPool{HandlerName = m_skipEmptyHandler.InternalName},
-                    new SwiftElFuncExecuteHandlerFromPool{HandlerName = packByMaskHandler.InternalName},
+                    new SwiftElFuncExecuteHandlerFromPool{HandlerName = m_skipEmptyHandler.Name},
+                    new SwiftElFuncExecuteHandlerFromPool{HandlerName = packByMaskHandler.Name},
                     new SwiftElFuncArithmeticWConst {Variable = TGlobalRWVariable.UserVariable1, Action = SwiftElFuncArithmeticWConst.TArithmeticWConst.Div, Param = 2},
                     new SwiftElFuncArithmeticWConst {Variable = TGlobalRWVariable.UserVariable4, Action = SwiftElFuncArithmeticWConst.TArithmeticWConst.Div, Param = 2},
                 }
@@ -430,10 +431,10 @@ namespace GALVETIX.Swift.EL.Objects.Modules.CanLogModule
             HandlersPool.Add(packReportHandler);
             #endregion packReportHandler
             // Loops packReportHandler until its condition fails, i.e. the mask reaches zero.
-            DataRcvHandler.SwiftFuns.Add(new SwiftElFuncExecuteHandlerFromPool{ContinueIf = SwiftElFuncExecuteHandlerFromPool.PrerequisiteToContinue.WhileHandlerHasExecuted, HandlerName = packReportHandler.InternalName});
+            DataRcvHandler.SwiftFuns.Add(new SwiftElFuncExecuteHandlerFromPool{ContinueIf = SwiftElFuncExecuteHandlerFromPool.PrerequisiteToContinue.WhileHandlerHasExecuted, HandlerName = packReportHandler.Name});
             // Trims the buffer to the bytes actually written, as tracked by UserDataBufOffset.
             DataRcvHandler.SwiftFuns.Add(new SwiftElFuncResizeDataBuf { NewDataLenght = new SwiftElParam { Variable = TGlobalVariable.UserDataBufOffset } });
-            DataRcvHandler.SwiftFuns.Add(new SwiftElFuncTraceEvent{Control = m_reportTransmitControl, Event = SwiftElFuncTraceEvent.TEvent.VarLenDebugData});
+            DataRcvHandler.SwiftFuns.Add(new SwiftElFuncTraceEvent{Control = m_reportTransmitControl, Event = EL.Enums.SwiftEvents.TEvent.VarLenDebugData});
             // Both masks are cleared after sending, so the next packet reports only new changes.
             DataRcvHandler.SwiftFuns.Add(new SwiftElExtFuncSetVariable { Value = new SwiftElParam { ParamValue = 0 }, Variable = MaskVariables[0] });
             DataRcvHandler.SwiftFuns.Add(new SwiftElExtFuncSetVariable { Value = new SwiftElParam { ParamValue = 0 }, Variable = MaskVariables[1] });
@@ -448,7 +449,7 @@ namespace GALVETIX.Swift.EL.Objects.Modules.CanLogModule
             }
             foreach (var item in Memory)
             {
-                config.GlobalVariables.Add(item);
+                config.GlobalVariables.Add((SwiftElGlobalVariable)item);
             }
             if (isAnyTimer)
             {
@@ -459,7 +460,7 @@ namespace GALVETIX.Swift.EL.Objects.Modules.CanLogModule
                     {
                         ContinueIf =
                             SwiftElFuncExecuteHandlerFromPool.PrerequisiteToContinue.Any,
-                        HandlerName = restartTimerHandler.InternalName
+                        HandlerName = restartTimerHandler.Name
                     });
                 config.SwiftStartHandlers.Add(startHandler);
                 config.SwiftHandlersPool.Add(TmerCheckHandler);

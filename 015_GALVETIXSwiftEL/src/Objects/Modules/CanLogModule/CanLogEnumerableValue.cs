@@ -80,14 +80,14 @@ namespace GALVETIX.Swift.EL.Objects.Modules.CanLogModule
             // The mask is only updated when the comparer handler executes, i.e. a change was
             // detected.
             handler.SwiftFuns.Add(new SwiftElFuncExecuteHandlerFromPool
-                {ContinueIf = SwiftElFuncExecuteHandlerFromPool.PrerequisiteToContinue.HandlerHasExecuted, HandlerName = CompererHandler.InternalName});
+                {ContinueIf = SwiftElFuncExecuteHandlerFromPool.PrerequisiteToContinue.HandlerHasExecuted, HandlerName = CompererHandler.Name});
             SaveToMask(handler);
             Debug(handler, tag + ": %d", TGlobalVariable.UserVariable1);
 
             // Each value's handler is called from the receive handler, then the read offset is
             // reset to 0 so the next value's tag search starts at the beginning of the packet.
             Owner.DataRcvHandler.SwiftFuns.Add(new SwiftElFuncExecuteHandlerFromPool
-                { HandlerName = handler.InternalName });
+                { HandlerName = handler.Name });
             Owner.DataRcvHandler.SwiftFuns.Add(new SwiftElFuncSetRxDataOffset { BufOffset = 0 });
         }
     }

@@ -17,6 +17,7 @@ namespace GALVETIX.Swift.EL.Objects.Modules.CanLogModule
     using GALVETIX.Swift.EL.Objects.Modules.CanLogModule.Attributes;
     using GALVETIX.Swift.EL.Objects.Modules.CanLogModule.CanLogValues;
     using GALVETIX.Swift.EL.Objects.Modules.CanLogModule.Enumes;
+    using GALVETIX.Swift.EL.Functions.Mototrbo;
 
     [System.Xml.Serialization.XmlInclude(typeof(CrashControlCanLogValue))]
     [System.Xml.Serialization.XmlInclude(typeof(FuelExpenceCanLogValue))]
@@ -254,7 +255,7 @@ namespace GALVETIX.Swift.EL.Objects.Modules.CanLogModule
                 // The threshold handler is shared per event type in the owner's pool, so it is
                 // built once; a second value of the same event type reuses the first one's
                 // condition and threshold rather than its own.
-                if (!Owner.HandlersPool.Any(x => x.InternalName.SequenceEqual(handlerName)))
+                if (!Owner.HandlersPool.Any(x => x.Name.SequenceEqual(handlerName)))
                 {
                     SwiftElHandler hThreshold = new SwiftElHandler
                         {
@@ -297,7 +298,7 @@ namespace GALVETIX.Swift.EL.Objects.Modules.CanLogModule
                         new SwiftElFuncExecuteHandlerFromPool
                             {
                                 ContinueIf = SwiftElFuncExecuteHandlerFromPool.PrerequisiteToContinue.Any,
-                                HandlerName = Owner.TmerCheckHandler.InternalName
+                                HandlerName = Owner.TmerCheckHandler.Name
                             }
                     );
             }
@@ -308,7 +309,7 @@ namespace GALVETIX.Swift.EL.Objects.Modules.CanLogModule
                         new SwiftElFuncExecuteHandlerFromPool
                             {
                                 ContinueIf = SwiftElFuncExecuteHandlerFromPool.PrerequisiteToContinue.Any,
-                                HandlerName = CompererHandler.InternalName
+                                HandlerName = CompererHandler.Name
                             }
                     );
             }
@@ -320,7 +321,7 @@ namespace GALVETIX.Swift.EL.Objects.Modules.CanLogModule
                     new SwiftElFuncExecuteHandlerFromPool
                         {
                             ContinueIf = SwiftElFuncExecuteHandlerFromPool.PrerequisiteToContinue.HandlerHasExecuted,
-                            HandlerName = CheckValueHandler.InternalName
+                            HandlerName = CheckValueHandler.Name
                         }
                 );
 
@@ -332,7 +333,7 @@ namespace GALVETIX.Swift.EL.Objects.Modules.CanLogModule
             // The owner's data-receive handler runs this value's handler and then resets the
             // receive buffer offset to 0, so each parser searches the buffer from its start
             // regardless of how far the previous tag moved the offset.
-            Owner.DataRcvHandler.SwiftFuns.Add(new SwiftElFuncExecuteHandlerFromPool() { HandlerName = handler.InternalName});
+            Owner.DataRcvHandler.SwiftFuns.Add(new SwiftElFuncExecuteHandlerFromPool() { HandlerName = handler.Name});
             Owner.DataRcvHandler.SwiftFuns.Add(new SwiftElFuncSetRxDataOffset() { BufOffset = 0 });
         }
 
