@@ -84,6 +84,12 @@ namespace GALVETIX.Swift.EL.Objects
 
         [XmlArray(ElementName = "RadioStatusBrdcst")]
         public RadioStatusBrdcstHandlersCollection RadioStatusBrdcstHandlers { get; private set; }
+
+        [XmlArray(ElementName = "MultiTask")]
+        public SwiftElMultiTaskHandlersCollection SwiftMultiTasks { get; private set; }
+
+        [XmlArray(ElementName = "AsyncTask")]
+        public SwiftElTimersEventHandlersCollection SwiftAsyncTaskHandlers { get; private set; }
 		#endregion // Properties
 
 
@@ -94,7 +100,7 @@ namespace GALVETIX.Swift.EL.Objects
             GlobalVariables = new SwiftElGlobalVariablesCollection();
             RadialRegions = new SwiftElRadialRegionsCollection();
             PolygonalRegions = new SwiftElPolygonalRegionsCollection();
-            Regions = new SwiftElRegionsCollection(RadialRegions, PolygonalRegions );
+            Regions = new SwiftElRegionsCollection(this);
             SwiftHandlersPool = new SwiftElHandlersPoolCollection(this);
             SwiftStartHandlers = new SwiftElStartEventHandlersCollection(this);
             SwiftRegionHandlers = new SwiftElRegionEventHandlersCollection(this);
@@ -107,6 +113,8 @@ namespace GALVETIX.Swift.EL.Objects
             SwiftElReceivedEventMsgHandlers = new SwiftElReceivedEventMsgHandlersCollection(this);
             SwiftBconHandlers = new SwiftBconHandlersCollection(this);
             RadioStatusBrdcstHandlers = new RadioStatusBrdcstHandlersCollection(this);
+            SwiftMultiTasks = new SwiftElMultiTaskHandlersCollection(this);
+            SwiftAsyncTaskHandlers = new SwiftElTimersEventHandlersCollection(this);
 
             // Must run after all collections are assigned, because the enumerator reads them
             // through reflection.

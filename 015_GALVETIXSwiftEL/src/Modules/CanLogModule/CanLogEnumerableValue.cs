@@ -8,6 +8,7 @@ using GALVETIX.Swift.EL.Functions.ArithmeticFunctions;
 using GALVETIX.Swift.EL.Modules.CanLogModule.Attributes;
 using GALVETIX.Swift.EL.Objects;
 using GALVETIX.Swift.EL.Objects.ElContainers;
+using GlobalVariable = GALVETIX.Swift.EL.Enums.GlobalVariable;
 
 namespace GALVETIX.Swift.EL.Modules.CanLogModule
 {
@@ -58,7 +59,7 @@ namespace GALVETIX.Swift.EL.Modules.CanLogModule
         /// records the change in the mask. The frame handler then resets the receive offset to 0 so
         /// the next value parser starts from the beginning of the frame.
         /// </summary>
-        protected override void AddParser(SwiftElHandler handler, string tag, TPackAlgorithm readAlgorithm, byte dataOffset)
+        protected override void AddParser(SwiftElHandler handler, string tag, TPackAlgorithm readAlgorithm = default(TPackAlgorithm), byte dataOffset = 0)
         {
             handler.SwiftConditions.Add(new SwiftElConditionRxDataHasStringWAutoInc
             {

@@ -5,7 +5,6 @@ using GALVETIX.Swift.EL.Enums;
 using GALVETIX.Swift.EL.Enums.GlobalVariable;
 using GALVETIX.Swift.EL.Extentions.UserDataManagement;
 using GALVETIX.Swift.EL.Functions;
-using GALVETIX.Swift.EL.Functions.Internal;
 using GALVETIX.Swift.EL.Functions.Mototrbo;
 using GALVETIX.Swift.EL.Objects;
 using GALVETIX.Swift.EL.Objects.ElContainers;
@@ -13,6 +12,7 @@ using GALVETIX.Swift.EL.Objects.Exceptions.RenderExceptions;
 using GALVETIX.Swift.EL.Objects.Validation;
 using System;
 using System.Xml.Serialization;
+using HandlerContainer = GALVETIX.Swift.EL.Objects.ElContainers.SwiftElHandler;
 
 namespace GALVETIX.Swift.EL.Modules.Ergonomic
 {

@@ -6,7 +6,6 @@ using GALVETIX.Swift.EL.Functions;
 using GALVETIX.Swift.EL.Modules.Functions;
 using GALVETIX.Swift.EL.Objects;
 using GALVETIX.Swift.EL.Objects.Validation;
-using GALVETIX.Swift.EL.Variables;
 
 namespace GALVETIX.Swift.EL.Modules.Ergonomic
 {
@@ -16,7 +15,7 @@ namespace GALVETIX.Swift.EL.Modules.Ergonomic
     /// </summary>
     [ElGroup(ElGroup.CpsWrappers, ElGroup.CpsWrappersActions)]
     [XmlType(TypeName = "LockPui")]
-    public class SwiftElExtFuncLockPui : SwiftElModuleFunction
+    public class SwiftElExtFuncLockPui : Functions.SwiftElModuleFunction
     {
         private bool m_isActive;
         /// <summary>

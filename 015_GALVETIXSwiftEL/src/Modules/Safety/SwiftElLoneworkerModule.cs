@@ -4,9 +4,9 @@ using GALVETIX.Swift.EL.Conditions;
 using GALVETIX.Swift.EL.Enums;
 using GALVETIX.Swift.EL.Functions;
 using GALVETIX.Swift.EL.Functions.TreceEventFunctions;
-using GALVETIX.Swift.EL.Modules.TimeLine;
 using GALVETIX.Swift.EL.Objects;
 using GALVETIX.Swift.EL.Objects.ElContainers;
+using SwiftEvents = GALVETIX.Swift.EL.Enums.SwiftEvents;
 
 namespace GALVETIX.Swift.EL.Modules.Safety
 {
@@ -37,7 +37,7 @@ namespace GALVETIX.Swift.EL.Modules.Safety
             {
                 if (m_guardInterval != value)
                 {
-                    m_guardInterval = SwiftElActionStepModule.NormalizeTimeValue(value);
+                    m_guardInterval = SwiftElTimeStepMoule.NormalizeTimeValue(value);
                     OnPropertyChanged("GuardInterval");
                 }
             }
@@ -71,7 +71,7 @@ namespace GALVETIX.Swift.EL.Modules.Safety
 
                 IncludeConditions(cfg, preStepHandler);
 
-                Action.TimeSteps.Insert(0, new SwiftElActionStepModule(1, preStepHandler));
+                Action.TimeSteps.Insert(0, new SwiftElTimeStepMoule(1, preStepHandler));
             }
 
             Action.IncludeInternal(cfg);

@@ -2,7 +2,6 @@ using System;
 using GALVETIX.Swift.EL.Conditions.LogicalConditions;
 using GALVETIX.Swift.EL.Enums.GlobalVariable;
 using GALVETIX.Swift.EL.Functions.TreceEventFunctions;
-using GALVETIX.Swift.EL.Modules.TimeLine;
 using GALVETIX.Swift.EL.Objects;
 using GALVETIX.Swift.EL.Objects.ElContainers;
 using GALVETIX.Swift.EL.Objects.Exceptions;
@@ -71,7 +70,7 @@ namespace GALVETIX.Swift.EL.Modules.Safety
                 if (m_guardInterval == value) return;
                 // The equality check compares the raw value, but the stored value is normalized,
                 // so a set that normalizes to the current value still raises PropertyChanged.
-                m_guardInterval = SwiftElActionStepModule.NormalizeTimeValue(value);
+                m_guardInterval = SwiftElTimeStepMoule.NormalizeTimeValue(value);
                 OnPropertyChanged();
             }
         }

@@ -1,9 +1,9 @@
 using GALVETIX.Swift.EL.Functions;
 using GALVETIX.Swift.EL.Objects;
 using GALVETIX.Swift.EL.Objects.ElContainers;
-using GALVETIX.Swift.EL.Settings;
 using System.Linq;
 using System.Xml.Serialization;
+using GALVETIX.Swift.EL.Settings;
 
 namespace GALVETIX.Swift.EL.Modules.Transport
 {

@@ -3,9 +3,8 @@ using GALVETIX.Swift.EL.Functions;
 using GALVETIX.Swift.EL.Functions.SetMultiTaskFunctions;
 using GALVETIX.Swift.EL.Objects.Decorator.Actions;
 using GALVETIX.Swift.EL.Objects.Decorator.Helpers;
-using GALVETIX.Swift.EL.Objects.Interfaces;
 using GALVETIX.Swift.EL.Objects.Validation;
-using GALVETIX.Swift.SwiftMddRead;
+using GALVETIX.Swift.EL.Functions.Mototrbo;
 
 namespace GALVETIX.Swift.EL.Objects.Decorator
 {
@@ -27,8 +26,8 @@ namespace GALVETIX.Swift.EL.Objects.Decorator
         public DecoratorToneAction()
         {
             sendTone = new SwiftElFuncSendTone();
-            sendTone.ToneControl = SwiftElFuncSendTone.TToneControl.Start;
-            sendTone.Tone = SwiftElFuncSendTone.TToneIdentifier.RepeatingRingStyleTone1;
+            sendTone.ToneControl = EL.Enums.ToneControls.Start;
+            sendTone.Tone = EL.Enums.ToneIdentifiers.RepeatingRingStyleTone1;
             toneVolumeOffset = new SwiftElFuncSetToneVolumeOffset();
 
             // The tone is preceded by the volume offset in both arrays; only the multi-task array
@@ -188,7 +187,7 @@ namespace GALVETIX.Swift.EL.Objects.Decorator
         public override SwiftElFunction[] GetObjectStop()
         {
           swiftElFunctionStop = new SwiftElFunction[] { new SwiftElFuncSendTone() { Tone = sendTone.Tone,
-                ToneControl = SwiftElFuncSendTone.TToneControl.Stop } };
+                ToneControl = EL.Enums.ToneControls.Stop } };
                return swiftElFunctionStop; 
         }
 

@@ -3,7 +3,6 @@ using System.Collections.ObjectModel;
 using System.Collections.Specialized;
 using System.Linq;
 using System.Xml.Serialization;
-using GALVETIX.Swift.EL.IO;
 using GALVETIX.Swift.EL.Objects.EventArgs;
 using GALVETIX.Swift.EL.Objects.Exceptions.RenderExceptions;
 using GALVETIX.Swift.EL.Objects.Validation;
@@ -73,7 +72,7 @@ namespace GALVETIX.Swift.EL.Objects.ElContainers
         public int IndexOfStep(string stepName)
         {
             // Returns -1 when no step has this name; with duplicates the first match wins.
-            return MultiTaskSteps.FindIndex(step => step.Name == stepName);
+            return MultiTaskSteps.ToList().FindIndex(step => step.Name == stepName);
         }
 
         /// <summary>

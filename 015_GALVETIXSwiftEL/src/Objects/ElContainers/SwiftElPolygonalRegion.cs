@@ -6,6 +6,7 @@ using System.Xml.Serialization;
 using GALVETIX.Swift.Backbone;
 using GALVETIX.Swift.EL.Objects.CustomDataStructures.EventCollections;
 using GALVETIX.Swift.EL.Objects.EventArgs;
+using GALVETIX.Swift.EL.Objects.Geo;
 using GALVETIX.Swift.EL.Objects.Exceptions.RenderExceptions;
 using GALVETIX.Swift.EL.Objects.Validation;
 using GALVETIX.Swift.EL.Properties;
@@ -33,6 +34,11 @@ namespace GALVETIX.Swift.EL.Objects.ElContainers
         /// Событие возникает при завершении валидации объекта.
         /// </summary>
         public event SwiftElValidationEventHandler Validated;
+
+        internal void OnValidated(ValidationInfo validationInfo)
+        {
+            Validated?.Invoke(this, new SwiftElValidationEventArgs(validationInfo));
+        }
 
         internal SwiftElPolygonalRegionsCollection MasterCollection { get; set; }
 
@@ -127,7 +133,7 @@ namespace GALVETIX.Swift.EL.Objects.ElContainers
                 return new ValidationPropertyInfo("Name", ValidationResults.Invalid,
                     Resources.Validation_ParentIsNull);
 
-            res = MasterCollection.Contains(strongName);
+            res = MasterCollection.ValidateItemName(strongName);
             if (!res.IsValidly)
                 return new ValidationPropertyInfo("Name", res);
 

@@ -3,6 +3,7 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Linq;
 using GALVETIX.Swift.EL.Objects.Exceptions.RenderExceptions;
+using GALVETIX.Swift.EL.Objects.ElContainers;
 using GALVETIX.Swift.EL.Objects.Geo;
 using GALVETIX.Swift.EL.Objects.Validation;
 using GALVETIX.Swift.EL.Properties;
@@ -146,8 +147,7 @@ namespace GALVETIX.Swift.EL.Objects.CustomDataStructures.EventCollections
         {
             if (e.PropertyName == "Name")
             {
-                // The cast goes through the SwiftElRegion base type to reach OnValidated.
-                var item = (SwiftElRegion) sender;
+                var item = (SwiftElRadialRegion) sender;
                 item.OnValidated(new ValidationPropertyInfo(e.PropertyName, ValidateItemName(item.Name)));
             }
         }
