@@ -25,5 +25,13 @@ namespace GALVETIX.Swift.Audio
         PcmCodec22050 = 0x7B,
         PcmCodec44100 = 0x7C,
         Error = 0xFF,
+        /// <summary>
+        /// The names the device connectors give the codecs: AMBE(+2) audio, as recorded and as
+        /// streamed, is the AMBE codec; the default is the default of AudioCodecInfo, PCM 8 kHz.
+        /// </summary>
+        Ambe = AmbeCodec,
+        Ambe2 = AmbeCodec,
+        AmbeStream = AmbeCodec,
+        Default = PcmCodec8000,
     }
 }

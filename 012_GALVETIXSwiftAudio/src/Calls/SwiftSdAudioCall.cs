@@ -1,9 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using GALVETIX.Swift.Audio.Formats.SwiftPcm;
 using GALVETIX.Swift.Audio.Gps;
-using GALVETIX.Swift.Audio.Infrastructure.Call;
-using GALVETIX.Swift.Backbone.Classes.Byte;
 
 namespace GALVETIX.Swift.Audio.Calls
 {

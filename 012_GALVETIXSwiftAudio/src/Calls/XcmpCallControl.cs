@@ -9,6 +9,10 @@ namespace GALVETIX.Swift.Audio.Calls
         /// Call parsing keeps only PrivateCall and GroupCall.
         /// </summary>
         NoCallFeature = 0,
+        /// <summary>
+        /// No call type given (device call lists map unknown entry kinds here).
+        /// </summary>
+        None = NoCallFeature,
         SelectiveCall = 1,
         CallAlert = 2,
         PrivateCall = 4,
@@ -19,6 +23,15 @@ namespace GALVETIX.Swift.Audio.Calls
         TelegramCall = 9,
         GroupPhoneCall = 10,
         BroadcastCall = 11,
+        /// <summary>
+        /// Voice-operated and sensor recordings that some trackers store beside calls.
+        /// </summary>
+        VOX = 0xFD,
+        Temperature = 0xFE,
+        /// <summary>
+        /// A stored entry that is no call; readers drop it.
+        /// </summary>
+        Unknown = 0xFF,
     }
 
     /// <summary>

@@ -4,9 +4,8 @@ namespace GALVETIX.Swift.Audio.Formats.SwiftPcm
     using System.IO;
     using System.Net;
     using System.Text;
+    using GALVETIX.Swift.Audio.Calls;
     using GALVETIX.Swift.Backbone;
-    using GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP;
-    using GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP.Signaling;
 
     public class SwiftSdAudioBroadcast
     {
@@ -34,6 +33,18 @@ namespace GALVETIX.Swift.Audio.Formats.SwiftPcm
         /// Gets the Select5 id.
         /// </summary>
         public string Select5 { get; } = string.Empty;
+
+        /// <summary>
+        /// Reads the entry at <paramref name="offset"/> of an index file and moves the offset past it.
+        /// </summary>
+        public SwiftSdAudioBroadcast(byte[] data, ref int offset) : this(new MemoryStream(data, offset, data.Length - offset, false), ref offset)
+        {
+        }
+
+        private SwiftSdAudioBroadcast(MemoryStream stream, ref int offset) : this(stream)
+        {
+            offset += (int)stream.Position;
+        }
 
         /// <summary>
         /// Initializes a new instance of the <see cref="SwiftSdAudioBroadcast" /> class.
@@ -80,15 +91,15 @@ namespace GALVETIX.Swift.Audio.Formats.SwiftPcm
             {
                 // The address width depends on the address type. Types with no case here read
                 // nothing, so whatever follows is read from the current position.
-                case XcmpAddressTypes.TwoPart:
+                case XcmpAddressTypes.MdcId:
                     DeviceId = SwiftFormatter.ReadBeUInt16(stream);
                     break;
 
-                case XcmpAddressTypes.Three:
+                case XcmpAddressTypes.MototrboId:
                     DeviceId = (int) SwiftFormatter.ReadBeUInt24(stream);
                     break;
 
-                case XcmpAddressTypes.IpAddress:
+                case XcmpAddressTypes.IpV4Address:
                 {
                     uint ip = SwiftFormatter.ReadBeUInt32(stream);
                     // The 32-bit value is passed to IPAddress as read, big-endian, without
@@ -114,15 +125,6 @@ namespace GALVETIX.Swift.Audio.Formats.SwiftPcm
                     stream.Read(phoneBuffer, 0, addressLength);
                     Select5 = MotoRALNENEXHelper.ReadSelect5(phoneBuffer, 0, addressLength);
                 }
-                    break;
-
-                case XcmpAddressTypes.MultiZone:
-                    break;
-
-                case XcmpAddressTypes.ProgramGroup:
-                    break;
-
-                case XcmpAddressTypes.EnhancedAddress:
                     break;
             }
 
@@ -178,15 +180,15 @@ namespace GALVETIX.Swift.Audio.Formats.SwiftPcm
         {
             get
             {
-                // Types without a value of their own, such as MultiZone, ProgramGroup and
-                // EnhancedAddress, throw here, while ToString just leaves the address out for
+                // Types without a value of their own, such as Local, QuikCallIi and
+                // AccessCode, throw here, while ToString just leaves the address out for
                 // them.
                 switch (AddressType)
                 {
-                    case XcmpAddressTypes.TwoPart:
-                    case XcmpAddressTypes.Three:
+                    case XcmpAddressTypes.MdcId:
+                    case XcmpAddressTypes.MototrboId:
                         return DeviceId;
-                    case XcmpAddressTypes.IpAddress:
+                    case XcmpAddressTypes.IpV4Address:
                         return IpAddress;
                     case XcmpAddressTypes.PhoneNumber:
                         return PhoneNumber;
@@ -211,12 +213,12 @@ namespace GALVETIX.Swift.Audio.Formats.SwiftPcm
 
             switch (AddressType)
             {
-                case XcmpAddressTypes.TwoPart:
-                case XcmpAddressTypes.Three:
+                case XcmpAddressTypes.MdcId:
+                case XcmpAddressTypes.MototrboId:
                     sb.AppendFormat("Radio Id: {0}, ", DeviceId);
                     break;
 
-                case XcmpAddressTypes.IpAddress:
+                case XcmpAddressTypes.IpV4Address:
                     sb.AppendFormat("Ip: {0}, ", IpAddress);
                     break;
 
@@ -226,15 +228,6 @@ namespace GALVETIX.Swift.Audio.Formats.SwiftPcm
 
                 case XcmpAddressTypes.Select5:
                     sb.AppendFormat("Select5 Id: {0}, ", Select5);
-                    break;
-
-                case XcmpAddressTypes.MultiZone:
-                    break;
-
-                case XcmpAddressTypes.ProgramGroup:
-                    break;
-
-                case XcmpAddressTypes.EnhancedAddress:
                     break;
             }
 
