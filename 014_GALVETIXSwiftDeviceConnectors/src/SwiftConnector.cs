@@ -5,6 +5,8 @@ using System.Collections.Generic;
 using System.IO;
 using System.Threading;
 using GALVETIX.Swift.Configurations.Annotations;
+using GALVETIX.Swift.DeviceConnectors.Core;
+using GALVETIX.Swift.DeviceConnectors.XnlXcmp;
 
 namespace GALVETIX.Swift.DeviceConnectors
 {
@@ -175,6 +177,33 @@ namespace GALVETIX.Swift.DeviceConnectors
             }
 
             return null;
+        }
+
+        /// <summary>
+        /// Returns the shared connector that carries the connection: a serial port, a HID device,
+        /// XCMP over XNL on UDP for a remote IP device, on TCP for a local (RNDIS) one, and plain
+        /// UDP for the GSM server.
+        /// </summary>
+        public static SwiftConnector Create([NotNull] SwiftConnection connection)
+        {
+            if (connection == null) throw new ArgumentNullException(nameof(connection));
+
+            switch (connection)
+            {
+                case SwiftSerialConnection serial:
+                    return SwiftSerialConnector.Create(serial);
+                case SwiftHidConnection hid:
+                    return SwiftHidConnector.Create(hid);
+                case SwiftIpRemoteConnection remote:
+                    return SwiftXcmpUdpConnector.Create(remote);
+                case SwiftIpLocalConnection local:
+                    var xnlTcp = new SwiftXnlTcpConnection(local.Address, local.Port);
+                    return SwiftXcmpTcpConnector.Create(ref xnlTcp);
+                case SwiftGsmConnection gsm:
+                    return SwiftUdpConnector.Create(gsm);
+                default:
+                    throw new ArgumentOutOfRangeException(nameof(connection), connection, "Connection is not supported.");
+            }
         }
 
         public virtual Stream GetStream()

@@ -1,5 +1,6 @@
 using GALVETIX.Swift.Backbone;
 using GALVETIX.Swift.Messages.Swift.Data;
+using GALVETIX.Swift.Proto.Util;
 using System;
 using System.IO;
 

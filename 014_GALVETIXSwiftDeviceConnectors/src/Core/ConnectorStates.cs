@@ -7,6 +7,12 @@ namespace GALVETIX.Swift.DeviceConnectors.Core
     {
         Closed,
         Opening,
-        Opened
+        Opened,
+
+        /// <summary>
+        /// The names the connectors set while opening and once open.
+        /// </summary>
+        Connecting = Opening,
+        Working = Opened
     }
 }

@@ -254,7 +254,7 @@ namespace GALVETIX.Swift.DeviceConnectors.SwiftClients
         /// <summary>
         /// Закрытие подключения.
         /// </summary>
-        public void Close()
+        public virtual void Close()
         {
             Close(CloseReason.Disposed);
         }

@@ -6,6 +6,7 @@ using GALVETIX.Swift.DeviceConnectors.SystemInterfaces;
 using GALVETIX.Swift.DeviceConnectors.XnlXcmp;
 using GALVETIX.Swift.Messages;
 using GALVETIX.Swift.Messages.Swift.Data;
+using GALVETIX.Swift.Proto.Util;
 using GALVETIX.Swift.Messages.XnlXcmp;
 using GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP;
 using GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP.Data;

@@ -4,7 +4,6 @@ using System.Diagnostics;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
-using GALVETIX.Swift.Backbone.EventArguments;
 using GALVETIX.Swift.DeviceConnectors.Core;
 using GALVETIX.Swift.DeviceConnectors.Exceptions;
 using GALVETIX.Swift.DeviceConnectors.SystemInterfaces;
@@ -13,7 +12,6 @@ using GALVETIX.Swift.Messages.XnlXcmp;
 using GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP;
 using GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP.DeviceDiscovery;
 using GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP.DeviceOperation;
-using GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP.Radio;
 using GALVETIX.Swift.Protocols.XnlXcmp;
 
 namespace GALVETIX.Swift.DeviceConnectors.XnlXcmp

@@ -1,7 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.Net;
 using GALVETIX.Swift.DeviceConnectors.Core;
 using GALVETIX.Swift.DeviceConnectors.SystemInterfaces;
+using GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP.DeviceDiscovery;
 
 namespace GALVETIX.Swift.DeviceConnectors.XnlXcmp
 {
@@ -10,7 +12,9 @@ namespace GALVETIX.Swift.DeviceConnectors.XnlXcmp
     /// </summary>
     public class SwiftXcmpUdpConnector : SwiftXcmpConnector
     {
-        protected override SwiftConnection Connection { get; }
+        public override SwiftConnection Connection { get; }
+
+        protected internal override SwiftXnlConnector XnlConnector { get; }
 
         protected SwiftXcmpUdpConnector(SwiftIpRemoteConnection endPoint) : base()
         {
@@ -50,6 +54,27 @@ namespace GALVETIX.Swift.DeviceConnectors.XnlXcmp
                                5;
         }
 
+        protected override bool Open()
+        {
+            Sessions = new Dictionary<byte, XcmpDataSession>();
+            XnlConnector.Disconnected += XnlConnectorOnDisconnected;
+            XnlConnector.DataReceived += XnlConnectorOnDataReceived;
+            if (!XnlConnector.Open())
+            {
+                return false;
+            }
+
+            ConnectorState = (int)ConnectorStates.Opened;
+            return true;
+        }
+
+        /// <summary>
+        /// The link counts as open once XNL is; init broadcasts need no answer.
+        /// </summary>
+        protected override void ProcessDevinitsMessage(DeviceInitStatusBroadcastMessage deviceInit)
+        {
+        }
+
         /// <summary>
         /// Reuses an already registered connector for the same connection when one is found,
         /// otherwise builds a new one.
@@ -65,9 +90,9 @@ namespace GALVETIX.Swift.DeviceConnectors.XnlXcmp
 
             // Every call adds the connector to the shared list under its lock, including when it
             // was found there already.
-            lock (m_connectors)
+            lock (AllocatedConnectors)
             {
-                m_connectors.Add(connector);
+                AllocatedConnectors.Add(connector);
             }
 
 

@@ -14,7 +14,13 @@ namespace GALVETIX.Swift.Messages.XnlXcmp
         /// The unchecked cast is needed because the value is written as a hex constant in a short
         /// enum.
         /// </summary>
-        FatalError = unchecked((short)0x80)
+        FatalError = unchecked((short)0x80),
+
+        /// <summary>
+        /// The names the device connectors use for these values.
+        /// </summary>
+        Enable = PowerUpSuccess,
+        NORMAL_MODE = PowerUpSuccess
     }
 
     public enum XnlDeviceTypes : byte
@@ -31,6 +37,19 @@ namespace GALVETIX.Swift.Messages.XnlXcmp
         ExternalMic = 9,
         IpPeripheral = 10,
         NonIpPeripheral = 11,
+
+        /// <summary>
+        /// The names the device connectors use: the radio, the option board, the network interface, the repeater, the CPS and the option board's boot loader.
+        /// </summary>
+        MobilePortableRadio = RfTransceiver,
+        Radio = RfTransceiver,
+        RfPa = RfTransceiver,
+        ControlRadio = RfTransceiver,
+        OptionalBoard = OptionBoard,
+        RadioNetworkInterfaceIp = IpPeripheral,
+        RadioConventionalRepeater = 12,
+        MobileCps = 13,
+        XnlDeviceTypeObBootLdr = 14
     }
 
     public enum XnlMessageTypes : short
@@ -54,7 +73,27 @@ namespace GALVETIX.Swift.Messages.XnlXcmp
         XnlAmbeAudio = 251,
         XnlPcmAudioStream = 252,
         XnlPcmAudioStreamV1 = 508,
-        XnlAmbeAudioStreamV1 = 507
+        XnlAmbeAudioStreamV1 = 507,
+
+        /// <summary>
+        /// The names the device connectors use: the handshake messages, a link check, and the
+        /// audio types by direction (one type serves both directions).
+        /// </summary>
+        XnlPing = 1,
+        DeviceMasterInfo = XnlMasterStatusBrdcst,
+        DeviceAuthenticationKeyReply = XnlDeviceAuthKeyReply,
+        XnlDeviceAuthkeyReply = XnlDeviceAuthKeyReply,
+        DeviceConnectionReply = XnlDeviceConnReply,
+        DeviceSysmapBroadcast = XnlDeviceSysmapBrdcst,
+        AudioInAudio = XnlAudio,
+        AudioOutAudio = XnlAudio,
+        AmbeInAudio = XnlAmbeAudio,
+        AmbeOutAudio = XnlAmbeAudio,
+        NiAudioInStreamV1 = XnlPcmAudioStream,
+        NiAudioInPcm = XnlPcmAudioStreamV1,
+        NiAudioOutPcm = XnlPcmAudioStreamV1,
+        NiAudioInAmbe = XnlAmbeAudioStreamV1,
+        NiAudioOutAmbe = XnlAmbeAudioStreamV1
     }
 
     public enum XnlProtocolTypes : byte
@@ -64,12 +103,25 @@ namespace GALVETIX.Swift.Messages.XnlXcmp
         /// <summary>
         /// 0xFF marks the NSCP protocol, which is kept apart from the XNL and XCMP values.
         /// </summary>
-        Nscp = 0xFF
+        Nscp = 0xFF,
+
+        /// <summary>
+        /// IP data, which travels in XCMP data messages.
+        /// </summary>
+        Ip = Xcmp,
+
+        /// <summary>
+        /// XNL by its other name, and UDP data.
+        /// </summary>
+        XNL = Xnl,
+        Udp = 2
     }
 
     public enum XnlResult : byte
     {
         XnlFailure = 0,
-        XnlSuccess = 1
+        XnlSuccess = 1,
+        Success = XnlSuccess,
+        Ok = XnlSuccess
     }
 }

@@ -220,6 +220,9 @@ namespace GALVETIX.Swift.Messages.XnlXcmp
                             case XnlProtocolTypes.Xcmp:
                                 return Messages.XCMP.XcmpMessage.CreateXcmpMessage(data);
 
+                            case XnlProtocolTypes.Nscp:
+                                return Messages.NSCP.NscpMessage.CreateNscpMessage(data);
+
                             default:
                                 return new Messages.XnlUnknownMessage(data);
                         }
@@ -239,6 +242,16 @@ namespace GALVETIX.Swift.Messages.XnlXcmp
 
                 case XnlMessageTypes.XnlMasterStatusBrdcst:
                     return new Messages.XnlMasterStatusBroadcastMessage(data);
+
+                // Audio from the radio or gateway; the two stream versions share one class.
+                case XnlMessageTypes.AmbeInAudio:
+                    return new Messages.NSCP.XnlAudio.XnlAmbeIncAudioMessage(data);
+
+                case XnlMessageTypes.AudioInAudio:
+                case XnlMessageTypes.NiAudioInStreamV1:
+                case XnlMessageTypes.NiAudioInPcm:
+                case XnlMessageTypes.NiAudioInAmbe:
+                    return new Messages.NSCP.XnlAudio.XnlAudioIncStreamV1Message(data);
 
                 default:
                     return new Messages.XnlUnknownMessage(data);

@@ -5,7 +5,8 @@ using System.Linq;
 using GALVETIX.Swift.Audio.Gps;
 using GALVETIX.Swift.DeviceConnectors.Exceptions;
 using GALVETIX.Swift.DeviceConnectors.SwiftClients;
-using GALVETIX.Swift.Messages.Swift.Messages.Data;
+using GALVETIX.Swift.Proto;
+using GALVETIX.Swift.Proto.Util;
 using GALVETIX.Swift.Messages.SwiftV2.Messages.DeviceOperatios.History;
 
 namespace GALVETIX.Swift.DeviceConnectors.Commands.History

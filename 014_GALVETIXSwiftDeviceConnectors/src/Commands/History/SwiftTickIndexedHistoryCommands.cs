@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 
 using GALVETIX.Swift.Audio.Gps;
 using GALVETIX.Swift.Backbone;
@@ -7,7 +8,8 @@ using GALVETIX.Swift.DeviceConnectors.Exceptions;
 using GALVETIX.Swift.DeviceConnectors.SwiftClients;
 using GALVETIX.Swift.Messages.Swift.Data;
 using GALVETIX.Swift.Messages.Swift.Event;
-using GALVETIX.Swift.Messages.Swift.Messages.Data;
+using GALVETIX.Swift.Proto;
+using GALVETIX.Swift.Proto.Util;
 using GALVETIX.Swift.Messages.SwiftV2.Messages.DeviceOperatios.History;
 
 namespace GALVETIX.Swift.DeviceConnectors.Commands.History
@@ -63,13 +65,13 @@ namespace GALVETIX.Swift.DeviceConnectors.Commands.History
             do
             {
               f = reply.Payload[pos];
-              var swiftEvent = SwiftEvent.UnPuckEvent(reply.Payload, ref pos);
+              var swiftEvent = SwiftEvent.Parse(reply.Payload, ref pos);
               events.Add(swiftEvent);
             }
             while ((f & 0x40) != 0);
           }
           DateTime? date0 = gpsSessions.GetDate(baseTick);
-          result.Add(new MixedDataV2(baseTick, date0 ?? DateTime.MinValue, gpsData, events));
+          result.Add(new MixedDataV2(baseTick, date0 ?? DateTime.MinValue, gpsData, new ObservableCollection<SwiftEvent>(events)));
         }
         // The next request continues from the last tick reached.
         startTick = baseTick;

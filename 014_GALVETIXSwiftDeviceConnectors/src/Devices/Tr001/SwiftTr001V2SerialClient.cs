@@ -6,6 +6,7 @@ using GALVETIX.Swift.DeviceConnectors.Core;
 using GALVETIX.Swift.DeviceConnectors.SwiftClients;
 using GALVETIX.Swift.DeviceConnectors.SystemInterfaces;
 using GALVETIX.Swift.Messages.Swift.Data;
+using GALVETIX.Swift.Proto.Util;
 
 #endregion
 

@@ -10,5 +10,6 @@ namespace GALVETIX.Swift.Messages.Swift.GPRS
         /// Single flag bit; None means no acknowledgement is requested.
         /// </summary>
         Acknolegement = 0x01,
+        Ack = Acknolegement,
     }
 }

@@ -163,6 +163,11 @@ namespace GALVETIX.Swift.DeviceConnectors.Devices.StmF2Core.Dfu
         /// Waits for the idle state both before and after the download, so the next request never
         /// starts while this one is still being processed.
         /// </summary>
+        public override void SendTo(byte[] data, SwiftConnection destination)
+            {
+            throw new NotSupportedException();
+            }
+
         public override void Send(byte[] data)
             {
             WaitDeviceReady();

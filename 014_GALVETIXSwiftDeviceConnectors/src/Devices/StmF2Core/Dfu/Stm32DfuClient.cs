@@ -3,7 +3,6 @@ using GALVETIX.Swift.Backbone.Devices;
 using GALVETIX.Swift.Configurations.Firmware;
 using GALVETIX.Swift.DeviceConnectors.Core;
 using GALVETIX.Swift.DeviceConnectors.Exceptions;
-using GALVETIX.Swift.DeviceConnectors.Interfaces;
 using GALVETIX.Swift.DeviceConnectors.SwiftClients;
 using GALVETIX.Swift.DeviceConnectors.SystemInterfaces;
 using GALVETIX.Swift.Messages;

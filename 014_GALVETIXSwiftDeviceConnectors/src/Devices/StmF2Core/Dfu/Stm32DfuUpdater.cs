@@ -15,6 +15,16 @@ namespace GALVETIX.Swift.DeviceConnectors.Devices.StmF2Core.Dfu
             m_client = client;
             }
 
+        public void GetDeviceInfo()
+            {
+            m_client.GetDeviceInfo();
+            }
+
+        public void SystemReset()
+            {
+            m_client.SystemReset();
+            }
+
         public void UpdateFirmware(SwiftFirmware swiftFirmware, SwiftProgress progress)
             {
             var data = swiftFirmware.RawData(null);

@@ -4,7 +4,6 @@ namespace GALVETIX.Swift.DeviceConnectors.Devices.StmF2Core.IpGate
 	using System.Diagnostics;
 	using System.Linq;
 	using GALVETIX.Swift.Backbone;
-	using GALVETIX.Swift.Backbone.Resources;
 	using GALVETIX.Swift.DeviceConnectors.Core;
 	using GALVETIX.Swift.DeviceConnectors.Exceptions;
 	using GALVETIX.Swift.DeviceConnectors.Helpers;

@@ -43,6 +43,11 @@ namespace GALVETIX.Swift.Messages.SwiftV2.Messages.DeviceOperatios
         /// the device expects for an emulated GPS point.
         /// </summary>
         EmulationGpsPoint = 0x0D,
+
+        /// <summary>
+        /// The emulated GPS point as the TR001 tracker takes it.
+        /// </summary>
+        Tr001Emulation = EmulationGpsPoint,
         
         //Infos
         ReadOrWriteDeviceInfo = 0x71,

@@ -21,6 +21,7 @@ namespace GALVETIX.Swift.Messages.XnlXcmp.Messages.NSCP
     public enum NscpResultCode : int
     {
         Success                 = 0,
+        Ok                      = Success,
         Failure                 = 1,
         IncorrectMode           = 2,
         OpcodeNotSupported      = 3,

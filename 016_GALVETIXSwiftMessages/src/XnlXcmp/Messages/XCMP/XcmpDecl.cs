@@ -9,14 +9,28 @@ namespace GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP
         PhoneNumber = 7,
         QuikCallIi = 11,
         Select5 = 13,
-        AccessCode = 14
+        AccessCode = 14,
+
+        /// <summary>
+        /// A peripheral's IP address (carried as an IPv4 address), an IPv6 address and a HID peripheral.
+        /// </summary>
+        PeripheralIp = IpV4Address,
+        IpV6Unicast = 3,
+        Hid = 0x10
     }
 
     public enum XcmpOperationType : byte
     {
         Request = 0,
         Reply = 0x08,
-        Broadcast = 0x0b
+        Broadcast = 0x0b,
+
+        /// <summary>
+        /// The names the device connectors use for these values.
+        /// </summary>
+        DataRequest = Request,
+        Response = Reply,
+        SystemBroadcast = Broadcast
     }
 
     public enum XcmpOperations : ushort
@@ -157,18 +171,33 @@ namespace GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP
         Rptrcontrolrep          = 0x8447,
         Rptrcontrolbrdcst       = 0xB447,
 
+        /// <summary>
+        /// Transmit (TX/RX) control of the radio.
+        /// </summary>
+        Txctrlreq               = 0x0416,
+        Txctrlrep               = 0x8416,
+
         SwaAudioreq             = 0x04A1,
         SwaAudiorep             = 0x84A1,
         SwaAudiobrdcst          = 0xB4A1,
         /// <summary>
         /// This broadcast breaks the usual 0xB4 pattern and uses 0xB00E.
         /// </summary>
-        SwaPingbrdcst           = 0xB00E
+        SwaPingbrdcst           = 0xB00E,
+
+        /// <summary>
+        /// The names the device connectors use; DeviceDisable is the broadcast of a device that turns itself off.
+        /// </summary>
+        DataSessionRequest = Datareq,
+        DataSessionBroadcast = Databrdcst,
+        DeviceInitStatus = Devinitsts,
+        DeviceDisable = 0xB403
     }
 
     public enum XcmpResultCode : int
     {
         Success                 = 0,
+        Ok                      = Success,
         Failure                 = 1,
         IncorrectMode           = 2,
         OpcodeNotSupported      = 3,

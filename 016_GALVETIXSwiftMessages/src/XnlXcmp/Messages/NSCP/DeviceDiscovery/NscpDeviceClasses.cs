@@ -67,12 +67,25 @@ namespace GALVETIX.Swift.Messages.XnlXcmp.Messages.NSCP.DeviceDiscovery
         
         AllowBundle,
         
-        UnSquelchAudioEn
+        UnSquelchAudioEn,
+
+        /// <summary>
+        /// Further gateway-wide parameters: AMBE streaming, the over-the-air life check and the regime.
+        /// </summary>
+        AmbeStreaming = 7,
+        OverTheAirLifeCheck = 8,
+        RegimeMode = 9
     }
 
     public enum WideParameterFunctions : byte
     {
         None = 0,
-        Update = 1
+        Update = 1,
+
+        /// <summary>
+        /// The names the device connectors use for these values.
+        /// </summary>
+        Set = Update,
+        Write = Update
     }
 }

@@ -10,7 +10,13 @@ namespace GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP.Data
         PriorityDataUnit = 2,
         ImmediateDataUnit = 0x03,
         DataSessionStart = 0x10,
-        DataSessionEnd = 0x11
+        DataSessionEnd = 0x11,
+
+        /// <summary>
+        /// The names the device connectors use for these values.
+        /// </summary>
+        SessionStart = DataSessionStart,
+        SessionEnd = DataSessionEnd
     }
 
     public enum DataProtocol : byte
@@ -28,7 +34,14 @@ namespace GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP.Data
         /// <summary>
         /// 255 is the value for no protocol.
         /// </summary>
-        None = 255
+        None = 255,
+
+        /// <summary>
+        /// IP data, whole IP packets, and the option board boot loader's data.
+        /// </summary>
+        Ip = Pv4,
+        RawIp = Raw,
+        BootLoader = 0x60
     }
 
     public enum DataState : byte
@@ -41,7 +54,12 @@ namespace GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP.Data
         DataUnitTransmitInterruptInProgress = 0x20,
         DataUnitTransmitInterruptDenied = 0x21,
         DataUnitTransmitInterruptUnable = 0x22,
-        DataUnitTransmitInterruptChannelClear = 0x23
+        DataUnitTransmitInterruptChannelClear = 0x23,
+
+        /// <summary>
+        /// The names the device connectors use for these values.
+        /// </summary>
+        Send = DataSessionUnit
     }
 
     public enum ForwardFunctions : byte

@@ -14,6 +14,12 @@ namespace GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP.DeviceDiscovery
         FlashSize = 109,
         ControlHead1Application = 112,
         OptionBoardFirmwareVersion = 129,
-        OptionBoardHardwareVersion = 128
+        OptionBoardHardwareVersion = 128,
+
+        /// <summary>
+        /// The option board version, and whether the board is in its factory boot mode.
+        /// </summary>
+        OptionBoard = OptionBoardFirmwareVersion,
+        HwFactoryBootMode = 0x90
     }
 }

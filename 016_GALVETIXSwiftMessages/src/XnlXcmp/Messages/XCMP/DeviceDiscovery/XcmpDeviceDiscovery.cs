@@ -4,7 +4,14 @@ namespace GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP.DeviceDiscovery
     {
         DeviceInitStatus = 0,
         DeviceInitComplete = 1,
-        DeviceUpdateStatus = 2
+        DeviceUpdateStatus = 2,
+
+        /// <summary>
+        /// The names the device connectors use for these values.
+        /// </summary>
+        VersionAndStatus = DeviceInitStatus,
+        StatusInfo = DeviceInitComplete,
+        StatusChanged = DeviceUpdateStatus
     }
 
     public enum RadioSignalingMode : byte

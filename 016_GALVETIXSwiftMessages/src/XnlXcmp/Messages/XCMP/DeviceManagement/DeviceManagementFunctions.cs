@@ -11,6 +11,14 @@ namespace GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP.DeviceManagement
         Reset = 05,
         ObBootPinEnable = 06,
         ObBootPinDisable = 07,
-        ResetMaster = 08
+        ResetMaster = 08,
+
+        /// <summary>
+        /// The names the device connectors use for these values.
+        /// </summary>
+        Status = Query,
+        Reboot = Reset,
+        BootOnRequest = ObBootPinEnable,
+        BootOffRequest = ObBootPinDisable
     }
 }

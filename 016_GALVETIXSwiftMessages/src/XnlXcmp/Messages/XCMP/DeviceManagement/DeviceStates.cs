@@ -12,6 +12,13 @@ namespace GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP.DeviceManagement
         Program = 4,
         Reset = 5,
         BootMode = 6,
-        PasswordLock = 7
+        PasswordLock = 7,
+
+        /// <summary>
+        /// The names the device connectors use for these values.
+        /// </summary>
+        Unknown = Default,
+        ReprogrammingMode = Program,
+        RpOnlyBootMode = BootMode
     }
 }

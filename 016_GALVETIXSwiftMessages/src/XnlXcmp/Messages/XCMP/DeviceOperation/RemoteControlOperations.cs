@@ -6,6 +6,13 @@ namespace GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP.DeviceOperation
     public enum RemoteControlOperations : byte
     {
         ExecuteFeature = 0x01,
-        QueryStatus = 0x80
+        QueryStatus = 0x80,
+
+        /// <summary>
+        /// The operations the gateways request: run a feature, key the radio, stop.
+        /// </summary>
+        RequestOperation1 = ExecuteFeature,
+        PttOn = 0x02,
+        Disable = 0x03
     }
 }

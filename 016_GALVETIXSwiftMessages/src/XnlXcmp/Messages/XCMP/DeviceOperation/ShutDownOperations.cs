@@ -6,6 +6,11 @@ namespace GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP.DeviceOperation
     public enum ShutDownOperations : byte
     {
         ShutDown = 0x01,
-        Reset = 0x02
+        Reset = 0x02,
+
+        /// <summary>
+        /// The names the device connectors use for these values.
+        /// </summary>
+        Reboot = Reset
     }
 }

@@ -10,7 +10,14 @@ namespace GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP.DeviceOperation
         Enable = 2,
         Monitor = 3,
         RadioDekey = 4,
-        CancelQueuedMonitor = 5
+        CancelQueuedMonitor = 5,
+
+        /// <summary>
+        /// Remote keying of the radio and its audio, as the gateways use them.
+        /// </summary>
+        SysModemKeyEvent = 0x06,
+        Audio = 0x07,
+        AudioOnly = 0x08
     }
 
     /// <summary>

@@ -21,7 +21,20 @@ namespace GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP.Signaling
 
         PhoneOutRinging = 0xF1,
         PhoneInRinging = 0xF2,
-        RadioOutRinging = 0xF3
+        RadioOutRinging = 0xF3,
 
+        /// <summary>
+        /// The call states of the gateways' audio streams: Available means no call.
+        /// </summary>
+        Available = 0x00,
+        AudioAvailable = InProgress,
+        IncomingCall = Decoded,
+        OutgoingCall = Initiated,
+        HangTime = Hangtime,
+        CALL_END = Ended,
+        HANG_TIME = Hangtime,
+        INCOMING = Decoded,
+        INCOMING_RING = PhoneInRinging,
+        OUTGOING_RING = RadioOutRinging
     }
 }

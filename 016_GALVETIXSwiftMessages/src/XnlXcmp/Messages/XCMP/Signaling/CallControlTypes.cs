@@ -17,6 +17,18 @@ namespace GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP.Signaling
         GroupPhoneCall = 10,
         BroadcastCall = 11,
         IndividualStatusCall = 12,
-        GroupStatusCall = 13
+        GroupStatusCall = 13,
+
+        /// <summary>
+        /// The call types of the gateways' audio frames: Undefined marks an illegal call or the end of one.
+        /// </summary>
+        Undefined = 0x0F,
+        EnhancedPrivateCall = 0x0E,
+        ALERT = CallAlert,
+        PRIVATE = PrivateCall,
+        GROUP = GroupCall,
+        BROADCAST = BroadcastCall,
+        PRIVATE_DATA_SUPL = 0x10,
+        GROUP_DATA_SUPL = 0x11
     }
 }

@@ -9,23 +9,12 @@ using GALVETIX.Swift.DeviceConnectors.Commands.AudioDevice.Stream.V1;
 using GALVETIX.Swift.DeviceConnectors.Commands.Logging;
 using GALVETIX.Swift.DeviceConnectors.Commands.Security;
 using GALVETIX.Swift.DeviceConnectors.Core;
-using GALVETIX.Swift.DeviceConnectors.Core.Ftp;
-using GALVETIX.Swift.DeviceConnectors.Errors;
-using GALVETIX.Swift.DeviceConnectors.Events.Processors;
 using GALVETIX.Swift.DeviceConnectors.SwiftClients;
-using GALVETIX.Swift.DeviceConnectors.SwiftClients.Network;
-using GALVETIX.Swift.DeviceConnectors.SwiftClients.Supplementary;
 using GALVETIX.Swift.DeviceConnectors.SystemInterfaces;
 using GALVETIX.Swift.Messages;
-using GALVETIX.Swift.Messages.Contracts;
-using GALVETIX.Swift.Messages.Contracts.Parameters;
-using GALVETIX.Swift.Messages.Contracts.Parameters.Demand;
-using GALVETIX.Swift.Messages.FTP.Types;
 using GALVETIX.Swift.Messages.XnlXcmp;
 using GALVETIX.Swift.Messages.XnlXcmp.Messages;
 using GALVETIX.Swift.Messages.XnlXcmp.Messages.NSCP;
-using GALVETIX.Swift.Messages.XnlXcmp.Messages.NSCP.XMLELEMENT;
-using GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP.XCMPCODEPLUG.XCMPGetConfigItems;
 
 namespace GALVETIX.Swift.DeviceConnectors.Devices.StmF2Core.IpGate.A200.Analog
 {

@@ -1,5 +1,4 @@
 using GALVETIX.Swift.Backbone.Devices;
-using GALVETIX.Swift.DeviceConnectors.Commands.Sensors;
 
 namespace GALVETIX.Swift.DeviceConnectors.Devices.StmF2Core.IpGate.A200.Analog
 {

@@ -5,7 +5,6 @@ using GALVETIX.Swift.DeviceConnectors.Commands.Ftp;
 using GALVETIX.Swift.DeviceConnectors.Commands.AudioDevice;
 using GALVETIX.Swift.DeviceConnectors.Commands.AudioDevice.Stream.V1;
 using GALVETIX.Swift.DeviceConnectors.Commands.Logging;
-using GALVETIX.Swift.DeviceConnectors.Commands.Sensors;
 using GALVETIX.Swift.DeviceConnectors.SwiftClients;
 using GALVETIX.Swift.DeviceConnectors.SystemInterfaces;
 using GALVETIX.Swift.DeviceConnectors.XnlXcmp;

@@ -8,7 +8,6 @@ using GALVETIX.Swift.DeviceConnectors.Commands.Logging;
 using GALVETIX.Swift.DeviceConnectors.Core;
 using GALVETIX.Swift.DeviceConnectors.SwiftClients;
 using GALVETIX.Swift.DeviceConnectors.SystemInterfaces;
-using GALVETIX.Swift.DeviceConnectors.Core.Ftp;
 
 
 namespace GALVETIX.Swift.DeviceConnectors.Devices.StmF2Core.IpGate.A200.Usb

@@ -1,0 +1,18 @@
+using System;
+using GALVETIX.Swift.DeviceConnectors.Devices.StmF2Core.IpGate;
+
+namespace GALVETIX.Swift.DeviceConnectors.Commands.AudioDevice
+{
+    /// <summary>
+    /// Audio settings of an analog gateway, reached through its XCMP connector.
+    /// </summary>
+    public class SwiftAudioTuner
+    {
+        public SwiftAudioTuner(SwiftIpGateXcmpConnector connector)
+        {
+            Connector = connector ?? throw new ArgumentNullException(nameof(connector));
+        }
+
+        public SwiftIpGateXcmpConnector Connector { get; }
+    }
+}
