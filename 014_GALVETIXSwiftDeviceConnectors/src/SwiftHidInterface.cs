@@ -80,13 +80,13 @@ namespace GALVETIX.Swift.DeviceConnectors
 
 			// Two product IDs under one vendor ID are searched; results are concatenated, so a
 			// device matching both would appear twice.
-			var orlaDevices = SpecifiedDevice.FindSpecifiedDevices("VID_16C0", "PID_1C0B");
-			orlaDevices.AddRange(SpecifiedDevice.FindSpecifiedDevices("VID_16C0", "PID_1C0A"));
+			var orlaDevices = SpecifiedDevice.FindSpecifiedDevices(d => d.Vid == 0x16C0 && d.Pid == 0x1C0B, SystemInterfaces.SwiftHidConnection.HidClassGuid);
+			orlaDevices.AddRange(SpecifiedDevice.FindSpecifiedDevices(d => d.Vid == 0x16C0 && d.Pid == 0x1C0A, SystemInterfaces.SwiftHidConnection.HidClassGuid));
 
-			foreach (var strEndpoint in orlaDevices)
+			foreach (var device in orlaDevices)
 			{
 				SwiftHidInterface ep;
-				if (TryParse(strEndpoint, out ep))
+				if (TryParse(device.DevicePath, out ep))
 				{
 					value.Add(ep);
 				}

@@ -47,7 +47,7 @@ namespace GALVETIX.Swift.DeviceConnectors
 		    var value = new byte[8];
             Buffer.BlockCopy(Address.GetAddressBytes(), 0, value, 0, 4);
             Buffer.BlockCopy(GateAddress.GetAddressBytes(), 0, value, 4, 4);
-            return SwiftFormatter.calc_crc16(value);
+            return (int)SwiftFormatter.calc_crc16(value);
 		}
 
 		public override string ToString()

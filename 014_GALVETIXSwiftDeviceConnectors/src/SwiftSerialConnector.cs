@@ -2,6 +2,7 @@ using System;
 using System.IO.Ports;
 using System.Runtime.InteropServices;
 using System.Threading;
+using GALVETIX.Swift.DeviceConnectors.Core;
 using GALVETIX.Swift.DeviceConnectors.Exceptions;
 using GALVETIX.Swift.DeviceConnectors.SystemInterfaces;
 

@@ -15,7 +15,13 @@ namespace GALVETIX.Swift.Messages
 
         protected Message(byte[] data)
         {
+            Date = DateTime.Now;
         }
+
+        /// <summary>
+        /// When a received message was read; MinValue for a message built to be sent.
+        /// </summary>
+        public DateTime Date { get; }
 
         /// <summary>
         /// Renders the message into the bytes sent on the wire. Messages that are only received

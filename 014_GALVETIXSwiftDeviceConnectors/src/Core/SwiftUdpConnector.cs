@@ -77,6 +77,15 @@ namespace GALVETIX.Swift.DeviceConnectors.Core
         }
 
         /// <summary>
+        /// Returns the shared connector for the connection or creates one; the connection stays as
+        /// it is.
+        /// </summary>
+        public static SwiftUdpConnector Create<T>(ref T connection) where T : SwiftIpConnection
+        {
+            return Create((SwiftIpConnection)connection);
+        }
+
+        /// <summary>
         /// Returns the shared connector for the connection or creates one.
         /// </summary>
         public static SwiftUdpConnector Create(SwiftIpConnection connection)

@@ -14,6 +14,15 @@ namespace GALVETIX.Swift.DeviceConnectors.Exceptions
     {
         #region Constructors
 
+        protected SwiftDeviceConnectorException()
+        {
+        }
+
+        protected SwiftDeviceConnectorException( SerializationInfo info, StreamingContext context )
+            : base( info, context )
+        {
+        }
+
         public SwiftDeviceConnectorException( object exceptionSource ) 
         {
             // Stored as a string, so the exception holds no reference to the live device or

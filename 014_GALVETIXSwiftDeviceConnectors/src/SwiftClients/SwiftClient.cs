@@ -154,6 +154,14 @@ namespace GALVETIX.Swift.DeviceConnectors.SwiftClients
         }
 
         /// <summary>
+        /// For clients that poll their connector: drops requests no longer waited for. A request
+        /// leaves the table when its wait ends, so there is nothing left to drop here.
+        /// </summary>
+        protected void PurgeAsyncQueue()
+        {
+        }
+
+        /// <summary>
         /// Next request id; the frame holds one byte of it.
         /// </summary>
         protected virtual int NextRequestId()

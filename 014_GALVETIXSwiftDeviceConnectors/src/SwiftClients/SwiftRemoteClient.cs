@@ -6,6 +6,7 @@ using GALVETIX.Swift.DeviceConnectors.Helpers;
 using GALVETIX.Swift.DeviceConnectors.SystemInterfaces;
 using GALVETIX.Swift.Messages;
 using GALVETIX.Swift.Messages.SwiftV2;
+using GALVETIX.Swift.Messages.SwiftV2.Messages;
 using GALVETIX.Swift.Messages.SwiftV2.Messages.DeviceOperatios;
 
 namespace GALVETIX.Swift.DeviceConnectors.SwiftClients

@@ -122,7 +122,7 @@ namespace GALVETIX.Swift.DeviceConnectors.SystemInterfaces
 					{
 						// The NRF address is empty here, with a 3-byte width, so connections built
 						// from the command line carry no NRF address bytes.
-						systemInterface = new SwiftNrfConnection(connOver, new byte[0], Configurations.Models.Nrf.NrfAddressFieldWidth.Field3Bytes);
+						systemInterface = new SwiftNrfConnection(connOver, new byte[0], Configurations.Models.Nrf.NrfAddressFieldWidth._3);
 					}
 					break;
 
@@ -777,9 +777,9 @@ namespace GALVETIX.Swift.DeviceConnectors.SystemInterfaces
 			// already parsed. For example, "01:02" throws with a count of 2.
 			switch (strBytes.Count)
 			{
-				case 3: nrfAddressFieldWidth = Configurations.Models.Nrf.NrfAddressFieldWidth.Field3Bytes; break;
-				case 4: nrfAddressFieldWidth = Configurations.Models.Nrf.NrfAddressFieldWidth.Field4Bytes; break;
-				case 5: nrfAddressFieldWidth = Configurations.Models.Nrf.NrfAddressFieldWidth.Field5Bytes; break;
+				case 3: nrfAddressFieldWidth = Configurations.Models.Nrf.NrfAddressFieldWidth._3; break;
+				case 4: nrfAddressFieldWidth = Configurations.Models.Nrf.NrfAddressFieldWidth._4; break;
+				case 5: nrfAddressFieldWidth = Configurations.Models.Nrf.NrfAddressFieldWidth._5; break;
 				default:
 					throw new ArgumentOutOfRangeException(nameof(nrfString), strBytes.Count, "NRF addres width must be 3, 4 or 5 bytes");
 			}

@@ -12,7 +12,7 @@ namespace GALVETIX.Swift.DeviceConnectors.SystemInterfaces
 		/// <summary>
 		/// Class of the HID device interfaces (GUID_DEVINTERFACE_HID).
 		/// </summary>
-		private static readonly Guid HidClassGuid = new Guid("4D1E55B2-F16F-11CF-88CB-001111000030");
+		internal static readonly Guid HidClassGuid = new Guid("4D1E55B2-F16F-11CF-88CB-001111000030");
 
 		public SwiftHidConnection(string hidSysPath, ushort vid, ushort pid)
 		{
@@ -31,6 +31,11 @@ namespace GALVETIX.Swift.DeviceConnectors.SystemInterfaces
 		public ushort Pid { get; }
 
 		public string Description { get; set; } = string.Empty;
+
+		/// <summary>
+		/// Serial number the device reports over USB; null when not known.
+		/// </summary>
+		public byte[] SerialNumber { get; set; }
 
 		public override bool Equals(SwiftConnection other)
 		{

@@ -170,7 +170,7 @@ namespace GALVETIX.Swift.DeviceConnectors.XnlXcmp
                     // StatusInfo completes the handshake that Open is waiting for.
                     if (m_waitConnect != null)
                         m_waitConnect.Set();
-                    if (!devInitStatusMsg.Version.IsEnhancedPortfolio)
+                    if (!devInitStatusMsg.IsEnhancedPortfolio)
                     {
                         //its done.
                         //we need to be initialized to this status. 

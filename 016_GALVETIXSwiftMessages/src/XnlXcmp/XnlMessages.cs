@@ -120,6 +120,10 @@ namespace GALVETIX.Swift.Messages.XnlXcmp
             {
                 return m_needAck;
             }
+            set
+            {
+                m_needAck = value;
+            }
         }
 
         public Byte RolloverCounter

@@ -38,7 +38,18 @@ namespace GALVETIX.Swift.Messages.XnlXcmp.Messages
             m_authKey = new byte[8];
             // Needs at least 24 bytes of input; a shorter buffer makes the copy throw.
             Array.Copy(data, 16, m_authKey, 0, 8);
+            // A gateway that answers the versioned request adds its protocol version after the
+            // key.
+            if (data.Length > 24)
+            {
+                Version = data[24];
+            }
         }
+
+        /// <summary>
+        /// Protocol version of the gateway; 0 when the reply carries none.
+        /// </summary>
+        public int Version { get; }
 
         public UInt16 TemporaryAddress
         {

@@ -239,7 +239,7 @@ namespace GALVETIX.Swift.DeviceConnectors.Devices.StmF2Core.Dfu
 
         protected override bool Open()
             {
-            ConnectorState = SwiftConnector.State.Connecting;
+            ConnectorState = (int)ConnectorStates.Connecting;
             // The device path is upper-cased before it is passed to the native open call.
             var errorCode = (StDfuErrorCodes)STDFU_Open(Hid.HidSysPath.ToUpper(), out DeviceHandle);
 
@@ -285,7 +285,7 @@ namespace GALVETIX.Swift.DeviceConnectors.Devices.StmF2Core.Dfu
                     throw new SwiftDeviceConnectionException(this, SwiftConnectionErrorCodes.Unknown, $"Unsupported boot loader version={deviceDescriptor.bcdDevice:X4}");
                 }
 
-            ConnectorState = SwiftConnector.State.Connected;
+            ConnectorState = (int)ConnectorStates.Opened;
 
             return true;
             }
@@ -295,7 +295,7 @@ namespace GALVETIX.Swift.DeviceConnectors.Devices.StmF2Core.Dfu
         /// </summary>
         protected override void Close(CloseReason closeReason)
             {
-            ConnectorState = SwiftConnector.State.Disconnected;
+            ConnectorState = (int)ConnectorStates.Closed;
             DeviceHandle = IntPtr.Zero;
             }
         }

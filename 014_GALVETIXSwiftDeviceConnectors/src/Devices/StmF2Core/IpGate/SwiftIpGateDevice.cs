@@ -8,6 +8,7 @@ namespace GALVETIX.Swift.DeviceConnectors.Devices.StmF2Core.IpGate
 	using GALVETIX.Swift.DeviceConnectors.Exceptions;
 	using GALVETIX.Swift.DeviceConnectors.Objects;
 	using GALVETIX.Swift.DeviceConnectors.SwiftClients;
+	using GALVETIX.Swift.DeviceConnectors.SwiftClients.Hid;
 	using GALVETIX.Swift.DeviceConnectors.SystemInterfaces;
 
 	/// <summary>

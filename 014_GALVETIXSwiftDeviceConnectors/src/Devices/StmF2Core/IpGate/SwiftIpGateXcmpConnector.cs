@@ -99,7 +99,7 @@ namespace GALVETIX.Swift.DeviceConnectors.Devices.StmF2Core.IpGate
 			}
 
 			m_xnlConnector.AudioReceived += XnlConnectorOnAudioReceived;
-			ConnectorState = ConnectionStatus.WaitForLink;
+			ConnectorState = (int)ConnectorStates.Opened;
 
 			return true;
 		}

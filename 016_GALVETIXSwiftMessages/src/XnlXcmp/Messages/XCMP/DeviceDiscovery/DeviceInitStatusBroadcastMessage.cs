@@ -19,6 +19,12 @@ namespace GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP.DeviceDiscovery
 
 		public DeviceStatusInfo DeviceStatus { get; private set; }
 
+		/// <summary>
+		/// Whether the device is one of the enhanced station cores (enhanced, SL, entry
+		/// professional).
+		/// </summary>
+		public bool IsEnhancedPortfolio => CoreType == XnlCoreTypes.StationEnchanced || CoreType == XnlCoreTypes.StationSl || CoreType == XnlCoreTypes.EntryProfessional;
+
 		public DeviceInitStatusBroadcastMessage()
 			: base(XcmpOperations.Devinitsts, XnlProtocolTypes.Xcmp)
 		{

@@ -19,11 +19,21 @@ namespace GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP.DeviceDiscovery
 
 		public Version Version { get; private set; }
 
+		/// <summary>
+		/// The bytes after the result code.
+		/// </summary>
+		public byte[] Payload { get; } = new byte[0];
+
 		public VersionInformationReplyMessage(byte[] data)
 			: base(data)
 		{
 			ValueString = string.Empty;
 			Version = new Version();
+			if (data.Length > 17)
+			{
+				Payload = new byte[data.Length - 17];
+				Array.Copy(data, 17, Payload, 0, Payload.Length);
+			}
 
 			if (ResultCode == XcmpResultCode.Success)
 			{
@@ -39,6 +49,20 @@ namespace GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP.DeviceDiscovery
 					Version = ParseVersion();
 				}
 			}
+		}
+
+		/// <summary>
+		/// The ASCII text from the offset up to the first zero byte or the end.
+		/// </summary>
+		public static string GetString(byte[] data, int offset)
+		{
+			var end = offset;
+			while (end < data.Length && data[end] != 0)
+			{
+				end++;
+			}
+
+			return Encoding.ASCII.GetString(data, offset, end - offset);
 		}
 
 		private Version ParseVersion()
