@@ -45,6 +45,12 @@ namespace GALVETIX.Swift.Configurations.Annotations
     public sealed class CanBeNullAttribute : Attribute { }
 
     /// <summary>
+    /// Marks the method that raises PropertyChanged for the property named by its argument.
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Method)]
+    public sealed class NotifyPropertyChangedInvocatorAttribute : Attribute { }
+
+    /// <summary>
     /// This attribute keeps no state. The basePath argument is accepted and discarded.
     /// </summary>
     [AttributeUsage(AttributeTargets.Parameter)]

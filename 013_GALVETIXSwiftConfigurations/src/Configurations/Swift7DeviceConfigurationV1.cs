@@ -5,10 +5,6 @@ using GALVETIX.Swift.Backbone;
 using GALVETIX.Swift.Configurations.Models;
 using GALVETIX.Swift.Configurations.Models.Audio;
 using GALVETIX.Swift.Configurations.Models.Nrf;
-using GALVETIX.Swift.Configurations.Swift7;
-using GALVETIX.Swift.Configurations.Swift7.Modes;
-using GALVETIX.Swift.Configurations.Swift7.Outputs;
-using GALVETIX.Swift.Configurations.Swift7Files.AtsFiles;
 
 namespace GALVETIX.Swift.Configurations.Configurations
 {

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Text;
-using GALVETIX.Swift.Backbone.Arrays;
 
 namespace GALVETIX.Swift.Configurations.Models
 {

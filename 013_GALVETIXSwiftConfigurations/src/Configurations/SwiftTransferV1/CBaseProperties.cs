@@ -1,4 +1,3 @@
-using GALVETIX.Swift.Configurations.Swift7;
 using System;
 
 namespace GALVETIX.Swift.Configurations.Configurations.SwiftTransferV1

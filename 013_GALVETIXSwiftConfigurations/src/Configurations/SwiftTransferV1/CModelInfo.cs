@@ -2,7 +2,6 @@ using System.IO;
 using GALVETIX.Swift.Backbone;
 using GALVETIX.Swift.Backbone.Devices;
 using GALVETIX.Swift.Configurations.Models;
-using GALVETIX.Swift.Configurations.Swift7.Common;
 
 namespace GALVETIX.Swift.Configurations.Configurations.SwiftTransferV1
 {

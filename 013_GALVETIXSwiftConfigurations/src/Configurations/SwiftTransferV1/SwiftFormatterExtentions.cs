@@ -2,8 +2,6 @@ using System;
 using System.Text;
 
 using GALVETIX.Swift.Backbone;
-using GALVETIX.Swift.Configurations.Swift7;
-using GALVETIX.Swift.Configurations.Swift7.Common;
 
 namespace GALVETIX.Swift.Configurations.Configurations.SwiftTransferV1
 {

@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using GALVETIX.Swift.Configurations.Models.Nrf;
-using GALVETIX.Swift.Configurations.Swift7;
 
 namespace GALVETIX.Swift.Configurations.Configurations.SwiftTransferV1
 {

@@ -17,8 +17,8 @@ namespace GALVETIX.Swift.Configurations.Models.Audio
         public A100AudioSettings()
         {
             // Written through base because this class's AudioChannel setter discards values.
-            base.AudioChannel = AutioChannels.AM;
-            base.AdcPreampliferGain = AdcPreampliferGains.Db_09;
+            base.AudioChannel = AutioChannels.Left;
+            base.AdcPreampliferGain = AdcPreampliferGains.dB_0;
         }
 
         public override sbyte? AdcGain
@@ -83,7 +83,7 @@ namespace GALVETIX.Swift.Configurations.Models.Audio
             settings.DacGain = (sbyte)((data[index++] & 0x3F) - с_dbValueOffset);
 
             byte adcPreamp = data[index++];
-            // Unknown preamp codes are skipped, leaving the constructor default Db_09.
+            // Unknown preamp codes are skipped, leaving the constructor default dB_0.
             if (Enum.IsDefined(typeof(AdcPreampliferGains), adcPreamp))
             { settings.AdcPreampliferGain = (AdcPreampliferGains)adcPreamp; }
 

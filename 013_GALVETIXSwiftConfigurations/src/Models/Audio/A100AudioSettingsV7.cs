@@ -16,15 +16,15 @@ namespace GALVETIX.Swift.Configurations.Models.Audio
 
         public A100AudioSettingsV7()
         {
-            base.AudioChannel = AutioChannels.AM;
-            base.AdcPreampliferGain = AdcPreampliferGains.Db_09;
-            CsqControl = CsqControls.Disabled;
-            Mode = Modes.Local;
+            base.AudioChannel = AutioChannels.Left;
+            base.AdcPreampliferGain = AdcPreampliferGains.dB_0;
+            CsqControl = CsqControls.CsqIgnore;
+            Mode = Modes.Simplex;
             AudioRoute = AudioRoutes.None;
         }
 
         /// <summary>
-        /// Runs the default constructor first so unknown preamp codes keep Db_09.
+        /// Runs the default constructor first so unknown preamp codes keep dB_0.
         /// </summary>
         public A100AudioSettingsV7(byte[] data, ref int index) : this()
         {

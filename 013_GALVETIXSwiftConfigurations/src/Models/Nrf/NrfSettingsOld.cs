@@ -50,9 +50,9 @@ namespace GALVETIX.Swift.Configurations.Models.Nrf
             // Byte 12 is skipped; power, sensitivity and data rate all share byte 13.
             istart++;
             byte nrfb = data[istart++];
-            cobj.PowerLevel = (NrfTxPower)(nrfb & ((byte)(NrfTxPower.HIGH | NrfTxPower.LOW)));
-            cobj.ReceiverSensitivity = (NrfALnaGain)(nrfb & (byte)(NrfALnaGain.HIGH | NrfALnaGain.LOW));
-            cobj.DataTransferRate = (NrfAirDataRate)(nrfb & (byte)(NrfAirDataRate.DATA_RATE_250_KBPS | NrfAirDataRate.DATA_RATE_1_MBPS));
+            cobj.PowerLevel = (NrfTxPower)(nrfb & ((byte)(NrfTxPower._6dBm | NrfTxPower._12dBm)));
+            cobj.ReceiverSensitivity = (NrfALnaGain)(nrfb & (byte)(NrfALnaGain.HCURR | NrfALnaGain.LCURR));
+            cobj.DataTransferRate = (NrfAirDataRate)(nrfb & (byte)(NrfAirDataRate._2MBPS | NrfAirDataRate._1MBPS));
             return cobj;
         }
 

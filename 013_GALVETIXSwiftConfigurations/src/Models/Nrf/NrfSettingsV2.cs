@@ -19,9 +19,9 @@ namespace GALVETIX.Swift.Configurations.Models.Nrf
             int blockStart = index & 0x03;
             Channel = data[index++]; // NRF0_CH
             byte nrfb = data[index++]; // NRF1
-            PowerLevel = (NrfTxPower)(nrfb & ((byte)(NrfTxPower.HIGH | NrfTxPower.LOW)));
-            ReceiverSensitivity = (NrfALnaGain)(nrfb & (byte)(NrfALnaGain.HIGH | NrfALnaGain.LOW));
-            DataTransferRate = (NrfAirDataRate)(nrfb & (byte)(NrfAirDataRate.DATA_RATE_250_KBPS | NrfAirDataRate.DATA_RATE_1_MBPS));
+            PowerLevel = (NrfTxPower)(nrfb & ((byte)(NrfTxPower._6dBm | NrfTxPower._12dBm)));
+            ReceiverSensitivity = (NrfALnaGain)(nrfb & (byte)(NrfALnaGain.HCURR | NrfALnaGain.LCURR));
+            DataTransferRate = (NrfAirDataRate)(nrfb & (byte)(NrfAirDataRate._2MBPS | NrfAirDataRate._1MBPS));
             AddressFieldWidth = (NrfAddressFieldWidth)data[index++]; // NRF3
 
             m_Address = new byte[5];

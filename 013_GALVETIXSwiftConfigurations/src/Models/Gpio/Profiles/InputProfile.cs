@@ -1,4 +1,3 @@
-using ActiveVoltagesTypes = GALVETIX.Swift.Configurations.Models.Gpio.Enums.ActiveVoltagesTypes;
 using DefaultPoutStates = GALVETIX.Swift.Configurations.Models.Gpio.Enums.DefaultPoutStates;
 
 namespace GALVETIX.Swift.Configurations.Models.Gpio.Profiles
@@ -42,11 +41,11 @@ namespace GALVETIX.Swift.Configurations.Models.Gpio.Profiles
         #region Methods
 
         /// <summary>
-        /// Inputs drive nothing, so the default output state is always Off for any pin.
+        /// Inputs drive nothing, so the default output state is always Low for any pin.
         /// </summary>
         public override DefaultPoutStates? DefaultOutputState(PioSettingsBase pio)
         {
-            return DefaultPoutStates.Off;
+            return DefaultPoutStates.Low;
         }
 
         #endregion //Methods

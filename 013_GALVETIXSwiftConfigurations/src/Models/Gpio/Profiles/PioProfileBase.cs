@@ -109,8 +109,8 @@ namespace GALVETIX.Swift.Configurations.Models.Gpio.Profiles
         private static readonly System.Collections.Generic.List<Enums.PullModes> m_defaultPullStates =
             new System.Collections.Generic.List<Enums.PullModes>()
             {
-                Enums.PullModes.Pullup,
-                Enums.PullModes.Pulldown
+                Enums.PullModes.PullUp,
+                Enums.PullModes.Pull12V
             };
 
         internal virtual System.Collections.Generic.List<Enums.PullModes> DefaultPullStates
@@ -187,9 +187,9 @@ namespace GALVETIX.Swift.Configurations.Models.Gpio.Profiles
         private static readonly System.Collections.Generic.List<Enums.DefaultPoutStates> m_defaultOutputStates =
             new System.Collections.Generic.List<Enums.DefaultPoutStates>()
             {
-                Enums.DefaultPoutStates.Normal,
-                Enums.DefaultPoutStates.Active,
-                Enums.DefaultPoutStates.Inverted
+                Enums.DefaultPoutStates.Low,
+                Enums.DefaultPoutStates.Hi,
+                Enums.DefaultPoutStates.Last
             };
 
         internal virtual System.Collections.Generic.List<Enums.DefaultPoutStates> DefaultOutputStates

@@ -14,13 +14,13 @@ namespace GALVETIX.Swift.Configurations.Models.Gpio.Profiles
 
         /// <summary><b>(Override)</b>
         /// <para>Нормальное состояние выводится в соответствии с активным: 
-        /// <para/>ActiveLevel == Low => DefaultOutputState == Active <para/>ActiveLevel == Hi => DefaultOutputState == Normal</para></summary>
+        /// <para/>ActiveLevel == Low => DefaultOutputState == Hi <para/>ActiveLevel == Hi => DefaultOutputState == Low</para></summary>
         public override Enums.DefaultPoutStates? DefaultOutputState(PioSettingsBase pio)
         {
             // Reads pio.ActiveLevel, so pio must not be null; any level other than Hi, including
             // null, yields Active.
             return (pio.ActiveLevel == Enums.ActiveLevels.Hi)
-                ? Enums.DefaultPoutStates.Normal : Enums.DefaultPoutStates.Active;
+                ? Enums.DefaultPoutStates.Low : Enums.DefaultPoutStates.Hi;
         }
     }
 }

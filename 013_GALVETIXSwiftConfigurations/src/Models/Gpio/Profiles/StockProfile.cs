@@ -15,10 +15,10 @@ namespace GALVETIX.Swift.Configurations.Models.Gpio.Profiles
         }
 
         /// <summary><b>(Override)</b>
-        /// <para>Нормальное состояние определяется только подтяжкой: DefaultPullState == Pullup</para></summary>
+        /// <para>Нормальное состояние определяется только подтяжкой: DefaultPullState == PullUp</para></summary>
         public override Enums.PullModes? DefaultPullState(PioSettingsBase pio)
         {
-            return Enums.PullModes.Pullup;
+            return Enums.PullModes.PullUp;
         }
 
         /// <summary><b>(Override)</b>
@@ -45,10 +45,10 @@ namespace GALVETIX.Swift.Configurations.Models.Gpio.Profiles
 
         /// <summary><b>(Override)</b>
         /// <para>Нормальное состояние не зависит от активного уровня: 
-        /// <para/>ActiveLevel == Low || ActiveLevel = High => DefaultPullState == None </para></summary>
+        /// <para/>ActiveLevel == Low || ActiveLevel = High => DefaultPullState == Off </para></summary>
         public override Enums.PullModes? DefaultPullState(PioSettingsBase pio)
         {
-            return Enums.PullModes.None;
+            return Enums.PullModes.Off;
         }
     }
 }

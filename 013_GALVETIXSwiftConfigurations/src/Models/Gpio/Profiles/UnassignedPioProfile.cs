@@ -11,9 +11,9 @@ namespace GALVETIX.Swift.Configurations.Models.Gpio.Profiles
         /// <para>Выход не подтягивается</para></summary>
         public override Enums.DefaultPoutStates? DefaultOutputState(PioSettingsBase pio)
         {
-            // Unassigned pins report Active as their default output state, unlike the null base
+            // Unassigned pins report Hi as their default output state, unlike the null base
             // default.
-            return Enums.DefaultPoutStates.Active;
+            return Enums.DefaultPoutStates.Hi;
         }
     }
 }

@@ -393,13 +393,13 @@ namespace GALVETIX.Swift.Configurations.Models.Gpio.StmF2Core
 			};
 
 			/// <summary>
-			/// The output pin limits pull mode choices to Off, Down and Up.
+			/// The output pin limits pull mode choices to Off, Pull12V and PullUp.
 			/// </summary>
 			private static readonly List<PullModes> m_defaultPullStates = new List<PullModes>
 			{
 				PullModes.Off,
-				PullModes.Down,
-				PullModes.Up,
+				PullModes.Pull12V,
+				PullModes.PullUp,
 			};
 
 			[XmlIgnore]

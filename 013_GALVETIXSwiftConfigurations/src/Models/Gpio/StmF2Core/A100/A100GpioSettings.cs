@@ -2,7 +2,6 @@ using System.Xml.Serialization;
 using System.Collections.Generic;
 using GALVETIX.Swift.Configurations.Models.Gpio.Enums;
 using Defaults = GALVETIX.Swift.Configurations.Models.Gpio.Enums.DefaultVoltages;
-using Polarities = GALVETIX.Swift.Configurations.Models.Gpio.Enums.ActiveVoltagesTypes;
 
 namespace GALVETIX.Swift.Configurations.Models.Gpio.StmF2Core.A100
 {

@@ -7,7 +7,7 @@ using System.Xml.Serialization;
 namespace GALVETIX.Swift.Configurations.Models.Gpio.StmF2Core.A100
 {
     /// <summary>
-    /// 12 V radio state output pin: fixed role, pull Down only, default output always Hi.
+    /// 12 V radio state output pin: fixed role, pull Pull12V only, default output always Hi.
     /// </summary>
     public class A100Out12VSettings : A100GpioSettings
     {
@@ -19,11 +19,11 @@ namespace GALVETIX.Swift.Configurations.Models.Gpio.StmF2Core.A100
                     };
 
         /// <summary>
-        /// Only Down is offered, so the pull selection has a single choice.
+        /// Only Pull12V is offered, so the pull selection has a single choice.
         /// </summary>
         private static readonly List<PullStates> c_defaultPullStates = new List<PullStates>
         {
-            PullStates.Down,
+            PullStates.Pull12V,
         };
         #endregion //Constants
 

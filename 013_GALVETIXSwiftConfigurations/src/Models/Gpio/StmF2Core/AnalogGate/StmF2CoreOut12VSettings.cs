@@ -35,13 +35,13 @@ namespace GALVETIX.Swift.Configurations.Models.Gpio.StmF2Core.AnalogGate
         };
 
         /// <summary>
-        /// All three pull modes are allowed, unlike the A100 12 V output, which allows only Down.
+        /// All three pull modes are allowed, unlike the A100 12 V output, which allows only Pull12V.
         /// </summary>
         private static readonly List<PullModes> m_defaultPullStates = new List<PullModes>
         {
             PullModes.Off,
-            PullModes.Up,
-            PullModes.Down,
+            PullModes.PullUp,
+            PullModes.Pull12V,
         };
 
         #endregion //Private Fields
