@@ -36,12 +36,13 @@ namespace GALVETIX.Swift.Configurations.Models
 		public DateTime LastProgrammedDate { get; set; }
 
 		/// <summary>
-		/// Writes the ID byte, the codeplug version and the current UTC time. FirmwareId and
-		/// LastProgrammedDate are not written.
+		/// Writes the block Parse reads: the ID byte, the packed firmware version, the codeplug
+		/// version and the current UTC time. LastProgrammedDate is not written.
 		/// </summary>
 		public override void Render( Stream stream )
 		{
 			stream.WriteByte( ( byte ) DeviceUid );
+			SwiftFormatter.PackU32var( stream, ( uint ) FirmwareId.Version << 16 | ( uint ) FirmwareId.Codeplug << 8 | FirmwareId.Revision );
 			SwiftFormatter.WriteLeUInt32( stream, CodeplugVersion );
 			SwiftFormatter.WriteLeUInt32( stream, SwiftFormatter.DateTimeToInt( DateTime.UtcNow ) );
 		}

@@ -52,7 +52,7 @@ namespace GALVETIX.Swift.Configurations.Models.Security
 			try
 			{
 				var res = new DtSecuritySettings();
-				res.Password = Encoding.ASCII.GetString( data, index, c_pwdLen );
+				res.Password = Encoding.ASCII.GetString( data, index, c_pwdLen ).TrimEnd( '\0' );
 				index += c_pwdLen;
 				// Skips the 4 bytes that Render writes as zeros.
 				index += 4;
