@@ -67,6 +67,20 @@ namespace GALVETIX.Swift.Configurations.Models
 		}
 
 		/// <summary>
+		/// The information of a connected device that has no configuration to read: its type and
+		/// firmware, whose middle number is the codeplug version.
+		/// </summary>
+		public static DeviceInformation GetDeviceInfo( SwiftDeviceInfo deviceInfo )
+		{
+			return new DeviceInformation
+			{
+				DeviceUid = deviceInfo.DeviceUid,
+				FirmwareId = deviceInfo.FirmwareId,
+				CodeplugVersion = deviceInfo.FirmwareId.Codeplug,
+			};
+		}
+
+		/// <summary>
 		/// Only LastProgrammedDate is taken from the source. A source of another type is ignored.
 		/// </summary>
 		public override void Copy( ConfigurationModelBase sourceSettings )
