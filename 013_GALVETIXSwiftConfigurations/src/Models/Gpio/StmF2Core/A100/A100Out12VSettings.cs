@@ -7,7 +7,7 @@ using System.Xml.Serialization;
 namespace GALVETIX.Swift.Configurations.Models.Gpio.StmF2Core.A100
 {
     /// <summary>
-    /// 12 V radio state output pin: fixed role, pull Pull12V only, default output always Hi.
+    /// 12 V radio state output pin: fixed role, Pull12V pull only, default output always Hi.
     /// </summary>
     public class A100Out12VSettings : A100GpioSettings
     {
