@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using GALVETIX.Swift.ExternalMemory.Objects;
-using GALVETIX.Swift.Messages.Swift.Event;
+using GALVETIX.Swift.Proto.Util;
 
 
 namespace GALVETIX.Swift.ExternalMemory

@@ -24,7 +24,7 @@ namespace GALVETIX.Swift.ExternalMemory.V1
       {
         // For time events the first state holds a packed timestamp; if it is invalid, MaxValue is
         // shown.
-        case SwiftEventTypes.EvTime:
+        case SwiftEventTypes.TimeCorrection:
           DateTime time;
           try
           {
@@ -36,7 +36,7 @@ namespace GALVETIX.Swift.ExternalMemory.V1
           }
           eventType += string.Format("{0}\tState2: {1}", time, EventState2);
           break;
-        case SwiftEventTypes.EvAccelerometer:
+        case SwiftEventTypes.TAccelerometerReset:
           eventType += string.Format("{0}\tState2: {1}", (SwiftInputPins)(int)EventState, EventState2);
           break;
         default:

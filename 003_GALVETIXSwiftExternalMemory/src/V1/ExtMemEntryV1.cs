@@ -70,7 +70,7 @@ namespace GALVETIX.Swift.ExternalMemory.V1
 
       var crmc = buf[offset + 14];
 
-      bool parseGps = ((byte) mode & (byte) ParseModes.GpsData) > 0;
+      bool parseGps = ((byte) mode & (byte) ParseModes.Gps) > 0;
       // A non-short-circuit & is used; both sides are bool, so the result is the same.
       if (crmc > 0 & parseGps)
       {
@@ -87,7 +87,7 @@ namespace GALVETIX.Swift.ExternalMemory.V1
         ((GpsInfoEntryV1)memData).Direction = buf[offset + 13]*2; //* 2 = 360 Degrees
         ((GpsInfoEntryV1)memData).CRmc = crmc;
       }
-      var parseEvent = ((byte)mode & (byte)ParseModes.EventData) > 0;
+      var parseEvent = ((byte)mode & (byte)ParseModes.Events) > 0;
       if (crmc == 0 && parseEvent)
       {
         SwiftEventTypes sevent = (SwiftEventTypes) buf[offset + 12];

@@ -2,8 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using GALVETIX.Swift.Backbone;
-using GALVETIX.Swift.Messages.Swift.Data;
-using GALVETIX.Swift.Messages.Swift.Event;
+using GALVETIX.Swift.Proto.Util;
 
 namespace GALVETIX.Swift.ExternalMemory.V2
 {
@@ -23,7 +22,7 @@ namespace GALVETIX.Swift.ExternalMemory.V2
     {
       // NTime starts at 0xFFFFFFFF, so an entry without a packed time reports DateTime.MinValue
       // rather than a date far in the future.
-      get { return NTime != uint.MaxValue ? ExternalMemory.SwiftFirstDay.AddSeconds(NTime) : DateTime.MinValue; }
+      get { return NTime != uint.MaxValue ? Messages.SwiftV2.SwiftMessage.SwiftFirstDay.AddSeconds(NTime) : DateTime.MinValue; }
     }
 
     public uint Tick { get; private set; }
@@ -90,11 +89,11 @@ namespace GALVETIX.Swift.ExternalMemory.V2
         sessionEntry.ListEvents = new List<SwiftEvent>();
         while (tmpOffset < len)
         {
-          // A failing event is dropped without a message; if UnPuckEvent throws before advancing
+          // A failing event is dropped without a message; if Parse throws before advancing
           // tmpOffset, this loop does not end.
           try
           {
-            var evt = SwiftEvent.UnPuckEvent(sessionEntry.Data, ref tmpOffset);
+            var evt = SwiftEvent.Parse(sessionEntry.Data, ref tmpOffset);
             sessionEntry.ListEvents.Add(evt);
           }
           catch (Exception)
@@ -156,7 +155,7 @@ namespace GALVETIX.Swift.ExternalMemory.V2
         sessionEntry.ListEvents = new List<SwiftEvent>();
         while (tmpOffset < len)
         {
-          sessionEntry.ListEvents.Add(SwiftEvent.UnPuckEvent(sessionEntry.Data, ref tmpOffset));
+          sessionEntry.ListEvents.Add(SwiftEvent.Parse(sessionEntry.Data, ref tmpOffset));
         }
       }
       return sessionEntry;
@@ -201,7 +200,7 @@ namespace GALVETIX.Swift.ExternalMemory.V2
           do
           {
             evType = data[offset];
-            gpsPoint.ListEvents.Add(SwiftEvent.UnPuckEvent(data, ref offset));
+            gpsPoint.ListEvents.Add(SwiftEvent.Parse(data, ref offset));
           } while ((evType & 0x40) != 0);
         }
       }

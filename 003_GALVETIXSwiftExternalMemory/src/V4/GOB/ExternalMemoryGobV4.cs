@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using GALVETIX.Swift.Messages.Swift.Event;
+using GALVETIX.Swift.Proto.Enums;
 
 namespace GALVETIX.Swift.ExternalMemory.V4.GOB
 {
@@ -133,7 +134,7 @@ namespace GALVETIX.Swift.ExternalMemory.V4.GOB
       TimeSpan countAudioTime = TimeSpan.Zero;
       ulong countAudioNull = 0;
       ulong countLocation = 0;
-      Dictionary<SwiftEventTypes, ulong> listEvents = new Dictionary<SwiftEventTypes, ulong>();
+      Dictionary<SwiftEventType, ulong> listEvents = new Dictionary<SwiftEventType, ulong>();
       ulong countEventsNull = 0;
 
       foreach (var fr in Fragments)

@@ -3,8 +3,7 @@ using System.Collections.Generic;
 using System.Text;
 using GALVETIX.Swift.Backbone;
 using GALVETIX.Swift.ExternalMemory.Objects;
-using GALVETIX.Swift.Messages.Swift.Data;
-using GALVETIX.Swift.Messages.Swift.Event;
+using GALVETIX.Swift.Proto.Util;
 
 namespace GALVETIX.Swift.ExternalMemory.V4.GOB
 {
@@ -26,7 +25,7 @@ namespace GALVETIX.Swift.ExternalMemory.V4.GOB
       while (lastSessionEntryType.HasFlag(SessionEntryTypes.Event))
       {
         lastSessionEntryType = (SessionEntryTypes)data[offset];
-        ListEvents.Add(SwiftEvent.UnPuckEvent(data, ref offset));
+        ListEvents.Add(SwiftEvent.Parse(data, ref offset));
       }
     }
 

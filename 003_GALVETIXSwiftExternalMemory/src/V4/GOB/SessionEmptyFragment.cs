@@ -15,6 +15,10 @@ namespace GALVETIX.Swift.ExternalMemory.V4.GOB
 
     public string Message { get; }
 
+    // Empty flash holds no tick and no time.
+    public override uint Tick => 0;
+    public override System.DateTime? DateTimeInfo => null;
+
     internal void Add(SessionEmptyFragment emptyFragment)
     {
       // Only the length grows; the start offset and message stay those of the first fragment.

@@ -3,7 +3,7 @@ using System.IO;
 using GALVETIX.Swift.Backbone;
 
 
-namespace GALVETIX.Swift.ExternalMemory.V4.MGD
+namespace GALVETIX.Swift.ExternalMemory.V4.GOB
 {
     /// <summary>
     /// Raw data + Seccion array of entries
@@ -14,9 +14,9 @@ namespace GALVETIX.Swift.ExternalMemory.V4.MGD
 
         /// <summary>
         /// Must stay a power of two, because NextPage, AlignToPage and PageFreeSpace mask with
-        /// SectorSize - 1. 128 KiB is 0x20000.
+        /// SectorSize - 1. The 64 KiB page of ExternalMemoryGobV4, 0x10000.
         /// </summary>
-        internal const int SectorSize = 128*1024; // 128 Kbytes
+        internal const int SectorSize = ExternalMemoryGobV4.Df64KSectorSize;
 
         /// <summary>
         /// Marks entries the parser adds for layout faults, as opposed to entries read from flash.
@@ -298,7 +298,7 @@ namespace GALVETIX.Swift.ExternalMemory.V4.MGD
         }
 
         /// <summary>
-        /// 0x20012 gives 0x40000, and 0x20000 also gives 0x40000.
+        /// 0x10012 gives 0x20000, and 0x10000 also gives 0x20000.
         /// </summary>
         public static int NextPage(int offset)
         {
@@ -306,7 +306,7 @@ namespace GALVETIX.Swift.ExternalMemory.V4.MGD
         }
 
         /// <summary>
-        /// 0x3FFFF gives 0x20000.
+        /// 0x1FFFF gives 0x10000.
         /// </summary>
         internal static int AlignToPage(int offset)
         {
@@ -314,7 +314,7 @@ namespace GALVETIX.Swift.ExternalMemory.V4.MGD
         }
 
         /// <summary>
-        /// 0x20012 leaves 0x1FFEE bytes. An aligned offset gives the full SectorSize, never 0.
+        /// 0x10012 leaves 0xFFEE bytes. An aligned offset gives the full SectorSize, never 0.
         /// </summary>
         internal static int PageFreeSpace(int offset)
         {
