@@ -1,5 +1,4 @@
 using System;
-using GALVETIX.Swift.Configurations.Resources;
 using GALVETIX.Swift.DeviceConnectors.SystemInterfaces;
 
 namespace GALVETIX.Swift.DeviceConnectors.Exceptions

@@ -2,7 +2,6 @@ using System;
 using System.Runtime.Serialization;
 using System.Text;
 using GALVETIX.Swift.Backbone.Devices;
-using GALVETIX.Swift.Configurations.Resources;
 
 namespace GALVETIX.Swift.DeviceConnectors.Exceptions
 {

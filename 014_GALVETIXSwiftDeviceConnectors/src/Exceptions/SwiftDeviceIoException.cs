@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.Serialization;
-using GALVETIX.Swift.Configurations.Resources;
 
 namespace GALVETIX.Swift.DeviceConnectors.Exceptions
 {

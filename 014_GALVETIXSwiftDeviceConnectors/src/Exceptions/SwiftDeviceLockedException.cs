@@ -1,5 +1,3 @@
-using GALVETIX.Swift.Configurations.Resources;
-
 namespace GALVETIX.Swift.DeviceConnectors.Exceptions
 {
     /// <summary>

@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.Serialization;
 using System.Text;
-using GALVETIX.Swift.Configurations.Resources;
 
 namespace GALVETIX.Swift.DeviceConnectors.Exceptions
 {

@@ -1,6 +1,5 @@
 using GALVETIX.Swift.Configurations.Annotations;
 using System.Text;
-using GALVETIX.Swift.Configurations.Resources;
 using GALVETIX.Swift.Messages;
 
 namespace GALVETIX.Swift.DeviceConnectors.Exceptions

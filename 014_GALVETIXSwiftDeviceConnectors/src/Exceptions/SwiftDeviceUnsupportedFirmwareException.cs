@@ -2,7 +2,6 @@ using System;
 using System.Runtime.Serialization;
 using System.Text;
 using GALVETIX.Swift.Configurations.Firmware;
-using GALVETIX.Swift.Configurations.Resources;
 using GALVETIX.Swift.DeviceConnectors.Devices;
 using GALVETIX.Swift.DeviceConnectors.SystemInterfaces;
 

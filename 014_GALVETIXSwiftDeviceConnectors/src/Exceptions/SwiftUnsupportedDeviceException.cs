@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.Serialization;
-using GALVETIX.Swift.Configurations.Resources;
 using GALVETIX.Swift.DeviceConnectors.Devices;
 
 namespace GALVETIX.Swift.DeviceConnectors.Exceptions

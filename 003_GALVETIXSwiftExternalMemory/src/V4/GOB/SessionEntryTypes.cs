@@ -17,6 +17,14 @@ namespace GALVETIX.Swift.ExternalMemory.V4.GOB
         // Other data
         Gps = 0x20,
         Event = 0x40,
-        GpsAndEvent = Gps + Event
+        GpsAndEvent = Gps + Event,
+
+        /// <summary>
+        /// Stored messages sent and received, alone or with a GPS point.
+        /// </summary>
+        MessageTx = 0x08,
+        MessageRx = 0x10,
+        MessageTxGps = MessageTx | Gps,
+        MessageRxGps = MessageRx | Gps
     }
 }

@@ -16,6 +16,12 @@ namespace GALVETIX.Swift.ExternalMemory.V4.ST002
         GroupCall = 0x06,
         PrivateCall1 = PrivateCall | 0x80,
         GroupCall1 = GroupCall | 0x80,
+
+        /// <summary>
+        /// The calls with the top bit are the ones the radio was invited to.
+        /// </summary>
+        InvitedPrivateCall = PrivateCall1,
+        InvitedGroupCall = GroupCall1,
     }
 
 }

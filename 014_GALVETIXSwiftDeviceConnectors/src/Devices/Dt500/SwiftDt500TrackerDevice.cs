@@ -184,7 +184,7 @@ namespace GALVETIX.Swift.DeviceConnectors.Devices.Dt500
             var crc16 = SwiftFormatter.calc_crc16(rawData);
             // The apply request differs for bootloader images and application images; both use the
             // same CRC over the whole image.
-            if(!firmware.IsBootLoader)
+            if(!firmware.IsBootloader)
                 Client.Request(new SwiftDeviceUpdateFirmwareFromBufferRequest(rawData.Length, (UInt16)crc16));
             else
                 Client.Request(new SwiftDeviceUpdateBootloaderFromBufferRequest(rawData.Length, (UInt16)crc16));

@@ -1,7 +1,5 @@
 using System.Xml.Serialization;
 using GALVETIX.Swift.Backbone.Devices;
-using GALVETIX.Swift.Configurations.Models.Serials;
-using GALVETIX.Swift.Configurations.Models.Serials.Client;
 using GALVETIX.Swift.DeviceConnectors.Commands.DeviceDump;
 using GALVETIX.Swift.DeviceConnectors.Commands.Ftp;
 using GALVETIX.Swift.DeviceConnectors.Commands.AudioDevice;
