@@ -27,6 +27,23 @@ namespace GALVETIX.Swift.EL.Objects
     [XmlInclude(typeof(EL.Modules.Ergonomic.SwiftElChannelStoreModule))]
     [XmlInclude(typeof(EL.Modules.Bcon.SwiftElBconModule))]
     [XmlInclude(typeof(EL.Modules.Bcon.SwiftElBconReportModule))]
+    [XmlInclude(typeof(global::GALVETIX.Swift.EL.Modules.AppProtocols.LogicalGroups.SwiftElLogicalGroupsCoreModule))]
+    [XmlInclude(typeof(global::GALVETIX.Swift.EL.Modules.Bcon.SwiftElBeaconsWiFiTraceModule))]
+    [XmlInclude(typeof(global::GALVETIX.Swift.EL.Modules.Bcon.SwiftElCustomBconTraceModule))]
+    [XmlInclude(typeof(global::GALVETIX.Swift.EL.Modules.Bcon.SwiftElTiedBeaconCoreModule))]
+    [XmlInclude(typeof(global::GALVETIX.Swift.EL.Modules.CanLogModule.Bv4.CanLogB4Module))]
+    [XmlInclude(typeof(global::GALVETIX.Swift.EL.Modules.CanLogModule.Bv4.SwiftElCanLogB4Emulator))]
+    [XmlInclude(typeof(global::GALVETIX.Swift.EL.Modules.CanLogModule.Pv1.CanLogP1Module))]
+    [XmlInclude(typeof(global::GALVETIX.Swift.EL.Modules.Ergonomic.SwiftElButtonsCoreModule))]
+    [XmlInclude(typeof(global::GALVETIX.Swift.EL.Modules.Ergonomic.SwiftElChannelLockerModule))]
+    [XmlInclude(typeof(global::GALVETIX.Swift.EL.Modules.Ergonomic.SwiftElChannelSelectorLockerModule))]
+    [XmlInclude(typeof(global::GALVETIX.Swift.EL.Modules.Ergonomic.SwiftElChannelStateCore))]
+    [XmlInclude(typeof(global::GALVETIX.Swift.EL.Modules.Ergonomic.SwiftElPuiLockerModule))]
+    [XmlInclude(typeof(global::GALVETIX.Swift.EL.Modules.GeoRoaming.SwiftElGeoRoamingModule))]
+    [XmlInclude(typeof(global::GALVETIX.Swift.EL.Modules.GeoRoaming.SwiftElRegionsCoreModule))]
+    [XmlInclude(typeof(global::GALVETIX.Swift.EL.Modules.Plc.SwiftElPlcModule))]
+    [XmlInclude(typeof(global::GALVETIX.Swift.EL.Modules.Transport.SwiftElTransportCoreModule))]
+    [XmlInclude(typeof(global::GALVETIX.Swift.EL.Objects.Modules.CanLogModule.CanLog))]
     public abstract class SwiftElConfigurationModule : SwiftElConfigurationObject, INotifyPropertyChanged
     {
         /// <summary>

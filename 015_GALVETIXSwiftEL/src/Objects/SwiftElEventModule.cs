@@ -38,6 +38,10 @@ namespace GALVETIX.Swift.EL.Objects
     [XmlInclude(typeof(SwiftElTelemetryEventModule))]
     [XmlInclude(typeof(SwiftElChannelSatusModule))]
     [XmlInclude(typeof(SwiftElCallStatusModule))]
+    [XmlInclude(typeof(global::GALVETIX.Swift.EL.Modules.Bcon.SwiftElTiedBeaconModule))]
+    [XmlInclude(typeof(global::GALVETIX.Swift.EL.Modules.Safety.SwiftElDistanceMonitorModule))]
+    [XmlInclude(typeof(global::GALVETIX.Swift.EL.Modules.Safety.SwiftElSafeDrivingModule))]
+    [XmlInclude(typeof(global::GALVETIX.Swift.EL.Modules.UserModule.SwiftElUserModule))]
     public abstract class SwiftElEventModule : INotifyPropertyChanged, IElParent
     {
         /// <summary>

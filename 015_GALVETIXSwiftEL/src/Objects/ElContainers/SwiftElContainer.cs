@@ -12,6 +12,11 @@ namespace GALVETIX.Swift.EL.Objects.ElContainers
     /// Base of the named elements that a configuration's collections hold (handlers, regions,
     /// tasks). Offset is where Render last wrote the element in the message body.
     /// </summary>
+    [XmlInclude(typeof(SwiftElHandler))]
+    [XmlInclude(typeof(SwiftElRegion))]
+    [XmlInclude(typeof(SwiftElMultiTask))]
+    [XmlInclude(typeof(SwiftMultiTaskStep))]
+    [XmlInclude(typeof(Extentions.UserDataManagement.SwiftElGlobalVariable))]
     public abstract class SwiftElContainer : IElParent, IElChild, ISwiftElValidable, ISwiftElReferencedObject
     {
         private string m_name;
