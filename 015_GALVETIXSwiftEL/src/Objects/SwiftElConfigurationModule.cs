@@ -33,7 +33,6 @@ namespace GALVETIX.Swift.EL.Objects
     [XmlInclude(typeof(global::GALVETIX.Swift.EL.Modules.Bcon.SwiftElTiedBeaconCoreModule))]
     [XmlInclude(typeof(global::GALVETIX.Swift.EL.Modules.CanLogModule.Bv4.CanLogB4Module))]
     [XmlInclude(typeof(global::GALVETIX.Swift.EL.Modules.CanLogModule.Bv4.SwiftElCanLogB4Emulator))]
-    [XmlInclude(typeof(global::GALVETIX.Swift.EL.Modules.CanLogModule.Pv1.CanLogP1Module))]
     [XmlInclude(typeof(global::GALVETIX.Swift.EL.Modules.Ergonomic.SwiftElButtonsCoreModule))]
     [XmlInclude(typeof(global::GALVETIX.Swift.EL.Modules.Ergonomic.SwiftElChannelLockerModule))]
     [XmlInclude(typeof(global::GALVETIX.Swift.EL.Modules.Ergonomic.SwiftElChannelSelectorLockerModule))]
@@ -43,7 +42,6 @@ namespace GALVETIX.Swift.EL.Objects
     [XmlInclude(typeof(global::GALVETIX.Swift.EL.Modules.GeoRoaming.SwiftElRegionsCoreModule))]
     [XmlInclude(typeof(global::GALVETIX.Swift.EL.Modules.Plc.SwiftElPlcModule))]
     [XmlInclude(typeof(global::GALVETIX.Swift.EL.Modules.Transport.SwiftElTransportCoreModule))]
-    [XmlInclude(typeof(global::GALVETIX.Swift.EL.Objects.Modules.CanLogModule.CanLog))]
     public abstract class SwiftElConfigurationModule : SwiftElConfigurationObject, INotifyPropertyChanged
     {
         /// <summary>

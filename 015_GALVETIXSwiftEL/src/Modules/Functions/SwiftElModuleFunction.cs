@@ -21,6 +21,7 @@ namespace GALVETIX.Swift.EL.Modules.Functions
     [XmlInclude(typeof(SwiftElFuncSendDtmf))]
     [XmlInclude(typeof(SwiftElFunSendModuleEvent))]
     [XmlInclude(typeof(SwiftElFunSaveModuleEvent))]
+    [XmlType(TypeName = "ModuleFunctionEx")]
     public abstract class SwiftElModuleFunction : SwiftElFunction
     {
         internal abstract SwiftElFunction ElFunExecute(SwiftElConfiguration configuration);

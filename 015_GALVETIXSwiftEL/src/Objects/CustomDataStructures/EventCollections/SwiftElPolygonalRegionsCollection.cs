@@ -50,6 +50,7 @@ namespace GALVETIX.Swift.EL.Objects.CustomDataStructures.EventCollections
             this[index].PropertyChanged -= ItemOnPropertyChanged;
             item.PropertyChanged += ItemOnPropertyChanged;
 
+            item.MasterCollection = this;
             base.SetItem(index, item);
         }
 
@@ -64,6 +65,7 @@ namespace GALVETIX.Swift.EL.Objects.CustomDataStructures.EventCollections
             // Subscribe before insertion so a later rename is always rechecked for uniqueness.
             item.PropertyChanged += ItemOnPropertyChanged;
 
+            item.MasterCollection = this;
             base.InsertItem(index, item);
         }
 

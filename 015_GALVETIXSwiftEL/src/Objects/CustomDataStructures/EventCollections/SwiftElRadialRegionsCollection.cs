@@ -49,6 +49,7 @@ namespace GALVETIX.Swift.EL.Objects.CustomDataStructures.EventCollections
             this[index].PropertyChanged -= ItemOnPropertyChanged;
             item.PropertyChanged += ItemOnPropertyChanged;
 
+            item.MasterCollection = this;
             base.SetItem(index, item);
         }
 
@@ -63,6 +64,7 @@ namespace GALVETIX.Swift.EL.Objects.CustomDataStructures.EventCollections
             // Subscribe before insertion so later renames are rechecked.
             item.PropertyChanged += ItemOnPropertyChanged;
 
+            item.MasterCollection = this;
             base.InsertItem(index, item);
         }
 
