@@ -10,6 +10,7 @@ using GALVETIX.Swift.EL.Objects.EventArgs;
 using GALVETIX.Swift.EL.Objects.Exceptions.RenderExceptions;
 using GALVETIX.Swift.EL.Objects.Validation;
 using GALVETIX.Swift.EL.Properties;
+using GALVETIX.Swift.EL.Functions.Mototrbo;
 
 namespace GALVETIX.Swift.EL.Objects
 {
@@ -19,15 +20,29 @@ namespace GALVETIX.Swift.EL.Objects
     [XmlInclude(typeof(GALVETIX.Swift.EL.Modules.SwiftElTimeStepMoule))]
     [XmlInclude(typeof(GALVETIX.Swift.EL.Modules.SwiftElTimelineModule))]
     [XmlInclude(typeof(SwiftElExecutableModule))]
-    [XmlInclude(typeof(Modules.CanLogModule.CanLogModule))]
-    [XmlInclude(typeof(Modules.Telemetry.SwiftElTelemetryReplyModule))]
-    [XmlInclude(typeof(Modules.Telemetry.SwiftElTelemetryReportModule))]
+    [XmlInclude(typeof(EL.Modules.CanLogModule.CanLogModule))]
+    [XmlInclude(typeof(EL.Modules.Telemetry.SwiftElTelemetryReplyModule))]
+    [XmlInclude(typeof(EL.Modules.Telemetry.SwiftElTelemetryReportModule))]
     [XmlInclude(typeof(Modules.BatteryCharge.SwiftElBatteryChargeEventModule))]
-    [XmlInclude(typeof(Modules.BatteryCharge.SwiftElBatteryChargeReportModule))]
-    [XmlInclude(typeof(Modules.Ergonomic.SwiftElChannelStoreModule))]
-    [XmlInclude(typeof(Modules.Bcon.SwiftElBconModule))]
-    [XmlInclude(typeof(Modules.Bcon.SwiftElBconReportModule))]
-    public abstract class SwiftElConfigurationModule : INotifyPropertyChanged
+    [XmlInclude(typeof(EL.Modules.Ergonomic.SwiftElChannelStoreModule))]
+    [XmlInclude(typeof(EL.Modules.Bcon.SwiftElBconModule))]
+    [XmlInclude(typeof(EL.Modules.Bcon.SwiftElBconReportModule))]
+    [XmlInclude(typeof(global::GALVETIX.Swift.EL.Modules.AppProtocols.LogicalGroups.SwiftElLogicalGroupsCoreModule))]
+    [XmlInclude(typeof(global::GALVETIX.Swift.EL.Modules.Bcon.SwiftElBeaconsWiFiTraceModule))]
+    [XmlInclude(typeof(global::GALVETIX.Swift.EL.Modules.Bcon.SwiftElCustomBconTraceModule))]
+    [XmlInclude(typeof(global::GALVETIX.Swift.EL.Modules.Bcon.SwiftElTiedBeaconCoreModule))]
+    [XmlInclude(typeof(global::GALVETIX.Swift.EL.Modules.CanLogModule.Bv4.CanLogB4Module))]
+    [XmlInclude(typeof(global::GALVETIX.Swift.EL.Modules.CanLogModule.Bv4.SwiftElCanLogB4Emulator))]
+    [XmlInclude(typeof(global::GALVETIX.Swift.EL.Modules.Ergonomic.SwiftElButtonsCoreModule))]
+    [XmlInclude(typeof(global::GALVETIX.Swift.EL.Modules.Ergonomic.SwiftElChannelLockerModule))]
+    [XmlInclude(typeof(global::GALVETIX.Swift.EL.Modules.Ergonomic.SwiftElChannelSelectorLockerModule))]
+    [XmlInclude(typeof(global::GALVETIX.Swift.EL.Modules.Ergonomic.SwiftElChannelStateCore))]
+    [XmlInclude(typeof(global::GALVETIX.Swift.EL.Modules.Ergonomic.SwiftElPuiLockerModule))]
+    [XmlInclude(typeof(global::GALVETIX.Swift.EL.Modules.GeoRoaming.SwiftElGeoRoamingModule))]
+    [XmlInclude(typeof(global::GALVETIX.Swift.EL.Modules.GeoRoaming.SwiftElRegionsCoreModule))]
+    [XmlInclude(typeof(global::GALVETIX.Swift.EL.Modules.Plc.SwiftElPlcModule))]
+    [XmlInclude(typeof(global::GALVETIX.Swift.EL.Modules.Transport.SwiftElTransportCoreModule))]
+    public abstract class SwiftElConfigurationModule : SwiftElConfigurationObject, INotifyPropertyChanged
     {
         /// <summary>
         /// Тип команды (См. документацию).
@@ -81,7 +96,7 @@ namespace GALVETIX.Swift.EL.Objects
 
             // Contains returns a validation result rather than a bool; a failed result means the
             // strong name is already taken.
-            res = Configuration.Modules.Contains(strongName);
+            res = Configuration.Modules.ValidateItem(strongName);
             if (!res.IsValidly)
                 return new ValidationPropertyInfo("Name", res);
 
@@ -103,6 +118,16 @@ namespace GALVETIX.Swift.EL.Objects
             // and only the returned one holds the new code.
             var cfgClone = configuration.Clone();
             return IncludeInternal(cfgClone);
+        }
+
+        /// <summary>
+        /// Includes the module into the configuration itself (not into a clone); true when it was
+        /// included.
+        /// </summary>
+        public virtual bool Use(SwiftElConfiguration configuration)
+        {
+            IncludeInternal(configuration);
+            return true;
         }
 
         /// <summary>
@@ -131,7 +156,7 @@ namespace GALVETIX.Swift.EL.Objects
         /// </summary>
         public event PropertyChangedEventHandler PropertyChanged;
 
-        protected virtual void OnPropertyChanged(string propertyName)
+        protected override void OnPropertyChanged([System.Runtime.CompilerServices.CallerMemberName] string propertyName = null)
         {
             PropertyChanged?.Invoke(this,
                 new PropertyChangedEventArgs(propertyName));

@@ -8,7 +8,6 @@ using GALVETIX.Swift.EL.Conditions;
 using GALVETIX.Swift.EL.Functions;
 using GALVETIX.Swift.EL.Modules;
 using GALVETIX.Swift.EL.Modules.Bcon;
-using GALVETIX.Swift.EL.Modules.BatteryCharge;
 using GALVETIX.Swift.EL.Modules.Ergonomic;
 using GALVETIX.Swift.EL.Modules.Safety;
 using GALVETIX.Swift.EL.Modules.Telemetry;
@@ -39,6 +38,10 @@ namespace GALVETIX.Swift.EL.Objects
     [XmlInclude(typeof(SwiftElTelemetryEventModule))]
     [XmlInclude(typeof(SwiftElChannelSatusModule))]
     [XmlInclude(typeof(SwiftElCallStatusModule))]
+    [XmlInclude(typeof(global::GALVETIX.Swift.EL.Modules.Bcon.SwiftElTiedBeaconModule))]
+    [XmlInclude(typeof(global::GALVETIX.Swift.EL.Modules.Safety.SwiftElDistanceMonitorModule))]
+    [XmlInclude(typeof(global::GALVETIX.Swift.EL.Modules.Safety.SwiftElSafeDrivingModule))]
+    [XmlInclude(typeof(global::GALVETIX.Swift.EL.Modules.UserModule.SwiftElUserModule))]
     public abstract class SwiftElEventModule : INotifyPropertyChanged, IElParent
     {
         /// <summary>
@@ -148,6 +151,47 @@ namespace GALVETIX.Swift.EL.Objects
         public string CresteStrongName(string name) => $"{StrongName}.{name}";
 
         /// <summary>
+        /// True for events whose state the device can trace (the safety events override it).
+        /// </summary>
+        public virtual bool CanTraceState() => false;
+
+        /// <summary>
+        /// For events that can trace their state: puts the trace function first in the first
+        /// step of the action, so the event is reported when its action starts.
+        /// </summary>
+        protected void TraceEvent(SwiftElFunction traceFunction)
+        {
+            if (!CanTraceState())
+                return;
+            if (Action.TimeSteps.Count == 0)
+                Action.TimeSteps.Add(new SwiftElTimeStepMoule { TimePoint = 0 });
+            Action.TimeSteps[0].Functions.Insert(0, traceFunction);
+        }
+
+        /// <summary>
+        /// Puts the result of the event's conditions into the given condition list.
+        /// </summary>
+        protected void IncludeConditions(SwiftElConfiguration configuration, InnerObservableCollection<SwiftElCondition> conditions)
+        {
+            var collector = new SwiftElHandler();
+            IncludeConditionsAs(configuration, collector, false);
+            foreach (var condition in collector.SwiftConditions.ToList())
+                conditions.Add(condition);
+        }
+
+        /// <summary>
+        /// Puts the check of the event's conditions into the given function list, so they guard
+        /// the functions after it rather than the whole handler.
+        /// </summary>
+        protected void IncludeConditions(SwiftElConfiguration configuration, InnerObservableCollection<SwiftElFunction> functions)
+        {
+            var collector = new SwiftElHandler();
+            IncludeConditionsAs(configuration, collector, true);
+            foreach (var function in collector.SwiftFuns.ToList())
+                functions.Add(function);
+        }
+
+        /// <summary>
         /// Сгенерирование объектов, включающих все условия выполнения записи.
         /// </summary>
         /// <param name="configuration">Протокол устройства.</param>
@@ -172,7 +216,7 @@ namespace GALVETIX.Swift.EL.Objects
             if (asFunction)
                 masterHandler.SwiftFuns.Add(new SwiftElFuncExecuteHandlerFromPool() { HandlerName = handler.Name, ContinueIf = SwiftElFuncExecuteHandlerFromPool.PrerequisiteToContinue.HandlerHasNotExecuted });
             else
-                masterHandler.SwiftConditions.Add(new SwiftElConditionResultOfTheHandler() { HandlerName = handler.Name, Result = SwiftElConditionResultOfTheHandler.HandlerResult.HandlerHasNotExecuted });
+                masterHandler.SwiftConditions.Add(new SwiftElConditionResultOfTheHandler() { HandlerName = handler.Name, Result = HandlerResult.HandlerHasNotExecuted });
 
             // The counter keeps child names unique when two conditions have the same text, e.g.
             // "Condition0.X" and "Condition1.X".
@@ -185,7 +229,7 @@ namespace GALVETIX.Swift.EL.Objects
                     SwiftConditions = { condition }
                 };
                 configuration.SwiftHandlersPool.Add(condHandler);
-                handler.SwiftConditions.Add(new SwiftElConditionResultOfTheHandler() { HandlerName = condHandler.Name, Result = SwiftElConditionResultOfTheHandler.HandlerResult.HandlerHasNotExecuted });
+                handler.SwiftConditions.Add(new SwiftElConditionResultOfTheHandler() { HandlerName = condHandler.Name, Result = HandlerResult.HandlerHasNotExecuted });
             }
         }
 
@@ -240,7 +284,7 @@ namespace GALVETIX.Swift.EL.Objects
         /// </summary>
         public event PropertyChangedEventHandler PropertyChanged;
 
-        protected virtual void OnPropertyChanged(string propertyName)
+        protected virtual void OnPropertyChanged([System.Runtime.CompilerServices.CallerMemberName] string propertyName = null)
         {
             PropertyChanged?.Invoke(this,
                 new PropertyChangedEventArgs(propertyName));

@@ -8,14 +8,14 @@ using GALVETIX.Swift.EL.Objects.Validation;
 using GALVETIX.Swift.EL.Properties;
 using System.Xml.Serialization;
 using GALVETIX.Swift.EL.Attributes;
-using GALVETIX.Swift.EL.Enums.ELTypes;
+using GALVETIX.Swift.EL.Objects.Geo;
 
 namespace GALVETIX.Swift.EL.Conditions.SwiftRegionsConditionsGVar {
 	/// <summary>
 	/// Base for radius conditions: renders a radius in thousandths together with a centre point
 	/// reduced to 24 bits per axis.
 	/// </summary>
-	public abstract class SwiftElConditionRadius : SwiftElCondition {
+	public abstract class SwiftElConditionRadius : SwiftElConditionBase {
 		#region Private Fields
 
 		/// <summary>

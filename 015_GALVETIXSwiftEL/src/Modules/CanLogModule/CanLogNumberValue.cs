@@ -9,6 +9,8 @@ using GALVETIX.Swift.EL.Modules.CanLogModule.Attributes;
 using GALVETIX.Swift.EL.Modules.CanLogModule.Enumes;
 using GALVETIX.Swift.EL.Objects;
 using GALVETIX.Swift.EL.Objects.ElContainers;
+using GlobalVariable = GALVETIX.Swift.EL.Enums.GlobalVariable;
+using LocalizByResourceAttribute = GALVETIX.Swift.EL.Attributes.LocalizByResourceAttribute;
 
 namespace GALVETIX.Swift.EL.Modules.CanLogModule
 {
@@ -49,7 +51,7 @@ namespace GALVETIX.Swift.EL.Modules.CanLogModule
 
         [XmlAttribute]
         [NotUsedInUI]
-        [UnionPropety("ThresholdCondition", (int)SwiftElConditionBaseLogical.SwiftLogicalConditionID.None)]
+        [UnionPropety("ThresholdCondition", 0)]
         [LocalizByResource("CanLogThrechold")]
         [Converter(
             "GALVETIX.Swift.CPS.Converters.CanLogDThresholdConditionConverter"

@@ -1,22 +1,14 @@
-using GALVETIX.Swift.EL.Config.Interaction.SwiftElCanLogModule;
 using System;
 using System.Xml.Serialization;
 using GALVETIX.Swift.Backbone;
 using GALVETIX.Swift.EL.Attributes;
 using GALVETIX.Swift.EL.Config;
-using GALVETIX.Swift.EL.Config.Actions;
-using GALVETIX.Swift.EL.Config.Interaction;
-using GALVETIX.Swift.EL.Config.Mobitalk;
-using GALVETIX.Swift.EL.Config.Variables;
 using GALVETIX.Swift.EL.Enums.GlobalVariable;
 using GALVETIX.Swift.EL.Functions;
 using GALVETIX.Swift.EL.Functions.ArithmeticFunctions;
-using GALVETIX.Swift.EL.Functions.BooleanFunctions;
 using GALVETIX.Swift.EL.Functions.PackDataFunctions.PackDataArrayFunctions;
 using GALVETIX.Swift.EL.Objects;
 using GALVETIX.Swift.EL.Objects.Validation;
-using GALVETIX.Swift.EL.Server.SIIL.Mobitalk;
-using GALVETIX.Swift.EL.Functions.SwiftFuncPacked.BooleanFunctions;
 
 namespace GALVETIX.Swift.EL.Modules.CanLogModule
 {
@@ -29,7 +21,11 @@ namespace GALVETIX.Swift.EL.Modules.CanLogModule
     {
         ByMainTimer = 0x01,
         ByValueChange = 0x02,
-        ByValueThreshold = 0x04
+        ByValueThreshold = 0x04,
+
+        // No file gives these values; None is 0 (no flag), the rest follow in the order the callers use them.
+        None = 0x00,
+        ByRequest = 0x08
     }
 
 }

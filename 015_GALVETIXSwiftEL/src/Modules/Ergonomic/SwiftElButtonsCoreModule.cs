@@ -11,6 +11,7 @@ using static GALVETIX.Swift.EL.Functions.PrerequisiteToContinue;
 using System;
 using System.Linq;
 using System.Xml.Serialization;
+using HandlerContainer = GALVETIX.Swift.EL.Objects.ElContainers.SwiftElHandler;
 namespace GALVETIX.Swift.EL.Modules.Ergonomic
 {
     /// <summary>
@@ -106,8 +107,8 @@ namespace GALVETIX.Swift.EL.Modules.Ergonomic
                 Name = c_puiHandlerName,
                 SwiftFuns =
                 {
-                    buttonName.ElFunSet(PuiID),
-                    buttonState.ElFunSet(PuiState),
+                    buttonName.ElFunSet(GALVETIX.Swift.EL.Enums.GlobalVariable.TGlobalVariable.PuiID),
+                    buttonState.ElFunSet(GALVETIX.Swift.EL.Enums.GlobalVariable.TGlobalVariable.PuiState),
                     // start watching for pressing state of the button
                     buttonWatcher.ElFunRestart(1U),
                 }

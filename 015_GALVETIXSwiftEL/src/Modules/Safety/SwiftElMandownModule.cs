@@ -7,9 +7,9 @@ using GALVETIX.Swift.EL.Enums.GlobalVariable;
 using GALVETIX.Swift.EL.Functions;
 using GALVETIX.Swift.EL.Functions.Mototrbo;
 using GALVETIX.Swift.EL.Functions.TreceEventFunctions;
-using GALVETIX.Swift.EL.Modules.TimeLine;
 using GALVETIX.Swift.EL.Objects;
 using GALVETIX.Swift.EL.Objects.ElContainers;
+using SwiftEvents = GALVETIX.Swift.EL.Enums.SwiftEvents;
 
 namespace GALVETIX.Swift.EL.Modules.Safety
 {
@@ -52,7 +52,7 @@ namespace GALVETIX.Swift.EL.Modules.Safety
             {
                 if (m_guardInterval != value)
                 {
-                    m_guardInterval = SwiftElActionStepModule.NormalizeTimeValue(value);
+                    m_guardInterval = SwiftElTimeStepMoule.NormalizeTimeValue(value);
                     OnPropertyChanged("GuardInterval");
                 }
             }

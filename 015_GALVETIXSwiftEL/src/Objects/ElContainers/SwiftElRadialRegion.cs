@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Xml.Serialization;
 using GALVETIX.Swift.EL.Objects.CustomDataStructures.EventCollections;
 using GALVETIX.Swift.EL.Objects.EventArgs;
+using GALVETIX.Swift.EL.Objects.Geo;
 using GALVETIX.Swift.EL.Objects.Validation;
 
 namespace GALVETIX.Swift.EL.Objects.ElContainers
@@ -22,6 +23,11 @@ namespace GALVETIX.Swift.EL.Objects.ElContainers
         /// Событие возникает при завершении валидации объекта.
         /// </summary>
         public event SwiftElValidationEventHandler Validated;
+
+        internal void OnValidated(ValidationInfo validationInfo)
+        {
+            Validated?.Invoke(this, new SwiftElValidationEventArgs(validationInfo));
+        }
 
         internal SwiftElRadialRegionsCollection MasterCollection { get; set; }
 
@@ -94,7 +100,7 @@ namespace GALVETIX.Swift.EL.Objects.ElContainers
                 return new ValidationPropertyInfo("Name", ValidationResults.Invalid,
                     Properties.Resources.Validation_ParentIsNull);
 
-            res = MasterCollection.Contains(strongName);
+            res = MasterCollection.ValidateItemName(strongName);
             if (!res.IsValidly)
                 return new ValidationPropertyInfo("Name", res);
 

@@ -1,8 +1,4 @@
 using System;
-using GALVETIX.Swift.Backbone.Enums;
-using GALVETIX.Swift.EL.Modules.ExceptionHanler;
-using GALVETIX.Swift.EL.Modules.SwiftForwardDataModule;
-using GALVETIX.Swift.EL.Objects.Datagramm;
 
 namespace GALVETIX.Swift.EL.Modules.CanLogModule.Pv1
 {
@@ -17,6 +13,9 @@ namespace GALVETIX.Swift.EL.Modules.CanLogModule.Pv1
         /// </summary>
         ByMainTimer = 0x01,
         ByValueChange = 0x02,
-        ByValueThreshold = 0x04
+        ByValueThreshold = 0x04,
+
+        // No file gives this value; None is 0, no flag.
+        None = 0x00
     }
 }

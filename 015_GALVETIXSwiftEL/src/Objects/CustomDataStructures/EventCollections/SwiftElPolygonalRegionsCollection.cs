@@ -3,6 +3,7 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Linq;
 using GALVETIX.Swift.EL.Objects.Exceptions.RenderExceptions;
+using GALVETIX.Swift.EL.Objects.ElContainers;
 using GALVETIX.Swift.EL.Objects.Geo;
 using GALVETIX.Swift.EL.Objects.Validation;
 using GALVETIX.Swift.EL.Properties;
@@ -49,6 +50,7 @@ namespace GALVETIX.Swift.EL.Objects.CustomDataStructures.EventCollections
             this[index].PropertyChanged -= ItemOnPropertyChanged;
             item.PropertyChanged += ItemOnPropertyChanged;
 
+            item.MasterCollection = this;
             base.SetItem(index, item);
         }
 
@@ -63,6 +65,7 @@ namespace GALVETIX.Swift.EL.Objects.CustomDataStructures.EventCollections
             // Subscribe before insertion so a later rename is always rechecked for uniqueness.
             item.PropertyChanged += ItemOnPropertyChanged;
 
+            item.MasterCollection = this;
             base.InsertItem(index, item);
         }
 

@@ -3,6 +3,7 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Linq;
 using GALVETIX.Swift.EL.Objects.Exceptions.RenderExceptions;
+using GALVETIX.Swift.EL.Objects.ElContainers;
 using GALVETIX.Swift.EL.Objects.Geo;
 using GALVETIX.Swift.EL.Objects.Validation;
 using GALVETIX.Swift.EL.Properties;
@@ -48,6 +49,7 @@ namespace GALVETIX.Swift.EL.Objects.CustomDataStructures.EventCollections
             this[index].PropertyChanged -= ItemOnPropertyChanged;
             item.PropertyChanged += ItemOnPropertyChanged;
 
+            item.MasterCollection = this;
             base.SetItem(index, item);
         }
 
@@ -62,6 +64,7 @@ namespace GALVETIX.Swift.EL.Objects.CustomDataStructures.EventCollections
             // Subscribe before insertion so later renames are rechecked.
             item.PropertyChanged += ItemOnPropertyChanged;
 
+            item.MasterCollection = this;
             base.InsertItem(index, item);
         }
 
@@ -146,8 +149,7 @@ namespace GALVETIX.Swift.EL.Objects.CustomDataStructures.EventCollections
         {
             if (e.PropertyName == "Name")
             {
-                // The cast goes through the SwiftElRegion base type to reach OnValidated.
-                var item = (SwiftElRegion) sender;
+                var item = (SwiftElRadialRegion) sender;
                 item.OnValidated(new ValidationPropertyInfo(e.PropertyName, ValidateItemName(item.Name)));
             }
         }

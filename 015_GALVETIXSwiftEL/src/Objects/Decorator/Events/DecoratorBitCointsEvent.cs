@@ -6,7 +6,6 @@ using GALVETIX.Swift.EL.Objects.ElContainers;
 using GALVETIX.Swift.EL.Objects.Decorator.Helpers;
 using GALVETIX.Swift.EL.Conditions.TaskTimersConditions;
 using GALVETIX.Swift.EL.Functions;
-using GALVETIX.Swift.EL.Functions.TaskTimerFunctions;
 using GALVETIX.Swift.EL.Enums.GlobalVariable;
 using GALVETIX.Swift.EL.Functions.SetMultiTaskFunctions;
 using GALVETIX.Swift.EL.Conditions.LogicalConditions;
@@ -196,8 +195,8 @@ namespace GALVETIX.Swift.EL.Objects.Decorator.Events
                 };
                 // First() throws if "2" is missing, since only "RssiTout" was checked; in this
                 // branch both are expected to exist from the first call.
-                config.SwiftHandlersPool.Where(x => (((SwiftElHandler)x).Name.Equals("RssiTout"))).First().SwiftFuns.Add(Execute);
-                config.SwiftHandlersPool.Where(x => (((SwiftElHandler)x).Name.Equals("2"))).First().SwiftFuns.Add(Execute);
+                ((SwiftElHandler)config.SwiftHandlersPool.Where(x => (((SwiftElHandler)x).Name.Equals("RssiTout"))).First()).SwiftFuns.Add(Execute);
+                ((SwiftElHandler)config.SwiftHandlersPool.Where(x => (((SwiftElHandler)x).Name.Equals("2"))).First()).SwiftFuns.Add(Execute);
                 config.SwiftHandlersPool.Add(setMultyTsk);
             }
             //добавление задачи синхрониз над пдключением,  начал измерений и Rssi

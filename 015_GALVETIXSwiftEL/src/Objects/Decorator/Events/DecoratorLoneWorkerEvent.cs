@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
-using GALVETIX.Swift.EL.Axes;
 using GALVETIX.Swift.EL.Objects;
 using GALVETIX.Swift.EL.Objects.Decorator;
 using System.Xml.Serialization;
@@ -10,18 +9,13 @@ using GALVETIX.Swift.EL.Conditions;
 using GALVETIX.Swift.EL.Conditions.TaskTimersConditions;
 using GALVETIX.Swift.EL.Conditions.RegionConditions;
 using GALVETIX.Swift.EL.Functions;
-using GALVETIX.Swift.EL.Actions;
 using System.Collections.ObjectModel;
 using GALVETIX.Swift.EL.Enums;
 using GALVETIX.Swift.EL.Objects.ElContainers;
-using GALVETIX.Swift.EL.Functions.SetTransportParamsFunctions;
-using GALVETIX.Swift.EL.Actions.ReportAction.SubActions;
 using GALVETIX.Swift.EL.Functions.TreceEventFunctions;
-using GALVETIX.Swift.EL.Conditions.GlobalVariables;
 using GALVETIX.Swift.EL.Conditions.LogicalConditions;
 using GALVETIX.Swift.EL.Functions.SetMultiTaskFunctions;
 using GALVETIX.Swift.EL.Objects.Decorator.Enums;
-using GALVETIX.Swift.EL.Conditions.GlobalVariables.Bitwises;
 using GALVETIX.Swift.EL.Objects.CustomDataStructures;
 using System.Reflection;
 using GALVETIX.Swift.EL.Objects.Decorator.Helpers;
@@ -164,7 +158,7 @@ namespace GALVETIX.Swift.EL.Objects.Decorator.Events
             // so no other handler may be added between the two steps.
             foreach (var t in startConds)
             {
-                config.SwiftRegionHandlers.Last().SwiftConditions.Add(t);
+                ((SwiftElHandler)config.SwiftRegionHandlers.Last()).SwiftConditions.Add(t);
             }
 
             // Stops the task on the stop conditions, but only while it is still below Step2.
@@ -175,7 +169,7 @@ namespace GALVETIX.Swift.EL.Objects.Decorator.Events
             });
             foreach (var t in stopConditions)
             {
-                config.SwiftRegionHandlers.Last().SwiftConditions.Add(t);
+                ((SwiftElHandler)config.SwiftRegionHandlers.Last()).SwiftConditions.Add(t);
             }
 
             // The multitask itself is created only after its handlers have been registered, in
@@ -278,7 +272,7 @@ namespace GALVETIX.Swift.EL.Objects.Decorator.Events
                         {
                             RegionCondition one = t as RegionCondition;
 
-                            if (one.Condition == EnumRegionCondition.In)
+                            if (one.Condition == EnumRegionCondition.Input)
                             {
                                 SwiftElConditionInRegions inregion = new SwiftElConditionInRegions();
                                 SwiftElConditionOutRegions outregion = new SwiftElConditionOutRegions();
@@ -312,7 +306,7 @@ namespace GALVETIX.Swift.EL.Objects.Decorator.Events
                         {
                             RadialRegionRadiusCondition radius = t as RadialRegionRadiusCondition;
 
-                            if (radius.Condition == EnumRadialRegionCondition.In)
+                            if (radius.Condition == EnumRegionCondition.Input)
                             {
                                 Conditions.SwiftRegionsConditionsGVar.SwiftElConditionInRadius inradius = new Conditions.SwiftRegionsConditionsGVar.SwiftElConditionInRadius();
                                 Conditions.SwiftRegionsConditionsGVar.SwiftElConditionOutRadius outradius = new Conditions.SwiftRegionsConditionsGVar.SwiftElConditionOutRadius();

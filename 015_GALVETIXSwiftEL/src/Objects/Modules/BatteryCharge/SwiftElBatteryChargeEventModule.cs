@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using GALVETIX.Swift.EL.Common;
 using GALVETIX.Swift.EL.Conditions;
 using GALVETIX.Swift.EL.Conditions.LogicalConditions;
 using GALVETIX.Swift.EL.Enums.GlobalVariable;
@@ -26,6 +25,15 @@ namespace GALVETIX.Swift.EL.Objects.Modules.BatteryCharge
 
         internal const string BatteryStateMsgHandler = "BatteryCharge.EventModule";
         internal const string BatteryStateU8 = "BatteryStateU8";
+
+        [XmlIgnore]
+        public override string TypeName => BatteryStateMsgHandler;
+
+        internal override SwiftElConfiguration IncludeInternal(SwiftElConfiguration configuration)
+        {
+            Use(configuration);
+            return configuration;
+        }
 
         public override bool Use(SwiftElConfiguration cfg)
         {
@@ -139,7 +147,7 @@ namespace GALVETIX.Swift.EL.Objects.Modules.BatteryCharge
                 fun = new SwiftElFuncTraceUserEventWVariable
                 {
                     Control = TControl.AddToReport,
-                    Event = SwiftElFuncTraceUserEventWVariable.TEventWVariable.BatteryDischarge,
+                    Event = SwiftElFuncTraceUserEventWVariable.TEventWVariable.TBatteryDischarge,
                     Param = TGlobalVariable.UserVariable1
                 };
 
