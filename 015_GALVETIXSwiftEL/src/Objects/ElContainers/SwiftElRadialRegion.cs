@@ -32,6 +32,25 @@ namespace GALVETIX.Swift.EL.Objects.ElContainers
         internal SwiftElRadialRegionsCollection MasterCollection { get; set; }
 
         private string m_name = "RadialRegion";
+        private string m_nameHidden = "RadialRegion";
+
+        public SwiftElRadialRegion()
+        {
+        }
+
+        /// <summary>
+        /// A copy of the names, radius and points (as new points); the copy belongs to no collection.
+        /// </summary>
+        public SwiftElRadialRegion(SwiftElRadialRegion radialRegion)
+        {
+            m_name = radialRegion.Name;
+            m_nameHidden = radialRegion.NameHiddenForUser;
+            m_radius = radialRegion.Radius;
+            if (radialRegion.CenterPoint != null)
+                CenterPoint = new SwiftGeoPoint(radialRegion.CenterPoint);
+            if (radialRegion.LocationDevExpress != null)
+                LocationDevExpress = new SwiftGeoPoint(radialRegion.LocationDevExpress);
+        }
 
         /// <summary>
         /// Имя радиального региона в строгой нотации.
@@ -50,6 +69,20 @@ namespace GALVETIX.Swift.EL.Objects.ElContainers
                     PropertyChanged?.Invoke(this, new PropertyChangedEventArgs("Name"));
                     Validated?.Invoke(this, new SwiftElValidationEventArgs(new ValidationPropertyInfo("Name", ValidateName(Name))));
                 }
+            }
+        }
+
+        /// <summary>
+        /// The name the region editors show and rename, beside the strict Name.
+        /// </summary>
+        [XmlAttribute]
+        public string NameHiddenForUser
+        {
+            get => m_nameHidden;
+            set
+            {
+                m_nameHidden = value;
+                PropertyChanged?.Invoke(this, new PropertyChangedEventArgs("NameHiddenForUser"));
             }
         }
 
