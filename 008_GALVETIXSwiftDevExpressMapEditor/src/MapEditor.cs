@@ -24,6 +24,7 @@ using GALVETIX.Swift.DevExpressMapEditor.Implementation;
 using GALVETIX.Swift.DevExpressMapEditor.Implementation.Shapes;
 using GALVETIX.Swift.DevExpressMapEditor.Properties;
 using GALVETIX.Swift.EL.Objects.ElContainers;
+using GALVETIX.Swift.EL.Objects.Geo;
 using GALVETIX.Swift.EL.Objects.CustomDataStructures;
 using MessageBox = System.Windows.MessageBox;
 
@@ -298,9 +299,11 @@ namespace GALVETIX.Swift.DevExpressMapEditor
                 {
                     NameHiddenForUser = newElEllipse.NameHiddenForUser,
                     Name = newElEllipse.Name,
+                    // The clone keeps the centre of the region it copies; Location is the
+                    // ellipse's corner, and Width its diameter.
                     CenterPoint =
-                        new SwiftGeoPoint(newElEllipse.Location.GetY(), newElEllipse.Location.GetX()),
-                    Radius = newElEllipse.Width
+                        new SwiftGeoPoint(ElRadialRegions.First(x => x.Name.Equals(item.Name)).CenterPoint),
+                    Radius = newElEllipse.Width / 2
                 });
                 item.IsEditing = false;
                 newElEllipse.IsEditing = true;
@@ -1444,7 +1447,7 @@ namespace GALVETIX.Swift.DevExpressMapEditor
                         {
                             if (removedElRegion is SwiftElRegion)
                             {
-                                var item = EditablePolygons.FirstOrDefault(polygon => polygon.Equals(removedElRegion));
+                                var item = EditablePolygons.FirstOrDefault(polygon => polygon.Equals(removedElRegion as SwiftElRegion));
                                 if (item != null)
                                 {
                                     item.IsEditing = false;

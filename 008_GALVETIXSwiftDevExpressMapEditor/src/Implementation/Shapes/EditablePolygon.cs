@@ -9,6 +9,7 @@ using System.Windows.Media;
 using DevExpress.Map;
 using DevExpress.Xpf.Map;
 using GALVETIX.Swift.EL.Objects.ElContainers;
+using GALVETIX.Swift.EL.Objects.Geo;
 
 namespace GALVETIX.Swift.DevExpressMapEditor.Implementation.Shapes
 {
