@@ -7,6 +7,7 @@ using System.Windows.Data;
 using System.Windows.Media;
 using GALVETIX.Swift.CPS.Rules.Controls;
 using GALVETIX.Swift.CPS.Rules.Properties.Bindings;
+using GALVETIX.Swift.EL.Enums;
 using GALVETIX.Swift.EL.Functions;
 using GALVETIX.Swift.EL.Objects.Decorator;
 using GALVETIX.Swift.MessageBox;
@@ -30,7 +31,7 @@ namespace GALVETIX.Swift.CPS.Rules
             if (mainWindowStyle != null)
                 Style = mainWindowStyle;
             var items = new List<string>();
-            foreach (SwiftElFuncSendTone.TToneIdentifier tone in Enum.GetValues(typeof(SwiftElFuncSendTone.TToneIdentifier)))
+            foreach (ToneIdentifiers tone in Enum.GetValues(typeof(ToneIdentifiers)))
             {
                 items.Add(tone.ToString());
             }
@@ -64,7 +65,7 @@ namespace GALVETIX.Swift.CPS.Rules
                 var error = new Action_Error();
                 error.SetBinding(this, TagProperty);
                 MessageBox.MessageBox.Show(Tag.ToString(), SwiftMessageBoxType.Warning, Properties.Resources.InvalidAction,
-                    SwiftMessageBoxButtons.Ok, null, null, null);
+                    SwiftMessageBoxButtons.OnlyOK, null, null, null);
             }
             else
             {

@@ -83,7 +83,7 @@ namespace GALVETIX.Swift.CPS.Rules
                 var error = new Action_Error();
                 error.SetBinding(this, TagProperty);
                 MessageBox.MessageBox.Show(Tag.ToString(), SwiftMessageBoxType.Warning, Properties.Resources.InvalidAction,
-                    SwiftMessageBoxButtons.Ok, null, null, null);
+                    SwiftMessageBoxButtons.OnlyOK, null, null, null);
             }
             else
             {

@@ -9,8 +9,11 @@ using System.Globalization;
 using System.Linq;
 using System.Threading;
 using GALVETIX.Swift.CPS.Rules.Properties.Bindings;
+using GALVETIX.Swift.CPS.Rules.View;
+using GALVETIX.Swift.CPS.Rules.ViewModel;
 using Application = System.Windows.Application;
 using UserControl = System.Windows.Controls.UserControl;
+using Rule = GALVETIX.Swift.EL.Objects.Decorator.Rule;
 
 namespace GALVETIX.Swift.CPS.Rules
 {
@@ -168,6 +171,41 @@ namespace GALVETIX.Swift.CPS.Rules
         {
         }
 
+        private void AddRule_OnClick(object sender, RoutedEventArgs e)
+        {
+            OpenRuleEditor(null);
+        }
+
+        private void DataGrid_OnMouseDoubleClick(object sender, System.Windows.Input.MouseButtonEventArgs e)
+        {
+            var rule = dataGrid.SelectedItem as Rule;
+            if (rule != null)
+                OpenRuleEditor(rule);
+        }
+
+        /// <summary>
+        /// Opens the rule editor on the given rule, or on a new one that joins the list once the
+        /// editor saved it. The editor offers the shared regions.
+        /// </summary>
+        private void OpenRuleEditor(Rule rule)
+        {
+            var model = DataContext as MainViewModel2;
+            if (model == null)
+                return;
+
+            var editor = new RuleBase { Owner = Window.GetWindow(this), Regions2 = HelperRegions.AllRegions };
+            if (rule != null)
+                editor.Model = rule;
+            var edited = ((RuleViewModel)editor.DataContext).Rule;
+            edited.SetRegions(HelperRegions.AllRegions);
+            edited.SetRegions(HelperRegions.AllRadialRegions);
+
+            editor.ShowDialog();
+
+            if (rule == null && true.Equals(editor.Tag))
+                model.Rules.Add(edited);
+        }
+
         /// <summary>
         /// Asks for confirmation and removes the clicked row's rule from the view model.
         /// </summary>
@@ -193,7 +231,7 @@ namespace GALVETIX.Swift.CPS.Rules
                             var res = GALVETIX.Swift.MessageBox.MessageBox.Show(Tag.ToString(),
                                 GALVETIX.Swift.MessageBox.SwiftMessageBoxType.Warning,
                                 "Delete Rule",
-                                GALVETIX.Swift.MessageBox.SwiftMessageBoxButtons.YesNo,
+                                GALVETIX.Swift.MessageBox.SwiftMessageBoxButtons.YesAndNo,
                                 (System.Windows.Window)win,
                                 null,
                                 null);

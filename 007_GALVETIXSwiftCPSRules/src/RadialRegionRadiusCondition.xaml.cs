@@ -50,7 +50,7 @@ namespace GALVETIX.Swift.CPS.Rules
             var decorator = DataContext as EL.Objects.Decorator.RadialRegionRadiusCondition;
             if (decorator != null && decorator.RadialRegion != null)
             {
-                RegionName.Text = decorator.RadialRegion.NameHiddenForUser;
+                RegionName.Text = decorator.RadialRegion.Name;
                 var region = decorator.RadialRegion;
                 Regions2.IndexOf(region);
             }
@@ -82,7 +82,7 @@ namespace GALVETIX.Swift.CPS.Rules
                         var error = new Action_Error();
                         error.SetBinding(this, TagProperty);
                         MessageBox.MessageBox.Show(Tag.ToString(), SwiftMessageBoxType.Warning, Properties.Resources.InvalidAction,
-                            SwiftMessageBoxButtons.Ok, null, null, null);
+                            SwiftMessageBoxButtons.OnlyOK, null, null, null);
                     }
                     else
                     {
@@ -96,7 +96,7 @@ namespace GALVETIX.Swift.CPS.Rules
                     var error = new Error_Region_Condition();
                     error.SetBinding(this, TagProperty);
                     MessageBox.MessageBox.Show(Tag.ToString(), SwiftMessageBoxType.Warning, Properties.Resources.InvalidAction,
-                        SwiftMessageBoxButtons.Ok, null, null, null);
+                        SwiftMessageBoxButtons.OnlyOK, null, null, null);
                 }
             }
         }
@@ -134,7 +134,7 @@ namespace GALVETIX.Swift.CPS.Rules
             var region = Actions.SelectedItem as SwiftElRadialRegion;
             if (region != null)
             {
-                RegionName.Text = region.NameHiddenForUser;
+                RegionName.Text = region.Name;
             }
         }
     }

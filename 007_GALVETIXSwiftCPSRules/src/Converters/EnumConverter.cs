@@ -24,9 +24,9 @@ namespace GALVETIX.Swift.CPS.Rules.Converters {
                 groupId.SetBinding(enum1, EnumConverterModel.SecondEnumItemProperty);
                 // The unboxing cast throws InvalidCastException if value is not an
                 // EnumSendTextCondition.
-                if ((EnumSendTextCondition)value == EnumSendTextCondition.ByRadios)
+                if ((EnumSendTextCondition)value == EnumSendTextCondition.Radios)
                     return enum1.FirstEnumItem;
-                if ((EnumSendTextCondition)value == EnumSendTextCondition.ByRadioGroup)
+                if ((EnumSendTextCondition)value == EnumSendTextCondition.RadioGroup)
                     return enum1.SecondEnumItem;
             }
             return null;
@@ -50,13 +50,13 @@ namespace GALVETIX.Swift.CPS.Rules.Converters {
                 string2.SetBinding(enum1, EnumConverterModel.SecondEnumItemProperty);
                 string3.SetBinding(enum1, EnumConverterModel.ThirdEnumItemProperty);
                 string4.SetBinding(enum1, EnumConverterModel.FourthEnumItemProperty);
-                if ((EnumNumberString)value == EnumNumberString.One)
+                if ((EnumNumberString)value == EnumNumberString.String1)
                     return enum1.FirstEnumItem;
-                if ((EnumNumberString)value == EnumNumberString.Two)
+                if ((EnumNumberString)value == EnumNumberString.String2)
                     return enum1.SecondEnumItem;
-                if ((EnumNumberString)value == EnumNumberString.Three)
+                if ((EnumNumberString)value == EnumNumberString.String3)
                     return enum1.ThirdEnumItem;
-                if ((EnumNumberString)value == EnumNumberString.Four)
+                if ((EnumNumberString)value == EnumNumberString.String4)
                     return enum1.FourthEnumItem;
             }
             return null;
@@ -84,13 +84,13 @@ namespace GALVETIX.Swift.CPS.Rules.Converters {
             string4.SetBinding(enum1, EnumConverterModel.FourthEnumItemProperty);
 
             if (name == enum1.FirstEnumItem)
-                return EnumNumberString.One;
+                return EnumNumberString.String1;
             if (name == enum1.SecondEnumItem)
-                return EnumNumberString.Two;
+                return EnumNumberString.String2;
             if (name == enum1.ThirdEnumItem)
-                return EnumNumberString.Three;
+                return EnumNumberString.String3;
             if (name == enum1.FourthEnumItem)
-                return EnumNumberString.Four;
+                return EnumNumberString.String4;
 
             // Text that matches no localized item throws instead of returning a default.
             throw new Exception(string.Format("Cannot convert, unknown value {0}", value));
@@ -105,9 +105,9 @@ namespace GALVETIX.Swift.CPS.Rules.Converters {
                 RadioGroup _radioGroup = new RadioGroup();
                 _radios.SetBinding(enum1, EnumConverterModel.FirstEnumItemProperty);
                 _radioGroup.SetBinding(enum1, EnumConverterModel.SecondEnumItemProperty);
-                if ((EnumSendTextCondition)value == EnumSendTextCondition.ByRadios)
+                if ((EnumSendTextCondition)value == EnumSendTextCondition.Radios)
                     return enum1.FirstEnumItem;
-                if ((EnumSendTextCondition)value == EnumSendTextCondition.ByRadioGroup)
+                if ((EnumSendTextCondition)value == EnumSendTextCondition.RadioGroup)
                     return enum1.SecondEnumItem;
             }
             return null;
@@ -129,9 +129,9 @@ namespace GALVETIX.Swift.CPS.Rules.Converters {
             _radioGroup.SetBinding(enum1, EnumConverterModel.SecondEnumItemProperty);
 
             if (name == enum1.FirstEnumItem)
-                return EnumSendTextCondition.ByRadios;
+                return EnumSendTextCondition.Radios;
             if (name == enum1.SecondEnumItem)
-                return EnumSendTextCondition.ByRadioGroup;
+                return EnumSendTextCondition.RadioGroup;
 
             throw new Exception(string.Format("Cannot convert, unknown value {0}", value));
         }
@@ -144,9 +144,9 @@ namespace GALVETIX.Swift.CPS.Rules.Converters {
                 RegionLeav regionLeav = new RegionLeav();
                 regionEnter.SetBinding(enum1, EnumConverterModel.FirstEnumItemProperty);
                 regionLeav.SetBinding(enum1, EnumConverterModel.SecondEnumItemProperty);
-                if ((EnumRegionCondition)value == EnumRegionCondition.Enter)
+                if ((EnumRegionCondition)value == EnumRegionCondition.Input)
                     return enum1.FirstEnumItem;
-                if ((EnumRegionCondition)value == EnumRegionCondition.Leave)
+                if ((EnumRegionCondition)value == EnumRegionCondition.Output)
                     return enum1.SecondEnumItem;
             }
             return null;
@@ -168,9 +168,9 @@ namespace GALVETIX.Swift.CPS.Rules.Converters {
             regionLeav.SetBinding(enum1, EnumConverterModel.SecondEnumItemProperty);
 
             if (name == enum1.FirstEnumItem)
-                return EnumRegionCondition.Enter;
+                return EnumRegionCondition.Input;
             if (name == enum1.SecondEnumItem)
-                return EnumRegionCondition.Leave;
+                return EnumRegionCondition.Output;
 
             throw new Exception(string.Format("Cannot convert, unknown value {0}", value));
         }
@@ -201,19 +201,19 @@ namespace GALVETIX.Swift.CPS.Rules.Converters {
         }
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture) {
             if ((value != null) && (!String.IsNullOrEmpty(value.ToString()))) {
-                TControl _control = TControl.OnlyForEmergency;
+                TControl _control = TControl.AddToReport;
                 // The value is parsed through its string form, so a TControl value or its name
                 // string both work; anything else gives null.
                 if (Enum.TryParse(value.ToString(), out _control)) {
-                    if (_control == TControl.Inner)
+                    if (_control == TControl.SaveToMemory)
                         return enum1.FirstEnumItem;
-                    if (_control == TControl.OnlyForEmergency)
+                    if (_control == TControl.AddToReport)
                         return enum1.SecondEnumItem;
-                    if (_control == TControl.BlogModeControl)
+                    if (_control == TControl.AddToReportAndTransmit)
                         return enum1.ThirdEnumItem;
-                    if (_control == TControl.LoneWorker)
+                    if (_control == TControl.AddToReportAndPriorityTransmit)
                         return enum1.FourthEnumItem;
-                    if (_control == TControl.CurrentControl)
+                    if (_control == TControl.AddToReportAndImmediatelyTransmit)
                         return enum1.FifthEnumItem;
                 }
             }
@@ -230,16 +230,16 @@ namespace GALVETIX.Swift.CPS.Rules.Converters {
             if (name.Contains(":"))
                 name = name.Split(':')[1].Trim();
             if (name == enum1.FirstEnumItem)
-                return TControl.Inner;
+                return TControl.SaveToMemory;
             if (name == enum1.SecondEnumItem)
-                return TControl.OnlyForEmergency;
+                return TControl.AddToReport;
             if (name == enum1.ThirdEnumItem)
-                return TControl.BlogModeControl;
+                return TControl.AddToReportAndTransmit;
             if (name == enum1.FourthEnumItem)
-                return TControl.LoneWorker;
+                return TControl.AddToReportAndPriorityTransmit;
             if (name == enum1.FifthEnumItem)
-                return TControl.CurrentControl;
-            // All five TControl values round-trip; unknown text throws.
+                return TControl.AddToReportAndImmediatelyTransmit;
+            // The five report controls round-trip, in order, as captions 1 to 5; unknown text throws.
             throw new Exception(string.Format("Cannot convert, unknown value {0}", value));
         }
     }
@@ -255,9 +255,9 @@ namespace GALVETIX.Swift.CPS.Rules.Converters {
                 output output = new output();
                 input.SetBinding(enum1, EnumConverterModel.FirstEnumItemProperty);
                 output.SetBinding(enum1, EnumConverterModel.SecondEnumItemProperty);
-                if ((EnumRegionCondition)value == EnumRegionCondition.Enter)
+                if ((EnumRegionCondition)value == EnumRegionCondition.Input)
                     return enum1.FirstEnumItem;
-                if ((EnumRegionCondition)value == EnumRegionCondition.Leave)
+                if ((EnumRegionCondition)value == EnumRegionCondition.Output)
                     return enum1.SecondEnumItem;
             }
             return null;
@@ -278,9 +278,9 @@ namespace GALVETIX.Swift.CPS.Rules.Converters {
             input.SetBinding(enum1, EnumConverterModel.FirstEnumItemProperty);
             output.SetBinding(enum1, EnumConverterModel.SecondEnumItemProperty);
             if (name == enum1.FirstEnumItem)
-                return EnumRegionCondition.Enter;
+                return EnumRegionCondition.Input;
             if (name == enum1.SecondEnumItem)
-                return EnumRegionCondition.Leave;
+                return EnumRegionCondition.Output;
 
             throw new Exception(string.Format("Cannot convert, unknown value {0}", value));
         }
@@ -299,9 +299,9 @@ namespace GALVETIX.Swift.CPS.Rules.Converters {
         }
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture) {
             if ((value != null) && (value.ToString() != string.Empty)) {
-                if ((EnumLogicBeaconCondition)value == EnumLogicBeaconCondition.GreaterThan)
+                if ((EnumLogicBeaconCondition)value == EnumLogicBeaconCondition.Greater)
                     return enum1.FirstEnumItem;
-                if ((EnumLogicBeaconCondition)value == EnumLogicBeaconCondition.LessThan)
+                if ((EnumLogicBeaconCondition)value == EnumLogicBeaconCondition.Less)
                     return enum1.SecondEnumItem;
             } else {
                 return enum1.FirstEnumItem;
@@ -320,9 +320,9 @@ namespace GALVETIX.Swift.CPS.Rules.Converters {
                 name = name.Split(':')[1].Trim();
 
             if (name == enum1.FirstEnumItem)
-                return EnumLogicBeaconCondition.GreaterThan;
+                return EnumLogicBeaconCondition.Greater;
             if (name == enum1.SecondEnumItem)
-                return EnumLogicBeaconCondition.LessThan;
+                return EnumLogicBeaconCondition.Less;
 
             // Unmatched text returns null rather than throwing, unlike the other converters.
             return null;
@@ -341,9 +341,9 @@ namespace GALVETIX.Swift.CPS.Rules.Converters {
                 less.SetBinding(leb, TextBlock.TextProperty);
                 greater.SetBinding(leb2, TextBlock.TextProperty);
                 // The cast expects EnumLogicCondition, not EnumLogicBeaconCondition.
-                if ((EnumLogicCondition)value == EnumLogicCondition.LessThan)
+                if ((EnumLogicCondition)value == EnumLogicCondition.less)
                     return leb.Text;
-                if ((EnumLogicCondition)value == EnumLogicCondition.GreaterThan)
+                if ((EnumLogicCondition)value == EnumLogicCondition.greater)
                     return leb2.Text;
             }
             return null;
@@ -365,9 +365,9 @@ namespace GALVETIX.Swift.CPS.Rules.Converters {
             greater.SetBinding(leb2, TextBlock.TextProperty);
 
             if (name == leb.Text)
-                return EnumLogicCondition.LessThan;
+                return EnumLogicCondition.less;
             if (name == leb2.Text)
-                return EnumLogicCondition.GreaterThan;
+                return EnumLogicCondition.greater;
             throw new Exception(string.Format("Cannot convert, unknown value {0}", value));
         }
     }

@@ -3,7 +3,6 @@ using System.Xml.Serialization;
 using GALVETIX.Swift.EL.Objects;
 using GALVETIX.Swift.EL.Objects.Decorator;
 using GALVETIX.Swift.EL.Objects.ElContainers;
-using GALVETIX.Swift.EL.Objects.Server;
 
 namespace GALVETIX.Swift.CPS.Rules.Models
 {

@@ -906,6 +906,139 @@ namespace GALVETIX.Swift.CPS.Rules.Properties {
                 return ResourceManager.GetString("ActionAddToReport5", resourceCulture);
             }
         }
+
+        // Texts the rule dialogs' XAML names; like the others, they come from the language files.
+        internal static string AppId_Channel {
+            get {
+                return ResourceManager.GetString("AppId_Channel", resourceCulture);
+            }
+        }
+
+        internal static string Beacons {
+            get {
+                return ResourceManager.GetString("Beacons", resourceCulture);
+            }
+        }
+
+        internal static string Cancel {
+            get {
+                return ResourceManager.GetString("Cancel", resourceCulture);
+            }
+        }
+
+        internal static string DestinationAddress {
+            get {
+                return ResourceManager.GetString("DestinationAddress", resourceCulture);
+            }
+        }
+
+        internal static string DestinationMapsLink {
+            get {
+                return ResourceManager.GetString("DestinationMapsLink", resourceCulture);
+            }
+        }
+
+        internal static string EventName {
+            get {
+                return ResourceManager.GetString("EventName", resourceCulture);
+            }
+        }
+
+        internal static string GPSMessage {
+            get {
+                return ResourceManager.GetString("GPSMessage", resourceCulture);
+            }
+        }
+
+        internal static string HearYouSignalForTheSimedApp {
+            get {
+                return ResourceManager.GetString("HearYouSignalForTheSimedApp", resourceCulture);
+            }
+        }
+
+        internal static string Message1 {
+            get {
+                return ResourceManager.GetString("Message1", resourceCulture);
+            }
+        }
+
+        internal static string Region {
+            get {
+                return ResourceManager.GetString("Region", resourceCulture);
+            }
+        }
+
+        internal static string TextReport {
+            get {
+                return ResourceManager.GetString("TextReport", resourceCulture);
+            }
+        }
+
+        internal static string Trigger {
+            get {
+                return ResourceManager.GetString("Trigger", resourceCulture);
+            }
+        }
+
+        internal static string YourLocation {
+            get {
+                return ResourceManager.GetString("YourLocation", resourceCulture);
+            }
+        }
+
+        internal static string detectsBeacon {
+            get {
+                return ResourceManager.GetString("detectsBeacon", resourceCulture);
+            }
+        }
+
+        internal static string entersBeacon {
+            get {
+                return ResourceManager.GetString("entersBeacon", resourceCulture);
+            }
+        }
+
+        internal static string entersOrExitsRegion {
+            get {
+                return ResourceManager.GetString("entersOrExitsRegion", resourceCulture);
+            }
+        }
+
+        internal static string entersRegion {
+            get {
+                return ResourceManager.GetString("entersRegion", resourceCulture);
+            }
+        }
+
+        internal static string exitsBeacon {
+            get {
+                return ResourceManager.GetString("exitsBeacon", resourceCulture);
+            }
+        }
+
+        internal static string exitsRegion {
+            get {
+                return ResourceManager.GetString("exitsRegion", resourceCulture);
+            }
+        }
+
+        internal static string insideRegion {
+            get {
+                return ResourceManager.GetString("insideRegion", resourceCulture);
+            }
+        }
+
+        internal static string outsideRegion {
+            get {
+                return ResourceManager.GetString("outsideRegion", resourceCulture);
+            }
+        }
+
+        internal static string stopRegion {
+            get {
+                return ResourceManager.GetString("stopRegion", resourceCulture);
+            }
+        }
         
         
         

@@ -50,7 +50,7 @@ namespace GALVETIX.Swift.CPS.Rules.View
                 // Tag is read only after the binding is set because the warning text comes from
                 // it; Tag then holds that text, not a bool.
                 MessageBox.MessageBox.Show(Tag.ToString(), SwiftMessageBoxType.Warning,
-                    Properties.Resources.InvalidAction, SwiftMessageBoxButtons.OK);
+                    Properties.Resources.InvalidAction, SwiftMessageBoxButtons.OnlyOK);
                 return;
             }
             Tag = false;
@@ -66,7 +66,7 @@ namespace GALVETIX.Swift.CPS.Rules.View
                 var propBinding = new Action_Error();
                 propBinding.SetBinding(this, TagProperty);
                 MessageBox.MessageBox.Show(Tag.ToString(), SwiftMessageBoxType.Warning,
-                    Properties.Resources.InvalidAction, SwiftMessageBoxButtons.OK);
+                    Properties.Resources.InvalidAction, SwiftMessageBoxButtons.OnlyOK);
                 return;
             }
             Tag = true;

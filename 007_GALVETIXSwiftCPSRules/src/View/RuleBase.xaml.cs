@@ -457,7 +457,7 @@ namespace GALVETIX.Swift.CPS.Rules.View
             {
                 EventName.BorderThickness = new Thickness(2, 2, 2, 2);
                 EventName.BorderBrush = Brushes.Red;
-                SwiftMessageBox.Show(CPS.Rules.Properties.Resources.CanNotSave , SwiftMessageBoxType.Exclamation,
+                SwiftMessageBox.Show(CPS.Rules.Properties.Resources.CanNotSave , SwiftMessageBoxType.Warning,
                     "Error");
                 return;
             }
@@ -522,7 +522,7 @@ namespace GALVETIX.Swift.CPS.Rules.View
                             {
                                 app.Dispatcher.Invoke(new Action(() =>
                                 {
-                                    SwiftMessageBox.Show(Tag.ToString(), SwiftMessageBoxType.Exclamation,
+                                    SwiftMessageBox.Show(Tag.ToString(), SwiftMessageBoxType.Warning,
                                     "Invalid Rule");
                                     return;
                                 }));
@@ -530,7 +530,7 @@ namespace GALVETIX.Swift.CPS.Rules.View
                         }
                         else
                         {
-                            SwiftMessageBox.Show(Tag.ToString(), SwiftMessageBoxType.Exclamation,
+                            SwiftMessageBox.Show(Tag.ToString(), SwiftMessageBoxType.Warning,
                             "Invalid Rule");
                             return;
                         }

@@ -5,6 +5,7 @@ using System.Windows.Controls;
 using System.Windows.Data;
 using System.Windows.Media;
 using GALVETIX.Swift.CPS.Rules.Properties;
+using GALVETIX.Swift.EL.Enums.SwiftEvents;
 using GALVETIX.Swift.EL.Functions.TreceEventFunctions;
 using GALVETIX.Swift.MessageBox;
 using SwiftMessageBox = GALVETIX.Swift.MessageBox.MessageBox;
@@ -34,11 +35,11 @@ namespace GALVETIX.Swift.CPS.Rules.View
             // the enum by name.
             var values = new List<string>();
 
-            values.Add(SwiftElFuncTraceEvent.TEvent.SetLightsOn.ToString());
-            values.Add(SwiftElFuncTraceEvent.TEvent.SetLightsOff.ToString());
-            values.Add(SwiftElFuncTraceEvent.TEvent.UserEvent1.ToString());
-            values.Add(SwiftElFuncTraceEvent.TEvent.ButtonActivated.ToString());
-            values.Add(SwiftElFuncTraceEvent.TEvent.SetChannel.ToString());
+            values.Add(TEvent.SetLightsOn.ToString());
+            values.Add(TEvent.SetLightsOff.ToString());
+            values.Add(TEvent.UserEvent1.ToString());
+            values.Add(TEvent.ButtonActivated.ToString());
+            values.Add(TEvent.SetChannel.ToString());
 
             BoxItems.ItemsSource = new ListCollectionView(values);
             

@@ -7,15 +7,11 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using GALVETIX.Swift.CPS.Rules.Helper;
 using GALVETIX.Swift.CPS.Rules.Properties;
+using GALVETIX.Swift.EL.Enums.SwiftEvents;
 using GALVETIX.Swift.EL.Functions.TreceEventFunctions;
-using GALVETIX.Swift.EL.Objects.Actions;
-using GALVETIX.Swift.EL.Objects.Conditions;
 using GALVETIX.Swift.EL.Objects.Decorator;
 using GALVETIX.Swift.EL.Objects.Decorator.Actions;
-using GALVETIX.Swift.EL.Objects.Decorator.Conditions;
 using GALVETIX.Swift.EL.Objects.ElContainers;
-using GALVETIX.Swift.EL.Objects.Events;
-using GALVETIX.Swift.EL.Serializer;
 using GALVETIX.Swift.MessageBox;
 using SwiftMessageBox = GALVETIX.Swift.MessageBox.MessageBox;
 
@@ -235,7 +231,7 @@ namespace GALVETIX.Swift.CPS.Rules.ViewModel
                         // "A.B.Item", CheckName gets "Item".
                         model =
                             Rule.ActionList.Where(y => y.CheckName(param[0].Split('.').Last()))
-                                .FirstOrDefault();
+                                .FirstOrDefault() as IModels;
                     }
                 }
                 else if (param[1] == "Conditions")
@@ -243,7 +239,7 @@ namespace GALVETIX.Swift.CPS.Rules.ViewModel
                     if (Rule.ConditionList.Any())
                     {
                         model = 
-                            Rule.ConditionList.Where(y => y.CheckName(param[0].Split('.').Last())).FirstOrDefault();
+                            Rule.ConditionList.Where(y => y.CheckName(param[0].Split('.').Last())).FirstOrDefault() as IModels;
                     }
                 }
 
@@ -311,7 +307,7 @@ namespace GALVETIX.Swift.CPS.Rules.ViewModel
                                     // items for this type.
                                     if (Name[2] != null && !string.IsNullOrEmpty(Name[2]))
                                     {
-                                        var etype = SwiftElFuncTraceEvent.TEvent.SetLightsOn;
+                                        var etype = TEvent.SetLightsOn;
                                         // The result of this line is dropped; the next line passes
                                         // its own trimmed copy to TryParse.
                                         Name[2].Replace(" ", "");
@@ -325,12 +321,12 @@ namespace GALVETIX.Swift.CPS.Rules.ViewModel
                                         }
                                         else
                                         {
-                                            cast.Event = SwiftElFuncTraceEvent.TEvent.SetLightsOn.ToString();
+                                            cast.Event = TEvent.SetLightsOn.ToString();
                                         }
                                     }
                                     else
                                     {
-                                        cast.Event = SwiftElFuncTraceEvent.TEvent.SetLightsOn.ToString();
+                                        cast.Event = TEvent.SetLightsOn.ToString();
                                     }
                                 }
                             }
@@ -394,7 +390,7 @@ namespace GALVETIX.Swift.CPS.Rules.ViewModel
                     // The rule is checked after every add. Any error message stops the setup
                     // window from opening.
                     var analize = Rule.IsErrorStatus();
-                    if (analize != ErrorStatus.OK)
+                    if (analize != ErrorStatus.None)
                     {
                         var label = new Label();
                         // The error status name is also the name of the resource binding type that

@@ -38,6 +38,13 @@ namespace GALVETIX.Swift.EL.Enums.SwiftEvents
 
         //принято сообщение, данные лежат в буфере RxBuf
         ReceivedReport = 151,
+
+        // The alarm choices of 007's send-alarm action. No file gives their ids; they follow the
+        // last one, in the order the callers list them.
+        SetLightsOn = 152,
+        SetLightsOff = 153,
+        ButtonActivated = 154,
+        SetChannel = 155,
     }
 
     #endregion
