@@ -24,6 +24,8 @@ namespace GALVETIX.Common.Helpers
             {
                 case DateInterval.Seconds:
                     return passed.TotalSeconds >= value;
+                case DateInterval.Millisecond:
+                    return passed.TotalMilliseconds >= value;
                 default:
                     throw new ArgumentOutOfRangeException("interval");
             }

@@ -33,5 +33,30 @@ namespace GALVETIX.Common.Helpers
             }
             return char.ToUpper(text[0]) + text.Substring(1);
         }
+
+        /// <summary>
+        /// The text without <paramref name="tail"/> when it ends with it ("Import..." and "..."
+        /// give "Import"), else the text unchanged.
+        /// </summary>
+        public static string CutTailIfEqual(string text, string tail)
+        {
+            if (string.IsNullOrEmpty(text) || string.IsNullOrEmpty(tail) || !text.EndsWith(tail, StringComparison.Ordinal))
+            {
+                return text;
+            }
+            return text.Substring(0, text.Length - tail.Length);
+        }
+
+        /// <summary>
+        /// The characters of the text that <paramref name="allowedSymbols"/> holds, in their order.
+        /// </summary>
+        public static string FilterSymbols(string text, string allowedSymbols)
+        {
+            if (string.IsNullOrEmpty(text) || allowedSymbols == null)
+            {
+                return string.Empty;
+            }
+            return new string(text.Where(c => allowedSymbols.IndexOf(c) >= 0).ToArray());
+        }
     }
 }

@@ -37,6 +37,15 @@ namespace GALVETIX.Common.Helpers
             return docum.OuterXml;
         }
 
+        /// <summary>
+        /// Writes the object's XML, its root named after its type, to the file (replaced if it
+        /// exists).
+        /// </summary>
+        public static void SerializeXmlToFile(string fileName, ISerializeXml value)
+        {
+            LoadXmlDocum(value.SerializeXml(value.GetType().Name)).Save(fileName);
+        }
+
         public static void AddValue(XmlNode parent, string name, string value)
         {
             if (value == null)

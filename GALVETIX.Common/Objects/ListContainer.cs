@@ -1,6 +1,6 @@
 using System;
 
-namespace GALVETIX.Swift.CPS.CommonObjects
+namespace GALVETIX.Common.Objects
 {
     /// <summary>
     /// Raises ListChanged with null event args. It does nothing when there are no subscribers.
