@@ -147,6 +147,22 @@ namespace GALVETIX.Common
             {
                 Trace.TraceError("{0:yyyy-MM-dd HH:mm:ss} {1}", DateTime.Now, exception);
             }
+
+            public static void WriteLog(NS.Logger.LogSeverity severity, string message)
+            {
+                switch (severity)
+                {
+                    case NS.Logger.LogSeverity.Error:
+                        Trace.TraceError("{0:yyyy-MM-dd HH:mm:ss} {1}", DateTime.Now, message);
+                        break;
+                    case NS.Logger.LogSeverity.Warning:
+                        Trace.TraceWarning("{0:yyyy-MM-dd HH:mm:ss} {1}", DateTime.Now, message);
+                        break;
+                    default:
+                        Trace.TraceInformation("{0:yyyy-MM-dd HH:mm:ss} {1}", DateTime.Now, message);
+                        break;
+                }
+            }
         }
     }
 }

@@ -1,5 +1,4 @@
 using GALVETIX.Common.Interfaces;
-using GALVETIX.Common.Localization;
 using System;
 using System.Collections.Generic;
 using System.Reflection;

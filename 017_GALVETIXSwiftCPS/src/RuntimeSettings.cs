@@ -1,4 +1,3 @@
-using GALVETIX.Common.Annotations;
 using System.ComponentModel;
 using System.Collections.Generic;
 using GALVETIX.Swift.CPS.UIModels.MultiUploader;

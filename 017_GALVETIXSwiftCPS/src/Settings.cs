@@ -1,6 +1,6 @@
 using System;
 using System.IO;
-using GALVETIX.Common.Base;
+using static GALVETIX.Common.Base;
 using GALVETIX.Common.Helpers;
 
 namespace GALVETIX.Swift.CPS
@@ -67,7 +67,7 @@ namespace GALVETIX.Swift.CPS
                 }
                 catch (Exception ex)
                 {
-                    Common.Base.Logger.WriteLog(Logger.LogSeverity.Error, String.Format("Error when access folder {0}; Exception: {1}", result, ConvertHelper.ConvertToString(ex)));
+                    Common.Base.Logger.WriteLog(NS.Logger.LogSeverity.Error, String.Format("Error when access folder {0}; Exception: {1}", result, ConvertHelper.ConvertToString(ex)));
                 }
 
                 // Callers then get an empty folder, and Path.Combine with it yields just the short

@@ -22,7 +22,7 @@ namespace GALVETIX.Common.Helpers
         /// Parses <paramref name="source"/>; null or blank text gives an empty document, whose
         /// FirstChild is null.
         /// </summary>
-        public static XmlDocument LoadXmlDocum(string source)
+        public static XmlDocument LoadXmlDocum(this string source)
         {
             XmlDocument docum = new XmlDocument();
             if (!string.IsNullOrWhiteSpace(source))
@@ -32,7 +32,7 @@ namespace GALVETIX.Common.Helpers
             return docum;
         }
 
-        public static string SerializeXml(XmlDocument docum)
+        public static string SerializeXml(this XmlDocument docum)
         {
             return docum.OuterXml;
         }
@@ -46,7 +46,7 @@ namespace GALVETIX.Common.Helpers
             LoadXmlDocum(value.SerializeXml(value.GetType().Name)).Save(fileName);
         }
 
-        public static void AddValue(XmlNode parent, string name, string value)
+        public static void AddValue(this XmlNode parent, string name, string value)
         {
             if (value == null)
             {
@@ -55,27 +55,32 @@ namespace GALVETIX.Common.Helpers
             addElement(parent, name).InnerText = value;
         }
 
-        public static void AddValue(XmlNode parent, string name, bool value)
+        public static void AddValue(this XmlNode parent, string name, bool value)
         {
             addElement(parent, name).InnerText = XmlConvert.ToString(value);
         }
 
-        public static void AddValue(XmlNode parent, string name, int value)
+        public static void AddValue(this XmlNode parent, string name, int value)
         {
             addElement(parent, name).InnerText = XmlConvert.ToString(value);
         }
 
-        public static void AddValue(XmlNode parent, string name, double value)
+        public static void AddValue(this XmlNode parent, string name, double value)
         {
             addElement(parent, name).InnerText = XmlConvert.ToString(value);
         }
 
-        public static void AddValue(XmlNode parent, string name, Enum value)
+        public static void AddValue(this XmlNode parent, string name, DateTime value)
+        {
+            addElement(parent, name).InnerText = XmlConvert.ToString(value, XmlDateTimeSerializationMode.RoundtripKind);
+        }
+
+        public static void AddValue(this XmlNode parent, string name, Enum value)
         {
             addElement(parent, name).InnerText = Convert.ToInt64(value, CultureInfo.InvariantCulture).ToString(CultureInfo.InvariantCulture);
         }
 
-        public static void AddValue(XmlNode parent, string name, ISerializeXml value)
+        public static void AddValue(this XmlNode parent, string name, ISerializeXml value)
         {
             if (value == null)
             {
@@ -103,13 +108,13 @@ namespace GALVETIX.Common.Helpers
         /// <summary>
         /// Text of the child element, or null when it is missing.
         /// </summary>
-        public static string GetValueStr(XmlNode node, string name)
+        public static string GetValueStr(this XmlNode node, string name)
         {
             XmlNode child = getChild(node, name);
             return child == null ? null : child.InnerText;
         }
 
-        public static bool? GetValueBool(XmlNode node, string name, bool? defaultValue = false)
+        public static bool? GetValueBool(this XmlNode node, string name, bool? defaultValue = false)
         {
             string text = GetValueStr(node, name);
             bool value;
@@ -120,7 +125,7 @@ namespace GALVETIX.Common.Helpers
             return defaultValue;
         }
 
-        public static int? GetValueInt(XmlNode node, string name, int? defaultValue)
+        public static int? GetValueInt(this XmlNode node, string name, int? defaultValue)
         {
             string text = GetValueStr(node, name);
             int value;
@@ -131,7 +136,7 @@ namespace GALVETIX.Common.Helpers
             return defaultValue;
         }
 
-        public static double? GetValueDouble(XmlNode node, string name, double? defaultValue)
+        public static double? GetValueDouble(this XmlNode node, string name, double? defaultValue)
         {
             string text = GetValueStr(node, name);
             if (text == null)
@@ -141,6 +146,23 @@ namespace GALVETIX.Common.Helpers
             try
             {
                 return XmlConvert.ToDouble(text.Trim());
+            }
+            catch (FormatException)
+            {
+                return defaultValue;
+            }
+        }
+
+        public static DateTime? GetValueDateTime(this XmlNode node, string name, DateTime? defaultValue)
+        {
+            string text = GetValueStr(node, name);
+            if (text == null)
+            {
+                return defaultValue;
+            }
+            try
+            {
+                return XmlConvert.ToDateTime(text.Trim(), XmlDateTimeSerializationMode.RoundtripKind);
             }
             catch (FormatException)
             {

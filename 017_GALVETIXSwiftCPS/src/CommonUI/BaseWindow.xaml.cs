@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Input;
 using System.Windows;
-using GALVETIX.Swift.CPS.BL;
 using System.ComponentModel;
 using System.Windows.Controls;
 using GALVETIX.Swift.CPS.WpfComands;

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Interop;
-using GALVETIX.Swift.CPS.Interop;
 
 
 namespace GALVETIX.Swift.CPS.CommonUI

@@ -3,8 +3,8 @@ using System.Collections.ObjectModel;
 using System.Globalization;
 using System.Reflection;
 using System.Windows.Data;
-using NS.Common.Helpers;
-using NS.Common.Objects;
+using GALVETIX.Common.Helpers;
+using GALVETIX.Common.Objects;
 using GALVETIX.Swift.CPS.CommonObjects;
 using GALVETIX.Swift.CPS.Helpers;
 

@@ -2,8 +2,8 @@ using System;
 using System.Globalization;
 using System.Windows;
 using System.Windows.Data;
-using NS.Common;
-using NS.Common.Helpers;
+using GALVETIX.Common;
+using GALVETIX.Common.Helpers;
 
 namespace GALVETIX.Swift.CPS.Converters
 {

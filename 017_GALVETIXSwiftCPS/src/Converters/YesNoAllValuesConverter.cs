@@ -2,8 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Windows.Data;
-using NS.Common;
-using NS.Common.Enums;
+using GALVETIX.Common;
+using GALVETIX.Common.Enums;
 
 namespace GALVETIX.Swift.CPS.Converters
 {

@@ -1,5 +1,3 @@
-using GALVETIX.Swift.CPS.DebugFolder.Debug1;
-using GALVETIX.Swift.CPS.DebugFolder.Debug2;
 using GALVETIX.Swift.WpfControls.ExtensionMethods;
 using System.Windows.Controls;
 using System.Windows.Input;

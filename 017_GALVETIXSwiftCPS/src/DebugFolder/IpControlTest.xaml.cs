@@ -2,7 +2,6 @@ using System.Collections.ObjectModel;
 using System.Windows;
 using System.Windows.Controls;
 using System.Net;
-using GALVETIX.Swift.Configurations.Settings.Channel.ChannelElements;
 namespace GALVETIX.Swift.CPS.DebugFolder
 {
     /// <summary>

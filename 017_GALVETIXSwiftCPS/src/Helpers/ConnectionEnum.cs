@@ -2,10 +2,7 @@ namespace GALVETIX.Swift.CPS.Helpers
 {
     using System.Windows;
     using Common;
-    using Common.Configurations;
-    using Common.Equipment.Connection;
     using Configurations;
-    using Workspace;
 
     /// <summary>
     /// Implicit values: USB 0, LAN 1, OTAP 2; inserting a member shifts later values.

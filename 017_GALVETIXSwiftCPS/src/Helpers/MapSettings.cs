@@ -1,7 +1,7 @@
 using System.Collections.ObjectModel;
 using System.Xml;
-using NS.Common.Helpers;
-using NS.Common.Interfaces;
+using GALVETIX.Common.Helpers;
+using GALVETIX.Common.Interfaces;
 using GALVETIX.Map.Common.Options;
 using GALVETIX.Swift.CPS.UIModels.ConnectionManager;
 

@@ -34,7 +34,7 @@ namespace GALVETIX.Swift.CPS.Helpers
 
         
 
-        internal static SwiftMessageBoxResult ShowMessageBox(string text, SwiftMessageBoxType messageBoxType, string title, SwiftMessageBoxButtons buttons)
+        internal static SwiftMessageBoxResult ShowMessageBox(string text, SwiftMessageBoxType messageBoxType, string title, SwiftMessageBoxButtons buttons = SwiftMessageBoxButtons.OnlyOK)
         {
             // The flag is set and the event raised before the box opens. Both are cleared only
             // after it closes.

@@ -1,3 +1,4 @@
+using System;
 using System.Xml.Serialization;
 using GALVETIX.Swift.EL;
 using GALVETIX.Swift.EL.Objects;

@@ -1,4 +1,5 @@
 using GALVETIX.Swift.CPS.Helpers;
+using GALVETIX.Swift.CPS.Rules;
 using GALVETIX.Swift.Backbone.Devices;
 using GALVETIX.Swift.CPS.UIModels;
 

@@ -1,4 +1,5 @@
 using GALVETIX.Swift.CPS.UIModels;
+using GALVETIX.Swift.CPS.Rules;
 using GALVETIX.SLM.CustomModels.Entities;
 
 namespace GALVETIX.Swift.CPS.Models {

@@ -1,6 +1,6 @@
 using System.Windows;
-using NS.Common.Enums;
-using NS.Common.Interfaces;
+using GALVETIX.Common.Enums;
+using GALVETIX.Common.Interfaces;
 using System.Threading;
 using GALVETIX.Swift.CPS.CommonUI;
 using GALVETIX.Swift.CPS.CommonUI.ExtensionMethods;

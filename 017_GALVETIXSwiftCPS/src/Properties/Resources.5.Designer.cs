@@ -8,7 +8,7 @@ namespace GALVETIX.Swift.CPS.Properties {
     /// </summary>
     public partial class Resources {
 
-        private partial class Resources_DO: GALVETIX.Swift.CPS.Properties.Resources.IResources_DO, global::System.ComponentModel.INotifyPropertyChanged {
+        private partial class Resources_DO: IResources_DO, global::System.ComponentModel.INotifyPropertyChanged {
             
             private string _gprsSettings_tb_APN;
             

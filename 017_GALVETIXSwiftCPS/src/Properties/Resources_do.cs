@@ -2,7 +2,7 @@ namespace GALVETIX.Swift.CPS.Properties {
     
     
     public partial class Resources {
-        private partial class Resources_DO : GALVETIX.Swift.CPS.Localization.IResources_DO, System.ComponentModel.INotifyPropertyChanged {
+        private partial class Resources_DO : IResources_DO, System.ComponentModel.INotifyPropertyChanged {
             /// <summary>
             /// The string passed to OnPropertyChanged must match the property name character for
             /// character, because WPF bindings compare the raised name to the bound path. A

@@ -27,6 +27,7 @@ namespace GALVETIX.Swift.CPS.UIModels
         /// Сброс пароля
         /// </summary>
         ResetPassword,
+        WriteCloneDevice,
 
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using GALVETIX.Swift.CPS.Rules;
 using System.Collections.ObjectModel;
 using System.Threading;
 using System.Windows.Input;

@@ -1,4 +1,5 @@
 using GALVETIX.Swift.CPS.Models;
+using GALVETIX.Swift.CPS.Rules;
 using GALVETIX.Swift.CPS.UIModels;
 using GALVETIX.Swift.EL.Objects;
 using GALVETIX.Swift.EL.Objects.Modules.CanLogModule;

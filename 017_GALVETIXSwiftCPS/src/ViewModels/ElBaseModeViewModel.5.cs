@@ -1,4 +1,5 @@
 using GALVETIX.Swift.CPS.UIModels;
+using GALVETIX.Swift.CPS.Rules;
 using GALVETIX.Swift.EL.Conditions;
 using GALVETIX.Swift.EL.Conditions.LogicalConditions;
 using GALVETIX.Swift.EL.Enums;

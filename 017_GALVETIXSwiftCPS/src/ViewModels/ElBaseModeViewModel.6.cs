@@ -1,4 +1,5 @@
 using GALVETIX.Swift.CPS.UIModels;
+using GALVETIX.Swift.CPS.Rules;
 using GALVETIX.Swift.EL.Objects.Decorator.Models;
 
 namespace GALVETIX.Swift.CPS.ViewModels

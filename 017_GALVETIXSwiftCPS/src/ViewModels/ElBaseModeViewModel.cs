@@ -1,9 +1,7 @@
 using DevExpress.Xpf;
 using GALVETIX.Swift.EL.Objects;
-using GALVETIX.Swift.EL.Objects.CustomDataStructures.BitToList;
 using GALVETIX.Swift.EL.Objects.CustomDataStructures.EventCollections;
 using GALVETIX.Swift.EL.Objects.ElContainers;
-using GALVETIX.Swift.EL.Objects.SwiftElConfigurationModel;
 using GALVETIX.Swift.EL.Settings;
 using GALVETIX.Swift.EL.Enums;
 using GALVETIX.Swift.EL.Functions;
@@ -12,7 +10,6 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows.Input;
-using GALVETIX.SLM.ProtectService;
 using GALVETIX.Swift.CPS.Rules;
 using GALVETIX.Swift.CPS.UIModels;
 using GALVETIX.Swift.EL;

@@ -1,5 +1,7 @@
 using GALVETIX.Swift.CPS.UIModels;
+using GALVETIX.Swift.CPS.Rules;
 using GALVETIX.Swift.EL;
+using GALVETIX.Swift.EL.Objects;
 using System;
 
 namespace GALVETIX.Swift.CPS.ViewModels

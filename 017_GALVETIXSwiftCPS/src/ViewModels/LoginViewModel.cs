@@ -1,4 +1,5 @@
 using System;
+using GALVETIX.Swift.CPS.Rules;
 using System.Linq;
 using System.Windows.Controls;
 using System.Windows.Input;

@@ -1,4 +1,4 @@
-using GALVETIX.Common.Base;
+using static GALVETIX.Common.Base;
 using GALVETIX.Swift.CPS.Helpers;
 using GALVETIX.Swift.CPS.Logging;
 using GALVETIX.Swift.CPS.Properties;

@@ -1,4 +1,5 @@
 using System;
+using GALVETIX.Swift.CPS.Rules;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.ComponentModel.DataAnnotations;
@@ -10,12 +11,11 @@ using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Input;
-using GALVETIX.Common.Base;
+using static GALVETIX.Common.Base;
 using GALVETIX.Common.Enums;
 using GALVETIX.Swift.CPS.Helpers;
 using GALVETIX.Swift.CPS.Properties;
 using GALVETIX.Swift.DeviceConnectors.Devices;
-using GALVETIX.Swift.DeviceConnectors.Devices.StmF2Core.A200;
 using GALVETIX.Swift.DeviceConnectors.SwiftClients;
 using GALVETIX.Swift.DeviceConnectors.SystemInterfaces;
 
@@ -175,7 +175,7 @@ namespace GALVETIX.Swift.CPS.ViewModels
                                                     {
                                                         switch (UserSettings.Current.RemoteConnectionType)
                                                         {
-                                                            case RemoteIpGateTypes.Ralrenex:
+                                                            case RemoteIpGateTypes.RalreNexServer:
                                                                 {
                                                                     ipStatusResult = SwiftRalrenexClient.TestAvailable(
                                                                           new SwiftRalrenexConnection(
@@ -184,7 +184,7 @@ namespace GALVETIX.Swift.CPS.ViewModels
 
                                                                     break;
                                                                 }
-                                                            case RemoteIpGateTypes.A200:
+                                                            case RemoteIpGateTypes.SwiftAgentRadio:
                                                                 {
                                                                     ipStatusResult = SwiftIpGateDevice.TestAvailable(
                                                                           new SwiftIpRemoteConnection(UserSettings.Current.IpAddress, (UInt16)Port));

@@ -1,5 +1,5 @@
 using System.Windows;
-using GALVETIX.Common.Base;
+using static GALVETIX.Common.Base;
 
 namespace GALVETIX.Swift.CPS.Views
 {

@@ -7,11 +7,11 @@ using System.Windows.Controls;
 using GALVETIX.Swift.CPS.Converters;
 using GALVETIX.Swift.CPS.Helpers;
 using GALVETIX.Swift.CPS.Properties;
+using GALVETIX.Swift.CPS.UIModels;
 using GALVETIX.Swift.CPS.ViewModels;
 using GALVETIX.Swift.DeviceConnectors;
 using GALVETIX.Swift.DeviceConnectors.Devices;
 using GALVETIX.Swift.DeviceConnectors.SystemInterfaces;
-using GALVETIX.Swift.EL.Base;
 using GALVETIX.Swift.EL.Objects;
 using DataGrid = System.Windows.Controls.DataGrid;
 

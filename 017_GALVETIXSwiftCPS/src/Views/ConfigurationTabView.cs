@@ -15,11 +15,10 @@ using GALVETIX.Swift.DeviceConnectors;
 using GALVETIX.Swift.DeviceConnectors.Devices;
 using GALVETIX.Swift.EL;
 using GALVETIX.Swift.EL.Modules;
-using GALVETIX.Swift.EL.Modules.Ergonomic.Menu;
 using GALVETIX.Swift.EL.Modules.Plc;
 using GALVETIX.Swift.EL.Objects;
 using GALVETIX.Swift.WpfControls.ExtensionMethods;
-using NS.Common.Enums;
+using GALVETIX.Common.Enums;
 using GALVETIX.Swift.CPS.Controls;
 
 namespace GALVETIX.Swift.CPS.Views

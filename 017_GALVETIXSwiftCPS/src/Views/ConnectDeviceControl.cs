@@ -6,18 +6,18 @@ using GALVETIX.Swift.CPS.Helpers;
 using GALVETIX.Swift.CPS.Properties;
 using GALVETIX.Swift.CPS.UIModels;
 using GALVETIX.Swift.CPS.UIModels.ConnectionManager;
-using NS.Common.Enums;
+using GALVETIX.Common.Enums;
 using GALVETIX.Swift.DeviceConnectors;
 using GALVETIX.Swift.DeviceConnectors.Devices;
 using GALVETIX.Swift.DeviceConnectors.Exceptions;
 using GALVETIX.Swift.DeviceConnectors.SystemInterfaces;
 using GALVETIX.Swift.WpfControls.ExtensionMethods;
 using GALVETIX.Swift.WpfControls.Helpers;
-using MessageBox = NS.Common.Base.MessageBox;
+using MessageBox = GALVETIX.Common.Base.MessageBox;
 
 namespace GALVETIX.Swift.CPS.Views
 {
-    public partial class ConnectDeviceControl : UserControl, NS.Common.Interfaces.IWindowClosing
+    public partial class ConnectDeviceControl : UserControl, GALVETIX.Common.Interfaces.IWindowClosing
 	{
 		/// <summary>
 		/// Non-null only while a connection attempt is running. AllowClose and the Cancel button
@@ -218,7 +218,7 @@ namespace GALVETIX.Swift.CPS.Views
             }
             catch (Exception ex)
             {
-                NS.Common.Base.ShowException (ex, this);
+                GALVETIX.Common.Base.ShowException (ex, this);
             }
             finally
             {

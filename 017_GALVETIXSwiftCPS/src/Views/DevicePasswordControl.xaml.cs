@@ -3,11 +3,10 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
-using GALVETIX.Common.Base;
+using static GALVETIX.Common.Base;
 using GALVETIX.Common.Enums;
 using GALVETIX.Common.Interfaces;
 using GALVETIX.Swift.CPS.Properties;
-using GALVETIX.Swift.DeviceConnectors.Enums;
 using GALVETIX.Swift.WpfControls.ExtensionMethods;
 using SDevice = GALVETIX.Swift.DeviceConnectors.SwiftDevice;
 

@@ -3,7 +3,7 @@ using System.Windows;
 using System.Windows.Controls;
 using GALVETIX.Swift.CPS.Properties;
 using GALVETIX.Swift.WpfControls.ExtensionMethods;
-using GALVETIX.Common.Base;
+using static GALVETIX.Common.Base;
 using GALVETIX.Common.Enums;
 using GALVETIX.Common.Interfaces;
 using MessageBox = GALVETIX.Common.Base.MessageBox;

@@ -1,7 +1,4 @@
-using GALVETIX.Common.Data;
-using GALVETIX.Swift.CPS.I2C;
 using GALVETIX.Swift.CPS.ViewModels;
-using GALVETIX.Swift.DeviceConnectors.I2C;
 using System.Windows.Controls;
 
 namespace GALVETIX.Swift.CPS.Views

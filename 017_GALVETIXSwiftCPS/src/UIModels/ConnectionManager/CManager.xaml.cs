@@ -4,15 +4,15 @@ using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using NS.Common.Base;
-using NS.Common.Enums;
-using NS.Common.Interfaces;
+using static GALVETIX.Common.Base;
+using GALVETIX.Common.Enums;
+using GALVETIX.Common.Interfaces;
 using GALVETIX.Swift.CPS.Helpers;
 using GALVETIX.Swift.CPS.WpfComands;
 using GALVETIX.Swift.CPS.Properties;
 using GALVETIX.Swift.DeviceConnectors.SystemInterfaces;
 using GALVETIX.Swift.WpfControls.ExtensionMethods;
-using MessageBox = NS.Common.Base.MessageBox;
+using MessageBox = GALVETIX.Common.Base.MessageBox;
 
 namespace GALVETIX.Swift.CPS.UIModels.ConnectionManager
 {

@@ -85,7 +85,7 @@ namespace GALVETIX.Swift.CPS.UIModels.ConnectionManager
         /// Enums are written through AddValue so that DeserializeXml can read them back as
         /// integers.
         /// </summary>
-        public string SerializeXml(string title)
+        public virtual string SerializeXml(string title)
         {
             XmlDocument xmlDoc = new XmlDocument();
             XmlElement element = xmlDoc.CreateElement(title);
@@ -104,7 +104,7 @@ namespace GALVETIX.Swift.CPS.UIModels.ConnectionManager
             return xmlDoc.SerializeXml();
         }
 
-        public void DeserializeXml(string source)
+        public virtual void DeserializeXml(string source)
         {
             XmlNode node = source.LoadXmlDocum().FirstChild;
 

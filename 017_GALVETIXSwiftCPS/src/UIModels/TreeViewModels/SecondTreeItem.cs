@@ -5,7 +5,6 @@ using GALVETIX.Swift.EL;
 using System.Linq;
 using System.ComponentModel.DataAnnotations;
 using GALVETIX.Swift.CPS.Helpers;
-using GALVETIX.Swift.CPS.Properties.Helpers;
 
 namespace GALVETIX.Swift.CPS.UIModels.TreeViewModels
 {

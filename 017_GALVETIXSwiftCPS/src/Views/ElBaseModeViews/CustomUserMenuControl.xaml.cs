@@ -1,10 +1,9 @@
-using GALVETIX.Common.Base;
+using static GALVETIX.Common.Base;
 using GALVETIX.Common.Enums;
 using GALVETIX.Common.Helpers;
 using GALVETIX.Swift.CPS.Controls;
 using GALVETIX.Swift.EL.Functions.Mototrbo;
 using GALVETIX.Swift.EL.Modules;
-using GALVETIX.Swift.EL.Modules.Ergonomic.Menu;
 using GALVETIX.Swift.EL.Modules.UserModule;
 using GALVETIX.Swift.EL.Objects;
 using GALVETIX.Swift.CPS.Properties;

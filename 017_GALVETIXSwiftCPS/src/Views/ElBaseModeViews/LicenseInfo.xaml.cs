@@ -10,6 +10,8 @@ using GALVETIX.Swift.CPS.ViewModels;
 using GALVETIX.Swift.CPS.Views;
 using GALVETIX.SLM.ActivationServiceCaller;
 using GALVETIX.SLM.CustomModels.Entities;
+using GALVETIX.SLM.CustomModels.Annotations;
+using License = GALVETIX.SLM.CustomModels.Entities.License;
 
 namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
 {

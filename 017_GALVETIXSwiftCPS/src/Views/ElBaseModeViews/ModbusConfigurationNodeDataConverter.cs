@@ -3,7 +3,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
 using GALVETIX.Swift.EL.Modules.Plc;
-using GALVETIX.Swift.CPS.DeviceElements;
 
 namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
 {

@@ -2,13 +2,8 @@ using System.Windows;
 using System.Windows.Controls;
 
 using GALVETIX.Swift.CPS.Controls;
-using GALVETIX.Swift.CPS.Resx.Localization;
 using GALVETIX.Swift.CPS.Views;
 using GALVETIX.Swift.CPS.ViewModels;
-using GALVETIX.Swift.CPS.ViewModels.CommonViewModel;
-using GALVETIX.Swift.CPS.ViewModels.ElBaseMode;
-using GALVETIX.Swift.CPS.ViewModels.ElBaseMode.ConfigurationModels;
-using GALVETIX.Swift.CPS.ViewModels.ElBaseMode.Models;
 using GALVETIX.Swift.EL.Objects;
 
 

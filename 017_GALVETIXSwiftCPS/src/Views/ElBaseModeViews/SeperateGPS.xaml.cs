@@ -13,6 +13,7 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
     using GALVETIX.Swift.EL.Functions;
     using GALVETIX.Swift.EL.Objects.Decorator;
     using GALVETIX.Swift.EL.Settings;
+    using ReportSettings = GALVETIX.Swift.EL.Settings.ReportSettings;
     using GALVETIX.Swift.MessageBox;
     using Binding = System.Windows.Data.Binding;
     using DataFormats = System.Windows.DataFormats;

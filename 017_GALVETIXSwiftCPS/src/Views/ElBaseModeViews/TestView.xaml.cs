@@ -1,4 +1,3 @@
-using GALVETIX.Swift.CPS.Views.ElBaseModeViews.TestRegion;
 using GALVETIX.Swift.DeviceConnectors;
 using GALVETIX.Swift.EL.Objects;
 using GALVETIX.Swift.EL.Objects.ElContainers;

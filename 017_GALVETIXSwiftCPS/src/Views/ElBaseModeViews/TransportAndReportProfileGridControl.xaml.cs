@@ -9,9 +9,9 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Input;
 using System.Windows.Threading;
-using NS.Common.Base;
-using NS.Common.Enums;
-using NS.Common.Helpers;
+using static GALVETIX.Common.Base;
+using GALVETIX.Common.Enums;
+using GALVETIX.Common.Helpers;
 using GALVETIX.Swift.Backbone.Devices;
 using GALVETIX.Swift.CPS.Helpers;
 using GALVETIX.Swift.CPS.Properties;
@@ -21,7 +21,7 @@ using GALVETIX.Swift.EL.Objects;
 using GALVETIX.Swift.WpfControls;
 using GALVETIX.Swift.WpfControls.ExtensionMethods;
 using GALVETIX.Swift.WpfControls.Rule;
-using MessageBox = NS.Common.Base.MessageBox;
+using MessageBox = GALVETIX.Common.Base.MessageBox;
 
 namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews {
     public partial class TransportAndReportProfileGridControl : UserControl {

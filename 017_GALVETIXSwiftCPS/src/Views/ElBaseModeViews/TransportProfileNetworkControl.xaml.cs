@@ -1,7 +1,7 @@
 using System;
 using System.Diagnostics.CodeAnalysis;
-using NS.Common.Base;
-using NS.Common.Enums;
+using static GALVETIX.Common.Base;
+using GALVETIX.Common.Enums;
 using GALVETIX.Swift.CPS.Properties;
 using GALVETIX.Swift.EL.Modules.Transport;
 using GALVETIX.Swift.EL.Objects;

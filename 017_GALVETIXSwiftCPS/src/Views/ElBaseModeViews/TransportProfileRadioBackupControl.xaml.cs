@@ -2,16 +2,14 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using GALVETIX.Swift.CPS.Properties;
-using NS.Common.Base;
-using NS.Common.Enums;
-using GALVETIX.Swift.EL.Common.Enums;
-using GALVETIX.Swift.EL.Contracts.Enums;
+using static GALVETIX.Common.Base;
+using GALVETIX.Common.Enums;
 using GALVETIX.Swift.EL.Modules.Transport;
 using GALVETIX.Swift.EL.Objects;
 using GALVETIX.Swift.WpfControls.ExtensionMethods;
 using GALVETIX.Swift.WpfControls.Helpers;
 using GALVETIX.Swift.WpfControls.Rule;
-using MessageBox = NS.Common.Base.MessageBox;
+using MessageBox = GALVETIX.Common.Base.MessageBox;
 
 namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
 {

@@ -1,15 +1,8 @@
 using System.Windows;
 using System.Windows.Controls;
-using GALVETIX.Common.Common;
 using GALVETIX.Common.Helpers;
 using GALVETIX.Swift.CPS.Commands;
-using GALVETIX.Swift.CPS.Controls.CustomCommandBinding;
-using GALVETIX.Swift.CPS.Controls.FileDialog;
-using GALVETIX.Swift.CPS.Controls.SymbolsGrid.Commands;
-using GALVETIX.Swift.CPS.Enums;
-using GALVETIX.Swift.CPS.Managers;
 using GALVETIX.Swift.CPS.Views;
-using GALVETIX.Swift.CPS.Windows;
 using GALVETIX.Swift.EL.Modules;
 using GALVETIX.Swift.EL.Modules.Transport;
 using GALVETIX.Swift.WpfControls.Binding;

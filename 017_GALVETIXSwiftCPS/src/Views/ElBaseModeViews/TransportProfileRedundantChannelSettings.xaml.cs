@@ -3,7 +3,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Animation;
 using GALVETIX.Common.Helpers;
-using GALVETIX.Swift.CPS.Controls.ClickTimerMouse;
 using GALVETIX.Swift.EL.Modules;
 using GALVETIX.Swift.EL.Modules.Transport;
 using GALVETIX.Swift.Messages;

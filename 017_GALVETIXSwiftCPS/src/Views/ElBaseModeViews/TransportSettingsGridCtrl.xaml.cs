@@ -6,12 +6,12 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Data;
 using System.Windows.Input;
-using NS.Common.Base;
+using static GALVETIX.Common.Base;
 using GALVETIX.Swift.CPS.Helpers;
 using GALVETIX.Swift.EL.Modules.Transport;
 using GALVETIX.Swift.EL.Objects;
 using GALVETIX.Swift.EL.Objects.CustomDataStructures.EventCollections;
-using MessageBox = NS.Common.Base.MessageBox;
+using MessageBox = GALVETIX.Common.Base.MessageBox;
 
 namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
 {

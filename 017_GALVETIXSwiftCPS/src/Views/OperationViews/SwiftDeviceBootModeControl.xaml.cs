@@ -6,7 +6,6 @@ namespace GALVETIX.Swift.CPS.Views.OperationViews
     using System.Windows;
     using Common.Helpers;
     using DeviceConnectors;
-    using DeviceConnectors.CommandsProgress;
     using DeviceConnectors.Objects;
     using DeviceConnectors.SwiftClients;
     using Messages.XnlXcmp.Messages.XCMP.DeviceManagement;

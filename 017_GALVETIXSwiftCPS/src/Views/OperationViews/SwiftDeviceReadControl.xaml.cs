@@ -5,9 +5,8 @@ namespace GALVETIX.Swift.CPS.Views.OperationViews
     using System.Threading.Tasks;
     using System.Windows;
     using Configurations;
-    using Common.Base;
+    using static GALVETIX.Common.Base;
     using DeviceConnectors;
-    using DeviceConnectors.CommandsProgress;
     using DeviceConnectors.Devices;
     using DeviceConnectors.Devices.StmF2Core.Dfu;
     using DeviceConnectors.Exceptions;

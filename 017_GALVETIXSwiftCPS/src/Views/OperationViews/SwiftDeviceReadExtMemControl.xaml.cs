@@ -1,13 +1,12 @@
 using System.Threading.Tasks;
 using System.Windows;
 using GALVETIX.SLM.CustomModels.Annotations;
-using GALVETIX.Common.Base;
+using static GALVETIX.Common.Base;
 using GALVETIX.Common.Enums;
 using GALVETIX.Common.Interfaces;
 using GALVETIX.Swift.CPS.Helpers;
 using GALVETIX.Swift.CPS.Logging;
 using GALVETIX.Swift.CPS.Properties;
-using GALVETIX.Swift.DeviceConnectors.CommandsProgress;
 using GALVETIX.Swift.DeviceConnectors.Exceptions;
 using GALVETIX.Swift.WpfControls.Controls;
 using GALVETIX.Swift.WpfControls.ExtensionMethods;

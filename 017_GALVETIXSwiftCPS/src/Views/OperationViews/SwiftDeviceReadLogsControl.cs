@@ -1,7 +1,6 @@
 using System;
 using System.Threading;
 using System.Windows.Controls;
-using GALVETIX.Swift.CPS.CustomUI.Windows;
 using GALVETIX.Swift.CPS.Helpers;
 using GALVETIX.Swift.CPS.Logging;
 using GALVETIX.Swift.CPS.Properties;
@@ -10,7 +9,7 @@ using GALVETIX.Swift.DeviceConnectors;
 using GALVETIX.Swift.DeviceConnectors.Commands.Logging;
 using GALVETIX.Swift.DeviceConnectors.Exceptions;
 using GALVETIX.Swift.WpfControls.ExtensionMethods;
-using GALVETIX.Common.Base;
+using static GALVETIX.Common.Base;
 using GALVETIX.Common.Helpers;
 using GALVETIX.Common.Interfaces;
 

@@ -14,7 +14,7 @@ using GALVETIX.Swift.DeviceConnectors.Exceptions;
 using GALVETIX.Swift.DeviceConnectors.Objects;
 using GALVETIX.Swift.EL.Objects;
 using GALVETIX.Swift.WpfControls.ExtensionMethods;
-using GALVETIX.Common.Base;
+using static GALVETIX.Common.Base;
 
 
 namespace GALVETIX.Swift.CPS.Views.OperationViews

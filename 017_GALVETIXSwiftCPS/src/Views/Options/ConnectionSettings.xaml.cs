@@ -6,7 +6,7 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 
-using GALVETIX.Common.Base;
+using static GALVETIX.Common.Base;
 using GALVETIX.Swift.CPS.UIModels.ConnectionManager;
 using System.ComponentModel;
 using GALVETIX.Swift.DeviceConnectors.SystemInterfaces;
@@ -97,15 +97,15 @@ namespace GALVETIX.Swift.CPS.Views.Options
                 {
                     switch (UserSettings.Current.RemoteConnectionType)
                     {
-                        case RemoteIpGateTypes.Ralrenex:
+                        case RemoteIpGateTypes.RalreNexServer:
                             return SwiftRalrenexClient.TestAvailable(
                                 new SwiftRalrenexConnection(
                                     new SwiftIpRemoteConnection(UserSettings.Current.IpAddress, UserSettings.Current.PortOtap),
                                     new SwiftIpRemoteConnection(IPAddress.None, 0)) { CaiTimeOut = UserSettings.CaiTimeout }
                                     );
-                        case RemoteIpGateTypes.IpGateLan:
+                        case RemoteIpGateTypes.SwiftAgentRadio:
                             return SwiftIpGateLanClient.TestAvailable(
-                                    new SwiftIpRemoteConnection(UserSettings.Current.IpAddress, (ushort)RemoteIpGateTypes.IpGateLan));
+                                    new SwiftIpRemoteConnection(UserSettings.Current.IpAddress, (ushort)RemoteIpGateTypes.SwiftAgentRadio));
                         default:
                             return false;
                     }
@@ -170,7 +170,7 @@ namespace GALVETIX.Swift.CPS.Views.Options
             {
                 if(UserSettings.Current.IpAddress.IsNotEmpty())
                 {
-                    if(UserSettings.Current.RemoteConnectionType == RemoteIpGateTypes.IpGateLan)
+                    if(UserSettings.Current.RemoteConnectionType == RemoteIpGateTypes.SwiftAgentRadio)
                     {
                         // RemoteConnectionType already holds the new selection here, so the
                         // address shown belongs to the previous type. With IpGateLan now selected,
@@ -182,11 +182,11 @@ namespace GALVETIX.Swift.CPS.Views.Options
                         m_lastGateIP = UserSettings.Current.IpAddress;
                     }
                 }
-                if (UserSettings.Current.RemoteConnectionType == RemoteIpGateTypes.IpGateLan && m_lastGateIP.IsNotEmpty())
+                if (UserSettings.Current.RemoteConnectionType == RemoteIpGateTypes.SwiftAgentRadio && m_lastGateIP.IsNotEmpty())
                 {
                     UserSettings.Current.IpAddress = m_lastGateIP;
                 }
-                else if (UserSettings.Current.RemoteConnectionType == RemoteIpGateTypes.Ralrenex && m_lastRalreNexIP.IsNotEmpty())
+                else if (UserSettings.Current.RemoteConnectionType == RemoteIpGateTypes.RalreNexServer && m_lastRalreNexIP.IsNotEmpty())
                 {
                     UserSettings.Current.IpAddress = m_lastRalreNexIP;
                 }

@@ -2,9 +2,7 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using GALVETIX.Swift.CPS.Helpers;
-using GALVETIX.Swift.CPS.Options;
 using GALVETIX.Swift.CPS.ViewModels;
-using GALVETIX.Swift.CPS.ViewModels.Options;
 
 namespace GALVETIX.Swift.CPS.Views.Options
 {

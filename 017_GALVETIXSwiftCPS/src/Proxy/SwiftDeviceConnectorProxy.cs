@@ -1,0 +1,157 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Threading;
+using System.Threading.Tasks;
+using GALVETIX.Swift.Backbone.Devices;
+using GALVETIX.Swift.Configurations.Firmware;
+using GALVETIX.Swift.CPS.Helpers;
+using GALVETIX.Swift.CPS.Models;
+using GALVETIX.Swift.DeviceConnectors;
+using GALVETIX.Swift.DeviceConnectors.Devices;
+using GALVETIX.Swift.DeviceConnectors.SwiftClients;
+using GALVETIX.Swift.DeviceConnectors.SystemInterfaces;
+
+namespace GALVETIX.Swift.CPS.Proxy
+{
+    /// <summary>
+    /// The program's way to the device connectors (014) for the jobs that work on one device
+    /// outside the operation dialogs: reaching a device over LAN or OTAP by the address of the user
+    /// settings, probing a known connection, reading the external memory, updating the firmware
+    /// (with the boot loader where the device needs it) and the list of firmware files.
+    /// </summary>
+    public static class SwiftDeviceConnectorProxy
+    {
+        /// <summary>The CAI network that MOTOTRBO radios use by default; the first octet of a radio's address.</summary>
+        private const byte DefaultCai = 12;
+
+        /// <summary>
+        /// Reads the firmware files again from the firmware folder.
+        /// </summary>
+        public static void ReLoadFirmwares()
+        {
+            SwiftFirmwaresSearcher.ReLoadFirmwares();
+        }
+
+        /// <summary>
+        /// The newest boot loader file for the device whose main version is that of the firmware;
+        /// null when the firmware folder holds none.
+        /// </summary>
+        public static SwiftFirmware FindBootloader(SwiftDeviceID deviceUid, SwiftVersion firmwareId)
+        {
+            return SwiftFirmwaresSearcher.Firmwares
+                .Where(f => f.IsBootloader && f.DeviceUid == deviceUid && f.FirmwareId != null && firmwareId != null && f.FirmwareId.Version == firmwareId.Version)
+                .OrderByDescending(f => f.FirmwareId)
+                .FirstOrDefault();
+        }
+
+        /// <summary>
+        /// Reaches the device at the LAN address of the user settings.
+        /// </summary>
+        public static Task<SwiftDevice> LanConnect(CancellationTokenSource cts)
+        {
+            return GetDeviceAsync(new SwiftIpRemoteConnection(UserSettings.Current.IpAddress, UserSettings.Port), cts, true);
+        }
+
+        /// <summary>
+        /// Reaches the radio of the last OTAP connection through the remote gate at the address of
+        /// the user settings.
+        /// </summary>
+        public static Task<SwiftDevice> OtapConnect(CancellationTokenSource cts)
+        {
+            var last = UserSettings.Current.FindLastOtapConnection();
+            IPAddress target = last == null
+                ? IPAddress.None
+                : Backbone.Mototrbo.MotoRalnenexHelper.RadioIdToIpAddr(DefaultCai, (uint)last.RadioId);
+            var connection = new SwiftRalrenexConnection(
+                new SwiftIpRemoteConnection(UserSettings.Current.IpAddress, UserSettings.Current.PortOtap),
+                new SwiftIpRemoteConnection(target, 0)) { CaiTimeOut = UserSettings.CaiTimeout };
+            return GetDeviceAsync(connection, cts, true);
+        }
+
+        /// <summary>
+        /// Asks the device on the connection who it is and returns it; connected when
+        /// <paramref name="keepConnected"/>, else closed again. Null when nothing answers or the
+        /// wait is cancelled.
+        /// </summary>
+        public static async Task<SwiftDevice> GetDeviceAsync(SwiftConnection connection, CancellationTokenSource cts, bool keepConnected)
+        {
+            SwiftDeviceInfo info = await SwiftUnknownDevice.GetDeviceAsync(connection, -1, cts.Token);
+            if (info == null || cts.IsCancellationRequested)
+            {
+                return null;
+            }
+            SwiftDevice device = SwiftDevice.Create(info);
+            bool connected = await device.ConnectAsync(connection, cts.Token);
+            if (!connected)
+            {
+                return null;
+            }
+            if (!keepConnected)
+            {
+                device.Disconnect();
+            }
+            return device;
+        }
+
+        /// <summary>
+        /// The whole external memory of the device; null when the device has none.
+        /// </summary>
+        public static byte[] ReadExternalMemory(SwiftDevice device, IProgress<SwiftProgressEventArgs> progress)
+        {
+            using (var memory = device.SupportExternalMemory)
+            {
+                if (memory == null)
+                {
+                    return null;
+                }
+                using (var stream = new MemoryStream())
+                {
+                    memory.ReadExternalMemory(stream, new SwiftProgress(e => progress?.Report(e)));
+                    return stream.ToArray();
+                }
+            }
+        }
+
+        /// <summary>
+        /// Reads the external memory of the device and lets the user save it as a .dump file.
+        /// </summary>
+        public static void ReadExternalMemoryToFile(SwiftDevice device)
+        {
+            new MainWindowModel().ReadExternalMemoryToFile(device);
+        }
+
+        /// <summary>
+        /// Writes the firmware into the device; true when it went through.
+        /// </summary>
+        public static bool UpdateFirmware(SwiftDevice device, SwiftFirmware firmware, IProgress<SwiftProgressEventArgs> progress)
+        {
+            if (device.SupportFirmwareUpdate == null)
+            {
+                return false;
+            }
+            if (!device.Connected && !device.Connect(device.Connection))
+            {
+                return false;
+            }
+            try
+            {
+                device.UpdateFirmware(firmware, new SwiftProgress(e => progress?.Report(e)));
+                return true;
+            }
+            finally
+            {
+                device.Disconnect();
+            }
+        }
+
+        /// <summary>
+        /// Writes the boot loader first, then the firmware; true when both went through.
+        /// </summary>
+        public static bool UpdateFirmwareAndBootloader(SwiftDevice device, SwiftFirmware firmware, SwiftFirmware bootloader, IProgress<SwiftProgressEventArgs> progress)
+        {
+            return UpdateFirmware(device, bootloader, progress) && UpdateFirmware(device, firmware, progress);
+        }
+    }
+}
