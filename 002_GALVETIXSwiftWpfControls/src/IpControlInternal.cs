@@ -1933,11 +1933,4 @@ namespace GALVETIX.Swift.WpfControls
             return returStr;
         }
     }
-
-    public enum KeyCombination
-    {
-        UpDown,
-        ShiftUpDown,
-        CntrlUpDown
-    }
 }

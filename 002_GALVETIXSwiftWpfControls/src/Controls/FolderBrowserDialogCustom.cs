@@ -1,5 +1,4 @@
 using GALVETIX.Swift.WpfControls.Helpers;
-using NSLogger;
 using System;
 using System.Windows;
 

@@ -10,13 +10,11 @@ using System.Windows.Input;
 using System.Windows.Media;
 using GALVETIX.Swift.WpfControls.Rule;
 
-using GALVETIX.Common.Controls;
 using System.Windows.Interop;
 using GALVETIX.Swift.WpfControls.Rule.Actions;
 using GALVETIX.Swift.EL.Conditions;
 using GALVETIX.Swift.EL.Functions;
 using GALVETIX.Swift.WpfControls.Helpers;
-using GALVETIX.Swift.EL.Modules.TimeLine;
 using GALVETIX.Common.Helpers;
 
 namespace GALVETIX.Swift.WpfControls.Controls
@@ -112,8 +110,8 @@ namespace GALVETIX.Swift.WpfControls.Controls
             Swift.WpfControls.Rule.Actions.IFunctionEditor funcImpl =null;
             IConditionEditor condImpl = null;
 
-            EL.Modules.TimeLine.SwiftElActionStepModule actStpMdl = Details.TimeStepModuleAbstract
-                as EL.Modules.TimeLine.SwiftElActionStepModule;
+            EL.Modules.SwiftElTimeStepMoule actStpMdl = Details.TimeStepModuleAbstract
+                as EL.Modules.SwiftElTimeStepMoule;
             // Condition rows use the condition editor and other rows use the function editor. A
             // condition row with no matching editor falls through to the summary branch below.
             if(Details.IsCondition)
@@ -149,8 +147,8 @@ namespace GALVETIX.Swift.WpfControls.Controls
 
                 if (Details.IsCondition)
                 {
-                    EL.Modules.TimeLine.SwiftElActionStepModule actStpModule = Details.TimeStepModuleAbstract
-                        as EL.Modules.TimeLine.SwiftElActionStepModule;
+                    EL.Modules.SwiftElTimeStepMoule actStpModule = Details.TimeStepModuleAbstract
+                        as EL.Modules.SwiftElTimeStepMoule;
                     if (actStpModule != null && actStpModule.Conditions.Count > 1)
                     {
                         // ConditionNumber 0 is the first condition. Later ones get "And", given
@@ -412,8 +410,8 @@ namespace GALVETIX.Swift.WpfControls.Controls
         /// </summary>
         public void RunEditor()
         {
-            EL.Modules.TimeLine.SwiftElActionStepModule actStpModule = Details.TimeStepModuleAbstract
-                as EL.Modules.TimeLine.SwiftElActionStepModule;
+            EL.Modules.SwiftElTimeStepMoule actStpModule = Details.TimeStepModuleAbstract
+                as EL.Modules.SwiftElTimeStepMoule;
             if (Details.IsCondition)
             {
 

@@ -1,5 +1,4 @@
 using GALVETIX.Swift.EL;
-using GALVETIX.Swift.EL.Modules.TimeLine;
 using GALVETIX.Swift.WpfControls.ExtensionMethods;
 using GALVETIX.Swift.WpfControls.Helpers;
 using GALVETIX.Swift.WpfControls.Rule.Actions;
@@ -184,10 +183,10 @@ namespace GALVETIX.Swift.WpfControls.Controls
 
         public void RunEditor()
         {
-            // Inline numeric editing applies only to time-only steps of a SwiftElActionStepModule.
+            // Inline numeric editing applies only to time-only steps of a SwiftElTimeStepMoule.
             // Other steps open the function editor if they have a function, and otherwise nothing
             // happens.
-            if (IsTimeOnly && Details.TimeStepModuleAbstract is SwiftElActionStepModule)
+            if (IsTimeOnly && Details.TimeStepModuleAbstract is SwiftElTimeStepMoule)
             {
                 numericEditor.ValueInt = (int)Details.StepDuration;
                 IsShowEditor = true;

@@ -3,12 +3,13 @@ using System.Collections.Generic;
 using System.IO;
 
 using GALVETIX.Audio;
-using GALVETIX.Common.Base;
+using static GALVETIX.Common.Base;
 using GALVETIX.Audio.Enterprise.Enginee.Info;
 using GALVETIX.Audio.Enterprise.Enginee.Tna;
 using GALVETIX.Swift.WpfControls.ReadMemory;
-using GALVETIX.Audio.Enterprise.Enginee.Info.Parameters.Session;
-using GALVETIX.Audio.Enterprise.Enginee.Info.Parameters.Channel;
+using GALVETIX.Swift.Audio.Info.Parameters.Session;
+using GALVETIX.Swift.Audio.Info.Parameters.Channel;
+using GALVETIX.Swift.Audio.Info;
 using GALVETIX.Swift.Audio.Calls;
 
 namespace GALVETIX.Swift.WpfControls.Helpers

@@ -24,6 +24,7 @@ using GALVETIX.Swift.DeviceConnectors.SystemInterfaces;
 using GALVETIX.Swift.Configurations.Models.RS232;
 using GALVETIX.Map.Common.Options;
 using GALVETIX.Common.Enums;
+using RegionEvents = GALVETIX.Swift.EL.Modules.RegionEvents;
 
 namespace GALVETIX.Swift.WpfControls.Helpers
 {
@@ -828,16 +829,16 @@ namespace GALVETIX.Swift.WpfControls.Helpers
         }
 
         /// <summary>
-        /// RegionLeaved maps to txtLeaving, the text for the departure event. It is not the Out
+        /// Leaving maps to txtLeaving, the text for the departure event. It is not the Out
         /// member of RegionConditions, which uses txtOut.
         /// </summary>
         public static string Localize(RegionEvents value)
         {
             switch (value)
             {
-                case RegionEvents.RegionLeaved:
+                case RegionEvents.Leaving:
                     return Resources.txtLeaving;
-                case RegionEvents.RegionEntered:
+                case RegionEvents.Entering:
                     return Resources.txtEntering;
                 default:
                     return value.ToString();

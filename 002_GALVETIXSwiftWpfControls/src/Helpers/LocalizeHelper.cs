@@ -10,6 +10,7 @@ namespace GALVETIX.Swift.WpfControls.Helpers
     using Common;
     using Common.Helpers;
     using EL.Modules;
+    using EL.Objects;
     using Properties;
 
     /// <summary>

@@ -492,7 +492,7 @@ namespace GALVETIX.Swift.WpfControls.Map
         /// never subscribe it twice. root must be set through the Canvas constructor before Draw is
         /// called.
         /// </summary>
-        public void Draw(MapRender mapRender, DrawingContext drawingContext, object o)
+        public void Draw(MapRender mapRender, DrawingContext drawingContext, Canvas o)
         {
             root.MouseMove -= Root_MouseMove;
             root.MouseMove += Root_MouseMove;
@@ -2055,6 +2055,54 @@ namespace GALVETIX.Swift.WpfControls.Map
 
             return length;
         }
+        /// <summary>
+        /// Empties the layer, as ClearAll.
+        /// </summary>
+        public void Clear()
+        {
+            ClearAll();
+        }
+
+        /// <summary>
+        /// Removes the polygon at the index; an index out of range changes nothing.
+        /// </summary>
+        public void Clear(int index)
+        {
+            if (index >= 0 && index < m_figures.Count)
+            {
+                m_figures.RemoveAt(index);
+            }
+        }
+
+        /// <summary>
+        /// Makes a polygon region of the drawn points, as CreatePolygonRegion.
+        /// </summary>
+        public void Create(string name)
+        {
+            CreatePolygonRegion(name);
+        }
+
+        /// <summary>
+        /// The handle (6 px, as drawn) of the edited figure's vertex under the pixel, or null.
+        /// </summary>
+        public EllipseGeometry Capture(TilePointInt grPoint)
+        {
+            IFigure figure = m_figures.FirstOrDefault(x => x.IsEditable) ?? m_figuresEllipse.FirstOrDefault(x => x.IsEditable);
+            if (figure == null || test == null)
+            {
+                return null;
+            }
+            foreach (GeoPoint point in figure.GetPoints())
+            {
+                TilePointInt pixel = test.GeoToPoint(point.Latitude, point.Longitude);
+                if (new Vector(pixel.X - grPoint.X, pixel.Y - grPoint.Y).Length <= 6)
+                {
+                    return new EllipseGeometry(new Point(pixel.X, pixel.Y), 6, 6);
+                }
+            }
+            return null;
+        }
+
         /// <summary>
         /// Undoes the last draft vertex but always keeps the first.
         /// </summary>

@@ -8,7 +8,7 @@ namespace GALVETIX.Swift.WpfControls.NumericControl
 	/// Same selection helpers as AttacheProperty but registered under different names, so one text
 	/// box can carry both sets without the values clashing.
 	/// </summary>
-	public static class AttacheFloatProperty
+	public static class AttachedFloatProperty
 	{
 		/// <summary>
 		/// Pushes the bound length into the text box; the equality check avoids a needless write
@@ -87,17 +87,17 @@ namespace GALVETIX.Swift.WpfControls.NumericControl
 		/// start with nothing selected.
 		/// </summary>
 		public static DependencyProperty SelLngFProperty =
-		  DependencyProperty.RegisterAttached("SelLngF", typeof(int), typeof(AttacheFloatProperty),
+		  DependencyProperty.RegisterAttached("SelLngF", typeof(int), typeof(AttachedFloatProperty),
 		  new FrameworkPropertyMetadata(0, new PropertyChangedCallback(OnSelLngFChanged)));
 
 		public static DependencyProperty SelStFProperty =
-		  DependencyProperty.RegisterAttached("SelStF", typeof(int), typeof(AttacheFloatProperty),
+		  DependencyProperty.RegisterAttached("SelStF", typeof(int), typeof(AttachedFloatProperty),
 		  new FrameworkPropertyMetadata(0, new PropertyChangedCallback(OnSelStFChanged)));
 
 
 
 		public static DependencyProperty LastKeyDownFProperty =
-			DependencyProperty.RegisterAttached("LastKeyDownF", typeof(Key), typeof(AttacheFloatProperty));
+			DependencyProperty.RegisterAttached("LastKeyDownF", typeof(Key), typeof(AttachedFloatProperty));
 
 	}
 }

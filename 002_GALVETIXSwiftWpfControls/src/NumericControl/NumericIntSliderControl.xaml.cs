@@ -7,7 +7,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Threading;
 using GALVETIX.Common;
-using GALVETIX.Common.Resources;
 
 namespace GALVETIX.Swift.WpfControls.NumericControl
 {

@@ -3,7 +3,6 @@ using System.Threading;
 using System.Windows;
 using System.Windows.Threading;
 using GALVETIX.Common.Helpers;
-using GALVETIX.Common.Resources;
 
 namespace GALVETIX.Swift.WpfControls.NumericControl
 {

@@ -730,7 +730,7 @@ namespace GALVETIX.Swift.WpfControls.Properties {
             get; 
         }
 
-        string SwiftElButtonStatusModule { 
+        string SwiftElButtonSatusModule { 
             get; 
         }
 
@@ -1058,7 +1058,7 @@ namespace GALVETIX.Swift.WpfControls.Properties {
             get; 
         }
 
-        string SwiftElChannelStatusModule { 
+        string SwiftElChannelSatusModule { 
             get; 
         }
 

@@ -280,9 +280,9 @@ namespace GALVETIX.Swift.WpfControls.Properties {
             }
         }
         
-        public static string SwiftElChannelStatusModule {
+        public static string SwiftElChannelSatusModule {
             get {
-                return ResourceManager.GetString("SwiftElChannelStatusModule", resourceCulture);
+                return ResourceManager.GetString("SwiftElChannelSatusModule", resourceCulture);
             }
         }
         

@@ -1,6 +1,5 @@
 namespace GALVETIX.Swift.WpfControls.Properties
 {
-    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("LocalizationTool2.LocalizationCore", "1.0.0.0")]
     public partial class Resources
     {
         /// <summary>
@@ -211,7 +210,7 @@ namespace GALVETIX.Swift.WpfControls.Properties
             instanceForUpdate.BttnSelectOk = BttnSelectOk;
             instanceForUpdate.ButtonLongPress = ButtonLongPress;
             instanceForUpdate.ButtonRelease = ButtonRelease;
-            instanceForUpdate.SwiftElButtonStatusModule = SwiftElButtonStatusModule;
+            instanceForUpdate.SwiftElButtonSatusModule = SwiftElButtonSatusModule;
             instanceForUpdate.txtButtonColon = txtButtonColon;
             instanceForUpdate.txtButtonStateColon = txtButtonStateColon;
             instanceForUpdate.txtType = txtType;
@@ -297,7 +296,7 @@ namespace GALVETIX.Swift.WpfControls.Properties
             instanceForUpdate.CallEnded = CallEnded;
             instanceForUpdate.CallInProgress = CallInProgress;
             instanceForUpdate.SwiftElCallStatusModule = SwiftElCallStatusModule;
-            instanceForUpdate.SwiftElChannelStatusModule = SwiftElChannelStatusModule;
+            instanceForUpdate.SwiftElChannelSatusModule = SwiftElChannelSatusModule;
             instanceForUpdate.TxPowerSetFun = TxPowerSetFun;
             instanceForUpdate.DebugEnable = DebugEnable;
             instanceForUpdate.txtDetails = txtDetails;

@@ -107,13 +107,13 @@ namespace GALVETIX.Swift.WpfControls.Properties {
             /// <summary>
             ///   Looks up a localized string similar to Button status [D].
             /// </summary>
-            public string SwiftElButtonStatusModule {
+            public string SwiftElButtonSatusModule {
 				get {
 					return _SwiftElButtonStatusModule;
 				}
 				set {
 					_SwiftElButtonStatusModule = value;
-					OnPropertyChanged("SwiftElButtonStatusModule");
+					OnPropertyChanged("SwiftElButtonSatusModule");
 				}
             }
             
@@ -1158,13 +1158,13 @@ namespace GALVETIX.Swift.WpfControls.Properties {
             /// <summary>
             ///   Looks up a localized string similar to Channel status[D].
             /// </summary>
-            public string SwiftElChannelStatusModule {
+            public string SwiftElChannelSatusModule {
 				get {
 					return _SwiftElChannelStatusModule;
 				}
 				set {
 					_SwiftElChannelStatusModule = value;
-					OnPropertyChanged("SwiftElChannelStatusModule");
+					OnPropertyChanged("SwiftElChannelSatusModule");
 				}
             }
             

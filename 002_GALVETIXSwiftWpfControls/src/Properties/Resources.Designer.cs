@@ -979,9 +979,9 @@ namespace GALVETIX.Swift.WpfControls.Properties
             get { return ResourceManager.GetString("ButtonRelease", resourceCulture); }
          }
 
-        public static string SwiftElButtonStatusModule
+        public static string SwiftElButtonSatusModule
         {
-            get { return ResourceManager.GetString("SwiftElButtonStatusModule", resourceCulture); }
+            get { return ResourceManager.GetString("SwiftElButtonSatusModule", resourceCulture); }
          }
 
         public static string txtButtonColon

@@ -5,7 +5,6 @@ using System.Runtime.CompilerServices;
 using System.Globalization;
 using System.Resources;
 using System.Text;
-using System.Resources.Tools;
 using System.IO;
 using System.Windows.Threading;
 using System.Threading;

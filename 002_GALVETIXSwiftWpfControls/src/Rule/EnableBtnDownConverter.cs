@@ -3,7 +3,7 @@ using System.Collections;
 using System.Globalization;
 using System.Windows;
 using System.Windows.Data;
-using NS.Common.Helpers;
+using GALVETIX.Common.Helpers;
 namespace GALVETIX.Swift.WpfControls.Rule
 {
     /// <summary>

@@ -28,7 +28,6 @@ using System.Windows;
 using System.Windows.Controls;
 using GALVETIX.Swift.EL.Extentions.UserDataManagement;
 using GALVETIX.Swift.EL.Extentions;
-using GALVETIX.Swift.EL.Modules.TimeLine;
 using GALVETIX.Swift.EL.Modules.Ergonomic.Menu;
 using GALVETIX.Swift.WpfControls.ExtensionMethods;
 
@@ -119,9 +118,9 @@ namespace GALVETIX.Swift.WpfControls.Rule
             {
                 ctrl = new WiFiStatusControl((SwiftElWiFiStatusModule)rule);
             }
-            else if (rule is SwiftElButtonStatusModule)
+            else if (rule is SwiftElButtonSatusModule)
             {
-                ctrl = new ButtonStatusControl((SwiftElButtonStatusModule)rule);
+                ctrl = new ButtonStatusControl((SwiftElButtonSatusModule)rule);
             }
             else if (rule is SwiftElStartOfDeviceEventModule)
             {
@@ -143,9 +142,9 @@ namespace GALVETIX.Swift.WpfControls.Rule
             {
                 ctrl = new TelemetryEventModuleControl((SwiftElTelemetryEventModule)rule);
             }
-            else if (rule is SwiftElChannelStatusModule)
+            else if (rule is SwiftElChannelSatusModule)
             {
-                ctrl = new ChannelSatusModuleControlol((SwiftElChannelStatusModule)rule);
+                ctrl = new ChannelSatusModuleControlol((SwiftElChannelSatusModule)rule);
             }
             else if (rule is SwiftElCallStatusModule)
             {
@@ -341,7 +340,7 @@ namespace GALVETIX.Swift.WpfControls.Rule
         /// <param name="config"></param>
         /// <param name="step"></param>
         /// <returns></returns>
-        public static Control GetConditionControl(SwiftElCondition condition, SwiftElEventModule rule, SwiftElConfiguration config, SwiftElTimeStepModule step)
+        public static Control GetConditionControl(SwiftElCondition condition, SwiftElEventModule rule, SwiftElConfiguration config, SwiftElTimeStepMoule step)
         {
             // Condition types not listed here give null, and StartShowConditionEditor then returns
             // false.
@@ -383,7 +382,7 @@ namespace GALVETIX.Swift.WpfControls.Rule
             SwiftElEventModule rule,
             SwiftElConfiguration config,
             object parentControl,
-            SwiftElTimeStepModule step)
+            SwiftElTimeStepMoule step)
         {
             Control ctrl = GetConditionControl(condition, rule, config, step);
             if (ctrl == null)
@@ -440,7 +439,7 @@ namespace GALVETIX.Swift.WpfControls.Rule
                 {
                     int stepIndex = 0;
                     // Every event is assumed to have a non-null Action with TimeSteps.
-                    foreach (SwiftElTimeStepModule step in evrulemodule.Action.TimeSteps)
+                    foreach (SwiftElTimeStepMoule step in evrulemodule.Action.TimeSteps)
                     {
                         // Step numbers are 1-based: the first step is reported as 1, and 0 is left
                         // for menu entries below.
@@ -493,7 +492,7 @@ namespace GALVETIX.Swift.WpfControls.Rule
                                 if (menuModule.StartModule)
                                 {
                                     dependecy = new TimeLineDetails(elConfig, menuModule,
-                                                new SwiftElActionStepModule(),
+                                                new SwiftElTimeStepMoule(),
                                                 stepIndex: 0,
                                                 function: new SwiftElFunExecuteUserModule()
                                                 {
@@ -504,7 +503,7 @@ namespace GALVETIX.Swift.WpfControls.Rule
                                 else
                                 {
                                     dependecy = new TimeLineDetails(elConfig, menuModule,
-                                                new SwiftElActionStepModule(),
+                                                new SwiftElTimeStepMoule(),
                                                 stepIndex: 0,
                                                 function: new SwiftElFunStopEventModuleAction()
                                                 {
@@ -651,7 +650,7 @@ namespace GALVETIX.Swift.WpfControls.Rule
 
                 // in all steps
                 int stepIndex = 0;
-                foreach (SwiftElTimeStepModule step in evrulemodule.Action.TimeSteps)
+                foreach (SwiftElTimeStepMoule step in evrulemodule.Action.TimeSteps)
                 {
                     // Step numbers are 1-based, as in FindScenarioDependencies.
                     ++stepIndex;
@@ -752,7 +751,7 @@ namespace GALVETIX.Swift.WpfControls.Rule
             foreach (var evrulemodule in elConfig.Events)
             {
                 int stepIndex = 0;
-                foreach (SwiftElTimeStepModule step in evrulemodule.Action.TimeSteps)
+                foreach (SwiftElTimeStepMoule step in evrulemodule.Action.TimeSteps)
                 {
                     ++stepIndex;
 
@@ -1318,7 +1317,7 @@ namespace GALVETIX.Swift.WpfControls.Rule
         /// </summary>
         public static readonly Dictionary<Type, string> TimeLineStepAndRestart = new Dictionary<Type, string>()
         {
-            { typeof(SwiftElTimeStepModule), Resources.txtNewStep},
+            { typeof(SwiftElTimeStepMoule), Resources.txtNewStep},
             { typeof(SwiftElRestartStepModule), Resources.txtNewStepRestart}
         };
 

@@ -1,8 +1,11 @@
+using System;
+
 namespace GALVETIX.Map.Common.Geometric
 {
     /// <summary>
     /// A geographic position in degrees. The parameterless constructor gives an undefined point
-    /// (IsDefined false), which the map returns for a screen position outside the world.
+    /// (IsDefined false), which the map returns for a screen position outside the world. Each point
+    /// has its own Id, which follows it when it moves.
     /// </summary>
     public class GeoPoint
     {
@@ -18,8 +21,17 @@ namespace GALVETIX.Map.Common.Geometric
             IsDefined = true;
         }
 
+        public Guid Id { get; } = Guid.NewGuid();
         public double Latitude { get; set; }
         public double Longitude { get; set; }
         public bool IsDefined { get; set; }
+
+        /// <summary>
+        /// A new point (with its own Id) at the same position.
+        /// </summary>
+        public GeoPoint Copy()
+        {
+            return new GeoPoint { Latitude = Latitude, Longitude = Longitude, IsDefined = IsDefined };
+        }
     }
 }

@@ -1,6 +1,6 @@
 using GALVETIX.Swift.EL.Conditions;
 using GALVETIX.Swift.EL.Objects;
-using GALVETIX.Swift.EL.Modules.TimeLine;
+using GALVETIX.Swift.EL.Modules;
 using System.Collections.Generic;
 
 namespace GALVETIX.Swift.WpfControls.Rule.Actions
@@ -10,7 +10,7 @@ namespace GALVETIX.Swift.WpfControls.Rule.Actions
     /// </summary>
     public interface IConditionEditor
     {
-        bool ShowConditionEditor(SwiftElCondition condition, object parentControl, SwiftElConfiguration elConfig, SwiftElTimeStepModule step);
+        bool ShowConditionEditor(SwiftElCondition condition, object parentControl, SwiftElConfiguration elConfig, SwiftElTimeStepMoule step);
         /// <summary>
         /// Each list entry pairs a flag with a text fragment, in list order.
         /// </summary>

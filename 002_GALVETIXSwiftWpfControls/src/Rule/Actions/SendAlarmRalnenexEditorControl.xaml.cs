@@ -5,6 +5,7 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using GALVETIX.Swift.EL.Functions;
 using GALVETIX.Swift.EL.Modules;
+using GALVETIX.Swift.EL.Objects;
 using GALVETIX.Swift.EL.Modules.Functions;
 using GALVETIX.Swift.WpfControls.ExtensionMethods;
 using GALVETIX.Swift.WpfControls.Helpers;

@@ -4,19 +4,16 @@ using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
-using GALVETIX.Common.Localization;
-using GALVETIX.Map.Common.Xml.Markers;
 using GALVETIX.Swift.DeviceConnectors.SystemInterfaces;
 using GALVETIX.Swift.EL.Enums.GlobalVariable;
+using GlobalVariable = GALVETIX.Swift.EL.Enums.GlobalVariable;
 using GALVETIX.Swift.EL.Extentions;
 using GALVETIX.Swift.EL.Functions;
 using GALVETIX.Swift.EL.Modules;
+using GALVETIX.Swift.EL.Objects;
 using GALVETIX.Swift.EL.Modules.Functions;
-using GALVETIX.Swift.WpfControls.Audio;
-using GALVETIX.Swift.WpfControls.Audio.AudioFiles;
 using GALVETIX.Swift.WpfControls.ExtensionMethods;
 using GALVETIX.Swift.WpfControls.Helpers;
-using GALVETIX.Swift.WpfControls.Misc;
 using GALVETIX.Swift.WpfControls.Properties;
 
 namespace GALVETIX.Swift.WpfControls.Rule.Actions

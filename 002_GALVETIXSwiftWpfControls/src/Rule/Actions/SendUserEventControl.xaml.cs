@@ -141,7 +141,7 @@ namespace GALVETIX.Swift.WpfControls.Rule.Actions
             return true;
         }
 
-        public List<KeyValuePair<bool, string>> GetDescriptionText(SwiftElFunction function, SwiftElConfiguration elConfig)
+        public List<KeyValuePair<bool, string>> GetDescriptionText(SwiftElFunction function, SwiftElConfiguration elConfig, SwiftElEventModule rule)
         {
             SwiftElFuncSendUserEvent func = (SwiftElFuncSendUserEvent)function;
 

@@ -9,17 +9,13 @@ namespace GALVETIX.Swift.WpfControls.Rule.Actions
     using GALVETIX.Swift.WpfControls.ExtensionMethods;
     using GALVETIX.Swift.EL.Functions.Mototrbo;
     using GALVETIX.Swift.EL.Modules;
-    using GALVETIX.Swift.EL.Functions.BasicFunctions;
-    using GALVETIX.Swift.EL.Extentions.UserDataManagement.UserGlobalFlags;
     using GALVETIX.Swift.EL.Extentions.UserDataManagement;
     using GALVETIX.Swift.WpfControls.NumericControl;
     using GALVETIX.Swift.WpfControls.Helpers;
     using Enums;
     using GALVETIX.Swift.EL.Extentions;
-    using GALVETIX.Swift.WpfControls.Toolbox.Display;
     using System.Linq;
     using GALVETIX.Swift.EL.Functions.ArithmeticFunctions;
-    using GALVETIX.Swift.EL.Functions.Flags;
 
     /// <summary>
     /// Interaction logic for SetBrightnessEditorControl.xaml

@@ -3,15 +3,10 @@ using System.Collections.Generic;
 using System.Windows;
 using System.ComponentModel;
 
-using GALVETIX.Swift.WpfControls.Rule.Host;
 using GALVETIX.Swift.EL.Objects;
 using GALVETIX.Swift.EL.Enums;
 using GALVETIX.Swift.EL.Functions;
-using GALVETIX.Swift.EL.Functions.FuncInformation;
-using GALVETIX.Swift.EL.Functions.FuncWAudio;
-using GALVETIX.Swift.EL.Functions.FuncWTime;
 using GALVETIX.Swift.EL.Functions.FuncWControlAndValue;
-using GALVETIX.Swift.EL.Functions.FuncWPlaylist;
 using GALVETIX.Swift.EL.Modules;
 using GALVETIX.Swift.WpfControls.Helpers;
 using GALVETIX.Swift.WpfControls.ExtensionMethods;

@@ -107,7 +107,7 @@ namespace GALVETIX.Swift.WpfControls.Rule.Actions
             return true;
         }
 
-        public List<KeyValuePair<bool, string>> GetDescriptionText(SwiftElFunction function, SwiftElConfiguration elConfig)
+        public List<KeyValuePair<bool, string>> GetDescriptionText(SwiftElFunction function, SwiftElConfiguration elConfig, SwiftElEventModule rule)
         {
             SwiftElFuncSetOutputPins func = (SwiftElFuncSetOutputPins)function;
 

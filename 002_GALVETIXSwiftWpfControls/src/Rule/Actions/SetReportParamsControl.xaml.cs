@@ -98,7 +98,7 @@ namespace GALVETIX.Swift.WpfControls.Rule.Actions
             return true;
         }
 
-        public List<KeyValuePair<bool, string>> GetDescriptionText(SwiftElFunction function, SwiftElConfiguration elConfig)
+        public List<KeyValuePair<bool, string>> GetDescriptionText(SwiftElFunction function, SwiftElConfiguration elConfig, SwiftElEventModule rule)
         {
             var f = (SwiftElFunSetReportParams) function;
             var list = new List<KeyValuePair<bool, string>>();

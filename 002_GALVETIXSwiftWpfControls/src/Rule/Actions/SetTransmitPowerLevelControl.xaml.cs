@@ -2,17 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
-using GALVETIX.Swift.DeviceConnectors.Interface;
 using GALVETIX.Swift.EL.Enums;
 using GALVETIX.Swift.EL.Functions;
 using GALVETIX.Swift.EL.Functions.Mototrbo;
 using GALVETIX.Swift.EL.Modules;
 using GALVETIX.Swift.EL.Objects;
-using GALVETIX.Swift.LockManager.Interface;
 using GALVETIX.Swift.WpfControls.ExtensionMethods;
 using GALVETIX.Swift.WpfControls.Helpers;
 using GALVETIX.Swift.WpfControls.Properties;
-using GALVETIX.Swift.WpfControls.Rule.Properties;
 
 namespace GALVETIX.Swift.WpfControls.Rule.Actions
 {

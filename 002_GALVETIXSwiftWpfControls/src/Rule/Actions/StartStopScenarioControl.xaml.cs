@@ -15,8 +15,6 @@ namespace GALVETIX.Swift.WpfControls.Rule.Actions
     using GALVETIX.Swift.EL.Extentions;
     using GALVETIX.Swift.EL.Objects;
     using GALVETIX.Swift.EL.Modules.UserModule;
-    using GALVETIX.Swift.EL.Modules.RadioDeviceModules;
-    using GALVETIX.Swift.EL.Modules.Functions.RadioDevices;
     using GALVETIX.Swift.WpfControls.NumericControl;
 
     /// <summary>

@@ -13,11 +13,8 @@ namespace GALVETIX.Swift.WpfControls.Rule.Actions
     using GALVETIX.Swift.EL.Extentions;
     using GALVETIX.Swift.EL.Objects;
     using GALVETIX.Swift.EL.Modules.UserModule;
-    using GALVETIX.Swift.EL.Modules.RadioDeviceModules;
-    using GALVETIX.Swift.EL.Modules.Functions.RadioDevices;
     using GALVETIX.Swift.EL.Extentions.UserDataManagement;
     using GALVETIX.Swift.EL.Functions.ArithmeticFunctions;
-    using GALVETIX.Swift.EL.Extentions.UserDataManagement.UserGlobalFlags;
     using Enums;
 
 

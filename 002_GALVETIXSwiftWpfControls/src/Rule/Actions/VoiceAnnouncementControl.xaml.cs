@@ -3,11 +3,10 @@ using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
-using GALVETIX.Common.Localization;
 using GALVETIX.Swift.EL.Functions;
 using GALVETIX.Swift.EL.Functions.Mototrbo;
-using GALVETIX.Swift.EL.Interfaces.Settings;
 using GALVETIX.Swift.EL.Modules;
+using GALVETIX.Swift.EL.Objects;
 using GALVETIX.Swift.Messages;
 using GALVETIX.Swift.WpfControls.ExtensionMethods;
 using GALVETIX.Swift.WpfControls.Helpers;
@@ -15,35 +14,6 @@ using GALVETIX.Swift.WpfControls.Properties;
 
 namespace GALVETIX.Swift.WpfControls.Rule.Actions
 {
-    /// <summary>
-    /// Each member takes its number from the matching NtfRalrenexSwiftVoiceAnnouncementPlay
-    /// constant, so casting to the ushort base type keeps that constant's value.
-    /// VoiceAnnouncement15 uses a literal instead.
-    /// </summary>
-    public enum VoiceAnnouncements : ushort
-    {
-        /// <summary>
-        /// ResetValue has no entry in VoiceAnnouncementsDescriptions, so the combo box never offers
-        /// it.
-        /// </summary>
-        ResetValue = NtfRalrenexSwiftVoiceAnnouncementPlay.VOICE_AN_NONE,
-        StartOfScanning = NtfRalrenexSwiftVoiceAnnouncementPlay.MOTO_VOICE_AN_START_OF_SCANNING,
-        StopOfScanning = NtfRalrenexSwiftVoiceAnnouncementPlay.MOTO_VOICE_AN_STOP_OF_SCANNING,
-        RemoteMonitorStarted = NtfRalrenexSwiftVoiceAnnouncementPlay.MOTO_VOICE_AN_REMOTE_MONITOR_STARTED,
-        RemoteMonitorStopped = NtfRalrenexSwiftVoiceAnnouncementPlay.MOTO_VOICE_AN_REMOTE_MONITOR_STOPPED,
-        SuccessfulCallSetup = NtfRalrenexSwiftVoiceAnnouncementPlay.MOTO_VOICE_AN_SUCCESSFUL_CALL_SETUP,
-        CallSetupFailure = NtfRalrenexSwiftVoiceAnnouncementPlay.MOTO_VOICE_AN_CALL_SETUP_FAILURE,
-        SuccessfulTransmitMessage = NtfRalrenexSwiftVoiceAnnouncementPlay.MOTO_VOICE_AN_SUCCESSFUL_TRANSMIT_MESSAGE,
-        TransmitMessageFailure = NtfRalrenexSwiftVoiceAnnouncementPlay.MOTO_VOICE_AN_TRANSMIT_MESSAGE_FAILURE,
-        CallTerminated = NtfRalrenexSwiftVoiceAnnouncementPlay.MOTO_VOICE_AN_CALL_TERMINATED,
-        InvalidTargetIdOrGroupRadioId = NtfRalrenexSwiftVoiceAnnouncementPlay.MOTO_VOICE_AN_INVALID_TARGET_RADIO_ID_OR_GROUP_RADIO_ID,
-        AdjacentChannelNumberOutOfRange = NtfRalrenexSwiftVoiceAnnouncementPlay.MOTO_VOICE_AN_ADJACENT_CH_NO_OUT_OF_RANGE,
-        InvalidZone = NtfRalrenexSwiftVoiceAnnouncementPlay.MOTO_VOICE_AN_INVALID_ZONE,
-        Call = NtfRalrenexSwiftVoiceAnnouncementPlay.MOTO_VOICE_AN_CALL,
-        ExtendedRange = NtfRalrenexSwiftVoiceAnnouncementPlay.MOTO_VOICE_AN_EXT_RANGE,
-        VoiceAnnouncement15 = 75,
-
-    }
     /// <summary>
     /// Interaction logic for VoiceAnnouncementControl.xaml
     /// </summary>
@@ -111,6 +81,25 @@ namespace GALVETIX.Swift.WpfControls.Rule.Actions
         #endregion
 
         #region IFunctionEditor Members
+        /// <summary>
+        /// Selects the function's announcement in the list and stores the chosen one on OK. The
+        /// announcements share their numbers with the function's ids (the option board features),
+        /// so the value passes between them by number.
+        /// </summary>
+        public bool ShowFunctionEditor(SwiftElFunction function, object parentControl, EL.Objects.SwiftElConfiguration elConfig)
+        {
+            SwiftElFuncVoiceAnnouncement voiceFunction = (SwiftElFuncVoiceAnnouncement)function;
+            ControlBox.SelectedValue = (VoiceAnnouncements)(ushort)voiceFunction.VoiceAnnouncementId;
+
+            RuleHelper.ShowWindowDialog(this, parentControl, voiceFunction.GetFunctionLocalization(elConfig));
+
+            if (!DialogResult || ControlBox.SelectedValue == null)
+                return false;
+
+            voiceFunction.VoiceAnnouncementId = (SwiftElFuncVoiceAnnouncement.VoiceAnnouncementIds)(ushort)(VoiceAnnouncements)ControlBox.SelectedValue;
+            return true;
+        }
+
         /// <summary>
         /// Builds three pieces: the verb, the announcement name (the only one flagged true), and
         /// the speaker text. Throws InvalidCastException for any function type other than

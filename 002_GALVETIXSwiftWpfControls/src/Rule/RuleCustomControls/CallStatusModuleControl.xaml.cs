@@ -4,8 +4,7 @@ using System.Windows.Controls;
 using GALVETIX.Swift.EL.Enums;
 using GALVETIX.Swift.EL.Objects;
 using GALVETIX.Swift.EL.Modules.Ergonomic;
-using GALVETIX.Swift.EL.Modules.TimeLine;
-using GALVETIX.Common.Base;
+using static GALVETIX.Common.Base;
 using GALVETIX.Common.Enums;
 using GALVETIX.Common.Interfaces;
 using GALVETIX.Swift.DeviceConnectors.Objects;
@@ -45,7 +44,7 @@ namespace GALVETIX.Swift.WpfControls.Rule.RuleCustomControls
             // even if Save is never called.
             if (rule.Action.TimeSteps.Count == 0)
             {
-                rule.Action.TimeSteps.Add(new SwiftElActionStepModule());
+                rule.Action.TimeSteps.Add(new SwiftElTimeStepMoule());
             }
             // InitializeComponent must come before Init and load, since the named controls do not
             // exist until it runs.

@@ -3,8 +3,7 @@ using System.Windows;
 using System.Windows.Controls;
 using GALVETIX.Swift.EL.Enums;
 using GALVETIX.Swift.EL.Modules.Ergonomic;
-using GALVETIX.Swift.EL.Modules.TimeLine;
-using GALVETIX.Common.Base;
+using static GALVETIX.Common.Base;
 using GALVETIX.Swift.DeviceConnectors.Objects;
 using GALVETIX.Swift.EL.Modules;
 using GALVETIX.Swift.WpfControls.Converters;
@@ -14,7 +13,7 @@ namespace GALVETIX.Swift.WpfControls.Rule.RuleCustomControls
 {
     public partial class ChannelSatusModuleControlol : UserControl, INotifyPropertyChanged, ISave, IDescription
     {
-        private readonly SwiftElChannelStatusModule m_module;
+        private readonly SwiftElChannelSatusModule m_module;
 
         #region constructors
 
@@ -31,12 +30,12 @@ namespace GALVETIX.Swift.WpfControls.Rule.RuleCustomControls
         /// Adds one action step to an empty rule before the controls are built. InitializeComponent
         /// must precede Init and load.
         /// </summary>
-        public ChannelSatusModuleControlol(SwiftElChannelStatusModule rule)
+        public ChannelSatusModuleControlol(SwiftElChannelSatusModule rule)
         {
             m_module = rule;
             if (rule.Action.TimeSteps.Count == 0)
             {
-                rule.Action.TimeSteps.Add(new SwiftElActionStepModule());
+                rule.Action.TimeSteps.Add(new SwiftElTimeStepMoule());
             }
 
             InitializeComponent();

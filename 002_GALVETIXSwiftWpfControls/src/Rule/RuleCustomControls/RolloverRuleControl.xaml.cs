@@ -3,7 +3,6 @@ using System.Windows;
 using System.Windows.Controls;
 
 using GALVETIX.Swift.EL.Objects;
-using GALVETIX.Swift.EL.Modules.TimeLine;
 using GALVETIX.Swift.EL.Modules.Safety;
 using GALVETIX.Swift.EL.Modules;
 
@@ -25,7 +24,7 @@ namespace GALVETIX.Swift.WpfControls.Rule.RuleCustomControls
             m_rolloverdetectModule = rule;
             if (rule.Action.TimeSteps.Count == 0)
             {
-                rule.Action.TimeSteps.Add(new SwiftElActionStepModule());
+                rule.Action.TimeSteps.Add(new SwiftElTimeStepMoule());
             }
             InitializeComponent();            
             RuleTypeName.Init(rule);

@@ -3,9 +3,8 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 using GALVETIX.Swift.EL.Enums;
-using GALVETIX.Swift.EL.Modules.TimeLine;
 using GALVETIX.Swift.EL.Modules.Telemetry;
-using GALVETIX.Common.Base;
+using static GALVETIX.Common.Base;
 using GALVETIX.Swift.DeviceConnectors.Objects;
 using GALVETIX.Swift.EL.Modules;
 using System.ComponentModel;
@@ -32,7 +31,7 @@ namespace GALVETIX.Swift.WpfControls.Rule.RuleCustomControls
             m_telemetryEventModule = rule;
             if (rule.Action.TimeSteps.Count == 0)
             {
-                rule.Action.TimeSteps.Add(new SwiftElActionStepModule());
+                rule.Action.TimeSteps.Add(new SwiftElTimeStepMoule());
             }
             InitializeComponent();
 

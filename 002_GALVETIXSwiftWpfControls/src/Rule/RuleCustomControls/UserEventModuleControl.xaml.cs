@@ -34,7 +34,7 @@ namespace GALVETIX.Swift.WpfControls.Rule.RuleCustomControls
             // before the controls are built.
             if (rule.Action.TimeSteps.Count == 0)
             {
-                rule.Action.TimeSteps.Add(new EL.Modules.TimeLine.SwiftElActionStepModule());
+                rule.Action.TimeSteps.Add(new EL.Modules.TimeLine.SwiftElTimeStepMoule());
             }
             InitializeComponent();
 

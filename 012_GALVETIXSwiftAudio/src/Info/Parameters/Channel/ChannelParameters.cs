@@ -16,6 +16,13 @@ namespace GALVETIX.Swift.Audio.Info.Parameters.Channel
         /// <summary>
         /// Shares values 1 to 5 with SessionParameters; the two enums differ from 6 up.
         /// </summary>
-        Member = 0x08
+        Member = 0x08,
+        /// <summary>
+        /// The event parameters of a recorded call. No file gives their numbers: they follow the
+        /// ones above in the order the callers list them.
+        /// </summary>
+        EventID = 0x09,
+        EventUnitID = 0x0A,
+        EventAddress = 0x0B
     }
 }

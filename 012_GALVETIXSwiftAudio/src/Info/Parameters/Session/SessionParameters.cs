@@ -16,6 +16,14 @@ namespace GALVETIX.Swift.Audio.Info.Parameters.Session
         /// </summary>
         Source = 0x06, // Source or Caller
         Target = 0x07,  // Target or Receiver
-        Caption = 0x08
+        Caption = 0x08,
+        /// <summary>
+        /// The event parameters of a recorded call. No file gives their numbers: they follow the
+        /// ones above in the order the callers list them.
+        /// </summary>
+        Message = 0x09,
+        EventSourceAddress = 0x0A,
+        EventDestinationAddress = 0x0B,
+        EventSubtype = 0x0C
     }
 }
