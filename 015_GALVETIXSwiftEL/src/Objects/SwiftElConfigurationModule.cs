@@ -41,6 +41,8 @@ namespace GALVETIX.Swift.EL.Objects
     [XmlInclude(typeof(global::GALVETIX.Swift.EL.Modules.GeoRoaming.SwiftElGeoRoamingModule))]
     [XmlInclude(typeof(global::GALVETIX.Swift.EL.Modules.GeoRoaming.SwiftElRegionsCoreModule))]
     [XmlInclude(typeof(global::GALVETIX.Swift.EL.Modules.Plc.SwiftElPlcModule))]
+    [XmlInclude(typeof(global::GALVETIX.Swift.EL.Modules.SwiftElDataForwarderModule))]
+    [XmlInclude(typeof(global::GALVETIX.Swift.EL.Modules.GeoRoaming.SwiftElLastLocation))]
     [XmlInclude(typeof(global::GALVETIX.Swift.EL.Modules.Transport.SwiftElTransportCoreModule))]
     public abstract class SwiftElConfigurationModule : SwiftElConfigurationObject, INotifyPropertyChanged
     {

@@ -5,6 +5,7 @@ using System.Xml.Linq;
 using System.Xml.Serialization;
 using GALVETIX.Swift.CPS.Logging;
 using GALVETIX.Swift.CPS.Properties;
+using GALVETIX.Swift.Configurations;
 using GALVETIX.Swift.DeviceConnectors;
 using GALVETIX.Swift.DeviceConnectors.Exceptions;
 using GALVETIX.Swift.EL;
@@ -55,6 +56,23 @@ namespace GALVETIX.Swift.CPS.Helpers {
                 if(!HelperException.HandleFileSystemException(ex, ref errorMessage, nameof(SavesSwr))) {
                     MessageBoxManager.ShowException(ex);
                     Logging.Logger.WriteError("Exception occurred in SavesSwr method", ex);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Writes the device configuration alone as XML (the form MainWindowModel.OpenConfigFromSxml
+        /// reads). Failures are reported to the user and never rethrown.
+        /// </summary>
+        public static void SaveDeviceIndoGeneral(string filePath, DeviceConfiguration configuration) {
+            try {
+                using(var writer = new StreamWriter(filePath)) {
+                    new XmlSerializer(typeof(DeviceConfiguration)).Serialize(writer, configuration);
+                }
+            } catch(Exception ex) {
+                var errorMessage = string.Empty;
+                if(!HelperException.HandleFileSystemException(ex, ref errorMessage, nameof(SaveDeviceIndoGeneral))) {
+                    MessageBoxManager.ShowException(ex);
                 }
             }
         }

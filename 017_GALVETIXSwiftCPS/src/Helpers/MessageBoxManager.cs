@@ -28,11 +28,11 @@ namespace GALVETIX.Swift.CPS.Helpers
         }
 
         /// <summary>
-        /// OK when the user goes on, Cancel when not.
+        /// True when the user goes on (OK), false when not.
         /// </summary>
-        public static SwiftMessageBoxResult ShowWarningReq(string message)
+        public static bool? ShowWarningReq(string message)
         {
-            return SwiftMessageBoxManager.ShowMessageBox(message, SwiftMessageBoxType.Warning, Resources._msg_Title_Warning, SwiftMessageBoxButtons.OkAndCancel);
+            return SwiftMessageBoxManager.ShowMessageBox(message, SwiftMessageBoxType.Warning, Resources._msg_Title_Warning, SwiftMessageBoxButtons.OkAndCancel) == SwiftMessageBoxResult.OK;
         }
 
         public static void ShowException(Exception exception)

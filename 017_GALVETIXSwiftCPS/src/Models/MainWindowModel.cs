@@ -63,7 +63,10 @@ namespace GALVETIX.Swift.CPS.Models
 
                     // A tab opened from a file has no connected device and always uses window
                     // index 0.
-                    configurationTabView = new ConfigurationTabView(null, loadedConfiguration, 0) { ConfigurationFilePath = configFilePath };
+                    // The tab shows the configuration through a device of its kind that is not connected.
+                    SwiftDevice device = SwiftDevice.Create(new SwiftDeviceInfo { DeviceUid = loadedConfiguration.DeviceInformation.DeviceUid, FirmwareId = loadedConfiguration.DeviceInformation.FirmwareId });
+                    device.Configuration = loadedConfiguration;
+                    configurationTabView = new ConfigurationTabView(device, null, null) { ConfigurationFilePath = configFilePath };
                 }
                 catch (InvalidOperationException ex)
                 {
@@ -79,7 +82,7 @@ namespace GALVETIX.Swift.CPS.Models
         /// <summary>
         /// Get configuration from device
         /// </summary>
-        public ConfigurationTabView ReadConfigurationFromDevice(out string deviceConnectionInterface, int activeWindow, ConnectedDeviceInfo deviceToReadConfig)
+        public ConfigurationTabView ReadConfigurationFromDevice(out string deviceConnectionInterface, int activeWindow, SwiftDevice deviceToReadConfig)
         {
             deviceConnectionInterface = string.Empty;
             DeviceConfiguration receivedConfiguration = null;
@@ -136,12 +139,11 @@ namespace GALVETIX.Swift.CPS.Models
                 }
             }
 
-            string interfaceName = deviceToReadConfig.ConnectionInterface.ToString();
-            var swiftIpGateInterface = deviceToReadConfig.ConnectionInterface as SwiftIpGateInterface;
+            string interfaceName = deviceToReadConfig.Connection.ToString();
+            var swiftIpGateInterface = deviceToReadConfig.Connection as SwiftIpConnection;
             if (swiftIpGateInterface != null)
             {
-                deviceConnectionInterface = swiftIpGateInterface.Address.ToString() == @"0.0.0.0"  ? @"LAN (" + swiftIpGateInterface.GateAddress +
-                                    @")" : @"USB (" + swiftIpGateInterface.GateAddress + @")";
+                deviceConnectionInterface = @"LAN (" + swiftIpGateInterface.Address + @")";
             }
 
             else if (interfaceName.Contains(@"Serial"))
@@ -162,21 +164,22 @@ namespace GALVETIX.Swift.CPS.Models
             }
 
             ConfigurationTabView tab = null;
+            deviceToReadConfig.Configuration = receivedConfiguration;
             // ConfigurationTabView is a WPF view and has to be created on the dispatcher thread.
             // When this method runs on a worker thread, construction is marshalled there
             // synchronously so that tab is set before it is returned.
             if (Application.Current.Dispatcher.CheckAccess())
             {
-                tab = new ConfigurationTabView(deviceToReadConfig, receivedConfiguration, activeWindow);
+                tab = new ConfigurationTabView(deviceToReadConfig, null, null);
             }
             else
             {
-                Application.Current.Dispatcher.Invoke(() => { tab = new ConfigurationTabView(deviceToReadConfig, receivedConfiguration, activeWindow); });
+                Application.Current.Dispatcher.Invoke(() => { tab = new ConfigurationTabView(deviceToReadConfig, null, null); });
             }
             return tab;
         }
 
-        public byte[] ReadExternalMemoryToFile(ConnectedDeviceInfo deviceToReadMem)
+        public byte[] ReadExternalMemoryToFile(SwiftDevice deviceToReadMem)
         {
             byte[] externalMemory = null;
             // The read runs on a BackgroundWorker, so the UI stays responsive and the busy
@@ -185,7 +188,7 @@ namespace GALVETIX.Swift.CPS.Models
             worker.DoWork += (sender, args) =>
             {
                 SwiftBusyIndicatorManager.Instance.IsBusy = true;
-                SwiftBusyIndicatorManager.Instance.BusyIndicatorTitle = Resources._msg_ReadingMemory.FormatString(deviceToReadMem.ConnectionInterface);
+                SwiftBusyIndicatorManager.Instance.BusyIndicatorTitle = Resources._msg_ReadingMemory.FormatString(deviceToReadMem.Connection);
 
                 try
                 {
@@ -370,7 +373,7 @@ namespace GALVETIX.Swift.CPS.Models
                     if (info != null)
                     {
                         elConfiguration.RuleConfig.DeviceInfo = info;
-                        HelpLoadXML.SaveGeneral(filePath, elConfiguration, configuratorInfo);
+                        HelpLoadXML.SavesSwr(filePath, elConfiguration.LogicConfig, elConfiguration.DeviceInfo, configuratorInfo);
                         return;
                     }
                     if (elConfiguration.RuleConfig != null)

@@ -170,7 +170,7 @@ namespace GALVETIX.Swift.CPS.ViewModels
             }
             if (!newDevice.GetInterfaces().ToList().Contains(device.Connection.GetType()))
             {
-                if (MessageBoxManager.ShowWarningReq(Resources._msg_updateFirmware_warn_device_connection_lost) != SwiftMessageBoxResult.OK)
+                if (MessageBoxManager.ShowWarningReq(Resources._msg_updateFirmware_warn_device_connection_lost) != true)
                 {
                     return;
                 }
@@ -181,7 +181,7 @@ namespace GALVETIX.Swift.CPS.ViewModels
             if (deviceClient != null && !SwiftElConfiguration.IsSupportedVersion((int)deviceClient.ElVersion)
                 || newDeviceClient != null && !SwiftElConfiguration.IsSupportedVersion((int)newDeviceClient.ElVersion))
             {
-                if (MessageBoxManager.ShowWarningReq(string.Format(Resources._msg_EventLogicUnsupportedVersionWarning, device.DeviceInfo.FirmwareId, firmware.FirmwareId)) != SwiftMessageBoxResult.OK)
+                if (MessageBoxManager.ShowWarningReq(string.Format(Resources._msg_EventLogicUnsupportedVersionWarning, device.DeviceInfo.FirmwareId, firmware.FirmwareId)) != true)
                 {
                     return;
                 }

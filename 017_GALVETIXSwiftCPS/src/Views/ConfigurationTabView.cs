@@ -15,6 +15,7 @@ using GALVETIX.Swift.DeviceConnectors;
 using GALVETIX.Swift.DeviceConnectors.Devices;
 using GALVETIX.Swift.EL;
 using GALVETIX.Swift.EL.Modules;
+using GALVETIX.Swift.EL.Modules.Ergonomic.Menu;
 using GALVETIX.Swift.EL.Modules.Plc;
 using GALVETIX.Swift.EL.Objects;
 using GALVETIX.Swift.WpfControls.ExtensionMethods;
@@ -48,6 +49,9 @@ namespace GALVETIX.Swift.CPS.Views
 
         public ConnectionDataRecord OptionalConnectionData { get; set; }
         public SwiftDevice Device { get; set; }
+
+        /// <summary>The file the configuration was opened from or last saved to; null for one read from a device.</summary>
+        public string ConfigurationFilePath { get; set; }
 
         public string FileName
         {

@@ -8,7 +8,6 @@ using GALVETIX.Swift.WpfControls.Rule;
 using GALVETIX.Swift.CPS.Properties.Bindings;
 using GALVETIX.Swift.EL.Objects;
 using GALVETIX.Swift.EL.Properties;
-using GALVETIX.Swift.WpfControls.Validation;
 using GALVETIX.Swift.EL.Modules.GeoRoaming;
 
 namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews

@@ -8,10 +8,7 @@ using GALVETIX.Swift.CPS.Commands;
 using GALVETIX.Swift.EL.Modules;
 using GALVETIX.Swift.EL.Objects;
 using GALVETIX.Swift.WpfControls;
-using GALVETIX.Swift.WpfControls.Binding;
-using GALVETIX.Swift.WpfControls.Dialogs;
 using GALVETIX.Swift.WpfControls.Helpers;
-using GALVETIX.Swift.WpfControls.Tools;
 
 namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
 {

@@ -5,9 +5,6 @@ using GALVETIX.Swift.CPS.Commands;
 using GALVETIX.Swift.CPS.Views;
 using GALVETIX.Swift.EL.Modules;
 using GALVETIX.Swift.EL.Modules.Transport;
-using GALVETIX.Swift.WpfControls.Binding;
-using GALVETIX.Swift.WpfControls.Dialogs;
-using GALVETIX.Swift.WpfControls.Tools;
 
 namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
 {

@@ -6,8 +6,6 @@ using GALVETIX.Common.Helpers;
 using GALVETIX.Swift.EL.Modules;
 using GALVETIX.Swift.EL.Modules.Transport;
 using GALVETIX.Swift.Messages;
-using GALVETIX.Swift.WpfControls.Dialogs;
-using GALVETIX.Swift.WpfControls.Tools;
 
 
 namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
