@@ -49,7 +49,18 @@ namespace GALVETIX.Swift.EL.Enums
 
         Pin15 = 0x10000,
 
-        Pin16 = 0x20000
+        Pin16 = 0x20000,
+
+        // No file gives these values; the radio's event inputs (PTT, squelch, the accessory input
+        // and the connection state) take the next bits after Pin16, in the order 017's base mode
+        // uses them.
+        EvtPtt = 0x40000,
+
+        EvtSquelch = 0x80000,
+
+        EvtAux = 0x100000,
+
+        EvtConnectionState = 0x200000
     }
 
     /// <summary>
@@ -78,7 +89,15 @@ namespace GALVETIX.Swift.EL.Enums
         Pout17 = 0x80,
 
         // No file gives this value; the switched output takes the next bit after Pout17.
-        PoutSwb = 0x100
+        PoutSwb = 0x100,
+
+        // No file gives these values; the radio's switched outputs (loud speaker, transmit and the
+        // accessory output) take the next bits after PoutSwb, in the order 017's base mode uses them.
+        SwchSpkLoud = 0x200,
+
+        SwchTx = 0x400,
+
+        SwchAux = 0x800
     }
 
     /// <summary>

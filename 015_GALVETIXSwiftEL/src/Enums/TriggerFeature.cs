@@ -15,6 +15,14 @@ namespace GALVETIX.Swift.EL.Enums
         [XmlEnum("Report_Channel_Revert")] MIXEDDATA_REPORT_REVERT = 128, // 0b10000000
         [XmlEnum("Report_Stoppped")] MIXEDDATA_REPORT_STOPPED = 0,
         [XmlEnum("Report_Channel_Main")] MIXEDDATA_REPORT_NOREVERT = 192, // 0b11000000
+
+        // No file gives these values: the position triggers that 017's base mode combines take the
+        // low bits, below the two channel bits, in the order it uses them.
+        MinDeltaPosForAddReport = 0x01,
+        AbovePositionReportPeriod = 0x02,
+        PositionChange = 0x04,
+        TriggerPosition = 0x08,
+        Coordinate = 0x10,
     }
 
     #endregion

@@ -107,7 +107,7 @@ namespace GALVETIX.Swift.CPS.Models
                     if (updateFirmwareTask.Item3 == null)
                     {
                         string msgBoxMessage = Res._msg_FailedToFindNeededBootloader.FormatString(updateFirmwareTask.Item1.ConnectionInterface);
-                        Application.Current.Dispatcher.Invoke(() => SwiftMessageBoxManager.ShowMessageBox(msgBoxMessage, SwiftMessageBoxType.Error, Res._msg_Title_Error, SwiftMessageBoxButtons.OK));
+                        Application.Current.Dispatcher.Invoke(() => SwiftMessageBoxManager.ShowMessageBox(msgBoxMessage, SwiftMessageBoxType.Error, Res._msg_Title_Error, SwiftMessageBoxButtons.OnlyOK));
                     }
                     else
                     {

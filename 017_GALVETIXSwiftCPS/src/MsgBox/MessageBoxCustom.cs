@@ -30,9 +30,9 @@ namespace GALVETIX.Swift.CPS.MsgBox
         {
             ShowMessage(errorText, 
                 Resources.txtError,
-                EnumMsgIcons.error, 
-                EnumMessageDialogMode.ShowDialog, 
-                EnumMsgBtns.btnOk,
+                EnumMsgIcons.Error, 
+                EnumMessageDialogMode.Modal, 
+                EnumMsgBtns.OK,
                 parent);
         }
 
@@ -55,7 +55,7 @@ namespace GALVETIX.Swift.CPS.MsgBox
 
             // The loop exits only once Result is set, so a result that is never set keeps the
             // caller looping.
-            if (mode == EnumMessageDialogMode.ShowDialog)
+            if (mode == EnumMessageDialogMode.Modal)
             {
                 // Ждем результата выбора пользователя.
                 while (mBoxState.Result == null)
@@ -112,7 +112,7 @@ namespace GALVETIX.Swift.CPS.MsgBox
             // modes.
             msgState.MessageBoxControl = boxControl;
 
-            if (mode == EnumMessageDialogMode.ShowDialog)
+            if (mode == EnumMessageDialogMode.Modal)
             {
                 window.AllowMaximize = false;
                 window.AllowMinimize = false;
@@ -121,7 +121,7 @@ namespace GALVETIX.Swift.CPS.MsgBox
                 // Метод возвращяет результат при нажатии кнопки закрытия.
                 window.ShowDialog();
             }
-            else if (mode == EnumMessageDialogMode.TopmostShow)
+            else if (mode == EnumMessageDialogMode.Popup)
             {
                 window.ShowInTaskbar = true;
                 window.Topmost = true;

@@ -2714,5 +2714,11 @@ namespace GALVETIX.Swift.CPS.Properties {
             }
         }
 
+    
+        public static string ReportSettings {
+            get {
+                return ResourceManager.GetString("ReportSettings", resourceCulture);
+            }
+        }
     }
 }

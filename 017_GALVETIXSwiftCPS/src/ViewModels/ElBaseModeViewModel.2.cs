@@ -9,6 +9,8 @@ using GALVETIX.Swift.CPS.Rules;
 using GALVETIX.Swift.EL.Enums;
 using GALVETIX.Swift.EL.Functions;
 using GALVETIX.Swift.EL.Objects;
+using GALVETIX.Swift.EL.Functions.Mototrbo;
+using RegionCondition = GALVETIX.Swift.EL.Objects.Decorator.RegionCondition;
 using GALVETIX.Swift.EL.Objects.CustomDataStructures;
 using GALVETIX.Swift.EL.Objects.Decorator;
 using GALVETIX.Swift.EL.Objects.ElContainers;
@@ -53,7 +55,7 @@ namespace GALVETIX.Swift.CPS.ViewModels
                     RetransmitDelay=15,
                     TriggerFeature=TriggerFeature.PositionChange&TriggerFeature.TriggerPosition,
                     MinDeltaPosForSave=50,
-                    PositionElements= PositionElements.Latitude&PositionElements.Longitude,
+                    PositionElements= PositionElements.GpsElement_2D,
                     MinDeltaPosForAddReport=250,
                     MinDirectionDeltaForAddReport=20,
                     IntervalForAdding=6000,
@@ -94,12 +96,6 @@ namespace GALVETIX.Swift.CPS.ViewModels
         {
             if (MyConfig != null)
             {
-                // The radial list is created on demand, so a missing list never causes null to be
-                // returned while MyConfig exists.
-                if(MyConfig.RadialRegions==null)
-                {
-                    MyConfig.RadialRegions = new ObservableCollection<SwiftElRadialRegion>();
-                }
 
                 foreach (SwiftElRadialRegion region in regions)
                 {
@@ -132,10 +128,6 @@ namespace GALVETIX.Swift.CPS.ViewModels
                     foreach (var item in root.RadialRegions)
                     {
                         var nameRegion = item.Name;
-                        if (MyConfig.RadialRegions == null)
-                        {
-                            MyConfig.RadialRegions = new ObservableCollection<SwiftElRadialRegion>();
-                        }
                         // An incoming radial region replaces an existing one with the same name,
                         // so the loaded file wins on a name clash. AddRadialRegionsToConfig does
                         // the opposite and keeps the existing one.
@@ -346,7 +338,7 @@ namespace GALVETIX.Swift.CPS.ViewModels
                     if (!rules.Any(x => x.Active))
                     {
                         if (GALVETIX.Swift.MessageBox.MessageBox.Show(Resources.Error_AnyActiveRules, SwiftMessageBoxType.Question,
-                                Resources.Attention, SwiftMessageBoxButtons.YesNo,
+                                Resources.Attention, SwiftMessageBoxButtons.YesAndNo,
                                 Application.Current.MainWindow) == SwiftMessageBoxResult.Yes)
                         {
                             return CreateRules(rules);
@@ -374,7 +366,7 @@ namespace GALVETIX.Swift.CPS.ViewModels
                 start.SwiftFuns.Add(
                     new SwiftElFuncPrintText
                     {
-                        DisplayRegion = TDisplayTextRegion.IN_FIFTH_REGION,
+                        DisplayRegion = TDisplayTextRegion.Region5,
                         TimedDisplay = 10,
                         Text = "RalreNex RawData"
                     });
@@ -386,8 +378,8 @@ namespace GALVETIX.Swift.CPS.ViewModels
                    {
                        new SwiftElConditionLogicalDataSource
                        {
-                           Operation = SwiftElConditionLogicalDataSource.SwiftLogicalConditionID.EQUAL,
-                           Source = SwiftElConditionLogicalDataSource.DataTransport.DATA_TRANSPORT_SERIAL_PORT
+                           Operation = SwiftElConditionBaseLogical.SwiftLogicalConditionID.Equal,
+                           Source = DataTransport.SerialPort
                        }
                    },
                    SwiftFuns =
@@ -402,8 +394,8 @@ namespace GALVETIX.Swift.CPS.ViewModels
                    {
                        new SwiftElConditionLogicalDataSource
                        {
-                           Operation = SwiftElConditionLogicalDataSource.SwiftLogicalConditionID.EQUAL,
-                           Source = SwiftElConditionLogicalDataSource.DataTransport.DATA_TRANSPORT_RADIO_TRANSPORT
+                           Operation = SwiftElConditionBaseLogical.SwiftLogicalConditionID.Equal,
+                           Source = DataTransport.Radio
                        }
                    },
                    SwiftFuns =

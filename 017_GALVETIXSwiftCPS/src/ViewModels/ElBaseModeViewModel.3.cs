@@ -7,6 +7,7 @@ using GALVETIX.Swift.Configurations;
 using GALVETIX.Swift.CPS.Rules;
 using GALVETIX.Swift.CPS.UIModels;
 using GALVETIX.Swift.EL.Enums;
+using GlobalVariable = GALVETIX.Swift.EL.Enums.GlobalVariable;
 using GALVETIX.Swift.EL.Objects;
 using GALVETIX.Swift.EL.Settings;
 using GALVETIX.Swift.EL.Functions;
@@ -25,6 +26,8 @@ using GALVETIX.Swift.EL.Conditions;
 using GALVETIX.Swift.EL.Conditions.LogicalConditions;
 using GALVETIX.Swift.EL.Conditions.PinsConditions;
 using GALVETIX.Swift.EL.Conditions.TaskTimersConditions;
+using GALVETIX.Swift.EL.Enums.SwiftEvents;
+using GALVETIX.Swift.EL.Functions.Mototrbo;
 
 
 namespace GALVETIX.Swift.CPS.ViewModels
@@ -50,8 +53,8 @@ namespace GALVETIX.Swift.CPS.ViewModels
                 {
                     // Shows the text in the lower display region and turns the speaker switch off,
                     // so the unit starts in the same state the timer handler leaves it in.
-                    MyStartHandler.SwiftFuns.Add(new SwiftElFuncPrintText(){DisplayRegion = TDisplayTextRegion.Down, TimedDisplay = 10, Text = "RalreNex RFID"});
-                    SwiftElFuncSetOutputPin myFunc = new SwiftElFuncSetOutputPin{Control = SwiftElFuncSetOutputPin.TOutputPinControl.TurnOff};
+                    MyStartHandler.SwiftFuns.Add(new SwiftElFuncPrintText(){DisplayRegion = TDisplayTextRegion.Region6, TimedDisplay = 10, Text = "RalreNex RFID"});
+                    SwiftElFuncSetOutputPin myFunc = new SwiftElFuncSetOutputPin{Control = SwiftElFuncSetOutputPin.TOutputPinControl.ClearOutputPins};
                     myFunc.Pins.Add(SwiftOutputPins.SwchSpkLoud);
                     MyStartHandler.SwiftFuns.Add(myFunc);
                 }
@@ -67,9 +70,9 @@ namespace GALVETIX.Swift.CPS.ViewModels
             MyConfig2.SwiftHandlersPool.Add(new SwiftElHandler()
             {
                 Name = "FindFreeElement",
-                SwiftConditions = { new SwiftElConditionResultOfTheHandler { Result = SwiftElConditionResultOfTheHandler.HandlerResult.OK, HandlerName="ReadElement" },
-                    new SwiftElConditionResultOfTheHandler { Result = SwiftElConditionResultOfTheHandler.HandlerResult.ERR, HandlerName="FreeElement" },
-                    new SwiftElConditionLogicalGVar(){ Operation = SwiftElConditionBaseLogical.SwiftLogicalConditionID.IsNotEqual, FirstOperand = GlobalVariable.TGlobalVariable.T_gVariable4, SecondOperand = GlobalVariable.TGlobalVariable.T_gVariable5 }    
+                SwiftConditions = { new SwiftElConditionResultOfTheHandler { Result = HandlerResult.HandlerHasExecuted, HandlerName="ReadElement" },
+                    new SwiftElConditionResultOfTheHandler { Result = HandlerResult.HandlerHasNotExecuted, HandlerName="FreeElement" },
+                    new SwiftElConditionLogicalGVar(){ Operation = SwiftElConditionBaseLogical.SwiftLogicalConditionID.NotEqual, FirstOperand = GlobalVariable.TGlobalVariable.UserVariable1, SecondOperand = GlobalVariable.TGlobalVariable.UserVariable2 }    
                 }
             });
 
@@ -87,10 +90,10 @@ namespace GALVETIX.Swift.CPS.ViewModels
                     {
                         // The list walk runs only while gVariable24 is at most 256. ClearList uses
                         // the same bound (0x0100), so change both together.
-                        Operation = SwiftElConditionBaseLogical.SwiftLogicalConditionID.IsLessThanOrEqualTo, FirstOperand = GlobalVariable.TGlobalVariable.T_gVariable24, SecondOperand = 256
+                        Operation = SwiftElConditionBaseLogical.SwiftLogicalConditionID.LessOrEqual, FirstOperand = GlobalVariable.TGlobalVariable.UserDataBufOffset, SecondOperand = 256
                     }
                 },
-                SwiftFuns = { new SwiftElFuncValueFromUserDataStream() { Algorithm = TPackAlgorithm.Protocol1_HEX_Words, Variable = GlobalVariable.TGlobalVariable.T_gVariable4 }}
+                SwiftFuns = { new SwiftElFuncValueFromUserDataStream() { Algorithm = TPackAlgorithm.Hex_4Char, Variable = GlobalVariable.TGlobalVariable.UserVariable1 }}
             });
 
             #endregion
@@ -105,11 +108,11 @@ namespace GALVETIX.Swift.CPS.ViewModels
                         // Matches an empty slot, meaning an element equal to zero. The tag in
                         // gVariable5 is then written into the user data stream after gVariable24
                         // is set to 4.
-                        Operation = SwiftElConditionBaseLogical.SwiftLogicalConditionID.IsEqual, FirstOperand = GlobalVariable.TGlobalVariable.T_gVariable4, SecondOperand = 0x00
+                        Operation = SwiftElConditionBaseLogical.SwiftLogicalConditionID.Equal, FirstOperand = GlobalVariable.TGlobalVariable.UserVariable1, SecondOperand = 0x00
                     }
                 },
-                SwiftFuns ={ new SwiftElFuncArithmeticWConst() { Action = SwiftElFuncArithmeticWConst.TArithmeticWConst.Assigment, Variable = GlobalVariable.TGlobalRWVariable.T_gVariable24, Param = 4 },
-                    new SwiftElFuncVariableToUserDataStream(){Algorithm = TPackAlgorithm.Protocol1_HEX_Words, Variable = GlobalVariable.TGlobalVariable.T_gVariable5}
+                SwiftFuns ={ new SwiftElFuncArithmeticWConst() { Action = SwiftElFuncArithmeticWConst.TArithmeticWConst.Set, Variable = GlobalVariable.TGlobalRWVariable.UserDataBufOffset, Param = 4 },
+                    new SwiftElFuncVariableToUserDataStream(){Algorithm = TPackAlgorithm.Hex_4Char, Variable = GlobalVariable.TGlobalVariable.UserVariable2}
                     }
             });
             #endregion
@@ -121,11 +124,11 @@ namespace GALVETIX.Swift.CPS.ViewModels
             MyConfig2.SwiftHandlersPool.Add(new SwiftElHandler()
             {
                 Name = "AddToReport",
-                SwiftConditions = { new SwiftElConditionResultOfTheHandler { Result = SwiftElConditionResultOfTheHandler.HandlerResult.OK, HandlerName="ReadElement"},
-                    new SwiftElConditionLogical(){ Operation = SwiftElConditionBaseLogical.SwiftLogicalConditionID.IsNotEqual, FirstOperand = GlobalVariable.TGlobalVariable.T_gVariable4, SecondOperand = 0 }    
+                SwiftConditions = { new SwiftElConditionResultOfTheHandler { Result = HandlerResult.HandlerHasExecuted, HandlerName="ReadElement"},
+                    new SwiftElConditionLogical(){ Operation = SwiftElConditionBaseLogical.SwiftLogicalConditionID.NotEqual, FirstOperand = GlobalVariable.TGlobalVariable.UserVariable1, SecondOperand = 0 }    
                 },
-                SwiftFuns ={ new SwiftElFuncUnaryArithmetic() { Variable = GlobalVariable.TGlobalRWVariable.T_gVariable5, Action = SwiftElFuncUnaryArithmetic.TUnaryArithmetic.Increment },
-                    new SwiftElFuncVariableToTxDataStream(){Algorithm = TPackAlgorithm.Protocol1_HEX_Words, Variable = GlobalVariable.TGlobalVariable.T_gVariable4}
+                SwiftFuns ={ new SwiftElFuncUnaryArithmetic() { Variable = GlobalVariable.TGlobalRWVariable.UserVariable2, Action = SwiftElFuncUnaryArithmetic.TUnaryArithmetic.Inc },
+                    new SwiftElFuncVariableToTxDataStream(){Algorithm = TPackAlgorithm.Hex_4Char, Variable = GlobalVariable.TGlobalVariable.UserVariable1}
                     }
             });
             #endregion
@@ -139,10 +142,10 @@ namespace GALVETIX.Swift.CPS.ViewModels
                     {
                         // Writes zero words while gVariable24 is at most 0x0100, which is 256 and
                         // the same bound ReadElement uses, so every slot reads as free again.
-                        Operation = SwiftElConditionBaseLogical.SwiftLogicalConditionID.IsLessThanOrEqualTo, FirstOperand = GlobalVariable.TGlobalVariable.T_gVariable24, SecondOperand = 0x0100
+                        Operation = SwiftElConditionBaseLogical.SwiftLogicalConditionID.LessOrEqual, FirstOperand = GlobalVariable.TGlobalVariable.UserDataBufOffset, SecondOperand = 0x0100
                     }
                 },
-                SwiftFuns = { new SwiftElFuncValueToUserDataStream() { Algorithm = TPackAlgorithm.Protocol1_HEX_Words, Value = 0 }}
+                SwiftFuns = { new SwiftElFuncValueToUserDataStream() { Algorithm = TPackAlgorithm.Hex_4Char, Value = 0 }}
             });
 
             #endregion
@@ -156,15 +159,15 @@ namespace GALVETIX.Swift.CPS.ViewModels
             {
                 Name = "SerialDataRcvd",
                 SwiftConditions = {
-                    new SwiftElConditionLogicalDataSource(){ Operation = SwiftElConditionBaseLogical.SwiftLogicalConditionID.IsEqual, Source = SwiftElConditionLogicalDataSource.DataTransport.RCITX_RxDataTransportSerial },
+                    new SwiftElConditionLogicalDataSource(){ Operation = SwiftElConditionBaseLogical.SwiftLogicalConditionID.Equal, Source = DataTransport.SerialPort },
                     new SwiftElConditionLogical()
                     {
-                        Operation = SwiftElConditionBaseLogical.SwiftLogicalConditionID.IsGreaterThanOrEqualTo, FirstOperand = GlobalVariable.TGlobalVariable.T_Rx_ReceivedDataLength, SecondOperand = 26
+                        Operation = SwiftElConditionBaseLogical.SwiftLogicalConditionID.GreaterOrEqual, FirstOperand = GlobalVariable.TGlobalVariable.RxReceivedDataLength, SecondOperand = 26
                     }
                 },
-                SwiftFuns ={  new SwiftElFuncValueFromRxData(){Algorithm = TPackAlgorithm.Protocol1_HEX_Words, Variable = GlobalVariable.TGlobalVariable.T_gVariable5, BufOffset = 22},
-                    new SwiftElFuncUnaryArithmetic() { Variable = GlobalVariable.TGlobalRWVariable.T_gVariable24, Action = SwiftElFuncUnaryArithmetic.TUnaryArithmetic.Assigment },
-                    new SwiftElFuncExecuteHandlerFromPool(){HandlerName = "FindFreeElement", ContinueIf = SwiftElFuncExecuteHandlerFromPool.PrerequisiteToContinue.IfEvntHndlrWhichWasCalledBeforeWasErr }
+                SwiftFuns ={  new SwiftElFuncValueFromRxData(){Algorithm = TPackAlgorithm.Hex_4Char, Variable = GlobalVariable.TGlobalVariable.UserVariable2, BufOffset = 22},
+                    new SwiftElFuncUnaryArithmetic() { Variable = GlobalVariable.TGlobalRWVariable.UserDataBufOffset, Action = SwiftElFuncUnaryArithmetic.TUnaryArithmetic.Reset },
+                    new SwiftElFuncExecuteHandlerFromPool(){HandlerName = "FindFreeElement", ContinueIf = SwiftElFuncExecuteHandlerFromPool.PrerequisiteToContinue.HandlerHasNotExecuted }
                     }
             });
 
@@ -179,20 +182,20 @@ namespace GALVETIX.Swift.CPS.ViewModels
             {
                 Name = "RadioDataRcvd",
                 SwiftConditions = {
-                    new SwiftElConditionLogicalDataSource(){ Operation = SwiftElConditionBaseLogical.SwiftLogicalConditionID.IsEqual, Source = SwiftElConditionLogicalDataSource.DataTransport.RCITX_RxDataTransportRadio },
+                    new SwiftElConditionLogicalDataSource(){ Operation = SwiftElConditionBaseLogical.SwiftLogicalConditionID.Equal, Source = DataTransport.Radio },
                     new SwiftElConditionLogical()
                     {
-                        Operation = SwiftElConditionBaseLogical.SwiftLogicalConditionID.IsGreaterThan, FirstOperand = GlobalVariable.TGlobalVariable.T_Rx_ReceivedDataLength, SecondOperand = 3
+                        Operation = SwiftElConditionBaseLogical.SwiftLogicalConditionID.Greater, FirstOperand = GlobalVariable.TGlobalVariable.RxReceivedDataLength, SecondOperand = 3
                     }
                 },
-                SwiftFuns ={  new SwiftElFuncValueFromRxData(){Algorithm = TPackAlgorithm.Protocol1_UnsignedNumber, Variable = GlobalVariable.TGlobalVariable.T_gVariable4, BufOffset = 2},
+                SwiftFuns ={  new SwiftElFuncValueFromRxData(){Algorithm = TPackAlgorithm.Uintvar, Variable = GlobalVariable.TGlobalVariable.UserVariable1, BufOffset = 2},
                     new SwiftElFuncAllocDataBufMaxLen(),
-                    new SwiftElFuncValueToTxDataStream(){Algorithm = TPackAlgorithm.Protocol1_UnsignedNumber, Value = 1},
-                    new SwiftElFuncValueToTxDataStream(){Algorithm = TPackAlgorithm.Protocol1_UnsignedNumber, Value = 0},
-                    new SwiftElFuncVariableToTxDataStream(){Algorithm = TPackAlgorithm.Protocol1_UnsignedNumber, Variable = GlobalVariable.TGlobalVariable.T_gVariable4},
-                    new SwiftElFuncValueFromRxData(){Algorithm = TPackAlgorithm.Protocol1_UnsignedNumber, Variable = GlobalVariable.TGlobalVariable.T_gVariable4, BufOffset = 0},
-                    new SwiftElFuncExecuteHandlerFromPool(){HandlerName = "ProcessRequests", ContinueIf = SwiftElFuncExecuteHandlerFromPool.PrerequisiteToContinue.IfWasSuccess },
-                    new SwiftElFuncExecuteHandlerFromPool(){HandlerName = "SendErr", ContinueIf = SwiftElFuncExecuteHandlerFromPool.PrerequisiteToContinue.IfWasSuccess },
+                    new SwiftElFuncValueToTxDataStream(){Algorithm = TPackAlgorithm.Uintvar, Value = 1},
+                    new SwiftElFuncValueToTxDataStream(){Algorithm = TPackAlgorithm.Uintvar, Value = 0},
+                    new SwiftElFuncVariableToTxDataStream(){Algorithm = TPackAlgorithm.Uintvar, Variable = GlobalVariable.TGlobalVariable.UserVariable1},
+                    new SwiftElFuncValueFromRxData(){Algorithm = TPackAlgorithm.Uintvar, Variable = GlobalVariable.TGlobalVariable.UserVariable1, BufOffset = 0},
+                    new SwiftElFuncExecuteHandlerFromPool(){HandlerName = "ProcessRequests", ContinueIf = SwiftElFuncExecuteHandlerFromPool.PrerequisiteToContinue.HandlerHasExecuted },
+                    new SwiftElFuncExecuteHandlerFromPool(){HandlerName = "SendErr", ContinueIf = SwiftElFuncExecuteHandlerFromPool.PrerequisiteToContinue.HandlerHasExecuted },
                     }
             });
 
@@ -208,15 +211,15 @@ namespace GALVETIX.Swift.CPS.ViewModels
                 Name = "ProcessRequests",
                 SwiftConditions = { new SwiftElConditionLogical()
                     {
-                        Operation = SwiftElConditionBaseLogical.SwiftLogicalConditionID.IsEqual, FirstOperand = GlobalVariable.TGlobalVariable.T_gVariable4, SecondOperand = 1
+                        Operation = SwiftElConditionBaseLogical.SwiftLogicalConditionID.Equal, FirstOperand = GlobalVariable.TGlobalVariable.UserVariable1, SecondOperand = 1
                     }
                 },
-                SwiftFuns ={  new SwiftElFuncValueFromRxData(){Algorithm = TPackAlgorithm.Protocol1_UnsignedNumber, Variable = GlobalVariable.TGlobalVariable.T_gVariable4, BufOffset = 1},
-                    new SwiftElFuncExecuteHandlerFromPool(){HandlerName = "CmdSetPin", ContinueIf = SwiftElFuncExecuteHandlerFromPool.PrerequisiteToContinue.IfWasSuccess },
-                    new SwiftElFuncExecuteHandlerFromPool(){HandlerName = "CmdPinsReq", ContinueIf = SwiftElFuncExecuteHandlerFromPool.PrerequisiteToContinue.IfWasSuccess },
-                    new SwiftElFuncExecuteHandlerFromPool(){HandlerName = "CmdPlay1", ContinueIf = SwiftElFuncExecuteHandlerFromPool.PrerequisiteToContinue.IfWasSuccess },
-                    new SwiftElFuncValueToTxDataStream(){Algorithm = TPackAlgorithm.Protocol1_UnsignedNumber, Value = 0},
-                    new SwiftElFuncExecuteHandlerFromPool(){HandlerName = "SendErr", ContinueIf = SwiftElFuncExecuteHandlerFromPool.PrerequisiteToContinue.IfWasSuccess }
+                SwiftFuns ={  new SwiftElFuncValueFromRxData(){Algorithm = TPackAlgorithm.Uintvar, Variable = GlobalVariable.TGlobalVariable.UserVariable1, BufOffset = 1},
+                    new SwiftElFuncExecuteHandlerFromPool(){HandlerName = "CmdSetPin", ContinueIf = SwiftElFuncExecuteHandlerFromPool.PrerequisiteToContinue.HandlerHasExecuted },
+                    new SwiftElFuncExecuteHandlerFromPool(){HandlerName = "CmdPinsReq", ContinueIf = SwiftElFuncExecuteHandlerFromPool.PrerequisiteToContinue.HandlerHasExecuted },
+                    new SwiftElFuncExecuteHandlerFromPool(){HandlerName = "CmdPlay1", ContinueIf = SwiftElFuncExecuteHandlerFromPool.PrerequisiteToContinue.HandlerHasExecuted },
+                    new SwiftElFuncValueToTxDataStream(){Algorithm = TPackAlgorithm.Uintvar, Value = 0},
+                    new SwiftElFuncExecuteHandlerFromPool(){HandlerName = "SendErr", ContinueIf = SwiftElFuncExecuteHandlerFromPool.PrerequisiteToContinue.HandlerHasExecuted }
                     }
             });
 
@@ -229,8 +232,8 @@ namespace GALVETIX.Swift.CPS.ViewModels
             MyConfig2.SwiftHandlersPool.Add(new SwiftElHandler()
             {
                 Name = "SendReply",
-                SwiftFuns = {new SwiftElFuncValueToTxData(){ Algorithm = TPackAlgorithm.Protocol1_UnsignedNumber, Value = 2, BufOffset = 1},
-                    new SwiftElFuncVariableToTxData(){ Algorithm = TPackAlgorithm.Protocol1_HEX_Words, Variable = GlobalVariable.TGlobalVariable.T_gVariable7, BufOffset = 3},
+                SwiftFuns = {new SwiftElFuncValueToTxData(){ Algorithm = TPackAlgorithm.Uintvar, Value = 2, BufOffset = 1},
+                    new SwiftElFuncVariableToTxData(){ Algorithm = TPackAlgorithm.Hex_4Char, Variable = GlobalVariable.TGlobalVariable.UserVariable4, BufOffset = 3},
                     new SwiftElFuncResizeDataBuf() { NewDataLenght = new SwiftElParam(){ ParamValue=7}},
                     new SwiftElFuncSendTxBufToRadioServer()
                 }
@@ -244,7 +247,7 @@ namespace GALVETIX.Swift.CPS.ViewModels
             MyConfig2.SwiftHandlersPool.Add(new SwiftElHandler()
             {
                 Name = "SendAck",
-                SwiftFuns = {new SwiftElFuncValueToTxData(){ Algorithm = TPackAlgorithm.Protocol1_UnsignedNumber, Value = 1, BufOffset = 1},
+                SwiftFuns = {new SwiftElFuncValueToTxData(){ Algorithm = TPackAlgorithm.Uintvar, Value = 1, BufOffset = 1},
                     new SwiftElFuncResizeDataBuf() { NewDataLenght = new SwiftElParam(){ ParamValue=3}},
                     new SwiftElFuncSendTxBufToRadioServer()
                 }
@@ -272,7 +275,7 @@ namespace GALVETIX.Swift.CPS.ViewModels
             // Built outside the initializer because pins are added to the Pins collection after
             // construction. CmdSetPin turns SwchSpkLoud on. The start handler and the timer
             // handler turn it off.
-            SwiftElFuncSetOutputPin mSwiftElFuncSetOutputPin = new SwiftElFuncSetOutputPin { Control = SwiftElFuncSetOutputPin.TOutputPinControl.TurnOn };
+            SwiftElFuncSetOutputPin mSwiftElFuncSetOutputPin = new SwiftElFuncSetOutputPin { Control = SwiftElFuncSetOutputPin.TOutputPinControl.SetOutputPins };
             mSwiftElFuncSetOutputPin.Pins.Add(SwiftOutputPins.SwchSpkLoud);
 
             MyConfig2.SwiftHandlersPool.Add(new SwiftElHandler()
@@ -280,11 +283,11 @@ namespace GALVETIX.Swift.CPS.ViewModels
                 Name = "CmdSetPin",
                 SwiftConditions = { new SwiftElConditionLogical()
                     {
-                        Operation = SwiftElConditionBaseLogical.SwiftLogicalConditionID.IsEqual, FirstOperand = GlobalVariable.TGlobalVariable.T_gVariable4, SecondOperand = 2
+                        Operation = SwiftElConditionBaseLogical.SwiftLogicalConditionID.Equal, FirstOperand = GlobalVariable.TGlobalVariable.UserVariable1, SecondOperand = 2
                     }
                 },
                 SwiftFuns = { mSwiftElFuncSetOutputPin,
-                    new SwiftElFuncExecuteHandlerFromPool(){HandlerName = "SendAck", ContinueIf = SwiftElFuncExecuteHandlerFromPool.PrerequisiteToContinue.None}
+                    new SwiftElFuncExecuteHandlerFromPool(){HandlerName = "SendAck", ContinueIf = SwiftElFuncExecuteHandlerFromPool.PrerequisiteToContinue.Any}
                 }
             });
 
@@ -300,13 +303,13 @@ namespace GALVETIX.Swift.CPS.ViewModels
                     {
                         // Copies gVariable9 into gVariable7 because SendReply always sends
                         // gVariable7 at offset 3.
-                        Operation = SwiftElConditionBaseLogical.SwiftLogicalConditionID.IsEqual, FirstOperand = GlobalVariable.TGlobalVariable.T_gVariable4, SecondOperand = 1
+                        Operation = SwiftElConditionBaseLogical.SwiftLogicalConditionID.Equal, FirstOperand = GlobalVariable.TGlobalVariable.UserVariable1, SecondOperand = 1
                     }
                 },
                 SwiftFuns = { 
-                    new SwiftElFuncArithmeticWVariable() { Variable = GlobalVariable.TGlobalRWVariable.T_gVariable7, Action = SwiftElFuncArithmeticWVariable.TArithmeticWVariable.Assigment, Param = GlobalVariable.TGlobalVariable.T_gVariable9},
-                    new SwiftElFuncExecuteHandlerFromPool(){HandlerName = "SendReply", ContinueIf = SwiftElFuncExecuteHandlerFromPool.PrerequisiteToContinue.None},
-                    new SwiftElFuncTraceEvent(){Control = TControl.AsInformation, Event = SwiftElFuncTraceEvent.TEvent.Pins_4_1}
+                    new SwiftElFuncArithmeticWVariable() { Variable = GlobalVariable.TGlobalRWVariable.UserVariable4, Action = SwiftElFuncArithmeticWVariable.TArithmeticWVariable.Set, Param = GlobalVariable.TGlobalVariable.CurInputPinsFlags},
+                    new SwiftElFuncExecuteHandlerFromPool(){HandlerName = "SendReply", ContinueIf = SwiftElFuncExecuteHandlerFromPool.PrerequisiteToContinue.Any},
+                    new SwiftElFuncTraceEvent(){Control = TControl.SaveToMemory, Event = TEvent.InputPin}
 
                 }
             });
@@ -320,11 +323,11 @@ namespace GALVETIX.Swift.CPS.ViewModels
                 Name = "CmdPlay1",
                 SwiftConditions = { new SwiftElConditionLogical()
                     {
-                        Operation = SwiftElConditionBaseLogical.SwiftLogicalConditionID.IsEqual, FirstOperand = GlobalVariable.TGlobalVariable.T_gVariable4, SecondOperand = 3
+                        Operation = SwiftElConditionBaseLogical.SwiftLogicalConditionID.Equal, FirstOperand = GlobalVariable.TGlobalVariable.UserVariable1, SecondOperand = 3
                     }
                 },
-                SwiftFuns = { new SwiftElFuncSendTone(){Tone = SwiftElFuncSendTone.TToneIdentifier.R128_PowerUp, ToneControl = SwiftElFuncSendTone.TToneControl.ImmediatelyStart},
-                     new SwiftElFuncExecuteHandlerFromPool(){HandlerName = "SendAck", ContinueIf = SwiftElFuncExecuteHandlerFromPool.PrerequisiteToContinue.None}
+                SwiftFuns = { new SwiftElFuncSendTone(){Tone = ToneIdentifiers.PowerUpBeep, ToneControl = ToneControls.Start},
+                     new SwiftElFuncExecuteHandlerFromPool(){HandlerName = "SendAck", ContinueIf = SwiftElFuncExecuteHandlerFromPool.PrerequisiteToContinue.Any}
                 }
             });
 
@@ -338,12 +341,12 @@ namespace GALVETIX.Swift.CPS.ViewModels
                 Name = "CmdPlay2",
                 SwiftConditions = { new SwiftElConditionLogical()
                     {
-                        Operation = SwiftElConditionBaseLogical.SwiftLogicalConditionID.IsEqual, FirstOperand = GlobalVariable.TGlobalVariable.T_gVariable4, SecondOperand = 4
+                        Operation = SwiftElConditionBaseLogical.SwiftLogicalConditionID.Equal, FirstOperand = GlobalVariable.TGlobalVariable.UserVariable1, SecondOperand = 4
                     }
                 },
                 SwiftFuns = { new SwiftElFuncSetToneVolumeOffset(){Offset = 0},
-                    new SwiftElFuncSendTone(){Tone = SwiftElFuncSendTone.TToneIdentifier.R128_PowerUp, ToneControl = SwiftElFuncSendTone.TToneControl.ImmediatelyStart},
-                     new SwiftElFuncExecuteHandlerFromPool(){HandlerName = "SendAck", ContinueIf = SwiftElFuncExecuteHandlerFromPool.PrerequisiteToContinue.None}
+                    new SwiftElFuncSendTone(){Tone = ToneIdentifiers.PowerUpBeep, ToneControl = ToneControls.Start},
+                     new SwiftElFuncExecuteHandlerFromPool(){HandlerName = "SendAck", ContinueIf = SwiftElFuncExecuteHandlerFromPool.PrerequisiteToContinue.Any}
                 }
             });
 
@@ -355,13 +358,13 @@ namespace GALVETIX.Swift.CPS.ViewModels
             SwiftElConditionAsyncTasksTimeOut oSwiftElConditionAsyncTasksTimeOut = new SwiftElConditionAsyncTasksTimeOut();
             oSwiftElConditionAsyncTasksTimeOut.Timers.Add(0);
 
-            SwiftElFuncSetOutputPin oSwiftElFuncSetOutputPin = new SwiftElFuncSetOutputPin { Control = SwiftElFuncSetOutputPin.TOutputPinControl.TurnOff };
+            SwiftElFuncSetOutputPin oSwiftElFuncSetOutputPin = new SwiftElFuncSetOutputPin { Control = SwiftElFuncSetOutputPin.TOutputPinControl.ClearOutputPins };
             oSwiftElFuncSetOutputPin.Pins.Add(SwiftOutputPins.SwchSpkLoud);
 
             SwiftElFuncResizeDataBuf oSwiftElFuncResizeDataBuf = new SwiftElFuncResizeDataBuf();
             // The final report length comes from gVariable22 when the handler runs, not from a
             // constant.
-            oSwiftElFuncResizeDataBuf.NewDataLenght = new SwiftElParam() { Variable = GlobalVariable.TGlobalVariable.T_gVariable22 };
+            oSwiftElFuncResizeDataBuf.NewDataLenght = new SwiftElParam() { Variable = GlobalVariable.TGlobalVariable.TxBufOffset };
 
             
 
@@ -372,15 +375,15 @@ namespace GALVETIX.Swift.CPS.ViewModels
             // kept. The speaker switch is turned off only after sending.
             MyConfig2.SwiftAsyncTaskHandlers.Add(new SwiftElHandler { 
                 SwiftConditions = {oSwiftElConditionAsyncTasksTimeOut},
-                 SwiftFuns = { new SwiftElFuncUnaryArithmetic() { Variable = GlobalVariable.TGlobalRWVariable.T_gVariable24, Action = SwiftElFuncUnaryArithmetic.TUnaryArithmetic.Assigment } ,
-                    new SwiftElFuncUnaryArithmetic() { Variable = GlobalVariable.TGlobalRWVariable.T_gVariable22, Action = SwiftElFuncUnaryArithmetic.TUnaryArithmetic.Assigment } ,
+                 SwiftFuns = { new SwiftElFuncUnaryArithmetic() { Variable = GlobalVariable.TGlobalRWVariable.UserDataBufOffset, Action = SwiftElFuncUnaryArithmetic.TUnaryArithmetic.Reset } ,
+                    new SwiftElFuncUnaryArithmetic() { Variable = GlobalVariable.TGlobalRWVariable.TxBufOffset, Action = SwiftElFuncUnaryArithmetic.TUnaryArithmetic.Reset } ,
                     new SwiftElFuncAllocDataBufMaxLen(),
-                    new SwiftElFuncValueToTxDataStream(){Algorithm = TPackAlgorithm.Protocol1_UnsignedNumber, Value = 16},
-                    new SwiftElFuncValueToTxDataStream(){Algorithm = TPackAlgorithm.Protocol1_UnsignedNumber, Value = 0},
-                    new SwiftElFuncValueToTxDataStream(){Algorithm = TPackAlgorithm.Protocol1_UnsignedNumber, Value = 0},
-                    new SwiftElFuncUnaryArithmetic() { Variable = GlobalVariable.TGlobalRWVariable.T_gVariable5, Action = SwiftElFuncUnaryArithmetic.TUnaryArithmetic.Assigment },
-                    new SwiftElFuncExecuteHandlerFromPool(){HandlerName = "AddToReport", ContinueIf = SwiftElFuncExecuteHandlerFromPool.PrerequisiteToContinue.IfEvntHndlrWhichWasCalledBeforeWasErr },
-                    oSwiftElFuncResizeDataBuf, new SwiftElFuncVariableToTxData(){Algorithm = TPackAlgorithm.Protocol1_UnsignedNumber, Variable = GlobalVariable.TGlobalVariable.T_gVariable5, BufOffset = 2},
+                    new SwiftElFuncValueToTxDataStream(){Algorithm = TPackAlgorithm.Uintvar, Value = 16},
+                    new SwiftElFuncValueToTxDataStream(){Algorithm = TPackAlgorithm.Uintvar, Value = 0},
+                    new SwiftElFuncValueToTxDataStream(){Algorithm = TPackAlgorithm.Uintvar, Value = 0},
+                    new SwiftElFuncUnaryArithmetic() { Variable = GlobalVariable.TGlobalRWVariable.UserVariable2, Action = SwiftElFuncUnaryArithmetic.TUnaryArithmetic.Reset },
+                    new SwiftElFuncExecuteHandlerFromPool(){HandlerName = "AddToReport", ContinueIf = SwiftElFuncExecuteHandlerFromPool.PrerequisiteToContinue.HandlerHasNotExecuted },
+                    oSwiftElFuncResizeDataBuf, new SwiftElFuncVariableToTxData(){Algorithm = TPackAlgorithm.Uintvar, Variable = GlobalVariable.TGlobalVariable.UserVariable2, BufOffset = 2},
                     new SwiftElFuncSendTxBufToRadioServer() , oSwiftElFuncSetOutputPin
                 }
 
@@ -392,7 +395,7 @@ namespace GALVETIX.Swift.CPS.ViewModels
             // Below speed 10 a direction change of 360 is required to add a report. At 10 and
             // above it is 46. All other settings are the same in both. The two conditions are
             // complementary, so exactly one applies at any speed.
-            SwiftElConditionLogical Condition1 = new SwiftElConditionLogical(){Operation = SwiftElConditionBaseLogical.SwiftLogicalConditionID.IsLessThan, FirstOperand = GlobalVariable.TGlobalVariable.T_Speed, SecondOperand = 10};
+            SwiftElConditionLogical Condition1 = new SwiftElConditionLogical(){Operation = SwiftElConditionBaseLogical.SwiftLogicalConditionID.Less, FirstOperand = GlobalVariable.TGlobalVariable.Speed, SecondOperand = 10};
 
             MyConfig2.SwiftRegionHandlers.Add(new SwiftElHandler
             {
@@ -400,7 +403,7 @@ namespace GALVETIX.Swift.CPS.ViewModels
                 SwiftFuns = {new SwiftElSetReportParams(){ReportSetting = new ReportSettings()
                 {
                     TriggerFeature = TriggerFeature.Coordinate,
-                    PositionElements = PositionElements.Numerical,
+                    PositionElements = PositionElements.GpsElement_2D,
                     MinDeltaPosForSave = 50,
                     MinDeltaPosForAddReport = 250,
                     IntervalForAdding = 6000,
@@ -414,14 +417,14 @@ namespace GALVETIX.Swift.CPS.ViewModels
 
             // Keep this bound equal to the one in Condition1. Otherwise a speed range ends up with
             // no settings, or with both.
-            SwiftElConditionLogical Condition2 = new SwiftElConditionLogical(){Operation = SwiftElConditionBaseLogical.SwiftLogicalConditionID.IsGreaterThanOrEqualTo, FirstOperand = GlobalVariable.TGlobalVariable.T_Speed, SecondOperand = 10};
+            SwiftElConditionLogical Condition2 = new SwiftElConditionLogical(){Operation = SwiftElConditionBaseLogical.SwiftLogicalConditionID.GreaterOrEqual, FirstOperand = GlobalVariable.TGlobalVariable.Speed, SecondOperand = 10};
 
             MyConfig2.SwiftRegionHandlers.Add(new SwiftElHandler(){
                 SwiftConditions = { Condition2 }, 
                 SwiftFuns = {new SwiftElSetReportParams(){ReportSetting = new ReportSettings()
                 {
                     TriggerFeature = TriggerFeature.Coordinate,
-                    PositionElements = PositionElements.Numerical,
+                    PositionElements = PositionElements.GpsElement_2D,
                     MinDeltaPosForSave = 50,
                     MinDeltaPosForAddReport = 250,
                     IntervalForAdding = 6000,
@@ -444,10 +447,10 @@ namespace GALVETIX.Swift.CPS.ViewModels
             {
                 SwiftConditions = {new SwiftElConditionPinsTurnOff(){ Pins = { SwiftInputPins.EvtPtt }}},
                     SwiftFuns = {
-                    new SwiftElFuncUnaryArithmetic() { Variable = GlobalVariable.TGlobalRWVariable.T_gVariable24, Action = SwiftElFuncUnaryArithmetic.TUnaryArithmetic.Assigment },
-                    new SwiftElFuncExecuteHandlerFromPool(){HandlerName = "ClearList", ContinueIf = SwiftElFuncExecuteHandlerFromPool.PrerequisiteToContinue.IfEvntHndlrWhichWasCalledBeforeWasErr},
+                    new SwiftElFuncUnaryArithmetic() { Variable = GlobalVariable.TGlobalRWVariable.UserDataBufOffset, Action = SwiftElFuncUnaryArithmetic.TUnaryArithmetic.Reset },
+                    new SwiftElFuncExecuteHandlerFromPool(){HandlerName = "ClearList", ContinueIf = SwiftElFuncExecuteHandlerFromPool.PrerequisiteToContinue.HandlerHasNotExecuted},
                     new SwiftElFuncSetAsyncTask(){TaskId=0, SecondsTimeout = 32, AsyncTaskAction=SwiftElFuncSetAsyncTask.SwiftAsyncTaskAction.Start},
-                    new SwiftElFuncSetOutputPin(){ Control= SwiftElFuncSetOutputPin.TOutputPinControl.Toggle, Pins = { SwiftOutputPins.SwchSpkLoud }}
+                    new SwiftElFuncSetOutputPin(){ Control= SwiftElFuncSetOutputPin.TOutputPinControl.ToggleOutputPins, Pins = { SwiftOutputPins.SwchSpkLoud }}
                 }
             });
             #endregion
@@ -457,8 +460,8 @@ namespace GALVETIX.Swift.CPS.ViewModels
             MyConfig2.SwiftPinsHandlers.Add(new SwiftElHandler()
             {
                 SwiftConditions = {new SwiftElConditionPinsTurnOn(){ Pins = { SwiftInputPins.EvtSquelch }}},
-                    SwiftFuns = {new SwiftElFuncSendTone(){Tone = SwiftElFuncSendTone.TToneIdentifier.R128_PowerDown, ToneControl = SwiftElFuncSendTone.TToneControl.ImmediatelyStart},
-                     new SwiftElFuncSetOutputPin(){ Control= SwiftElFuncSetOutputPin.TOutputPinControl.Toggle, Pins = {SwiftOutputPins.SwchTx}}
+                    SwiftFuns = {new SwiftElFuncSendTone(){Tone = ToneIdentifiers.NegativeIndicationTone, ToneControl = ToneControls.Start},
+                     new SwiftElFuncSetOutputPin(){ Control= SwiftElFuncSetOutputPin.TOutputPinControl.ToggleOutputPins, Pins = {SwiftOutputPins.SwchTx}}
                 }
             });
             #endregion
@@ -470,9 +473,9 @@ namespace GALVETIX.Swift.CPS.ViewModels
             {
                 SwiftConditions = {new SwiftElConditionPinsTurnOn(){ Pins = { SwiftInputPins.EvtAux }}},
                     SwiftFuns = { new SwiftElFuncSetToneVolumeOffset(){Offset = 70},
-                    new SwiftElFuncSendTone(){Tone = SwiftElFuncSendTone.TToneIdentifier.R128_Alert, ToneControl = SwiftElFuncSendTone.TToneControl.ImmediatelyStart},
+                    new SwiftElFuncSendTone(){Tone = ToneIdentifiers.EmergencyReceiveTone, ToneControl = ToneControls.Start},
                     new SwiftElFuncSetToneVolumeOffset(){Offset = 0},
-                    new SwiftElFuncSetOutputPin(){ Control= SwiftElFuncSetOutputPin.TOutputPinControl.Toggle, Pins = { SwiftOutputPins.SwchAux }}
+                    new SwiftElFuncSetOutputPin(){ Control= SwiftElFuncSetOutputPin.TOutputPinControl.ToggleOutputPins, Pins = { SwiftOutputPins.SwchAux }}
                 }
             });
             #endregion
@@ -482,7 +485,7 @@ namespace GALVETIX.Swift.CPS.ViewModels
             MyConfig2.SwiftPinsHandlers.Add(new SwiftElHandler()
             {
                 SwiftConditions = {new SwiftElConditionPinsTurnOff() {Pins = { SwiftInputPins.EvtConnectionState }}},
-                    SwiftFuns = { new SwiftElFuncTraceEvent(){Control = TControl.AsInformation, Event=SwiftElFuncTraceEvent.TEvent.Pins_4_1}}
+                    SwiftFuns = { new SwiftElFuncTraceEvent(){Control = TControl.SaveToMemory, Event=TEvent.InputPin}}
             });
             #endregion
 
@@ -490,7 +493,7 @@ namespace GALVETIX.Swift.CPS.ViewModels
             MyConfig2.SwiftPinsHandlers.Add(new SwiftElHandler()
             {
                 SwiftConditions = {new SwiftElConditionPinsTurnOn() {Pins = { SwiftInputPins.EvtConnectionState }}},
-                    SwiftFuns = { new SwiftElFuncTraceEvent(){Control = TControl.AsInformation, Event=SwiftElFuncTraceEvent.TEvent.Pins_4_1}}
+                    SwiftFuns = { new SwiftElFuncTraceEvent(){Control = TControl.SaveToMemory, Event=TEvent.InputPin}}
             });
             #endregion
             #endregion
@@ -501,8 +504,8 @@ namespace GALVETIX.Swift.CPS.ViewModels
             // even when the serial handler did not match.
             MyConfig2.SwiftReceivedDataHandlers.Add(new SwiftElHandler()
             {
-                SwiftFuns = { new SwiftElFuncExecuteHandlerFromPool(){HandlerName = "SerialDataRcvd", ContinueIf = SwiftElFuncExecuteHandlerFromPool.PrerequisiteToContinue.None },
-                    new SwiftElFuncExecuteHandlerFromPool(){HandlerName = "RadioDataRcvd", ContinueIf = SwiftElFuncExecuteHandlerFromPool.PrerequisiteToContinue.None}
+                SwiftFuns = { new SwiftElFuncExecuteHandlerFromPool(){HandlerName = "SerialDataRcvd", ContinueIf = SwiftElFuncExecuteHandlerFromPool.PrerequisiteToContinue.Any },
+                    new SwiftElFuncExecuteHandlerFromPool(){HandlerName = "RadioDataRcvd", ContinueIf = SwiftElFuncExecuteHandlerFromPool.PrerequisiteToContinue.Any}
                 }
             });
             #endregion

@@ -11,6 +11,7 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows.Input;
 using GALVETIX.Swift.CPS.Rules;
+using GALVETIX.Swift.CPS.Commands;
 using GALVETIX.Swift.CPS.UIModels;
 using GALVETIX.Swift.EL;
 using GALVETIX.Swift.CPS.Properties;
@@ -286,7 +287,7 @@ namespace GALVETIX.Swift.CPS.ViewModels
                         RetransmitDelay = 15,
                         TriggerFeature = TriggerFeature.MinDeltaPosForAddReport | TriggerFeature.AbovePositionReportPeriod,
                         MinDeltaPosForSave = 50,
-                        PositionElements = PositionElements.Latitude | PositionElements.Longitude,
+                        PositionElements = PositionElements.GpsElement_2D,
                         MinDeltaPosForAddReport = 250,
                         MinDirectionDeltaForAddReport = 20,
                         IntervalForAdding = 6000,
@@ -312,8 +313,8 @@ namespace GALVETIX.Swift.CPS.ViewModels
                     (param.Name.Equals("CANLOG") && ItemsCanLog.Count < 2))
                 {
                     MessageBox.MessageBox.Show(Resources.CanLog_CheckParames,
-                       SwiftMessageBoxType.Attention, Resources.CanLog_Select,
-                       SwiftMessageBoxButtons.OK, Application.Current.MainWindow);
+                       SwiftMessageBoxType.Warning, Resources.CanLog_Select,
+                       SwiftMessageBoxButtons.OnlyOK, Application.Current.MainWindow);
                     return;
                 }
                 string name = param.Name;
@@ -379,7 +380,7 @@ namespace GALVETIX.Swift.CPS.ViewModels
                 {
                     MessageBox.MessageBox.Show(Resources.DataPort_ANyParam,
                        SwiftMessageBoxType.Error, Resources.Attention,
-                       SwiftMessageBoxButtons.OK, Application.Current.MainWindow);
+                       SwiftMessageBoxButtons.OnlyOK, Application.Current.MainWindow);
                 }
             }
         }
@@ -527,7 +528,7 @@ namespace GALVETIX.Swift.CPS.ViewModels
                     RetransmitDelay = 15,
                     TriggerFeature = default(TriggerFeature),
                     MinDeltaPosForSave = 50,
-                    PositionElements = PositionElements.Latitude | PositionElements.Longitude,
+                    PositionElements = PositionElements.GpsElement_2D,
                     MinDeltaPosForAddReport = 250,
                     MinDirectionDeltaForAddReport = 20,
                     IntervalForAdding = 6000,
@@ -666,7 +667,7 @@ namespace GALVETIX.Swift.CPS.ViewModels
                         RetransmitDelay = 15,
                         TriggerFeature = TriggerFeature.MinDeltaPosForAddReport | TriggerFeature.AbovePositionReportPeriod,
                         MinDeltaPosForSave = 50,
-                        PositionElements = PositionElements.Latitude | PositionElements.Longitude,
+                        PositionElements = PositionElements.GpsElement_2D,
                         MinDeltaPosForAddReport = 250,
                         MinDirectionDeltaForAddReport = 20,
                         IntervalForAdding = 6000,

@@ -160,7 +160,7 @@ namespace GALVETIX.Swift.CPS.Views
       if (ConnectedDevices.Count < 1)
       {
         // With no matches an error is shown and the dialog closes with a false result.
-        GALVETIX.Common.Base.MessageBox.ShowMessage(Properties.Resources.txtNoUsbDevices, Properties.Resources.txtUsbDevicesTitle, EnumMsgIcons.mimsgw_Error,EnumMessageDialogMode.Common, EnumMsgBtns.mimbtn_Ok, this);
+        GALVETIX.Common.Base.MessageBox.ShowMessage(Properties.Resources.txtNoUsbDevices, Properties.Resources.txtUsbDevicesTitle, EnumMsgIcons.Error,EnumMessageDialogMode.Modal, EnumMsgBtns.OK, this);
         DialogResult = false;
         Close();
         return;

@@ -13,10 +13,10 @@ using GALVETIX.Swift.DeviceConnectors.Exceptions;
 using GALVETIX.Swift.DeviceConnectors.SystemInterfaces;
 using GALVETIX.Swift.WpfControls.ExtensionMethods;
 using GALVETIX.Swift.WpfControls.Helpers;
-using MessageBox = GALVETIX.Common.Base.MessageBox;
 
 namespace GALVETIX.Swift.CPS.Views
 {
+    using MessageBox = GALVETIX.Common.Base.MessageBox;
     public partial class ConnectDeviceControl : UserControl, GALVETIX.Common.Interfaces.IWindowClosing
 	{
 		/// <summary>
@@ -121,8 +121,8 @@ namespace GALVETIX.Swift.CPS.Views
 						Properties.Resources._validatio_RadioId_MustBe,
 						this.GetWindowTitle (),
 						EnumMsgIcons.Error,
-						EnumMessageDialogMode.OkButtonRightSized,
-						EnumMsgBtns.ReadyOkBtn, this);
+						EnumMessageDialogMode.Modal,
+						EnumMsgBtns.OK, this);
 				return;
 			}
 
@@ -132,9 +132,9 @@ namespace GALVETIX.Swift.CPS.Views
                 MessageBox.ShowMessage(
                     Properties.Resources.txtRadioIsInMultiuploadMode,
                     this.GetWindowTitle(),
-                    EnumMsgIcons.Stop,
-                    EnumMessageDialogMode.OkButtonRightSized,
-                    EnumMsgBtns.ReadyOkBtn, this);
+                    EnumMsgIcons.Error,
+                    EnumMessageDialogMode.Modal,
+                    EnumMsgBtns.OK, this);
                 return;
             }
 
@@ -147,9 +147,9 @@ namespace GALVETIX.Swift.CPS.Views
                 MessageBox.ShowMessage(
                     Properties.Resources.txtCanNotUpdateFirmareByLanForOBDevice,
                     this.GetWindowTitle(),
-                    EnumMsgIcons.Stop,
-                    EnumMessageDialogMode.OkButtonRightSized,
-                    EnumMsgBtns.ReadyOkBtn, this);
+                    EnumMsgIcons.Error,
+                    EnumMessageDialogMode.Modal,
+                    EnumMsgBtns.OK, this);
                 return;
             }
 
@@ -199,26 +199,26 @@ namespace GALVETIX.Swift.CPS.Views
                     }
                     MessageBox.ShowMessage (
                         Properties.Resources._msg_device_noResponse,
-                        title, EnumMsgIcons.Warn,
-                        EnumMessageDialogMode.OkButtonRightSized,
-                        EnumMsgBtns.ReadyOkBtn, this);
+                        title, EnumMsgIcons.Warning,
+                        EnumMessageDialogMode.Modal,
+                        EnumMsgBtns.OK, this);
                 }
             }
             catch (GALVETIX.Swift.DeviceConnectors.Exceptions.SwiftDeviceConnectionException ex)
             {
                 MessageBox.ShowMessage (GetDescription (ex.ErrorCode),
-                Properties.Resources._msg_Title_Information, EnumMsgIcons.Warn,
-                EnumMessageDialogMode.OkButtonRightSized, EnumMsgBtns.ReadyOkBtn, this);
+                Properties.Resources._msg_Title_Information, EnumMsgIcons.Warning,
+                EnumMessageDialogMode.Modal, EnumMsgBtns.OK, this);
             }
             catch (GALVETIX.Swift.DeviceConnectors.Exceptions.SwiftDevicePostMessageException)
             {
                 MessageBox.ShowMessage (Properties.Resources.txtCanNotConnectToDeviceException,
-                Properties.Resources._msg_Title_Information, EnumMsgIcons.Warn,
-                EnumMessageDialogMode.OkButtonRightSized, EnumMsgBtns.ReadyOkBtn, this);
+                Properties.Resources._msg_Title_Information, EnumMsgIcons.Warning,
+                EnumMessageDialogMode.Modal, EnumMsgBtns.OK, this);
             }
             catch (Exception ex)
             {
-                GALVETIX.Common.Base.ShowException (ex, this);
+                GALVETIX.Common.Base.ShowException (ex, this, false);
             }
             finally
             {

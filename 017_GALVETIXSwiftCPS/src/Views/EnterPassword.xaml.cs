@@ -6,10 +6,10 @@ using GALVETIX.Swift.WpfControls.ExtensionMethods;
 using static GALVETIX.Common.Base;
 using GALVETIX.Common.Enums;
 using GALVETIX.Common.Interfaces;
-using MessageBox = GALVETIX.Common.Base.MessageBox;
 
 namespace GALVETIX.Swift.CPS.Views
 {
+    using MessageBox = GALVETIX.Common.Base.MessageBox;
     /// <summary>
     /// Interaction logic for EnterPassword.xaml
     /// </summary>

@@ -61,6 +61,10 @@ namespace GALVETIX.Swift.EL.Enums.GlobalVariable
 
         IpProtocolSenderId = 26,
 
+        // No file gives this value; the length of the received data takes the next number after
+        // IpProtocolSenderId (017's base mode reads it).
+        RxReceivedDataLength = 27,
+
         /// <summary>
         /// The location fields take ids 64–69, apart from the sensor ids below 30.
         /// </summary>

@@ -12,10 +12,10 @@ using GALVETIX.Swift.CPS.WpfComands;
 using GALVETIX.Swift.CPS.Properties;
 using GALVETIX.Swift.DeviceConnectors.SystemInterfaces;
 using GALVETIX.Swift.WpfControls.ExtensionMethods;
-using MessageBox = GALVETIX.Common.Base.MessageBox;
 
 namespace GALVETIX.Swift.CPS.UIModels.ConnectionManager
 {
+    using MessageBox = GALVETIX.Common.Base.MessageBox;
     /// <summary>
     /// User control for displaying connection history
     /// </summary>
@@ -531,8 +531,8 @@ namespace GALVETIX.Swift.CPS.UIModels.ConnectionManager
               SelItemCMan.ConnectionType == ConnectionEnum.LAN &&
               SelItemCMan.LanDevice == SwiftLanDevices.OB_Device)
           {
-            MessageBox.ShowMessage(Properties.Resources.txtCanNotUpdateFirmareByLanForOBDevice, Properties.Resources.txtUpdateFirmware, EnumMsgIcons.Icon_Stop,
-              EnumMessageDialogMode.Locked, EnumMsgBtns.BTN_OK, this);
+            MessageBox.ShowMessage(Properties.Resources.txtCanNotUpdateFirmareByLanForOBDevice, Properties.Resources.txtUpdateFirmware, EnumMsgIcons.Error,
+              EnumMessageDialogMode.Modal, EnumMsgBtns.OK, this);
             return;
           }
           // WindowResult becomes true only when rows are listed; the window closes in either case.
@@ -553,12 +553,12 @@ namespace GALVETIX.Swift.CPS.UIModels.ConnectionManager
           // appears only when no record of this type exists at all.
           if (getRecordsWithConnectionType(ConnectionType).Count == 0)
           {
-            MessageBox.ShowMessage(Properties.Resources.txtNoDataToDelete, Properties.Resources.txtSoftwareProductName, EnumMsgIcons.Icon_Warning, EnumMessageDialogMode.Locked, EnumMsgBtns.BTN_OK, this);
+            MessageBox.ShowMessage(Properties.Resources.txtNoDataToDelete, Properties.Resources.txtSoftwareProductName, EnumMsgIcons.Warning, EnumMessageDialogMode.Modal, EnumMsgBtns.OK, this);
             return;
           }
 
           bool? mbResult = MessageBox.ShowMessage(ConnectionType == ConnectionEnum.LAN ? Properties.Resources.txtClearHistoryLanQuestion : Properties.Resources.txtClearHistoryOTAPQuestion,
-                Properties.Resources.txtSoftwareProductName, EnumMsgIcons.Icon_Question, EnumMessageDialogMode.Locked, EnumMsgBtns.BTN_OK_CANCEL, this).Result;
+                Properties.Resources.txtSoftwareProductName, EnumMsgIcons.Question, EnumMessageDialogMode.Modal, EnumMsgBtns.YesNo, this).Result;
           if (mbResult == true)
           {
             ObservableCollection<ConnectionDataRecord> tempconnection = getRecordsWithOtherConnectionTypes(ConnectionType);
@@ -645,7 +645,7 @@ namespace GALVETIX.Swift.CPS.UIModels.ConnectionManager
             (String.Format(((ConnectionDataRecord)record).ConnectionType == ConnectionEnum.LAN ? Properties.Resources.txtLanRecordPattern : Properties.Resources.txtOtapRecordPattern,
             ((ConnectionDataRecord)record).DeviceName, ((ConnectionDataRecord)record).IPAddress.ToString()) +
             (String.IsNullOrEmpty(((ConnectionDataRecord)record).Description) ? String.Empty : " - " + Properties.Resources.aboutProgram_Description + " - " + ((ConnectionDataRecord)record).Description) + "?")),
-            Properties.Resources.txtSoftwareProductName, EnumMsgIcons.Icon_Question, EnumMessageDialogMode.Locked, EnumMsgBtns.BTN_OK_CANCEL, this).Result;
+            Properties.Resources.txtSoftwareProductName, EnumMsgIcons.Question, EnumMessageDialogMode.Modal, EnumMsgBtns.YesNo, this).Result;
           if (mbResult == true)
           {
 
@@ -655,7 +655,7 @@ namespace GALVETIX.Swift.CPS.UIModels.ConnectionManager
             foreach (ConnectionDataRecord item in UserSettings.Current.ConnectionHistory)
               if ((object)item == record)
               {
-                MessageBox.ShowMessage(Properties.Resources.txtDeleteSelectedElementAcknowledgment, Properties.Resources.txtSoftwareProductName, EnumMsgIcons.Icon_Info, EnumMessageDialogMode.Locked, EnumMsgBtns.BTN_OK, this);
+                MessageBox.ShowMessage(Properties.Resources.txtDeleteSelectedElementAcknowledgment, Properties.Resources.txtSoftwareProductName, EnumMsgIcons.Information, EnumMessageDialogMode.Modal, EnumMsgBtns.OK, this);
 
                 UserSettings.Current.ConnectionHistory.Remove(item);
                 initializeAllLists();

@@ -5,10 +5,10 @@ using GALVETIX.Swift.WpfControls.ExtensionMethods;
 using GALVETIX.Swift.WpfControls.Helpers;
 using System.Windows;
 using System.Windows.Controls;
-using MessageBox = GALVETIX.Common.Base.MessageBox;
 
 namespace GALVETIX.Swift.CPS.Views.ConfigurationViews
 {
+    using MessageBox = GALVETIX.Common.Base.MessageBox;
     /// <summary>
     /// Interaction logic for ChangeIPAuthenticationKeyControl.xaml
     /// </summary>
@@ -68,7 +68,7 @@ namespace GALVETIX.Swift.CPS.Views.ConfigurationViews
             {
                 var r = MessageBox.ShowMessage(Resources.txtDoYouWantAssignBlankIPAuthenticationKeyQuestion, this.GetWindowTitle(),
                     EnumMsgIcons.Question,
-                    EnumMessageDialogMode.SingleForm, EnumMsgBtns.YesNoCancel,
+                    EnumMessageDialogMode.Modal, EnumMsgBtns.YesNo,
                     this);
 
                 // Only Yes (true) confirms. No (false) and Cancel or a closed prompt (no value)
@@ -84,7 +84,7 @@ namespace GALVETIX.Swift.CPS.Views.ConfigurationViews
 
             var result = MessageBox.ShowMessage(Resources.txtDoYouWantChangeIPAuthenticationKeyQuestion, this.GetWindowTitle(),
                 EnumMsgIcons.Question,
-                EnumMessageDialogMode.SingleForm, EnumMsgBtns.YesNoCancel,
+                EnumMessageDialogMode.Modal, EnumMsgBtns.YesNo,
                 this);
             
             if (result.Result.HasValue)

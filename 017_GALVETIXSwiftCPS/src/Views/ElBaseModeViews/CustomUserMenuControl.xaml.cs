@@ -23,10 +23,10 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Threading;
-using MessageBox = GALVETIX.Common.Base.MessageBox;
 
 namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
 {
+    using MessageBox = GALVETIX.Common.Base.MessageBox;
     /// <summary>
     /// Логика взаимодействия для CustomUserMenuControl.xaml
     /// </summary>
@@ -493,7 +493,7 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
                     message = sb.ToString();
                 }
 
-                var mlBox = MessageBox.ShowMessage(message, Properties.Resources.txtEnableModuleCustomMenuTitle, EnumMsgIcons.Question, EnumMessageDialogMode.Standart, EnumMsgBtns.OKCancel, this);
+                var mlBox = MessageBox.ShowMessage(message, Properties.Resources.txtEnableModuleCustomMenuTitle, EnumMsgIcons.Question, EnumMessageDialogMode.Modal, EnumMsgBtns.YesNo, this);
                 // OK enables every listed scenario before the menu is enabled. Cancel changes
                 // nothing and the caller reverts the checkbox.
                 if (mlBox.Result.Value)
@@ -536,7 +536,7 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
         {
             if (!AllowAddItem())
             {
-                MessageBox.ShowMessage(Properties.Resources.txtLimitMenuItemsExceeded, null, EnumMsgIcons.Warning, EnumMessageDialogMode.Standart, EnumMsgBtns.OK, this);
+                MessageBox.ShowMessage(Properties.Resources.txtLimitMenuItemsExceeded, null, EnumMsgIcons.Warning, EnumMessageDialogMode.Modal, EnumMsgBtns.OK, this);
                 return;
             }
 
@@ -964,7 +964,7 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
                         // The wait cursor is released before the message box so the normal cursor
                         // shows while the dialog is open.
                         cw.Dispose();
-                        MessageBox.ShowMessage(Properties.Resources.txtLimitMenuItemsExceeded, null, EnumMsgIcons.Warning, EnumMessageDialogMode.Standart, EnumMsgBtns.OK, this);
+                        MessageBox.ShowMessage(Properties.Resources.txtLimitMenuItemsExceeded, null, EnumMsgIcons.Warning, EnumMessageDialogMode.Modal, EnumMsgBtns.OK, this);
                         return;
                     }
 

@@ -275,7 +275,7 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
                         MessageBox.MessageBox.Show(dataGrid.Tag.ToString(),
                             SwiftMessageBoxType.Error,
                             Properties.Resources.DeletionNotAllowed,
-                            SwiftMessageBoxButtons.Ok);
+                            SwiftMessageBoxButtons.OnlyOK);
                         return;
                     }
 
@@ -296,7 +296,7 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
                             MessageBox.MessageBox.Show(label,
                                 SwiftMessageBoxType.Error,
                                 Properties.Resources.DeleteReportSettings,
-                                SwiftMessageBoxButtons.Ok, Application.Current.MainWindow);
+                                SwiftMessageBoxButtons.OnlyOK, Application.Current.MainWindow);
                             return;
                         }
 

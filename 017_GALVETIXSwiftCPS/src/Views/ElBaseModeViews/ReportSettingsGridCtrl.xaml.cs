@@ -8,10 +8,10 @@ using GALVETIX.Swift.EL.Modules.Transport;
 using GALVETIX.Swift.EL.Objects;
 using GALVETIX.Swift.EL.Objects.CustomDataStructures.EventCollections;
 using GALVETIX.Swift.WpfControls.ExtensionMethods;
-using MessageBox = GALVETIX.Common.Base.MessageBox;
 
 namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
 {
+    using MessageBox = GALVETIX.Common.Base.MessageBox;
     /// <summary>
     /// Логика взаимодействия для ReportSettingsGridCtrl.xaml
     /// </summary>
@@ -113,8 +113,8 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
             {
                 MessageBox.ShowMessage(Properties.Resources.CannotDeleteLastReportProfile,
                                        Properties.Resources.txtSoftwareProductName,
-                                       Common.Enums.EnumMsgIcons.CriticalWarning,
-                                       Common.Enums.EnumMessageDialogMode.NonModal,
+                                       Common.Enums.EnumMsgIcons.Warning,
+                                       Common.Enums.EnumMessageDialogMode.Popup,
                                        Common.Enums.EnumMsgBtns.OK, this);
             }
         }

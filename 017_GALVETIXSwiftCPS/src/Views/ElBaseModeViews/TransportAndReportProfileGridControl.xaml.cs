@@ -21,9 +21,9 @@ using GALVETIX.Swift.EL.Objects;
 using GALVETIX.Swift.WpfControls;
 using GALVETIX.Swift.WpfControls.ExtensionMethods;
 using GALVETIX.Swift.WpfControls.Rule;
-using MessageBox = GALVETIX.Common.Base.MessageBox;
 
 namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews {
+    using MessageBox = GALVETIX.Common.Base.MessageBox;
     public partial class TransportAndReportProfileGridControl : UserControl {
         public static readonly DependencyProperty ModuleProperty =
             DependencyProperty.Register("Module", typeof (SwiftElTransportCoreModule),
@@ -378,13 +378,13 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews {
             }
             else {
                 if (wifiModule != null) {
-                    MessageBox.ShowMessage(Properties.Resources.CannotDeleteLastWiFiNetworkProfile, Properties.Resources.txtSoftwareProductName, EnumMsgIcons.Exclamation, EnumMessageDialogMode.System, EnumMsgBtns.OK, this);
+                    MessageBox.ShowMessage(Properties.Resources.CannotDeleteLastWiFiNetworkProfile, Properties.Resources.txtSoftwareProductName, EnumMsgIcons.Warning, EnumMessageDialogMode.System, EnumMsgBtns.OK, this);
                 }
                 else if (radioModule != null) {
-                    MessageBox.ShowMessage(Properties.Resources.CannotDeleteLastRadioNetworkProfile, Properties.Resources.txtSoftwareProductName, EnumMsgIcons.Exclamation, EnumMessageDialogMode.System, EnumMsgBtns.OK, this);
+                    MessageBox.ShowMessage(Properties.Resources.CannotDeleteLastRadioNetworkProfile, Properties.Resources.txtSoftwareProductName, EnumMsgIcons.Warning, EnumMessageDialogMode.System, EnumMsgBtns.OK, this);
                 }
                 else if (backupModule != null) {
-                    MessageBox.ShowMessage(Properties.Resources.CannotDeleteLastRadioBackupProfile, Properties.Resources.txtSoftwareProductName, EnumMsgIcons.Exclamation, EnumMessageDialogMode.System, EnumMsgBtns.OK, this);
+                    MessageBox.ShowMessage(Properties.Resources.CannotDeleteLastRadioBackupProfile, Properties.Resources.txtSoftwareProductName, EnumMsgIcons.Warning, EnumMessageDialogMode.System, EnumMsgBtns.OK, this);
                 }
             }
         }

@@ -10,6 +10,7 @@ using GALVETIX.Swift.WpfControls.Helpers;
 using GALVETIX.Swift.WpfControls.Rule;
 
 namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews {
+    using MessageBox = GALVETIX.Common.Base.MessageBox;
 
     public partial class TransportProfileNetworkControl {
         /// <summary>
@@ -62,7 +63,7 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews {
 
         private void btnOK_Click(object sender, System.Windows.RoutedEventArgs e) {
             if (string.IsNullOrWhiteSpace(tBoxReportName.Text)) {
-                MessageBox.ShowMessage(Properties.Resources.txtProfileNameIsEmpty, this.GetWindowTitle(), EnumMsgIcons.Exclamation, EnumMessageDialogMode.System, EnumMsgBtns.OK, this);
+                MessageBox.ShowMessage(Properties.Resources.txtProfileNameIsEmpty, this.GetWindowTitle(), EnumMsgIcons.Warning, EnumMessageDialogMode.System, EnumMsgBtns.OK, this);
                 return;
             }
             // The delivery timeout must be strictly less than the report period. For example, with
@@ -70,7 +71,7 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews {
             if (reportControl.DeliveryTimeoutSeconds >= reportControl.ReportPeriodSeconds) {
                 string toolong = LocalizeHelper.TxtWaitingTimeForDeliveryConfirmation + " : " + Properties.Resources.txtTooMuchValue +
                                  Environment.NewLine + string.Format(Properties.Resources.txtItShouldBeLessThanNNN, reportControl.ReportPeriodSeconds);
-                MessageBox.ShowMessage(toolong, this.GetWindowTitle(), EnumMsgIcons.Exclamation, EnumMessageDialogMode.System, EnumMsgBtns.OK, this);
+                MessageBox.ShowMessage(toolong, this.GetWindowTitle(), EnumMsgIcons.Warning, EnumMessageDialogMode.System, EnumMsgBtns.OK, this);
                 return;
             }
 

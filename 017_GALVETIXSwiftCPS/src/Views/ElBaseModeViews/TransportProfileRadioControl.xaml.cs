@@ -9,10 +9,10 @@ using GALVETIX.Swift.EL.Objects;
 using GALVETIX.Swift.WpfControls.ExtensionMethods;
 using GALVETIX.Swift.WpfControls.Helpers;
 using GALVETIX.Swift.WpfControls.Rule;
-using MessageBox = GALVETIX.Common.Base.MessageBox;
 
 namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
 {
+    using MessageBox = GALVETIX.Common.Base.MessageBox;
 	public partial class TransportProfileRadioControl
 	{
 		private string m_originalName = string.Empty;

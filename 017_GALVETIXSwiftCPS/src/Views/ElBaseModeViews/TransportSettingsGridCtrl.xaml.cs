@@ -11,10 +11,10 @@ using GALVETIX.Swift.CPS.Helpers;
 using GALVETIX.Swift.EL.Modules.Transport;
 using GALVETIX.Swift.EL.Objects;
 using GALVETIX.Swift.EL.Objects.CustomDataStructures.EventCollections;
-using MessageBox = GALVETIX.Common.Base.MessageBox;
 
 namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
 {
+    using MessageBox = GALVETIX.Common.Base.MessageBox;
     /// <summary>
     /// Interaction logic for TransportSettingsGridCtrl.xaml
     /// </summary>
@@ -160,7 +160,7 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
                         MessageBox.ShowMessage
                             (Properties.Resources.CannotDeleteLastWiFiNetworkProfile,
                              Properties.Resources.txtSoftwareProductName,
-                             Common.Enums.EnumMsgIcons.Info,
+                             Common.Enums.EnumMsgIcons.Information,
                              Common.Enums.EnumMessageDialogMode.Modal,
                              Common.Enums.EnumMsgBtns.OK,
                              this);
@@ -168,7 +168,7 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
                         MessageBox.ShowMessage
                             (Properties.Resources.CannotDeleteLastRadioNetworkProfile,
                              Properties.Resources.txtSoftwareProductName,
-                             Common.Enums.EnumMsgIcons.Info,
+                             Common.Enums.EnumMsgIcons.Information,
                              Common.Enums.EnumMessageDialogMode.Modal,
                              Common.Enums.EnumMsgBtns.OK,
                              this);

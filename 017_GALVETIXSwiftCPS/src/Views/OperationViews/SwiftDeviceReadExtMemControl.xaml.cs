@@ -230,7 +230,7 @@ namespace GALVETIX.Swift.CPS.Views.OperationViews
                 Resources.txtDoYouWantCancelOperationQuery,
                 winTitle,
                 EnumMsgIcons.Warning,
-                EnumMessageDialogMode.OnWindow,
+                EnumMessageDialogMode.Modal,
                 EnumMsgBtns.YesNo,
                 this);
 

@@ -138,7 +138,7 @@ namespace GALVETIX.Swift.CPS.Views.OperationViews
                 {
                     string message = string.Format(Properties.Resources.txtWarningMessaegForUpdateFirmware, (item.SelectedFirmware.DeviceInformation.FirmwareId).ToString());
 
-                    IMessageBoxState res = Base.MessageBox.ShowMessage(message, this.GetWindowTitle(), EnumMsgIcons.Alert, EnumMessageDialogMode.Modal
+                    IMessageBoxState res = Base.MessageBox.ShowMessage(message, this.GetWindowTitle(), EnumMsgIcons.Warning, EnumMessageDialogMode.Modal
                         , EnumMsgBtns.YesNo, this);
 
                     // A null result or one that is not true counts as No, and the dialog stays

@@ -83,7 +83,7 @@ namespace GALVETIX.Swift.CPS.Views.Options
                 UserSettings.Current.IpAddress.Equals(System.Net.IPAddress.Any) ||
                 UserSettings.Current.IpAddress.Equals(System.Net.IPAddress.None))
             {
-                GALVETIX.Common.Base.MessageBox.ShowMessage(GALVETIX.Swift.CPS.Properties.Resources.txtInvalidIPAddress, GALVETIX.Swift.CPS.Properties.Resources.txtTestResult, EnumMsgIcons.Warning, EnumMessageDialogMode.OkOnly, EnumMsgBtns.Ok, this);
+                GALVETIX.Common.Base.MessageBox.ShowMessage(GALVETIX.Swift.CPS.Properties.Resources.txtInvalidIPAddress, GALVETIX.Swift.CPS.Properties.Resources.txtTestResult, EnumMsgIcons.Warning, EnumMessageDialogMode.Modal, EnumMsgBtns.OK, this);
                 return;
             }
 
@@ -118,7 +118,7 @@ namespace GALVETIX.Swift.CPS.Views.Options
 
             if (Validation)
             {
-                GALVETIX.Common.Base.MessageBox.ShowMessage(GALVETIX.Swift.CPS.Properties.Resources.txtSuccessResult, GALVETIX.Swift.CPS.Properties.Resources.txtTestResult, EnumMsgIcons.Info, EnumMessageDialogMode.OkOnly, EnumMsgBtns.Ok, this);
+                GALVETIX.Common.Base.MessageBox.ShowMessage(GALVETIX.Swift.CPS.Properties.Resources.txtSuccessResult, GALVETIX.Swift.CPS.Properties.Resources.txtTestResult, EnumMsgIcons.Information, EnumMessageDialogMode.Modal, EnumMsgBtns.OK, this);
                 // The type is checked again because it may have changed while the test was
                 // awaited.
                 if (UserSettings.Current.ConnectionType == ConnectionEnum.OTAP)
@@ -132,7 +132,7 @@ namespace GALVETIX.Swift.CPS.Views.Options
             {
                 // Every failure, including an unhandled gateway type, is reported as an
                 // unreachable host.
-                GALVETIX.Common.Base.MessageBox.ShowMessage(EnumLocalizer.Localize(IPStatus.DestinationHostUnreachable), GALVETIX.Swift.CPS.Properties.Resources.txtTestResult, EnumMsgIcons.Warning, EnumMessageDialogMode.OkOnly, EnumMsgBtns.Ok, this);
+                GALVETIX.Common.Base.MessageBox.ShowMessage(EnumLocalizer.Localize(IPStatus.DestinationHostUnreachable), GALVETIX.Swift.CPS.Properties.Resources.txtTestResult, EnumMsgIcons.Warning, EnumMessageDialogMode.Modal, EnumMsgBtns.OK, this);
             }
         }
 
