@@ -17,7 +17,7 @@ namespace GALVETIX.Common.Helpers
         /// True once at least <paramref name="value"/> units of <paramref name="interval"/> have
         /// passed since <paramref name="start"/> (local time).
         /// </summary>
-        public static bool TimeExpired(DateTime start, double value, DateInterval interval)
+        public static bool TimeExpired(this DateTime start, double value, DateInterval interval)
         {
             TimeSpan passed = DateTime.Now - start;
             switch (interval)

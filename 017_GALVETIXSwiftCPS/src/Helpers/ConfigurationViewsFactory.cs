@@ -20,7 +20,7 @@ namespace GALVETIX.Swift.CPS.Helpers
         {
             var controls = new List<UserControl> { new DeviceInformationView(device) };
 
-            if (device.SuppurtLicensing != null)
+            if (device.SupportLicensing != null)
                 controls.Add(new LicenseSettingsView(device));
 
             if (configuration != null)
@@ -51,8 +51,8 @@ namespace GALVETIX.Swift.CPS.Helpers
             }
 
             // Voice recording page is added only for devices that implement IStoredAudio.
-            if (device is IStoredAudio)
-                controls.Add(new VoiceRecordingCtrl(device));
+            if (device.SupportStoredAudio != null)
+                controls.Add(new VoiceRecordingCtrl(device, null));
 
             controls.Add(new ServiceCtrl(device));
 
@@ -67,7 +67,7 @@ namespace GALVETIX.Swift.CPS.Helpers
         {
             var controls = new List<TreeViewItem> { DeviceInformationView.GeTreeViewItem() };
 
-            if (device.SuppurtLicensing != null)
+            if (device.SupportLicensing != null)
                 controls.Add(LicenseSettingsView.GeTreeViewItem());
 
             if (configuration != null)

@@ -64,7 +64,7 @@ namespace GALVETIX.Swift.CPS.Models
                     // A tab opened from a file has no connected device and always uses window
                     // index 0.
                     // The tab shows the configuration through a device of its kind that is not connected.
-                    SwiftDevice device = SwiftDevice.Create(new SwiftDeviceInfo { DeviceUid = loadedConfiguration.DeviceInformation.DeviceUid, FirmwareId = loadedConfiguration.DeviceInformation.FirmwareId });
+                    SwiftDevice device = SwiftDevice.Create(new Backbone.Devices.SwiftDeviceInfo { DeviceUid = loadedConfiguration.DeviceInformation.DeviceUid, FirmwareId = loadedConfiguration.DeviceInformation.FirmwareId });
                     device.Configuration = loadedConfiguration;
                     configurationTabView = new ConfigurationTabView(device, null, null) { ConfigurationFilePath = configFilePath };
                 }
@@ -140,7 +140,7 @@ namespace GALVETIX.Swift.CPS.Models
             }
 
             string interfaceName = deviceToReadConfig.Connection.ToString();
-            var swiftIpGateInterface = deviceToReadConfig.Connection as SwiftIpConnection;
+            var swiftIpGateInterface = deviceToReadConfig.Connection as GALVETIX.Swift.DeviceConnectors.SystemInterfaces.SwiftIpConnection;
             if (swiftIpGateInterface != null)
             {
                 deviceConnectionInterface = @"LAN (" + swiftIpGateInterface.Address + @")";
@@ -196,7 +196,7 @@ namespace GALVETIX.Swift.CPS.Models
                     // Progress is scaled to a percentage by integer math, multiplying before
                     // dividing. For example, 37 of 200 gives 3700 / 200 = 18. A ProgressMax of
                     // zero would throw here.
-                    progress.ProgressChanged += (s, e) => worker.ReportProgress((e.Progress * 100) / e.ProgressMax);
+                    progress.ProgressChanged += (s, e) => worker.ReportProgress((int)((e.Progress * 100) / e.ProgressMax));
                     args.Result = SwiftDeviceConnectorProxy.ReadExternalMemory(deviceToReadMem, progress);
                 }
                 catch (SwiftDeviceConnectorNotOpenedException)
@@ -372,7 +372,7 @@ namespace GALVETIX.Swift.CPS.Models
                     // branches run only when info is null.
                     if (info != null)
                     {
-                        elConfiguration.RuleConfig.DeviceInfo = info;
+                        elConfiguration.DeviceInfo.Configuration = info;
                         HelpLoadXML.SavesSwr(filePath, elConfiguration.LogicConfig, elConfiguration.DeviceInfo, configuratorInfo);
                         return;
                     }

@@ -11,6 +11,7 @@ using GALVETIX.Swift.CPS.UIModels;
 using GALVETIX.Swift.DeviceConnectors;
 using GALVETIX.Swift.DeviceConnectors.DeviceWatcher;
 using GALVETIX.Swift.DeviceConnectors.SwiftClients;
+using GALVETIX.Swift.DeviceConnectors.SystemInterfaces;
 using GALVETIX.Swift.MessageBox;
 using Res = GALVETIX.Swift.CPS.Properties.Resources;
 
@@ -22,7 +23,7 @@ namespace GALVETIX.Swift.CPS.Models
     /// </summary>
     public class UpdateFirmwareWindowModel
     {
-        private SwiftInterface s_wiftInterface;
+        private SwiftConnection s_wiftInterface;
         private string deviceType = string.Empty;
 
         /// <summary>
@@ -34,7 +35,7 @@ namespace GALVETIX.Swift.CPS.Models
             return deviceType;
         }
 
-        public SwiftInterface GetInterface()
+        public SwiftConnection GetInterface()
         {
             return s_wiftInterface;
         }
@@ -57,7 +58,7 @@ namespace GALVETIX.Swift.CPS.Models
                         // Scales to a percentage, e.g. 30 of 120 gives 25. Any exception,
                         // including a zero ProgressMax, is dropped so that progress reporting
                         // never stops the update.
-                        worker.ReportProgress(e.Progress*100/e.ProgressMax);
+                        worker.ReportProgress((int)(e.Progress*100/e.ProgressMax));
                     }
                     catch (Exception)
                     {               
@@ -65,16 +66,16 @@ namespace GALVETIX.Swift.CPS.Models
                                                               
                 };
                 
-                s_wiftInterface = updateFirmwareTask.Item1.ConnectionInterface;
+                s_wiftInterface = updateFirmwareTask.Item1.Connection;
 
                 // Looks up the enum member named after the device UID. If it carries no
                 // NameHiddenAttribute, deviceType keeps the value from the previous device.
                 var memInfo = typeof(SwiftDeviceID).GetMember(updateFirmwareTask.Item1.DeviceInfo.DeviceUid.ToString());
                 if (memInfo.Length > 0)
                 {
-                    var attrs = memInfo[0].GetCustomAttributes(typeof(NameHiddenAttribute), false);
+                    var attrs = memInfo[0].GetCustomAttributes(typeof(Backbone.Attributes.DeviceDescriptionAttribute), false);
                     if (attrs.Length > 0)
-                        deviceType = ((NameHiddenAttribute)attrs[0]).NameValue;
+                        deviceType = ((Backbone.Attributes.DeviceDescriptionAttribute)attrs[0]).NameValue;
                 }
 
                 var nameDevice = "";
@@ -106,7 +107,7 @@ namespace GALVETIX.Swift.CPS.Models
                 {
                     if (updateFirmwareTask.Item3 == null)
                     {
-                        string msgBoxMessage = Res._msg_FailedToFindNeededBootloader.FormatString(updateFirmwareTask.Item1.ConnectionInterface);
+                        string msgBoxMessage = Res._msg_FailedToFindNeededBootloader.FormatString(updateFirmwareTask.Item1.Connection);
                         Application.Current.Dispatcher.Invoke(() => SwiftMessageBoxManager.ShowMessageBox(msgBoxMessage, SwiftMessageBoxType.Error, Res._msg_Title_Error, SwiftMessageBoxButtons.OnlyOK));
                     }
                     else
@@ -129,17 +130,17 @@ namespace GALVETIX.Swift.CPS.Models
         /// Item1 is the device, Item2 the firmware and Item3 the bootloader, which may be null.
         /// Devices without a selected firmware ID are left out, and selection order is kept.
         /// </summary>
-        private Queue<Tuple<ConnectedDeviceInfo, SwiftFirmware, SwiftFirmware>> FormUpdateFirmwareTasks(
+        private Queue<Tuple<SwiftDevice, SwiftFirmware, SwiftFirmware>> FormUpdateFirmwareTasks(
             IEnumerable<UpdateFirmwareWindowUIModel> selectedModels)
         {
-            var updateFirmwareTasks = new Queue<Tuple<ConnectedDeviceInfo, SwiftFirmware, SwiftFirmware>>();
+            var updateFirmwareTasks = new Queue<Tuple<SwiftDevice, SwiftFirmware, SwiftFirmware>>();
             foreach (var model in selectedModels)
             {
                 if (model.SelectedFirmware != null && model.SelectedFirmware.FirmwareId != null)
                 {
                     var bootloader = SwiftDeviceConnectorProxy.FindBootloader(model.SelectedFirmware.DeviceUid,
                             model.SelectedFirmware.FirmwareId);
-                    updateFirmwareTasks.Enqueue(new Tuple<ConnectedDeviceInfo, SwiftFirmware, SwiftFirmware>(model.ConnectionInterface, model.SelectedFirmware,
+                    updateFirmwareTasks.Enqueue(new Tuple<SwiftDevice, SwiftFirmware, SwiftFirmware>(model.ConnectionInterface, model.SelectedFirmware,
                         bootloader));
 
                 }

@@ -2720,5 +2720,29 @@ namespace GALVETIX.Swift.CPS.Properties {
                 return ResourceManager.GetString("ReportSettings", resourceCulture);
             }
         }
+    
+        public static string _msg_FailedToConnectWithDevice {
+            get {
+                return ResourceManager.GetString("_msg_FailedToConnectWithDevice", resourceCulture);
+            }
+        }
+
+        public static string _msg_FailedToEraseMemoryOfDevice {
+            get {
+                return ResourceManager.GetString("_msg_FailedToEraseMemoryOfDevice", resourceCulture);
+            }
+        }
+
+        public static string _msg_ExternalMemoryFromDeviceWasSuccessfullySavedToFile {
+            get {
+                return ResourceManager.GetString("_msg_ExternalMemoryFromDeviceWasSuccessfullySavedToFile", resourceCulture);
+            }
+        }
+
+        public static string _msg_FailedToFindNeededBootloader {
+            get {
+                return ResourceManager.GetString("_msg_FailedToFindNeededBootloader", resourceCulture);
+            }
+        }
     }
 }

@@ -47,6 +47,33 @@ namespace GALVETIX.Swift.CPS.Proxy
         }
 
         /// <summary>
+        /// Whether devices of the kind hold a configuration the program edits.
+        /// </summary>
+        public static bool IsConfigurable(SwiftDeviceID deviceUid)
+        {
+            return SwiftDevice.Create(new SwiftDeviceInfo { DeviceUid = deviceUid }).SupportConfiguration != null;
+        }
+
+        /// <summary>
+        /// Whether devices of the kind run event logic.
+        /// </summary>
+        public static bool EvenLogicSupported(SwiftDeviceID deviceUid)
+        {
+            return SwiftDevice.Create(new SwiftDeviceInfo { DeviceUid = deviceUid }).SupportEventLogic != null;
+        }
+
+        /// <summary>
+        /// Reads the configuration of the connected device.
+        /// </summary>
+        public static Configurations.DeviceConfiguration ReadConfiguration(SwiftDevice device)
+        {
+            using (var commands = device.GetConfigurationCommands())
+            {
+                return commands.ReadConfiguration();
+            }
+        }
+
+        /// <summary>
         /// Reaches the device at the LAN address of the user settings.
         /// </summary>
         public static Task<SwiftDevice> LanConnect(CancellationTokenSource cts)

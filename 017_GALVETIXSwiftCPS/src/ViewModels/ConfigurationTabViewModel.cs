@@ -129,9 +129,9 @@ namespace GALVETIX.Swift.CPS.ViewModels
                     ActiveConfigView = licenseSettingsView;
                     return;
                 case "StmF2CoreAudioSettings":
-                    var stm32PortSetting = (AudioSettingsControl)m_configurationViews.FirstOrDefault(configView =>
+                    var stm32PortSetting = (AudioSettingView)m_configurationViews.FirstOrDefault(configView =>
                         {
-                            return configView is AudioSettingsControl;
+                            return configView is AudioSettingView;
                         });
                     if (stm32PortSetting != null)
                         ActiveConfigView = stm32PortSetting;
@@ -186,7 +186,7 @@ namespace GALVETIX.Swift.CPS.ViewModels
                 case "NetworkSettings":
                     ActiveConfigView = m_configurationViews.FirstOrDefault(configView =>
                     {
-                        return configView is NetworkSettingsControl;
+                        return configView is NetworkSettingsView;
                     });
                     return;
                 case "VoiceRecording":

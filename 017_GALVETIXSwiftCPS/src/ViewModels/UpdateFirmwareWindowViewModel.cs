@@ -19,6 +19,7 @@ using System.Windows.Input;
 
 namespace GALVETIX.Swift.CPS.ViewModels
 {
+    using Logger = GALVETIX.Swift.CPS.Logging.Logger;
     public class UpdateFirmwareWindowViewModel : IDisposable
     {
         private CancellationTokenSource m_cts;

@@ -144,7 +144,7 @@ namespace GALVETIX.Swift.CPS.Views
         {
             get
             {
-                return new ModbusDataKeeper(this, tv_MainTreeView);
+                return new ModbusDataKeeper(this, tv_MainTreeView, null, null, null);
             }
         }
 
@@ -319,8 +319,8 @@ namespace GALVETIX.Swift.CPS.Views
             {
                 if (device.Configuration.AudioSettingsVisible)
                 {
-                    treeItems.Add(AudioSettingsControl.GeTreeViewItem());
-                    usercontrols.Add(new AudioSettingsControl(device, device.Configuration.AudioSettings));
+                    treeItems.Add(AudioSettingView.GeTreeViewItem());
+                    usercontrols.Add(new AudioSettingView(device, device.Configuration.AudioSettings));
                 }
 
                 if (device.Configuration.GpioSettingsVisible)
@@ -377,8 +377,8 @@ namespace GALVETIX.Swift.CPS.Views
 
                 if (device.Configuration.NetworkSettingsVisible)
                 {
-                    treeItems.Add(NetworkSettingsControl.GetTreeViewItem());
-                    usercontrols.Add(new NetworkSettingsControl(device));
+                    treeItems.Add(NetworkSettingsView.GeTreeViewItem());
+                    usercontrols.Add(new NetworkSettingsView(device.Configuration.NetworkSettings));
                 }
             }
 

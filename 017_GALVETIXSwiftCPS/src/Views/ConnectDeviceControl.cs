@@ -142,7 +142,7 @@ namespace GALVETIX.Swift.CPS.Views
             if (ConnControl.ConnectionData != null &&
                     ConnControl.ConnectionData.ConnectionType == ConnectionEnum.LAN &&
                     WorkMode == ChooseDeviceWindowMode.UpdateFirmware &&
-                    ConnControl.ConnectionData.LanDevice == SwiftLanDevices.BeaconOB5 )
+                    ConnControl.ConnectionData.LanDevice == SwiftLanDevices.Ob )
             {
                 MessageBox.ShowMessage(
                     Properties.Resources.txtCanNotUpdateFirmareByLanForOBDevice,
@@ -271,9 +271,9 @@ namespace GALVETIX.Swift.CPS.Views
 	    {
 	        switch (code)
 	        {
-                case SwiftConnectionErrorCodes.UnknownError:
+                case SwiftConnectionErrorCodes.Unknown:
 	                return Properties.Resources.txtUnkownErrorOccurred;
-                case SwiftConnectionErrorCodes.DeviceBusyAnotherApp:
+                case SwiftConnectionErrorCodes.SharingViolation:
 	                return Properties.Resources.txtDeviceBusyAnotherApplication;
                 case SwiftConnectionErrorCodes.DeviceNotResponding:
 	                return Properties.Resources.txtDeviceNotResponding;

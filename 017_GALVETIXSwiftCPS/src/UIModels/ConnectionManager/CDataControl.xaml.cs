@@ -394,7 +394,7 @@ namespace GALVETIX.Swift.CPS.UIModels.ConnectionManager
         /// </summary>
         private void DoOpnCmd()
         {
-            CManager manCnfg = new CManager();
+            CManager manCnfg = new CManager(ChooseDeviceWindowMode.ReadConfiguration);
             manCnfg.ShowDialog(this,Properties.Resources.CDataControlTitle);
             if (manCnfg.WindowResult)
             {

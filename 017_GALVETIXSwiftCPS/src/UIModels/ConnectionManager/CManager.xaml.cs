@@ -529,7 +529,7 @@ namespace GALVETIX.Swift.CPS.UIModels.ConnectionManager
           if (WorkMode == ChooseDeviceWindowMode.UpdateFirmware &&
               SelItemCMan != null &&
               SelItemCMan.ConnectionType == ConnectionEnum.LAN &&
-              SelItemCMan.LanDevice == SwiftLanDevices.OB_Device)
+              SelItemCMan.LanDevice == SwiftLanDevices.Ob)
           {
             MessageBox.ShowMessage(Properties.Resources.txtCanNotUpdateFirmareByLanForOBDevice, Properties.Resources.txtUpdateFirmware, EnumMsgIcons.Error,
               EnumMessageDialogMode.Modal, EnumMsgBtns.OK, this);

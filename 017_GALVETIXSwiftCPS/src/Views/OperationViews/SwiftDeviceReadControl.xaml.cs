@@ -1,5 +1,6 @@
 namespace GALVETIX.Swift.CPS.Views.OperationViews
 {
+    using Logger = GALVETIX.Swift.CPS.Logging.Logger;
     using Helpers;
     using Logging;
     using System.Threading.Tasks;
@@ -191,12 +192,12 @@ namespace GALVETIX.Swift.CPS.Views.OperationViews
                                 }
 
                                 MessageBoxManager.ShowWarning(
-                                    Resources._msg_EventLogicConfigurationContainsUnknownNodes);
+                                    Properties.Resources._msg_EventLogicConfigurationContainsUnknownNodes);
                             }
                         }
                         else
                         {
-                            MessageBoxManager.ShowWarning(Resources._tip_gprsSettings_Password);
+                            MessageBoxManager.ShowWarning(Properties.Resources._tip_gprsSettings_Password);
 
                             // When the data holds no info, the user is asked for a sample file
                             // instead.
@@ -207,7 +208,7 @@ namespace GALVETIX.Swift.CPS.Views.OperationViews
                     {
                         Logger.WriteError($"EL Configuration metadata corrupted.", ex);
 
-                        MessageBoxManager.ShowError(Resources._tip_gprsSettings_Password);
+                        MessageBoxManager.ShowError(Properties.Resources._tip_gprsSettings_Password);
 
                         ImportSample(ref m_el, out m_info);
                     }
@@ -216,7 +217,7 @@ namespace GALVETIX.Swift.CPS.Views.OperationViews
                 {
                     // Event logic is supported, but no data came back from the device, so a sample
                     // is offered.
-                    MessageBoxManager.ShowInfo(Resources._tip_gprsSettings_Password);
+                    MessageBoxManager.ShowInfo(Properties.Resources._tip_gprsSettings_Password);
 
                     ImportSample(ref m_el, out m_info);
                 }
@@ -225,7 +226,7 @@ namespace GALVETIX.Swift.CPS.Views.OperationViews
                     // Unsupported versions leave m_el and m_info null; the caller receives the
                     // nulls in the tuple.
                     MessageBoxManager.ShowWarning(
-                        Resources._msg_EventLogicObsoleteConfiguration.FormatString(elInfo.ElVersion));
+                        Properties.Resources._msg_EventLogicObsoleteConfiguration.FormatString(elInfo.ElVersion));
                 }
             }
 

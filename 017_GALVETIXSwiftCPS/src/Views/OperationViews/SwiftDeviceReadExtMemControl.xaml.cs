@@ -18,6 +18,7 @@ using GALVETIX.Swift.DeviceConnectors;
 
 namespace GALVETIX.Swift.CPS.Views.OperationViews
 {
+    using Logger = GALVETIX.Swift.CPS.Logging.Logger;
     public partial class SwiftDeviceReadExtMemControl : IWindowClosing
     {
         /// <summary>
@@ -193,7 +194,7 @@ namespace GALVETIX.Swift.CPS.Views.OperationViews
                 if (control.Result)
                 {
                     MessageBoxManager.ShowInfo(
-                        Resources._msg_ExternalMemoryFromDeviceWasSuccessfullySavedToFolder.FormatString(
+                        Properties.Resources._msg_ExternalMemoryFromDeviceWasSuccessfullySavedToFolder.FormatString(
                             folderBrowserDialog.SelectedPath));
                 }
             }
@@ -227,7 +228,7 @@ namespace GALVETIX.Swift.CPS.Views.OperationViews
             }
 
             var messageBoxState = GALVETIX.Common.Base.MessageBox.ShowMessage(
-                Resources.txtDoYouWantCancelOperationQuery,
+                Properties.Resources.txtDoYouWantCancelOperationQuery,
                 winTitle,
                 EnumMsgIcons.Warning,
                 EnumMessageDialogMode.Modal,

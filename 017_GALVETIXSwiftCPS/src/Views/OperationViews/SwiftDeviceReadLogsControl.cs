@@ -15,6 +15,7 @@ using GALVETIX.Common.Interfaces;
 
 namespace GALVETIX.Swift.CPS.Views.OperationViews
 {
+    using Logger = GALVETIX.Swift.CPS.Logging.Logger;
     /// <summary>
     /// Логика взаимодействия для SwiftDeviceReadLogsControl.xaml
     /// </summary>
@@ -53,7 +54,7 @@ namespace GALVETIX.Swift.CPS.Views.OperationViews
         #region Construct
 
         private SwiftDeviceReadLogsControl(SwiftDevice device, string path)
-            : base(device, null, Resources.txtReadingDots)
+            : base(device, null, Properties.Resources.txtReadingDots)
         {
             m_path = path;
 
@@ -98,7 +99,7 @@ namespace GALVETIX.Swift.CPS.Views.OperationViews
                 }
                 else
                 {
-                    MessageBoxManager.ShowInfo(Resources._msg_device_NotFound);
+                    MessageBoxManager.ShowInfo(Properties.Resources._msg_device_NotFound);
                 }
             }
             catch (SwiftDeviceOperationRejectedException)
@@ -122,7 +123,7 @@ namespace GALVETIX.Swift.CPS.Views.OperationViews
                     Logger.WriteError(sdce.ToString());
                     if (!m_processCancelled)
                     {
-                        MessageBoxManager.ShowError(Resources._msg_FailedToReadExternalMemory);
+                        MessageBoxManager.ShowError(Properties.Resources._msg_FailedToReadExternalMemory);
                     }
                 }
             }
@@ -131,7 +132,7 @@ namespace GALVETIX.Swift.CPS.Views.OperationViews
                 Logger.WriteError(ex.ToString());
                 if (!m_processCancelled)
                 {
-                    MessageBoxManager.ShowError(Resources._msg_FailedToReadExternalMemory);
+                    MessageBoxManager.ShowError(Properties.Resources._msg_FailedToReadExternalMemory);
                 }
             }
             finally
@@ -218,7 +219,7 @@ namespace GALVETIX.Swift.CPS.Views.OperationViews
             string cancelTitle = this.GetWindowTitle();
             if (String.IsNullOrWhiteSpace(cancelTitle))
             {
-                cancelTitle = Resources.txtCancelOperationTitle;
+                cancelTitle = Properties.Resources.txtCancelOperationTitle;
             }
             
             m_confirmCloseDlg = new ConfirmCancelDlg();

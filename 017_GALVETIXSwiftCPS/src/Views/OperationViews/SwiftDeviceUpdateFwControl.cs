@@ -19,6 +19,7 @@ using static GALVETIX.Common.Base;
 
 namespace GALVETIX.Swift.CPS.Views.OperationViews
 {
+    using Logger = GALVETIX.Swift.CPS.Logging.Logger;
     /// <summary>
     /// Логика взаимодействия для SwiftDeviceUpdateFwControl.xaml
     /// </summary>
@@ -34,7 +35,7 @@ namespace GALVETIX.Swift.CPS.Views.OperationViews
         #region Construct
 
         public SwiftDeviceUpdateFwControl(SwiftDevice device, SwiftFirmware firmware, SwiftDevice fwDevice)
-            : base(device, null, Resources.updateFirmwaresWindow_Title)
+            : base(device, null, Properties.Resources.updateFirmwaresWindow_Title)
         {
             m_firmware = firmware;
             m_fwDevice = fwDevice;
@@ -76,7 +77,7 @@ namespace GALVETIX.Swift.CPS.Views.OperationViews
                 }
                 else
                 {
-                    MessageBoxManager.ShowInfo(Resources._msg_device_NotFound);
+                    MessageBoxManager.ShowInfo(Properties.Resources._msg_device_NotFound);
                 }
             }
             catch (OperationCanceledException)
@@ -92,7 +93,7 @@ namespace GALVETIX.Swift.CPS.Views.OperationViews
                 else
                 {
                     Logger.WriteError(e.ToString());
-                    MessageBoxManager.ShowError(Resources._msg_FailedToUpdateFirmware);
+                    MessageBoxManager.ShowError(Properties.Resources._msg_FailedToUpdateFirmware);
                 }
                 // Returns after the message; the finally block still runs and may show the
                 // not-found message as well.
@@ -101,7 +102,7 @@ namespace GALVETIX.Swift.CPS.Views.OperationViews
             catch (Exception e)
             {
                 Logger.WriteError("Exception occurred on UpdateFirmware().", e);
-                MessageBoxManager.ShowError(Resources._msg_FailedToUpdateFirmware);
+                MessageBoxManager.ShowError(Properties.Resources._msg_FailedToUpdateFirmware);
                 return;
             }
             finally
@@ -114,7 +115,7 @@ namespace GALVETIX.Swift.CPS.Views.OperationViews
                 // appears after errors and after "device not found" was already shown.
                 if (!Result)
                 {
-                    MessageBoxManager.ShowInfo(Resources._msg_device_NotFound);
+                    MessageBoxManager.ShowInfo(Properties.Resources._msg_device_NotFound);
                 }
 
                 this.CloseWindow();
@@ -153,7 +154,7 @@ namespace GALVETIX.Swift.CPS.Views.OperationViews
             //Check supported devices and customization
             if (fwDevice is SwiftUnknownDevice)
             {
-                MessageBoxManager.ShowInfo(Resources._msg_unsupportedDevice);
+                MessageBoxManager.ShowInfo(Properties.Resources._msg_unsupportedDevice);
                 return;
             }
 
@@ -163,7 +164,7 @@ namespace GALVETIX.Swift.CPS.Views.OperationViews
             // warned the connection may be lost and can stop here.
             if (!fwDevice.GetInterfaces().ToList().Contains(device.Connection.GetType()))
             {
-                var showWarn = MessageBoxManager.ShowWarningReq(Resources._msg_updateFirmware_warn_device_connection_lost);
+                var showWarn = MessageBoxManager.ShowWarningReq(Properties.Resources._msg_updateFirmware_warn_device_connection_lost);
                 if (showWarn != true)
                 {
                     return;
@@ -192,7 +193,7 @@ namespace GALVETIX.Swift.CPS.Views.OperationViews
             if (elInfoDevice != null && !SwiftElConfiguration.IsSupportedVersion(elInfoDevice.ElVersion) ||
                 elInfoCurrent != null && !SwiftElConfiguration.IsSupportedVersion(elInfoCurrent.ElVersion))
             {
-                var isSupportedData = MessageBoxManager.ShowWarningReq(string.Format(Resources._msg_EventLogicUnsupportedVersionWarning,
+                var isSupportedData = MessageBoxManager.ShowWarningReq(string.Format(Properties.Resources._msg_EventLogicUnsupportedVersionWarning,
                                                                             device.DeviceInfo.FirmwareId,
                                                                             firmware.DeviceInformation.FirmwareId));
                 if (isSupportedData != true)
