@@ -206,6 +206,30 @@ namespace GALVETIX.Map.Wpf
         public bool AllowMouseToMoveMap { get; set; }
 
         /// <summary>
+        /// Whether the right button (alone or with the left one) draws a box to zoom into; on by
+        /// default.
+        /// </summary>
+        public bool AllowMouseToSelect { get; set; } = true;
+
+        /// <summary>
+        /// Raised before and after each zoom, so overlays can drop and rebuild what they placed at
+        /// the old scale.
+        /// </summary>
+        public event EventHandler ZoomHappened;
+
+        public event EventHandler ZoomEnded;
+
+        internal void OnZoomHappened()
+        {
+            ZoomHappened?.Invoke(this, EventArgs.Empty);
+        }
+
+        internal void OnZoomEnded()
+        {
+            ZoomEnded?.Invoke(this, EventArgs.Empty);
+        }
+
+        /// <summary>
         /// Every branch reduces to adding finish minus start on each axis. For example, start (100,
         /// 50) and finish (70, 80) add -30 and +30. Nothing accumulates while root has no children.
         /// </summary>
@@ -275,7 +299,7 @@ namespace GALVETIX.Map.Wpf
 
         private bool checkSelectModeKey(MouseEventArgs e)
         {
-            if (e.RightButton == MouseButtonState.Pressed)
+            if (AllowMouseToSelect && e.RightButton == MouseButtonState.Pressed)
             {
                 return true;
             }
@@ -316,7 +340,7 @@ namespace GALVETIX.Map.Wpf
 
         protected override void OnMouseRightButtonDown(MouseButtonEventArgs e)
         {
-            if (!e.Handled)
+            if (!e.Handled && AllowMouseToSelect)
             {
                 startSelectMode(e);
             }

@@ -175,9 +175,14 @@ namespace GALVETIX.Map.Wpf.Engine
             MapControl.Unloaded += m_mapControl_Unloaded;
         }
 
+        /// <summary>
+        /// Tells the control's listeners before and after each zoom.
+        /// </summary>
         public override void ZoomToXY(int zoom, double x, double y)
         {
+            MapControl.OnZoomHappened();
             base.ZoomToXY(zoom, x, y);
+            MapControl.OnZoomEnded();
         }
 
         private void m_mapControl_Unloaded(object sender, RoutedEventArgs e)

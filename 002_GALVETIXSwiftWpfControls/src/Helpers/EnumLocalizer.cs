@@ -63,7 +63,7 @@ namespace GALVETIX.Swift.WpfControls.Helpers
                 case RadioTargets.GroupPhone:
                     return Resources.txtGroupPhoneCall;
                 // Shares txtBroadcastCall with CallControlTypes.BroadcastCall.
-                case RadioTargets.BroadcastCall:
+                case RadioTargets.BrdcstCapMax:
                     return Resources.txtBroadcastCall;
                 default:
                     return value.ToString();
@@ -127,13 +127,13 @@ namespace GALVETIX.Swift.WpfControls.Helpers
         {
             switch (value)
             {
-                case ModbusDataTypes.ModbusCoil:
+                case ModbusDataTypes.Coil:
                     return Resources.txtModbusCoil;
-                case ModbusDataTypes.ModbusDiscreteInput:
+                case ModbusDataTypes.DiscreteInput:
                     return Resources.txtModbusDiscreteInput;
-                case ModbusDataTypes.ModbusHoldingRegister:
+                case ModbusDataTypes.HoldingRegister:
                     return Resources.txtModbusHoldingRegister;
-                case ModbusDataTypes.ModbusInputRegister:
+                case ModbusDataTypes.InputRegister:
                     return Resources.txtModbusInputRegister;
                 default:
                     return value.ToString();
@@ -144,13 +144,13 @@ namespace GALVETIX.Swift.WpfControls.Helpers
         {
             switch (value)
             {
-                case SwiftElFuncSetVolume.SetVolumeFunction.IncreaseVolume:
+                case SwiftElFuncSetVolume.SetVolumeFunction.IncrementVolume:
                     return Resources.txtIncreaseVolume;
-                case SwiftElFuncSetVolume.SetVolumeFunction.DecreaseVolume:
+                case SwiftElFuncSetVolume.SetVolumeFunction.DecrementVolume:
                     return Resources.txtDecreaseVolume;
-                case SwiftElFuncSetVolume.SetVolumeFunction.SetMaxVolume:
+                case SwiftElFuncSetVolume.SetVolumeFunction.GoToMaxVolume:
                     return Resources.txtSetMaxVolume;
-                case SwiftElFuncSetVolume.SetVolumeFunction.SetMinVolume:
+                case SwiftElFuncSetVolume.SetVolumeFunction.GoToMinVolume:
                     return Resources.txtSetMinVolume;
                 default:
                     return value.ToString();
@@ -217,11 +217,11 @@ namespace GALVETIX.Swift.WpfControls.Helpers
         {
             switch (value)
             {
-                case ButtonControlOpcode.ButtonActiveDuringCAI:
+                case ButtonControlOpcode.BttnAccyNoDot:
                     return Resources.txtBttnAccyNoDot;
-                case ButtonControlOpcode.AccyButtonActiveDuringCAIOne:
+                case ButtonControlOpcode.BttnAccy1Dot:
                     return Resources.txtBttnAccy1Dot;
-                case ButtonControlOpcode.AccyButtonActiveDuringCAITwo:
+                case ButtonControlOpcode.BttnAccy2Dot:
                     return Resources.txtBttnAccy2Dot;
                 default:
                     return value.ToString();
@@ -407,7 +407,7 @@ namespace GALVETIX.Swift.WpfControls.Helpers
                     return Resources.A200Ob;
                 case SwiftLanDevices.Ob:
                     return Resources.Ob;
-                case SwiftLanDevices.DT200:
+                case SwiftLanDevices.Dt200:
                     return Resources.txtDt200;
                 default:
                     return value.ToString();
@@ -458,17 +458,17 @@ namespace GALVETIX.Swift.WpfControls.Helpers
             {
                 case TDisplayTextRegion.OverlayText:
                     return "Overlay Text";
-                case TDisplayTextRegion.Line1:
+                case TDisplayTextRegion.Region1:
                     return "Line 1";
-                case TDisplayTextRegion.Line2:
+                case TDisplayTextRegion.Region2:
                     return "Line 2";
-                case TDisplayTextRegion.Line3:
+                case TDisplayTextRegion.Region3:
                     return "Line 3";
-                case TDisplayTextRegion.Line4:
+                case TDisplayTextRegion.Region4:
                     return "Line 4";
-                case TDisplayTextRegion.Line5:
+                case TDisplayTextRegion.Region5:
                     return "Line 5";
-                case TDisplayTextRegion.Line6:
+                case TDisplayTextRegion.Region6:
                     return "Line 6";
                 default:
                     return value.ToString();
@@ -487,53 +487,53 @@ namespace GALVETIX.Swift.WpfControls.Helpers
         {
             switch (value)
             {
-                case ToneIdentifiers.CasToneResource1:
+                case ToneIdentifiers.RingStyleTone1:
                     return Resources.Tone1;
-                case ToneIdentifiers.CasToneResource2:
+                case ToneIdentifiers.RingStyleTone2:
                     return Resources.Tone2;
-                case ToneIdentifiers.CasToneResource3:
+                case ToneIdentifiers.RingStyleTone3:
                     return Resources.Tone3;
-                case ToneIdentifiers.CasToneResource4:
+                case ToneIdentifiers.RingStyleTone4:
                     return Resources.Tone4;
-                case ToneIdentifiers.CasToneResource5:
+                case ToneIdentifiers.RingStyleTone5:
                     return Resources.Tone5;
-                case ToneIdentifiers.CasToneResource6:
+                case ToneIdentifiers.RingStyleTone6:
                     return Resources.Tone6;
-                case ToneIdentifiers.CasToneResource7:
+                case ToneIdentifiers.RingStyleTone7:
                     return Resources.Tone7;
-                case ToneIdentifiers.CasToneResource8:
+                case ToneIdentifiers.RingStyleTone8:
                     return Resources.Tone8;
-                case ToneIdentifiers.CasToneResource9:
+                case ToneIdentifiers.RingStyleTone9:
                     return Resources.Tone9;
-                case ToneIdentifiers.CasToneResource10:
+                case ToneIdentifiers.RingStyleTone10:
                     return Resources.Tone10;
-                case ToneIdentifiers.CasToneResourceTest1:
+                case ToneIdentifiers.TestTone1:
                     return Resources.ToneTest1;
-                case ToneIdentifiers.CasToneResourceTest2:
+                case ToneIdentifiers.TestTone2:
                     return Resources.ToneTest2;
-                case ToneIdentifiers.CasToneResourceTest3:
+                case ToneIdentifiers.TestTone3:
                     return Resources.ToneTest3;
-                case ToneIdentifiers.CasToneResourceTest4:
+                case ToneIdentifiers.TestTone4:
                     return Resources.ToneTest4;
-                case ToneIdentifiers.ContinuousToneResource1:
+                case ToneIdentifiers.RepeatingRingStyleTone1:
                     return Resources.Tone1;
-                case ToneIdentifiers.ContinuousToneResource2:
+                case ToneIdentifiers.RepeatingRingStyleTone2:
                     return Resources.Tone2;
-                case ToneIdentifiers.ContinuousToneResource3:
+                case ToneIdentifiers.RepeatingRingStyleTone3:
                     return Resources.Tone3;
-                case ToneIdentifiers.ContinuousToneResource4:
+                case ToneIdentifiers.RepeatingRingStyleTone4:
                     return Resources.Tone4;
-                case ToneIdentifiers.ContinuousToneResource5:
+                case ToneIdentifiers.RepeatingRingStyleTone5:
                     return Resources.Tone5;
-                case ToneIdentifiers.ContinuousToneResource6:
+                case ToneIdentifiers.RepeatingRingStyleTone6:
                     return Resources.Tone6;
-                case ToneIdentifiers.ContinuousToneResource7:
+                case ToneIdentifiers.RepeatingRingStyleTone7:
                     return Resources.Tone7;
-                case ToneIdentifiers.ContinuousToneResource8:
+                case ToneIdentifiers.RepeatingRingStyleTone8:
                     return Resources.Tone8;
-                case ToneIdentifiers.ContinuousToneResource9:
+                case ToneIdentifiers.RepeatingRingStyleTone9:
                     return Resources.Tone9;
-                case ToneIdentifiers.ContinuousToneResource10:
+                case ToneIdentifiers.RepeatingRingStyleTone10:
                     return Resources.Tone10;
                 default:
                     return value.ToString();
@@ -565,35 +565,35 @@ namespace GALVETIX.Swift.WpfControls.Helpers
         {
             switch (value)
             {
-                case SwiftElFuncVoiceAnnouncement.VoiceAnnouncementIds.VoiceAnnouncementResource1:
+                case SwiftElFuncVoiceAnnouncement.VoiceAnnouncementIds.OptionBoardFeature1:
                     return Resources.VoiceAnnouncement1;
-                case SwiftElFuncVoiceAnnouncement.VoiceAnnouncementIds.VoiceAnnouncementResource2:
+                case SwiftElFuncVoiceAnnouncement.VoiceAnnouncementIds.OptionBoardFeature2:
                     return Resources.VoiceAnnouncement2;
-                case SwiftElFuncVoiceAnnouncement.VoiceAnnouncementIds.VoiceAnnouncementResource3:
+                case SwiftElFuncVoiceAnnouncement.VoiceAnnouncementIds.OptionBoardFeature3:
                     return Resources.VoiceAnnouncement3;
-                case SwiftElFuncVoiceAnnouncement.VoiceAnnouncementIds.VoiceAnnouncementResource4:
+                case SwiftElFuncVoiceAnnouncement.VoiceAnnouncementIds.OptionBoardFeature4:
                     return Resources.VoiceAnnouncement4;
-                case SwiftElFuncVoiceAnnouncement.VoiceAnnouncementIds.VoiceAnnouncementResource5:
+                case SwiftElFuncVoiceAnnouncement.VoiceAnnouncementIds.OptionBoardFeature5:
                     return Resources.VoiceAnnouncement5;
-                case SwiftElFuncVoiceAnnouncement.VoiceAnnouncementIds.VoiceAnnouncementResource6:
+                case SwiftElFuncVoiceAnnouncement.VoiceAnnouncementIds.OptionBoardFeature6:
                     return Resources.VoiceAnnouncement6;
-                case SwiftElFuncVoiceAnnouncement.VoiceAnnouncementIds.VoiceAnnouncementResource7:
+                case SwiftElFuncVoiceAnnouncement.VoiceAnnouncementIds.OptionBoardFeature7:
                     return Resources.VoiceAnnouncement7;
-                case SwiftElFuncVoiceAnnouncement.VoiceAnnouncementIds.VoiceAnnouncementResource8:
+                case SwiftElFuncVoiceAnnouncement.VoiceAnnouncementIds.OptionBoardFeature8:
                     return Resources.VoiceAnnouncement8;
-                case SwiftElFuncVoiceAnnouncement.VoiceAnnouncementIds.VoiceAnnouncementResource9:
+                case SwiftElFuncVoiceAnnouncement.VoiceAnnouncementIds.OptionBoardFeature9:
                     return Resources.VoiceAnnouncement9;
-                case SwiftElFuncVoiceAnnouncement.VoiceAnnouncementIds.VoiceAnnouncementResource10:
+                case SwiftElFuncVoiceAnnouncement.VoiceAnnouncementIds.OptionBoardFeature10:
                     return Resources.VoiceAnnouncement10;
-                case SwiftElFuncVoiceAnnouncement.VoiceAnnouncementIds.VoiceAnnouncementResource11:
+                case SwiftElFuncVoiceAnnouncement.VoiceAnnouncementIds.OptionBoardFeature11:
                     return Resources.VoiceAnnouncement11;
-                case SwiftElFuncVoiceAnnouncement.VoiceAnnouncementIds.VoiceAnnouncementResource12:
+                case SwiftElFuncVoiceAnnouncement.VoiceAnnouncementIds.OptionBoardFeature12:
                     return Resources.VoiceAnnouncement12;
-                case SwiftElFuncVoiceAnnouncement.VoiceAnnouncementIds.VoiceAnnouncementResource13:
+                case SwiftElFuncVoiceAnnouncement.VoiceAnnouncementIds.OptionBoardFeature13:
                     return Resources.VoiceAnnouncement13;
-                case SwiftElFuncVoiceAnnouncement.VoiceAnnouncementIds.VoiceAnnouncementResource14:
+                case SwiftElFuncVoiceAnnouncement.VoiceAnnouncementIds.OptionBoardFeature14:
                     return Resources.VoiceAnnouncement14;
-                case SwiftElFuncVoiceAnnouncement.VoiceAnnouncementIds.VoiceAnnouncementResource15:
+                case SwiftElFuncVoiceAnnouncement.VoiceAnnouncementIds.OptionBoardFeature15:
                     return Resources.VoiceAnnouncement15;
                 default:
                     return value.ToString();
@@ -624,13 +624,13 @@ namespace GALVETIX.Swift.WpfControls.Helpers
                     return Resources.UsereventWParam3;
                 case UserEvents.UserEventWParam4:
                     return Resources.UsereventWParam4;
-                case UserEvents.UserEventWParam2Param1:
+                case UserEvents.UserEventW2Param1:
                     return Resources.UsereventW2Param1;
-                case UserEvents.UserEventWParam2Param2:
+                case UserEvents.UserEventW2Param2:
                     return Resources.UsereventW2Param2;
-                case UserEvents.UserEventWParam2Param3:
+                case UserEvents.UserEventW2Param3:
                     return Resources.UsereventW2Param3;
-                case UserEvents.UserEventWParam2Param4:
+                case UserEvents.UserEventW2Param4:
                     return Resources.UsereventW2Param4;
                 default:
                     return value.ToString();
@@ -645,11 +645,11 @@ namespace GALVETIX.Swift.WpfControls.Helpers
         {
             switch (value)
             {
-                case TOutputPinsControl.CLEAR:
+                case TOutputPinsControl.ClearOutputPins:
                     return Resources.PinOutputClear;
-                case TOutputPinsControl.SET:
+                case TOutputPinsControl.SetOutputPins:
                     return Resources.PinOutputSet;
-                case TOutputPinsControl.TOGGLE:
+                case TOutputPinsControl.ToggleOutputPins:
                     return Resources.PinOutputToggle;
                 default:
                     return value.ToString();
@@ -660,11 +660,11 @@ namespace GALVETIX.Swift.WpfControls.Helpers
         {
             switch (value)
             {
-                case TOutputPinControl.CLEAR:
+                case TOutputPinControl.ClearOutputPin:
                     return Resources.PinOutputClear;
-                case TOutputPinControl.SET:
+                case TOutputPinControl.SetOutputPin:
                     return Resources.PinOutputSet;
-                case TOutputPinControl.TOGGLE:
+                case TOutputPinControl.ToggleOutputPin:
                     return Resources.PinOutputToggle;
                 default:
                     return value.ToString();
@@ -679,21 +679,21 @@ namespace GALVETIX.Swift.WpfControls.Helpers
         {
             switch (value)
             {
-                case SwiftInputPins.Input1:
+                case SwiftInputPins.Pin1:
                     return Resources.Pin1;
-                case SwiftInputPins.Input2:
+                case SwiftInputPins.Pin2:
                     return Resources.Pin2;
-                case SwiftInputPins.Input3:
+                case SwiftInputPins.Pin3:
                     return Resources.Pin3;
-                case SwiftInputPins.Input4:
+                case SwiftInputPins.Pin4:
                     return Resources.Pin4;
-                case SwiftInputPins.Input5:
+                case SwiftInputPins.Pin5:
                     return Resources.Pin5;
-                case SwiftInputPins.Input6:
+                case SwiftInputPins.Pin6:
                     return Resources.Pin6;
-                case SwiftInputPins.Input7:
+                case SwiftInputPins.Pin7:
                     return Resources.Pin7;
-                case SwiftInputPins.Input8:
+                case SwiftInputPins.Pin8:
                     return Resources.Pin8;
                 default:
                     return value.ToString();
@@ -708,19 +708,19 @@ namespace GALVETIX.Swift.WpfControls.Helpers
         {
             switch (value)
             {
-                case SwiftOutputPins.Output1:
+                case SwiftOutputPins.Pout10:
                     return Resources.Pout1;
-                case SwiftOutputPins.Output2:
+                case SwiftOutputPins.Pout11:
                     return Resources.Pout2;
-                case SwiftOutputPins.Output3:
+                case SwiftOutputPins.Pout12:
                     return Resources.Pout3;
-                case SwiftOutputPins.Output4:
+                case SwiftOutputPins.Pout13:
                     return Resources.Pout4;
-                case SwiftOutputPins.Output5:
+                case SwiftOutputPins.Pout14:
                     return Resources.Pout5;
-                case SwiftOutputPins.Output6:
+                case SwiftOutputPins.Pout15:
                     return Resources.Pout6;
-                case SwiftOutputPins.Output7:
+                case SwiftOutputPins.Pout16:
                     return Resources.Pout7;
                 default:
                     return value.ToString();
@@ -731,19 +731,19 @@ namespace GALVETIX.Swift.WpfControls.Helpers
         {
             switch (value)
             {
-                case SwiftOutputs.Output1:
+                case SwiftOutputs.Pout1:
                     return Resources.Pout1;
-                case SwiftOutputs.Output2:
+                case SwiftOutputs.Pout2:
                     return Resources.Pout2;
-                case SwiftOutputs.Output3:
+                case SwiftOutputs.Pout3:
                     return Resources.Pout3;
-                case SwiftOutputs.Output4:
+                case SwiftOutputs.Pout4:
                     return Resources.Pout4;
-                case SwiftOutputs.Output5:
+                case SwiftOutputs.Pout5:
                     return Resources.Pout5;
-                case SwiftOutputs.Output6:
+                case SwiftOutputs.Pout6:
                     return Resources.Pout6;
-                case SwiftOutputs.Output7:
+                case SwiftOutputs.Pout7:
                     return Resources.Pout7;
                 default:
                     return value.ToString();
@@ -756,13 +756,13 @@ namespace GALVETIX.Swift.WpfControls.Helpers
             {
                 case SwiftElFuncSetBrightness.SetBrightnessFunction.Decrease:
                     return Resources.BrightnessDecrease;
-                case SwiftElFuncSetBrightness.SetBrightnessFunction.GoToMax:
+                case SwiftElFuncSetBrightness.SetBrightnessFunction.GoToMaxBrightness:
                     return Resources.BrightnessGoToMax;
-                case SwiftElFuncSetBrightness.SetBrightnessFunction.GoToMin:
+                case SwiftElFuncSetBrightness.SetBrightnessFunction.GoToMinBrightness:
                     return Resources.BrightnessGoToMin;
                 case SwiftElFuncSetBrightness.SetBrightnessFunction.Increase:
                     return Resources.BrightnessIncrease;
-                case SwiftElFuncSetBrightness.SetBrightnessFunction.Reset:
+                case SwiftElFuncSetBrightness.SetBrightnessFunction.ResetBrightness:
                     return Resources.BrightnessReset;
                 default:
                     return value.ToString();
@@ -789,11 +789,11 @@ namespace GALVETIX.Swift.WpfControls.Helpers
         {
             switch (value)
             {
-                case TControl.ADD_TO_REPORT_AND_PRIORITY_TRANSMIT:
+                case TControl.AddToReportAndPriorityTransmit:
                     return Resources.AddToReportAndPriorityTransmit;
-                case TControl.ADD_TO_REPORT_AND_IMMEDIATELY_TRANSMIT:
+                case TControl.AddToReportAndImmediatelyTransmit:
                     return Resources.AddToReportAndImmediatelyTransmit;
-                case TControl.ADD_TO_REPORT_AND_TRANSMIT:
+                case TControl.AddToReportAndTransmit:
                     return Resources.AddToReportAndTransmit;
                 default:
                     return value.ToString();
@@ -804,11 +804,11 @@ namespace GALVETIX.Swift.WpfControls.Helpers
         {
             switch (value)
             {
-                case TriggerFeature.SendRevert:
+                case TriggerFeature.MIXEDDATA_REPORT_REVERT:
                     return Resources.GPSSendRevert;
-                case TriggerFeature.NoSend:
+                case TriggerFeature.MIXEDDATA_REPORT_STOPPED:
                     return Resources.GPSNoSend;
-                case TriggerFeature.Send:
+                case TriggerFeature.MIXEDDATA_REPORT_NOREVERT:
                     return Resources.GPSSend;
                 default:
                     return value.ToString();
@@ -819,9 +819,9 @@ namespace GALVETIX.Swift.WpfControls.Helpers
         {
             switch (value)
             {
-                case SwiftElSpeedLimitModule.SpeedConditions.GreaterThan:
+                case SwiftElSpeedLimitModule.SpeedConditions.Greater:
                     return Resources.txtGreaterThan;
-                case SwiftElSpeedLimitModule.SpeedConditions.LessThan:
+                case SwiftElSpeedLimitModule.SpeedConditions.Less:
                     return Resources.txtLessThan;
                 default:
                     return value.ToString();
@@ -869,43 +869,43 @@ namespace GALVETIX.Swift.WpfControls.Helpers
         {
             switch (value)
             {
-                case TileSourceEnum.BingArea:
+                case TileSourceEnum.BING_AREA:
                     return "BING AREA";
-                case TileSourceEnum.BingHybrid:
+                case TileSourceEnum.BING_HYBRID:
                     return "BING HYBRID";
-                case TileSourceEnum.BingRoad:
+                case TileSourceEnum.BING_ROAD:
                     return "BING ROAD";
-                case TileSourceEnum.Custom:
+                case TileSourceEnum.CUSTOM:
                     return "CUSTOM";
-                case TileSourceEnum.ThunderForestLandscape:
+                case TileSourceEnum.THUNDERFOREST_LANDSCAPE:
                     return "THUNDERFOREST LANDSCAPE";
-                case TileSourceEnum.ThunderForestOpenCycleMap:
+                case TileSourceEnum.THUNDERFOREST_OPENCYCLEMAP:
                     return "THUNDERFOREST OPENCYCLEMAP";
-                case TileSourceEnum.ThunderForestOutdoors:
+                case TileSourceEnum.THUNDERFOREST_OUTDOORS:
                     return "THUNDERFOREST OUTDOORS";
-                case TileSourceEnum.ThunderForestTransport:
+                case TileSourceEnum.THUNDERFOREST_TRANSPORT:
                     return "THUNDERFOREST TRANSPORT";
-                case TileSourceEnum.GoogleHybrid:
+                case TileSourceEnum.GOOGLE_HYBRID:
                     return "GOOGLE HYBRID";
-                case TileSourceEnum.GoogleRoadmap:
+                case TileSourceEnum.GOOGLE_ROADMAP:
                     return "GOOGLE ROADMAP";
-                case TileSourceEnum.GoogleSatellite:
+                case TileSourceEnum.GOOGLE_SATELLITE:
                     return "GOOGLE SATELLITE";
-                case TileSourceEnum.GoogleTerrain:
+                case TileSourceEnum.GOOGLE_TERRAIN:
                     return "GOOGLE TERRAIN";
-                case TileSourceEnum.Mapnik:
+                case TileSourceEnum.MAPNIK:
                     return "MAPNIK";
-                case TileSourceEnum.Offline:
+                case TileSourceEnum.OFFLINE:
                     return "OFFLINE";
-                case TileSourceEnum.Undefined:
+                case TileSourceEnum.UNDEFINED:
                     return "UNDEFINED";
                 case TileSourceEnum.WMS:
                     return "WMS";
                 case TileSourceEnum.WMTS:
                     return "WMTS";
-                case TileSourceEnum.ThunderForestTransportDark:
+                case TileSourceEnum.THUNDERFOREST_TRANSPORTDARK:
                     return "THUNDERFOREST TRANSPORTDARK";
-                case TileSourceEnum.ThunderForestSpinalMap:
+                case TileSourceEnum.THUNDERFOREST_SPINALMAP:
                     return "THUNDERFOREST SPINALMAP";
                 default:
                     return value.ToString();
@@ -928,7 +928,7 @@ namespace GALVETIX.Swift.WpfControls.Helpers
         /// entry and falls through to function.ToString(). A null function throws at GetType()
         /// before any lookup.
         /// </summary>
-        public static string GetFunctionLocalization(SwiftElFunction function, SwiftElConfiguration cfg)
+        public static string GetFunctionLocalization(this SwiftElFunction function, SwiftElConfiguration cfg)
         {
             // The entry is read only after ContainsKey succeeds, so a missing type never throws
             // here.
@@ -936,6 +936,15 @@ namespace GALVETIX.Swift.WpfControls.Helpers
                 return RuleHelper.SwiftElFuncDescriptionsFullList[function.GetType()];
 
             return function.ToString();
+        }
+
+        /// <summary>
+        /// The text of any enumeration value: the Localize overload of its type, else its name.
+        /// Callers write it as value.Localize().
+        /// </summary>
+        public static string Localize(this Enum value)
+        {
+            return new EnumWrapper(value).ToString();
         }
 
         /// <summary>
@@ -982,33 +991,33 @@ namespace GALVETIX.Swift.WpfControls.Helpers
         /// </summary>
         public static Dictionary<MototrboButtons, string> MototrboButtonsDescriptions = new Dictionary<MototrboButtons, string>
         {
-            { MototrboButtons.ButtonOnOff, Resources.BttnOnOff },
-            { MototrboButtons.ButtonPTT, Resources.BttnPtt },
-            { MototrboButtons.ButtonKeypad0, Resources.BttnKeypad0 },
-            { MototrboButtons.ButtonKeypad1, Resources.BttnKeypad1 },
-            { MototrboButtons.ButtonKeypad2, Resources.BttnKeypad2 },
-            { MototrboButtons.ButtonKeypad3, Resources.BttnKeypad3 },
-            { MototrboButtons.ButtonKeypad4, Resources.BttnKeypad4 },
-            { MototrboButtons.ButtonKeypad5, Resources.BttnKeypad5 },
-            { MototrboButtons.ButtonKeypad6, Resources.BttnKeypad6 },
-            { MototrboButtons.ButtonKeypad7, Resources.BttnKeypad7 },
-            { MototrboButtons.ButtonKeypad8, Resources.BttnKeypad8 },
-            { MototrboButtons.ButtonKeypad9, Resources.BttnKeypad9 },
-            { MototrboButtons.ButtonKeypadAstrx, Resources.BttnKeypadAstrx },
-            { MototrboButtons.ButtonKeypadGrid, Resources.BttnKeypadGrid },
-            { MototrboButtons.ButtonSelectOK, Resources.BttnSelectOk },
-            { MototrboButtons.ButtonHomeBack, Resources.BttnHomeBack },
-            { MototrboButtons.ButtonPortableSideTop, Resources.BttnPortableSideTopPurple },
-            { MototrboButtons.ButtonPortableSideMiddle, Resources.BttnPortableSideMiddle },
-            { MototrboButtons.ButtonPortableSideBottom, Resources.BttnPortableSideBottom },
+            { MototrboButtons.BttnOnOff, Resources.BttnOnOff },
+            { MototrboButtons.BttnPtt, Resources.BttnPtt },
+            { MototrboButtons.BttnKeypad0, Resources.BttnKeypad0 },
+            { MototrboButtons.BttnKeypad1, Resources.BttnKeypad1 },
+            { MototrboButtons.BttnKeypad2, Resources.BttnKeypad2 },
+            { MototrboButtons.BttnKeypad3, Resources.BttnKeypad3 },
+            { MototrboButtons.BttnKeypad4, Resources.BttnKeypad4 },
+            { MototrboButtons.BttnKeypad5, Resources.BttnKeypad5 },
+            { MototrboButtons.BttnKeypad6, Resources.BttnKeypad6 },
+            { MototrboButtons.BttnKeypad7, Resources.BttnKeypad7 },
+            { MototrboButtons.BttnKeypad8, Resources.BttnKeypad8 },
+            { MototrboButtons.BttnKeypad9, Resources.BttnKeypad9 },
+            { MototrboButtons.BttnKeypadAstrx, Resources.BttnKeypadAstrx },
+            { MototrboButtons.BttnKeypadGrid, Resources.BttnKeypadGrid },
+            { MototrboButtons.BttnSelectOk, Resources.BttnSelectOk },
+            { MototrboButtons.BttnHomeBack, Resources.BttnHomeBack },
+            { MototrboButtons.BttnPortableSideTopPurple, Resources.BttnPortableSideTopPurple },
+            { MototrboButtons.BttnPortableSideMiddle, Resources.BttnPortableSideMiddle },
+            { MototrboButtons.BttnPortableSideBottom, Resources.BttnPortableSideBottom },
 
-            { MototrboButtons.ButtonRotary01, Resources.BttnRadioOrange },
-            { MototrboButtons.ButtonProgram1, Resources.BttnRadioProg1 },
-            { MototrboButtons.ButtonProgram2, Resources.BttnRadioProg2 },
-            { MototrboButtons.ButtonProgram3, Resources.BttnRadioProg3 },
-            { MototrboButtons.ButtonProgram4, Resources.BttnRadioProg4 },
+            { MototrboButtons.BttnRadioOrange, Resources.BttnRadioOrange },
+            { MototrboButtons.BttnRadioProg1, Resources.BttnRadioProg1 },
+            { MototrboButtons.BttnRadioProg2, Resources.BttnRadioProg2 },
+            { MototrboButtons.BttnRadioProg3, Resources.BttnRadioProg3 },
+            { MototrboButtons.BttnRadioProg4, Resources.BttnRadioProg4 },
 
-            { MototrboButtons.ButtonHookSwitch, "Hook" }
+            { MototrboButtons.BttnHook, "Hook" }
         };
 
         /// <summary>
@@ -1017,9 +1026,9 @@ namespace GALVETIX.Swift.WpfControls.Helpers
         /// </summary>
         public static Dictionary<PuiStates, string> PuiStatesDescriptions = new Dictionary<PuiStates, string>
         {
-            { PuiStates.ButtonPressed, Resources.ButtonShortPress },
-            { PuiStates.ButtonIsHeld, Resources.ButtonLongPress },
-            { PuiStates.ButtonReleased, Resources.ButtonRelease },
+            { PuiStates.Press, Resources.ButtonShortPress },
+            { PuiStates.LongPress, Resources.ButtonLongPress },
+            { PuiStates.Release, Resources.ButtonRelease },
         };
 
 
@@ -1029,14 +1038,14 @@ namespace GALVETIX.Swift.WpfControls.Helpers
         /// </summary>
         public static Dictionary<SwiftInputPins, string> PinsDescriptions = new Dictionary<SwiftInputPins, string>
         {
-            { SwiftInputPins.Input1, Resources.Pin1 },
-            { SwiftInputPins.Input2, Resources.Pin2 },
-            { SwiftInputPins.Input3, Resources.Pin3 },
-            { SwiftInputPins.Input4, Resources.Pin4 },
-            { SwiftInputPins.Input5, Resources.Pin5 },
-            { SwiftInputPins.Input6, Resources.Pin6 },
-            { SwiftInputPins.Input7, Resources.Pin7 },
-            { SwiftInputPins.Input8, Resources.Pin8 },
+            { SwiftInputPins.Pin1, Resources.Pin1 },
+            { SwiftInputPins.Pin2, Resources.Pin2 },
+            { SwiftInputPins.Pin3, Resources.Pin3 },
+            { SwiftInputPins.Pin4, Resources.Pin4 },
+            { SwiftInputPins.Pin5, Resources.Pin5 },
+            { SwiftInputPins.Pin6, Resources.Pin6 },
+            { SwiftInputPins.Pin7, Resources.Pin7 },
+            { SwiftInputPins.Pin8, Resources.Pin8 },
         };
 
 
@@ -1046,16 +1055,16 @@ namespace GALVETIX.Swift.WpfControls.Helpers
         /// </summary>
         public static Dictionary<ContinuousToneIdentifiers, string> ContinuousToneIdentifiersDescription = new Dictionary<ContinuousToneIdentifiers, string>
         {
-            { ContinuousToneIdentifiers.ContinuousToneResource1, Resources.Tone1 },
-            { ContinuousToneIdentifiers.ContinuousToneResource2, Resources.Tone2 },
-            { ContinuousToneIdentifiers.ContinuousToneResource3, Resources.Tone3 },
-            { ContinuousToneIdentifiers.ContinuousToneResource4, Resources.Tone4 },
-            { ContinuousToneIdentifiers.ContinuousToneResource5, Resources.Tone5 },
-            { ContinuousToneIdentifiers.ContinuousToneResource6, Resources.Tone6 },
-            { ContinuousToneIdentifiers.ContinuousToneResource7, Resources.Tone7 },
-            { ContinuousToneIdentifiers.ContinuousToneResource8, Resources.Tone8 },
-            { ContinuousToneIdentifiers.ContinuousToneResource9, Resources.Tone9 },
-            { ContinuousToneIdentifiers.ContinuousToneResource10, Resources.Tone10 },
+            { ContinuousToneIdentifiers.RepeatingRingStyleTone1, Resources.Tone1 },
+            { ContinuousToneIdentifiers.RepeatingRingStyleTone2, Resources.Tone2 },
+            { ContinuousToneIdentifiers.RepeatingRingStyleTone3, Resources.Tone3 },
+            { ContinuousToneIdentifiers.RepeatingRingStyleTone4, Resources.Tone4 },
+            { ContinuousToneIdentifiers.RepeatingRingStyleTone5, Resources.Tone5 },
+            { ContinuousToneIdentifiers.RepeatingRingStyleTone6, Resources.Tone6 },
+            { ContinuousToneIdentifiers.RepeatingRingStyleTone7, Resources.Tone7 },
+            { ContinuousToneIdentifiers.RepeatingRingStyleTone8, Resources.Tone8 },
+            { ContinuousToneIdentifiers.RepeatingRingStyleTone9, Resources.Tone9 },
+            { ContinuousToneIdentifiers.RepeatingRingStyleTone10, Resources.Tone10 },
             { ContinuousToneIdentifiers.ToneSidetone, Resources.ToneSidetone },
         };
 

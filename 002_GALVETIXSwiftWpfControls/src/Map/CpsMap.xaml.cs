@@ -1082,15 +1082,14 @@ namespace GALVETIX.Swift.WpfControls.Map
 
         private void openMapConfigMethod()
         {
-            MapConfigurationControl mcf =
-                new MapConfigurationControl(
+            MapConfigurationWindow mcf =
+                new MapConfigurationWindow(
                     MapConfig,
                     string.Empty);
 
-            Base.OpenWindow.ShowDialog(
-                mcf,
-                this,
-                GALVETIX.Swift.WpfControls.Properties.Resources.txtMapConfiguration);
+            mcf.Owner = WpfHelper.GetParentWindow(this);
+            mcf.Title = GALVETIX.Swift.WpfControls.Properties.Resources.txtMapConfiguration;
+            mcf.ShowDialog();
 
             if (mcf.Result != null)
             {
@@ -2051,7 +2050,7 @@ namespace GALVETIX.Swift.WpfControls.Map
             }
         }
 
-        private void Map_ZoomEnded(object sender, EventArgs e)
+        public void Map_ZoomEnded(object sender, EventArgs e)
         {
             if (m_regionsOnMap != null)
             {
@@ -2059,7 +2058,7 @@ namespace GALVETIX.Swift.WpfControls.Map
             }
         }
 
-        private void Map_ZoomHappened(object sender, EventArgs e)
+        public void Map_ZoomHappened(object sender, EventArgs e)
         {
             if (m_regionsOnMap != null)
             {

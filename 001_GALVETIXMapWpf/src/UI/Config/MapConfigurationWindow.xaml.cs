@@ -72,6 +72,12 @@ namespace GALVETIX.Map.Wpf.UI.Config
                 m_tabCoordinatesBuilder.Visibility = Visibility.Collapsed;
         }
 
+        /// <summary>
+        /// The settings as applied in the dialog; null until Apply is clicked. Callers that keep
+        /// their own map configuration copy it from here.
+        /// </summary>
+        public MapConfiguration Result { get; private set; }
+
         #endregion
 
         #region EventHandler
@@ -162,6 +168,21 @@ namespace GALVETIX.Map.Wpf.UI.Config
 
                 // A whitespace or empty file name skips saving, and the dialog still closes.
                 MapConfiguration.XmlSaveToFile(m_configFileName, mapConfiguration);
+            }
+
+            Result = new MapConfiguration();
+            if (m_mapOptions != null)
+            {
+                m_mapOptionsControl.GetControlsValues();
+                Result.Options.CopyFrom(m_mapOptionsControl.MapOptions);
+            }
+            if (m_mapFlags != null)
+            {
+                Result.Flags.CopyFrom(m_mapFlagsControl.MapFlagsValue);
+            }
+            if (m_coordinatesBuilder != null)
+            {
+                Result.CoordinatesBuilder.CopyFrom(m_coordinatesBuilderControl.CoordinatesBuilder);
             }
 
             Close();

@@ -70,7 +70,7 @@ namespace GALVETIX.Swift.WpfControls.Rule.Actions
             var fun = (SwiftElFunSendModuleEvent)function;
             // Fill Description
             var result = new List<KeyValuePair<bool, string>>();
-            var desc1 = new KeyValuePair<bool, string>(false, Resources.txtSendAlarm);
+            var desc1 = new KeyValuePair<bool, string>(false, Properties.Resources.txtSendAlarm);
             bool localized = false;
             KeyValuePair<bool, string> desc2 = new KeyValuePair<bool, string>(false, string.Empty);
             // With no rule, only the two fixed pieces are returned. With a rule, localized is set
@@ -81,7 +81,7 @@ namespace GALVETIX.Swift.WpfControls.Rule.Actions
                 desc2 = new KeyValuePair<bool, string>(false, LocalizeHelper.GetLocalizedString(rule.GetType().Name, out localized));
                 localized = true;
             }
-            var desc3 = new KeyValuePair<bool, string>(false, Resources.txtAlarmToRalreNexServer);
+            var desc3 = new KeyValuePair<bool, string>(false, Properties.Resources.txtAlarmToRalreNexServer);
             result.Add(desc1);
             if (localized)
             {

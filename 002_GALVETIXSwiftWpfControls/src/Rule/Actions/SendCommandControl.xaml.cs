@@ -35,22 +35,22 @@ namespace GALVETIX.Swift.WpfControls.Rule.Actions
             DependencyProperty.Register("Destination", typeof(EnumSendEventDestination), typeof(SendCommandControl));
 
         /// <summary>
-        /// The keys fill ControlBoxPriority through SelectedValuePath. PriorityRx is the fallback
+        /// The keys fill ControlBoxPriority through SelectedValuePath. Immediate is the fallback
         /// when a stored priority is not one of these keys.
         /// </summary>
         public static readonly Dictionary<SwiftElFuncSendUserEvent.Priorities, string> ReportPriorityDecriptions = new Dictionary<SwiftElFuncSendUserEvent.Priorities, string>
         {
-            {SwiftElFuncSendUserEvent.Priorities.PriorityRx, Resources.AddToReportAndPriorityTransmit },
-            {SwiftElFuncSendUserEvent.Priorities.PriorityTx, Resources.AddToReportAndImmediatelyTransmit },
+            {SwiftElFuncSendUserEvent.Priorities.Immediate, Properties.Resources.AddToReportAndPriorityTransmit },
+            {SwiftElFuncSendUserEvent.Priorities.ImmediateWithInterrupt, Properties.Resources.AddToReportAndImmediatelyTransmit },
         };
 
         public static Dictionary<GlobalVariable.UserEvents, string> UserEventsDescriptions = new Dictionary<GlobalVariable.UserEvents, string>
         {
-            {GlobalVariable.UserEvents.Userevent1, Resources.Userevent1 },
-            {GlobalVariable.UserEvents.Userevent2, Resources.Userevent2 },
-            {GlobalVariable.UserEvents.Userevent3, Resources.Userevent3 },
-            {GlobalVariable.UserEvents.Userevent4, Resources.Userevent4 },
-            {GlobalVariable.UserEvents.UsereventWParam1, Resources.UsereventWParam1 },
+            {GlobalVariable.UserEvents.UserEvent1, Properties.Resources.Userevent1 },
+            {GlobalVariable.UserEvents.UserEvent2, Properties.Resources.Userevent2 },
+            {GlobalVariable.UserEvents.UserEvent3, Properties.Resources.Userevent3 },
+            {GlobalVariable.UserEvents.UserEvent4, Properties.Resources.Userevent4 },
+            {GlobalVariable.UserEvents.UserEventWParam1, Properties.Resources.UsereventWParam1 },
         };
 
         private List<SwiftDeviceGroups> m_targetsList;
@@ -103,8 +103,8 @@ namespace GALVETIX.Swift.WpfControls.Rule.Actions
                 if (m_targetsList == null)
                 {
                     m_targetsList = new List<SwiftDeviceGroups>();
-                    m_targetsList.Add(SwiftDeviceGroups.TclpefLouth);
-                    m_targetsList.Add(SwiftDeviceGroups.TclpefETSI);
+                    m_targetsList.Add(SwiftDeviceGroups.NonIpPerepherial);
+                    m_targetsList.Add(SwiftDeviceGroups.IpPerepherial);
                 }
                 return m_targetsList;
             }
@@ -154,10 +154,10 @@ namespace GALVETIX.Swift.WpfControls.Rule.Actions
             // The destination is not stored directly. It is recovered from the CAI written when OK
             // was pressed.
             Destination = readDestination(fun.Cai);
-            // A RalreNex port is not a device group, so the target box simply shows ETSI.
+            // A RalreNex port is not a device group, so the target box simply shows the IP peripherals.
             if (Destination == EnumSendEventDestination.RalreNex)
             {
-                TargetDevice = SwiftDeviceGroups.TclpefETSI;
+                TargetDevice = SwiftDeviceGroups.IpPerepherial;
             }
             else
             {
@@ -169,14 +169,14 @@ namespace GALVETIX.Swift.WpfControls.Rule.Actions
             // selection, so Userevent1 is shown instead.
             if (CbEvent.SelectedValue == null)
             {
-                CbEvent.SelectedValue = GlobalVariable.UserEvents.Userevent1;
+                CbEvent.SelectedValue = GlobalVariable.UserEvents.UserEvent1;
             }
 
             ControlBoxPriority.SelectedValue = fun.Priority;
 
             if (ControlBoxPriority.SelectedValue == null)
             {
-                ControlBoxPriority.SelectedValue = SwiftElFuncSendUserEvent.Priorities.PriorityRx;
+                ControlBoxPriority.SelectedValue = SwiftElFuncSendUserEvent.Priorities.Immediate;
             }
 
             // With no stored Param1, the numeric box keeps its own initial value.
@@ -253,17 +253,18 @@ namespace GALVETIX.Swift.WpfControls.Rule.Actions
         }
 
         /// <summary>
-        /// Every port other than the ETSI value maps to Louth, including the RalreNex port.
+        /// Every port other than the IP peripherals' maps to the non-IP peripherals, including the
+        /// RalreNex port.
         /// </summary>
         private SwiftDeviceGroups portToTargetDevice(ushort port)
         {
-            if (port == (ushort)SwiftDeviceGroups.TclpefETSI)
+            if (port == (ushort)SwiftDeviceGroups.IpPerepherial)
             {
-                return SwiftDeviceGroups.TclpefETSI;
+                return SwiftDeviceGroups.IpPerepherial;
             }
             else
             {
-                return SwiftDeviceGroups.TclpefLouth;
+                return SwiftDeviceGroups.NonIpPerepherial;
             }
         }
 
@@ -278,10 +279,10 @@ namespace GALVETIX.Swift.WpfControls.Rule.Actions
 
             List<KeyValuePair<bool, string>> result = new List<KeyValuePair<bool, string>>();
 
-            var priorityText = new KeyValuePair<bool, string>(false, fun.Priority == SwiftElFuncSendUserEvent.Priorities.PriorityTx
-                ? Resources.txtWithInterrupt
+            var priorityText = new KeyValuePair<bool, string>(false, fun.Priority == SwiftElFuncSendUserEvent.Priorities.ImmediateWithInterrupt
+                ? Properties.Resources.txtWithInterrupt
                 : string.Empty);
-            var command = new KeyValuePair<bool, string>(false, Resources.txtSendCapital);
+            var command = new KeyValuePair<bool, string>(false, Properties.Resources.txtSendCapital);
             var usereventName = new KeyValuePair<bool, string>(true, fun.UserEvent.Localize());
             var param1 = fun.Param1.HasValue
                 ? new KeyValuePair<bool, string>(false, fun.Param1.ToString())
@@ -289,16 +290,16 @@ namespace GALVETIX.Swift.WpfControls.Rule.Actions
 
 
             var destination = readDestination(fun.Cai);
-            var device = new KeyValuePair<bool, string>(false, Resources.txtToRalreNex);
+            var device = new KeyValuePair<bool, string>(false, Properties.Resources.txtToRalreNex);
             if (destination == EnumSendEventDestination.Radio)
             {
                 // The same RadioId field holds either a radio ID or a group ID. For example,
                 // RadioId 1201 with RadioGroup formats txtToRadioGroupX with 1201.
-                device = new KeyValuePair<bool, string>(false, string.Format(Resources.txtToRadioX, fun.RadioId));
+                device = new KeyValuePair<bool, string>(false, string.Format(Properties.Resources.txtToRadioX, fun.RadioId));
             }
             else if (destination == EnumSendEventDestination.RadioGroup)
             {
-                device = new KeyValuePair<bool, string>(false, string.Format(Resources.txtToRadioGroupX, fun.RadioId));
+                device = new KeyValuePair<bool, string>(false, string.Format(Properties.Resources.txtToRadioGroupX, fun.RadioId));
             }
 
             result.Add(command);

@@ -26,6 +26,15 @@ namespace GALVETIX.Swift.WpfControls.Rule.Actions
         private readonly Int32 m_textLengthLimit = 100;
 
         /// <summary>
+        /// The targets the message may go to, with their display text, for the target list.
+        /// </summary>
+        public static Dictionary<RadioTargets, string> SendToDescriptions = new Dictionary<RadioTargets, string>
+        {
+            { RadioTargets.Radio, Properties.Resources.txtRadio },
+            { RadioTargets.Group, Properties.Resources.txtRadioGroup }
+        };
+
+        /// <summary>
         /// Constructor
         /// </summary>
         public SendTextMessageEditorControl()

@@ -36,7 +36,7 @@ namespace GALVETIX.Swift.WpfControls.Rule.Actions
         public static readonly Dictionary<TControl, string> ReportPriorityDecriptions = new Dictionary<TControl, string>()
                                                                                         {
                                                                                             { TControl.ADD_TO_REPORT_AND_BURST, Properties.Resources.AddToReportAndPriorityTransmit },
-                                                                                            { TControl.ADD_TO_REPORT_AND_IMMEDIATELY_TRANSMIT, Properties.Resources.AddToReportAndImmediatelyTransmit },
+                                                                                            { TControl.AddToReportAndImmediatelyTransmit, Properties.Resources.AddToReportAndImmediatelyTransmit },
                                                                                         };
 
         /// <summary>
@@ -149,7 +149,7 @@ namespace GALVETIX.Swift.WpfControls.Rule.Actions
 
             // The priority text appears only for immediate transmit. Burst adds an empty entry, so
             // every description keeps four entries.
-            KeyValuePair<bool, string> intpart = new KeyValuePair<bool, string>(false, func.Control == TControl.ADD_TO_REPORT_AND_IMMEDIATELY_TRANSMIT ? Properties.Resources.txtWithInterrupt : string.Empty);
+            KeyValuePair<bool, string> intpart = new KeyValuePair<bool, string>(false, func.Control == TControl.AddToReportAndImmediatelyTransmit ? Properties.Resources.txtWithInterrupt : string.Empty);
             KeyValuePair<bool, string> sendtxt = new KeyValuePair<bool, string>(false, Properties.Resources.txtSendCapital);
             KeyValuePair<bool, string> uetxt = new KeyValuePair<bool, string>(true, func.UserEvent.Localize());
 

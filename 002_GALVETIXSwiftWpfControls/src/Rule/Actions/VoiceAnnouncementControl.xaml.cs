@@ -26,21 +26,21 @@ namespace GALVETIX.Swift.WpfControls.Rule.Actions
         /// </summary>
         public static Dictionary<VoiceAnnouncements, string> VoiceAnnouncementsDescriptions = new Dictionary<VoiceAnnouncements, string>
         {
-            {VoiceAnnouncements.StartOfScanning, Resources.VoiceAnnouncement1 },
-            {VoiceAnnouncements.StopOfScanning, Resources.VoiceAnnouncement2 },
-            {VoiceAnnouncements.RemoteMonitorStarted, Resources.VoiceAnnouncement3 },
-            {VoiceAnnouncements.RemoteMonitorStopped, Resources.VoiceAnnouncement4 },
-            {VoiceAnnouncements.SuccessfulCallSetup, Resources.VoiceAnnouncement5 },
-            {VoiceAnnouncements.CallSetupFailure, Resources.VoiceAnnouncement6 },
-            {VoiceAnnouncements.SuccessfulTransmitMessage, Resources.VoiceAnnouncement7 },
-            {VoiceAnnouncements.TransmitMessageFailure, Resources.VoiceAnnouncement8 },
-            {VoiceAnnouncements.CallTerminated, Resources.VoiceAnnouncement9 },
-            {VoiceAnnouncements.InvalidTargetIdOrGroupRadioId, Resources.VoiceAnnouncement10 },
-            {VoiceAnnouncements.AdjacentChannelNumberOutOfRange, Resources.VoiceAnnouncement11 },
-            {VoiceAnnouncements.InvalidZone, Resources.VoiceAnnouncement12 },
-            {VoiceAnnouncements.Call, Resources.VoiceAnnouncement13 },
-            {VoiceAnnouncements.ExtendedRange, Resources.VoiceAnnouncement14 },
-            {VoiceAnnouncements.VoiceAnnouncement15, Resources.VoiceAnnouncement15 },
+            {VoiceAnnouncements.StartOfScanning, Properties.Resources.VoiceAnnouncement1 },
+            {VoiceAnnouncements.StopOfScanning, Properties.Resources.VoiceAnnouncement2 },
+            {VoiceAnnouncements.RemoteMonitorStarted, Properties.Resources.VoiceAnnouncement3 },
+            {VoiceAnnouncements.RemoteMonitorStopped, Properties.Resources.VoiceAnnouncement4 },
+            {VoiceAnnouncements.SuccessfulCallSetup, Properties.Resources.VoiceAnnouncement5 },
+            {VoiceAnnouncements.CallSetupFailure, Properties.Resources.VoiceAnnouncement6 },
+            {VoiceAnnouncements.SuccessfulTransmitMessage, Properties.Resources.VoiceAnnouncement7 },
+            {VoiceAnnouncements.TransmitMessageFailure, Properties.Resources.VoiceAnnouncement8 },
+            {VoiceAnnouncements.CallTerminated, Properties.Resources.VoiceAnnouncement9 },
+            {VoiceAnnouncements.InvalidTargetIdOrGroupRadioId, Properties.Resources.VoiceAnnouncement10 },
+            {VoiceAnnouncements.AdjacentChannelNumberOutOfRange, Properties.Resources.VoiceAnnouncement11 },
+            {VoiceAnnouncements.InvalidZone, Properties.Resources.VoiceAnnouncement12 },
+            {VoiceAnnouncements.Call, Properties.Resources.VoiceAnnouncement13 },
+            {VoiceAnnouncements.ExtendedRange, Properties.Resources.VoiceAnnouncement14 },
+            {VoiceAnnouncements.VoiceAnnouncement15, Properties.Resources.VoiceAnnouncement15 },
 
         };
         private bool m_dialogResult;
@@ -110,9 +110,9 @@ namespace GALVETIX.Swift.WpfControls.Rule.Actions
             // Fill Description
             List<KeyValuePair<bool, string>> result = new List<KeyValuePair<bool, string>>();
 
-            var desc1 = new KeyValuePair<bool, string>(false, Resources.txtPlayCapital);
+            var desc1 = new KeyValuePair<bool, string>(false, Properties.Resources.txtPlayCapital);
             var desc2 = new KeyValuePair<bool, string>(true, ((SwiftElFuncVoiceAnnouncement)function).VoiceAnnouncementId.Localize());
-            var desc3 = new KeyValuePair<bool, string>(false, Resources.txtThroughSpeaker);
+            var desc3 = new KeyValuePair<bool, string>(false, Properties.Resources.txtThroughSpeaker);
             result.Add(desc1);
             result.Add(desc2);
             result.Add(desc3);

@@ -5,6 +5,7 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using GALVETIX.Swift.EL.Enums.GlobalVariable;
 using GALVETIX.Swift.EL.Modules.UserEvents;
+using GALVETIX.Swift.EL.Conditions.LogicalConditions;
 using GALVETIX.Swift.WpfControls.NumericControl;
 using GALVETIX.Swift.WpfControls.Properties;
 
@@ -34,14 +35,13 @@ namespace GALVETIX.Swift.WpfControls.Rule.RuleCustomControls
             // before the controls are built.
             if (rule.Action.TimeSteps.Count == 0)
             {
-                rule.Action.TimeSteps.Add(new EL.Modules.TimeLine.SwiftElTimeStepMoule());
+                rule.Action.TimeSteps.Add(new EL.Modules.SwiftElTimeStepMoule());
             }
             InitializeComponent();
 
             RuleTypeName.Init(rule);
 
-            // load() is not shown; comments here go only by what this file does. It runs after
-            // InitializeComponent so CbEvent and the numeric fields exist.
+            // load() runs after InitializeComponent so CbEvent and the numeric fields exist.
             load();
         }
 
@@ -50,7 +50,7 @@ namespace GALVETIX.Swift.WpfControls.Rule.RuleCustomControls
         {
             // The cast throws if nothing is selected, because SelectedValue is then null and
             // cannot unbox to UserEvents.
-            m_userEventModule.Event = (UserEvents)CbEvent.SelectedValue;
+            m_userEventModule.Event = (SwiftElConditionReceivedEventMsg.TReceivedEvent)(UserEvents)CbEvent.SelectedValue;
             // Both parameters are written for every event, even when their rows are hidden; a
             // negative ValueInt wraps to a large uint, e.g. -1 becomes 4294967295.
             m_userEventModule.Parameter1 = (uint)NumParam1.ValueInt;
@@ -58,20 +58,31 @@ namespace GALVETIX.Swift.WpfControls.Rule.RuleCustomControls
         }
 
 
+        /// <summary>
+        /// Shows the module's event and parameters. The listed events share their numbers with the
+        /// module's received-event codes.
+        /// </summary>
+        private void load()
+        {
+            CbEvent.SelectedValue = (UserEvents)(byte)m_userEventModule.Event;
+            NumParam1.ValueInt = m_userEventModule.Parameter1;
+            NumParam2.ValueInt = m_userEventModule.Parameter2;
+        }
+
         public static Dictionary<UserEvents, string> UserEventsDescriptions = new Dictionary<UserEvents, string>
         {
-            {UserEvents.Userevent1, Properties.Resources.Userevent1},
-            {UserEvents.Userevent2, Properties.Resources.Userevent2},
-            {UserEvents.Userevent3, Properties.Resources.Userevent3},
-            {UserEvents.Userevent4, Properties.Resources.Userevent4},
-            {UserEvents.UsereventWParam1, Properties.Resources.UsereventWParam1},
-            {UserEvents.UsereventWParam2, Properties.Resources.UsereventWParam2},
-            {UserEvents.UsereventWParam3, Properties.Resources.UsereventWParam3},
-            {UserEvents.UsereventWParam4, Properties.Resources.UsereventWParam4},
-            {UserEvents.UsereventW2Param1, Properties.Resources.UsereventW2Param1},
-            {UserEvents.UsereventW2Param2, Properties.Resources.UsereventW2Param2},
-            {UserEvents.UsereventW2Param3, Properties.Resources.UsereventW2Param3},
-            {UserEvents.UsereventW2Param4, Properties.Resources.UsereventW2Param4}
+            {UserEvents.UserEvent1, Properties.Resources.Userevent1},
+            {UserEvents.UserEvent2, Properties.Resources.Userevent2},
+            {UserEvents.UserEvent3, Properties.Resources.Userevent3},
+            {UserEvents.UserEvent4, Properties.Resources.Userevent4},
+            {UserEvents.UserEventWParam1, Properties.Resources.UsereventWParam1},
+            {UserEvents.UserEventWParam2, Properties.Resources.UsereventWParam2},
+            {UserEvents.UserEventWParam3, Properties.Resources.UsereventWParam3},
+            {UserEvents.UserEventWParam4, Properties.Resources.UsereventWParam4},
+            {UserEvents.UserEventW2Param1, Properties.Resources.UsereventW2Param1},
+            {UserEvents.UserEventW2Param2, Properties.Resources.UsereventW2Param2},
+            {UserEvents.UserEventW2Param3, Properties.Resources.UsereventW2Param3},
+            {UserEvents.UserEventW2Param4, Properties.Resources.UsereventW2Param4}
         };
 
         private void CbEvent_OnSelectionChanged(object sender, SelectionChangedEventArgs e)
@@ -85,28 +96,28 @@ namespace GALVETIX.Swift.WpfControls.Rule.RuleCustomControls
             var cbEvent = (KeyValuePair<UserEvents, string>)e.AddedItems[0];
             switch (cbEvent.Key)
             {
-                case UserEvents.Userevent1:
-                case UserEvents.Userevent2:
-                case UserEvents.Userevent3:
-                case UserEvents.Userevent4:
+                case UserEvents.UserEvent1:
+                case UserEvents.UserEvent2:
+                case UserEvents.UserEvent3:
+                case UserEvents.UserEvent4:
                     // A height of 0 hides a parameter row while its control keeps its value; 30
                     // shows it.
                     Param1Row.Height = new GridLength(0);
                     Param2Row.Height = new GridLength(0);
                     break;
 
-                case UserEvents.UsereventWParam1:
-                case UserEvents.UsereventWParam2:
-                case UserEvents.UsereventWParam3:
-                case UserEvents.UsereventWParam4:
+                case UserEvents.UserEventWParam1:
+                case UserEvents.UserEventWParam2:
+                case UserEvents.UserEventWParam3:
+                case UserEvents.UserEventWParam4:
                     Param1Row.Height = new GridLength(30);
                     Param2Row.Height = new GridLength(0);
                     break;
 
-                case UserEvents.UsereventW2Param1:
-                case UserEvents.UsereventW2Param2:
-                case UserEvents.UsereventW2Param3:
-                case UserEvents.UsereventW2Param4:
+                case UserEvents.UserEventW2Param1:
+                case UserEvents.UserEventW2Param2:
+                case UserEvents.UserEventW2Param3:
+                case UserEvents.UserEventW2Param4:
                     Param1Row.Height = new GridLength(30);
                     Param2Row.Height = new GridLength(30);
                     break;
