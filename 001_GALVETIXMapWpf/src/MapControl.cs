@@ -403,6 +403,16 @@ namespace GALVETIX.Map.Wpf
             InvalidateVisual();
         }
 
+        /// <summary>
+        /// Ends a pan or box selection that the mouse started, so the caller can take over the
+        /// drag.
+        /// </summary>
+        public void SetNormalMouseMode()
+        {
+            setMouseMode(MouseMoveMode.None);
+            m_moveStartPoint = new Point(0, 0);
+        }
+
         private void setMouseMode(MouseMoveMode mode)
         {
             switch (mode)

@@ -48,6 +48,19 @@ namespace GALVETIX.Common.Helpers
         }
 
         /// <summary>
+        /// Up to <paramref name="length"/> characters from <paramref name="start"/>, cut short at
+        /// the end of the text; empty for a start beyond it or a null text.
+        /// </summary>
+        public static string GetSubstring(this string text, int start, int length)
+        {
+            if (string.IsNullOrEmpty(text) || start >= text.Length)
+            {
+                return string.Empty;
+            }
+            return text.Substring(start, Math.Min(length, text.Length - start));
+        }
+
+        /// <summary>
         /// The characters of the text that <paramref name="allowedSymbols"/> holds, in their order.
         /// </summary>
         public static string FilterSymbols(string text, string allowedSymbols)

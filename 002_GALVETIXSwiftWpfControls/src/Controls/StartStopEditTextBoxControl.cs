@@ -2,7 +2,8 @@ using System;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Threading;
-using GALVETIX.Swift.WpfControls.ExtensionMethods;
+using GALVETIX.Swift.WpfControls.Helpers;
+using NS.Common;
 
 namespace GALVETIX.Swift.WpfControls.Controls
 {
@@ -50,7 +51,12 @@ namespace GALVETIX.Swift.WpfControls.Controls
 
         public void StartEdit()
         {
-            this.AllowCloseWindowByEscapeKey(false);
+            // Escape ends the edit here, so the window must not take it to close itself.
+            BaseWindow window = WpfHelper.GetParentWindow(this) as BaseWindow;
+            if (window != null)
+            {
+                window.CloseByEscape = false;
+            }
             m_cancelled = false;
             IsEnabled = true;
             Dispatcher.BeginInvoke(DispatcherPriority.Input, new Action(() =>

@@ -301,11 +301,11 @@ namespace GALVETIX.Swift.WpfControls.Helpers
                                             channel.ChannelInfo = new AudioChannelInfo(audioSession, uUnitId, codec);
                                             ChannelParameter paramEventID = new ChannelParameter(ChannelParameters.EventID, Guid.NewGuid());
                                             ChannelParameter paramEventUnitID = new ChannelParameter(ChannelParameters.EventUnitID, channel.Session.Source.ToString());
-                                            ChannelParameter paramEventTransmitType = new ChannelParameter(ChannelParameters.TransmitType, (byte)ConvertToTransmitTypes(channel.Session.CallType));
+                                            ChannelParameter paramChannelTransmitType = new ChannelParameter(ChannelParameters.TransmitType, (byte)ConvertToTransmitTypes(channel.Session.CallType));
                                             ChannelParameter paramEventAddress = new ChannelParameter(ChannelParameters.EventAddress, string.Format("2:{0}:{1}", channel.Session.Destination, channel.Session.Source));
                                             channel.ChannelInfo.Parameters.Add(paramEventID);
                                             channel.ChannelInfo.Parameters.Add(paramEventUnitID);
-                                            channel.ChannelInfo.Parameters.Add(paramEventTransmitType);
+                                            channel.ChannelInfo.Parameters.Add(paramChannelTransmitType);
                                             channel.ChannelInfo.Parameters.Add(paramEventAddress);
                                             taw.OpenChannel(channel.ChannelInfo);
                                         }
@@ -511,37 +511,22 @@ namespace GALVETIX.Swift.WpfControls.Helpers
             TransmitTypes ttCallType = TransmitTypes.None;
             switch (cpsCallType)
             {
-                case CallControlTypes.ALL_PHONE_PRIORITY_HANG_UP:
+                case CallControlTypes.BroadcastCall:
                     ttCallType = TransmitTypes.BroadcastCall;
                     break;
-                case CallControlTypes.ALL_UNIT_ACKNOWLEDGE_REPEAT_CALL:
-                    ttCallType = TransmitTypes.None;
-                    break;
-                case CallControlTypes.ALL_CALL_MEDICAL:
-                    ttCallType = TransmitTypes.None;
-                    break;
-                case CallControlTypes.CLOSE_GROUP_CALL:
-                    ttCallType = TransmitTypes.PrivateCall;
-                    break;
-                case CallControlTypes.GROUP_DATA_CALL:
+                case CallControlTypes.GroupCall:
                     ttCallType = TransmitTypes.GroupCall;
                     break;
-                case CallControlTypes.GROUP_PHONE_CALL:
+                case CallControlTypes.GroupPhoneCall:
                     ttCallType = TransmitTypes.GroupPhoneCall;
                     break;
-                case CallControlTypes.PRIVATE_CALL:
-                    ttCallType = TransmitTypes.None;
-                    break;
-                case CallControlTypes.PRIVATE_DATA_CALL:
+                case CallControlTypes.PrivateCall:
                     ttCallType = TransmitTypes.PrivateCall;
                     break;
-                case CallControlTypes.PRIVATE_PHONE_CALL:
+                case CallControlTypes.PrivatePhoneCall:
                     ttCallType = TransmitTypes.PrivatePhoneCall;
                     break;
-                case CallControlTypes.SYSTEM_EVENT:
-                    ttCallType = TransmitTypes.BroadcastCall;
-                    break;
-                case CallControlTypes.UNKNOWN_TYPE:
+                case CallControlTypes.Unknown:
                     ttCallType = TransmitTypes.BroadcastCall;
                     break;
             }

@@ -19,7 +19,7 @@ namespace GALVETIX.Swift.WpfControls.Helpers
             {
                 if (m_cursorWithBall == null)
                 {
-                    m_cursorWithBall = new Cursor(GALVETIX.Swift.WpfControls.Images.ResImgIco.CursorWithBall.Handle);
+                    m_cursorWithBall = new Cursor(GALVETIX.Swift.WpfControls.Images.ResImg.CursorWithBall.Handle);
                 }
                 return m_cursorWithBall;
             }

@@ -748,7 +748,7 @@ namespace GALVETIX.Swift.WpfControls.Helpers
         /// <summary>Конвертирование растра GDI в WPF формат</summary>
         /// <param name="bitmap">Растр GDI</param>
         /// <returns>WPF растр</returns>
-        public static BitmapSource GetBitmapSourceFromGdiImage(Bitmap bitmap)
+        public static BitmapSource GetBitmapSourceFromGdiImage(this Bitmap bitmap)
         {
             if (bitmap == null)
             {
@@ -792,7 +792,7 @@ namespace GALVETIX.Swift.WpfControls.Helpers
         /// <summary>Конвертирование иконки GDI в WPF формат</summary>
         /// <param name="icon">GDI иконка</param>
         /// <returns>WPF иконка</returns>
-        public static BitmapSource GetBitmapSourceFromGdiImage(Icon icon)
+        public static BitmapSource GetBitmapSourceFromGdiImage(this Icon icon)
         {
             if (icon == null)
             {
@@ -977,8 +977,8 @@ namespace GALVETIX.Swift.WpfControls.Helpers
         /// <returns>ImageSource</returns>
         public static ImageSource GetImageSource(string imageName)
         {
-            var bitmap = ResImgPng.ResourceManager.GetObject(imageName) as Bitmap;
-            var icon = ResImgIco.ResourceManager.GetObject(imageName) as Icon;
+            var bitmap = Images.ResImg.ResourceManager.GetObject(imageName) as Bitmap;
+            var icon = Images.ResImg.ResourceManager.GetObject(imageName) as Icon;
 
             // PNG resources take precedence over icons with the same name.
             if (bitmap != null)

@@ -1119,7 +1119,7 @@ namespace GALVETIX.Swift.WpfControls.Map
             GeoPoint point = MapCntrl.Map.PointToGeo(0, 0);
             // The default radius is a quarter of the distance from the map's top-left corner to
             // its centre, capped at 65 km. Example: a corner 40 km from the centre gives 10 km.
-            double radius = ConvertHelper.CalcDelta(
+            double radius = GeoHelper.CalcDelta(
                             point.Latitude,
                             point.Longitude,
                             centerLatitude,
@@ -3279,7 +3279,7 @@ namespace GALVETIX.Swift.WpfControls.Map
         {
             if (DateHelper.TimeExpired(m_lastDoubleClick, 500))
             {
-                double radius = ConvertHelper.CalcDelta(
+                double radius = GeoHelper.CalcDelta(
                     centerPoint.Latitude,
                     centerPoint.Longitude,
                     circlePoint.Latitude,

@@ -39,6 +39,19 @@ namespace GALVETIX.Swift.WpfControls.Map
             Points.Add(point);
         }
 
+        public void InsertPoint(GeoPoint point, int index)
+        {
+            Points.Insert(index, point);
+        }
+
+        /// <summary>
+        /// Removes the point, found by Id; an unknown point changes nothing.
+        /// </summary>
+        public void RemovePoint(GeoPoint point)
+        {
+            Points.RemoveAll(p => p.Id == point.Id);
+        }
+
         public void ClearAll()
         {
             Points.Clear();

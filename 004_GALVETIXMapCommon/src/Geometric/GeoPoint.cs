@@ -27,6 +27,22 @@ namespace GALVETIX.Map.Common.Geometric
         public bool IsDefined { get; set; }
 
         /// <summary>
+        /// Great-circle distance to the other point, in kilometres.
+        /// </summary>
+        public double DistanceTo(GeoPoint other)
+        {
+            return Tiles.TilesCalculator.CalculateDistance(Latitude, Longitude, other.Latitude, other.Longitude) / 1000;
+        }
+
+        /// <summary>
+        /// True when both points are given and lie at the same position.
+        /// </summary>
+        public static bool IsSame(GeoPoint point1, GeoPoint point2)
+        {
+            return point1 != null && point2 != null && point1.Latitude == point2.Latitude && point1.Longitude == point2.Longitude;
+        }
+
+        /// <summary>
         /// A new point (with its own Id) at the same position.
         /// </summary>
         public GeoPoint Copy()

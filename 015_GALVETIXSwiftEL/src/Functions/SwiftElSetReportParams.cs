@@ -10,7 +10,8 @@ namespace GALVETIX.Swift.EL.Functions
     /// <summary>
     /// Applies report settings on the device. Shares the SetTransportParams function ID; bits 5
     /// to 7 of the header hold 1 (radio transport uses 0, IP transport 7). The settings follow in
-    /// their declared order, each packed.
+    /// their declared order, each packed; no file gives the place of the report version, which
+    /// comes last, as the report settings editor lists it.
     /// </summary>
     [ElGroupAttribute(ElGroup.Actions, ElGroup.ParametrsSetting)]
     [ElItemLocalization(ElCulture.En, "Setting report parameters", "Report parameters")]
@@ -57,6 +58,7 @@ namespace GALVETIX.Swift.EL.Functions
             SwiftFormatter.PackU32var(stream, s.IntervalForAdding);
             SwiftFormatter.PackU32var(stream, s.ReportPeriod);
             SwiftFormatter.PackU32var(stream, s.MinDeltaPosForTransferReport);
+            stream.WriteByte(s.ReportVersion);
         }
     }
 }

@@ -88,7 +88,7 @@ namespace GALVETIX.Swift.EL.Objects
             }
         }
 
-        internal virtual string StrongName => $"{TypeName}.{m_name}";
+        public virtual string StrongName => $"{TypeName}.{m_name}";
 
         /// <summary>
         /// Признак активности записи.

@@ -22,6 +22,7 @@ namespace GALVETIX.Swift.EL.Settings
         private uint m_intervalForAdding = 6000;
         private uint m_reportPeriod = 120;
         private ushort m_minDeltaPosForTransferReport = 1000;
+        private byte m_reportVersion = 6;
 
         public event PropertyChangedEventHandler PropertyChanged;
 
@@ -61,6 +62,12 @@ namespace GALVETIX.Swift.EL.Settings
         /// <summary>Metres moved before the report is sent.</summary>
         [XmlAttribute]
         public ushort MinDeltaPosForTransferReport { get => m_minDeltaPosForTransferReport; set { m_minDeltaPosForTransferReport = value; OnPropertyChanged(); } }
+
+        /// <summary>
+        /// Format of the reports: 6, or 7 with the time kept in step with the RalreNex server.
+        /// </summary>
+        [XmlAttribute]
+        public byte ReportVersion { get => m_reportVersion; set { m_reportVersion = value; OnPropertyChanged(); } }
 
         /// <summary>
         /// The function that applies these settings on the device.

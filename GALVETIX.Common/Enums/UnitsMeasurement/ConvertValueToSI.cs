@@ -48,5 +48,13 @@ namespace GALVETIX.Common.Enums.UnitsMeasurement
             }
             return value;
         }
+
+        /// <summary>
+        /// A whole value converted the same way and rounded to a whole number.
+        /// </summary>
+        public static long ConvertAnyToAny(Enum fromUnit, Enum toUnit, long value)
+        {
+            return (long)Math.Round(ConvertAnyToAny(fromUnit, toUnit, (double)value));
+        }
     }
 }

@@ -82,11 +82,11 @@ namespace GALVETIX.Swift.WpfControls.Rule.Actions
         public static Dictionary<SwiftElFuncSetBrightness.SetBrightnessFunction, string> BrightnessFunctionDescription =
         new Dictionary<SwiftElFuncSetBrightness.SetBrightnessFunction, string>()
         {
-            {SwiftElFuncSetBrightness.SetBrightnessFunction.Up,Properties.Resources.BrightnessIncrease},
-            {SwiftElFuncSetBrightness.SetBrightnessFunction.Down, Properties.Resources.BrightnessDecrease},
-            {SwiftElFuncSetBrightness.SetBrightnessFunction.Max, Properties.Resources.BrightnessGoToMax},
-            {SwiftElFuncSetBrightness.SetBrightnessFunction.Min, Properties.Resources.BrightnessGoToMin},
-            {SwiftElFuncSetBrightness.SetBrightnessFunction.InitDefault, Properties.Resources.BrightnessReset}
+            {SwiftElFuncSetBrightness.SetBrightnessFunction.Increase,Properties.Resources.BrightnessIncrease},
+            {SwiftElFuncSetBrightness.SetBrightnessFunction.Decrease, Properties.Resources.BrightnessDecrease},
+            {SwiftElFuncSetBrightness.SetBrightnessFunction.GoToMaxBrightness, Properties.Resources.BrightnessGoToMax},
+            {SwiftElFuncSetBrightness.SetBrightnessFunction.GoToMinBrightness, Properties.Resources.BrightnessGoToMin},
+            {SwiftElFuncSetBrightness.SetBrightnessFunction.ResetBrightness, Properties.Resources.BrightnessReset}
         };
 
         /// <summary>
@@ -101,8 +101,8 @@ namespace GALVETIX.Swift.WpfControls.Rule.Actions
             KeyValuePair<bool, string> keyValuePair1;
             KeyValuePair<bool, string> keyValuePair2;
 
-            if (castedFunction.Function == SwiftElFuncSetBrightness.SetBrightnessFunction.Down
-                || castedFunction.Function == SwiftElFuncSetBrightness.SetBrightnessFunction.Up)
+            if (castedFunction.Function == SwiftElFuncSetBrightness.SetBrightnessFunction.Decrease
+                || castedFunction.Function == SwiftElFuncSetBrightness.SetBrightnessFunction.Increase)
             {
                 keyValuePair2 = new KeyValuePair<bool, string>(false, GALVETIX.Swift.WpfControls.Properties.Resources.txtSetRadioScreenBrightness);
                 keyValuePair1 = new KeyValuePair<bool, string>(true, castedFunction.Function.Localize());

@@ -7,6 +7,7 @@ using GALVETIX.Swift.EL.Objects;
 using GALVETIX.Swift.EL.Enums;
 using GALVETIX.Swift.EL.Functions;
 using GALVETIX.Swift.EL.Functions.FuncWControlAndValue;
+using SwiftElFuncSetOutputPin = GALVETIX.Swift.EL.Functions.FuncWControlAndValue.SwiftElFuncSetOutputPin;
 using GALVETIX.Swift.EL.Modules;
 using GALVETIX.Swift.WpfControls.Helpers;
 using GALVETIX.Swift.WpfControls.ExtensionMethods;
@@ -59,7 +60,7 @@ namespace GALVETIX.Swift.WpfControls.Rule.Actions
 
         #region ControlAction
         private bool m_allowPropertyChangedControlAction = true;
-        private TOutputPinControl m_controlAction = TOutputPinControl.SetOff;
+        private TOutputPinControl m_controlAction = TOutputPinControl.ClearOutputPin;
 
         public TOutputPinControl ControlAction
         {
@@ -90,7 +91,7 @@ namespace GALVETIX.Swift.WpfControls.Rule.Actions
 
         #region Pin
         private bool m_allowPropertyChangedPin = true;
-        private SwiftOutputs m_pin = SwiftOutputs.Out0;
+        private SwiftOutputs m_pin = SwiftOutputs.Pout1;
 
         public SwiftOutputs Pin
         {
@@ -135,7 +136,7 @@ namespace GALVETIX.Swift.WpfControls.Rule.Actions
             // A direct cast, so any other function type throws InvalidCastException here.
             SwiftElFuncSetOutputPin setOutputPin = (SwiftElFuncSetOutputPin)function;
             ControlAction = setOutputPin.Control;
-            // A null pin opens as Out0, so confirming writes Out0 even if the user changes
+            // A null pin opens as Pout1, so confirming writes Pout1 even if the user changes
             // nothing.
             Pin = getPin( setOutputPin.Pin.ParamValue );
             RuleHelper.ShowWindowDialog( this, parentControl, setOutputPin.GetFunctionLocalization( elConfig ) );
@@ -172,9 +173,9 @@ namespace GALVETIX.Swift.WpfControls.Rule.Actions
                 {
                     out0Text = getPin( functionSetOutputPin.Pin.ParamValue ).Localize();
                 }
-                // The true flag marks only the output name. Impulse gives two entries (action,
+                // The true flag marks only the output name. Toggle gives two entries (action,
                 // output), while the other controls add a third state entry.
-                if ( functionSetOutputPin.Control == TOutputPinControl.Impulse )
+                if ( functionSetOutputPin.Control == TOutputPinControl.ToggleOutputPin )
                 {
                     txtAction = new KeyValuePair<bool, string>( false, Properties.Resources.txtToggleTelemetry );
                     txtOut = new KeyValuePair<bool, string>( true, out0Text );
@@ -185,7 +186,7 @@ namespace GALVETIX.Swift.WpfControls.Rule.Actions
                 {
                     txtAction = new KeyValuePair<bool, string>( false, Properties.Resources.txtSetTelemetry );
                     txtOut = new KeyValuePair<bool, string>( true, out0Text );
-                    if ( functionSetOutputPin.Control == TOutputPinControl.SetOn )
+                    if ( functionSetOutputPin.Control == TOutputPinControl.SetOutputPin )
                     {
                         txtState = new KeyValuePair<bool, string>( false, Properties.Resources.txtToOn );
                     }
@@ -194,7 +195,7 @@ namespace GALVETIX.Swift.WpfControls.Rule.Actions
                         txtState = new KeyValuePair<bool, string>( false, Properties.Resources.txtToOff );
                     }
                     text.Add( txtAction ); // txtSetTelemetry
-                    text.Add( txtOut );    // Out0/Out1/Out2
+                    text.Add( txtOut );    // Pout1/Pout2/...
                     text.Add( txtState );   // txtToOn/txtToOff
                 }
             }
@@ -207,7 +208,7 @@ namespace GALVETIX.Swift.WpfControls.Rule.Actions
         {
             if ( value == null )
             {
-                return SwiftOutputs.Out0;
+                return SwiftOutputs.Pout1;
             }
             // No range check, so a stored number outside SwiftOutputs becomes an enum value that
             // the pin list does not contain.

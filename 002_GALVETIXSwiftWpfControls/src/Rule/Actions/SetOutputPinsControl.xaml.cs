@@ -22,9 +22,9 @@ namespace GALVETIX.Swift.WpfControls.Rule.Actions
         /// </summary>
         public static readonly Dictionary<TOutputPinsControl, string> PinControlDecriptions = new Dictionary<TOutputPinsControl, string>()
                                                                                              {
-                                                                                                 { TOutputPinsControl.Set, Properties.Resources.PinOutputSet },
-                                                                                                 { TOutputPinsControl.Clear, Properties.Resources.PinOutputClear },
-                                                                                                 { TOutputPinsControl.Toggle, Properties.Resources.PinOutputToggle },
+                                                                                                 { TOutputPinsControl.SetOutputPins, Properties.Resources.PinOutputSet },
+                                                                                                 { TOutputPinsControl.ClearOutputPins, Properties.Resources.PinOutputClear },
+                                                                                                 { TOutputPinsControl.ToggleOutputPins, Properties.Resources.PinOutputToggle },
                                                                                              };
 
         /// <summary>
@@ -32,13 +32,13 @@ namespace GALVETIX.Swift.WpfControls.Rule.Actions
         /// </summary>
         public static Dictionary<SwiftOutputPins, string> PoutsDescriptions = new Dictionary<SwiftOutputPins, string>()
                                                                               {
-                                                                                  { SwiftOutputPins.OUT1, Properties.Resources.Pout1 },
-                                                                                  { SwiftOutputPins.OUT2, Properties.Resources.Pout2 },
-                                                                                  { SwiftOutputPins.OUT3, Properties.Resources.Pout3 },
-                                                                                  { SwiftOutputPins.OUT4, Properties.Resources.Pout4 },
-                                                                                  { SwiftOutputPins.OUT5, Properties.Resources.Pout5 },
-                                                                                  { SwiftOutputPins.OUT6, Properties.Resources.Pout6 },
-                                                                                  { SwiftOutputPins.OUT7, Properties.Resources.Pout7 },
+                                                                                  { SwiftOutputPins.Pout10, Properties.Resources.Pout1 },
+                                                                                  { SwiftOutputPins.Pout11, Properties.Resources.Pout2 },
+                                                                                  { SwiftOutputPins.Pout12, Properties.Resources.Pout3 },
+                                                                                  { SwiftOutputPins.Pout13, Properties.Resources.Pout4 },
+                                                                                  { SwiftOutputPins.Pout14, Properties.Resources.Pout5 },
+                                                                                  { SwiftOutputPins.Pout15, Properties.Resources.Pout6 },
+                                                                                  { SwiftOutputPins.Pout16, Properties.Resources.Pout7 },
 
                                                                               };
 
@@ -88,7 +88,7 @@ namespace GALVETIX.Swift.WpfControls.Rule.Actions
             // SelectedValue null. Falling back to OUT1 gives the cast on save a value.
             if (CbEvent.SelectedValue == null)
             {
-                CbEvent.SelectedValue = SwiftOutputPins.OUT1;
+                CbEvent.SelectedValue = SwiftOutputPins.Pout10;
             }
 
             this.ShowDialog(parentControl as DependencyObject, func.GetFunctionLocalization(elConfig));

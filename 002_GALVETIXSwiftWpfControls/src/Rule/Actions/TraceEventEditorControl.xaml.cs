@@ -43,7 +43,7 @@ namespace GALVETIX.Swift.WpfControls.Rule.Actions
 
         /// <summary>
         /// Runs after ShowFunctionEditor has set ResultValue, because the window opens only after
-        /// that. A value outside AllowValuesList becomes Tc02, the first entry, and the change is
+        /// that. A value outside AllowValuesList becomes AddToReportAndTransmit, the first entry, and the change is
         /// raised for bindings.
         /// </summary>
         private void TraceEventEditorControl_Loaded(object sender, RoutedEventArgs e)
@@ -86,9 +86,9 @@ namespace GALVETIX.Swift.WpfControls.Rule.Actions
             {
                 return new List<TControl>()
                 {
-                    TControl.Tc02,
-                    TControl.Tc03,
-                    TControl.Tc04
+                    TControl.AddToReportAndTransmit,
+                    TControl.AddToReportAndPriorityTransmit,
+                    TControl.AddToReportAndImmediatelyTransmit
                 };
             }
 
@@ -158,11 +158,11 @@ namespace GALVETIX.Swift.WpfControls.Rule.Actions
         {
             switch (enumControl)
             {
-                case TControl.Tc03:
+                case TControl.AddToReportAndPriorityTransmit:
                     return Properties.Resources.AddToReportAndPriorityTransmit2;
-                case TControl.Tc04:
+                case TControl.AddToReportAndImmediatelyTransmit:
                     return Properties.Resources.AddToReportAndImmediatelyTransmit2;
-                case TControl.Tc02:
+                case TControl.AddToReportAndTransmit:
                     return Properties.Resources.AddToReportAndTransmit2;
             }
             return enumControl.Localize();

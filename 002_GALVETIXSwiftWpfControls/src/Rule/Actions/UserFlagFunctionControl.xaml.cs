@@ -77,9 +77,9 @@ namespace GALVETIX.Swift.WpfControls.Rule.Actions
         public static Dictionary<BitArithmeticWConst, string> BitOperationDescription =
             new Dictionary<BitArithmeticWConst, string>()
             {
-                {BitArithmeticWConst.Set, Properties.Resources.PinOutputSet},
-                {BitArithmeticWConst.Reset, Properties.Resources.PinOutputClear},
-                {BitArithmeticWConst.Invert, Properties.Resources.PinOutputToggle}
+                {BitArithmeticWConst.SetBit, Properties.Resources.PinOutputSet},
+                {BitArithmeticWConst.ResetBit, Properties.Resources.PinOutputClear},
+                {BitArithmeticWConst.ToggleBit, Properties.Resources.PinOutputToggle}
             };
         #region IFunctionEditor Members
 
@@ -94,7 +94,7 @@ namespace GALVETIX.Swift.WpfControls.Rule.Actions
             var castedFunction = function as SwiftElFuncUserGlobalFlagsBitControl;
             if (castedFunction != null)
             {
-                if (castedFunction.Action == BitArithmeticWConst.Invert)
+                if (castedFunction.Action == BitArithmeticWConst.ToggleBit)
                 {
                     var keyValuePair1 = new KeyValuePair<bool, string>(false, GALVETIX.Swift.WpfControls.Properties.Resources.txtToggleFlagUppercase);
                     var keyValuePair2 = new KeyValuePair<bool, string>(true, castedFunction.Bit.ToString());
@@ -111,12 +111,12 @@ namespace GALVETIX.Swift.WpfControls.Rule.Actions
 
                     // Set is shown with the on state and Reset with the off state. Each uses its
                     // own connector resource.
-                    if (castedFunction.Action == BitArithmeticWConst.Set)
+                    if (castedFunction.Action == BitArithmeticWConst.SetBit)
                     {
                         keyValuePair3 = new KeyValuePair<bool, string>(false, GALVETIX.Swift.WpfControls.Properties.Resources.txtTo_Russian_Bo);
                         keyValuePair4 = new KeyValuePair<bool, string>(true, GALVETIX.Swift.WpfControls.Properties.Resources.txtPinOn);
                     }
-                    else if (castedFunction.Action == BitArithmeticWConst.Reset)
+                    else if (castedFunction.Action == BitArithmeticWConst.ResetBit)
                     {
                         keyValuePair3 = new KeyValuePair<bool, string>(false, GALVETIX.Swift.WpfControls.Properties.Resources.txtToSmallLetter);
                         keyValuePair4 = new KeyValuePair<bool, string>(true, GALVETIX.Swift.WpfControls.Properties.Resources.txtPinOff);

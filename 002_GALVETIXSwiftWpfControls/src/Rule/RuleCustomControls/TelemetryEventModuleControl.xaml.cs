@@ -48,9 +48,9 @@ namespace GALVETIX.Swift.WpfControls.Rule.RuleCustomControls
         /// </summary>
         public static Dictionary<PinsConditions, string> PinConditionsDescriptions = new Dictionary<PinsConditions, string>
             {
-                {PinsConditions.PinsSwitch, Properties.Resources.PinsSwitchCondition},
-                {PinsConditions.PinsTurnOn, Properties.Resources.PinsTurnOnCondition},
-                {PinsConditions.PinsTurnOff, Properties.Resources.PinsTurnOffCondition},
+                {PinsConditions.PinsSwitchCondition, Properties.Resources.PinsSwitchCondition},
+                {PinsConditions.PinsTurnOnCondition, Properties.Resources.PinsTurnOnCondition},
+                {PinsConditions.PinsTurnOffCondition, Properties.Resources.PinsTurnOffCondition},
             };
         #endregion
 
