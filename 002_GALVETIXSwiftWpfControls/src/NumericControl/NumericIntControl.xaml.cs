@@ -175,7 +175,7 @@ namespace GALVETIX.Swift.WpfControls.NumericControl
         /// </summary>
         public long ConvertValue(Enum baseUnit, Enum targetUnit, long value)
         {
-            return (long)Math.Round(ConvertValueToSI.ConvertAnyToAny(baseUnit, targetUnit, value));
+            return ConvertValueToSI.ConvertAnyToAny(baseUnit, targetUnit, value);
         }
 
         public void SelectAllText()

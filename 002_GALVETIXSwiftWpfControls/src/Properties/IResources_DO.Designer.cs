@@ -1,6 +1,14 @@
 namespace GALVETIX.Swift.WpfControls.Properties {
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("LocalizationTool2.LocalizationCore", "1.0.0.0")]
     public interface IResources_DO {
+        string txtCrashDetectDescription { get; }
+        string txtSetTransportSettings { get; }
+        string UserEventSendFun { get; }
+        string PinColon { get; }
+        string txtSwitchRadioToChannelCapital { get; }
+        string txtZone { get; }
+        string txtCondition2 { get; }
+
 
         string txtRegionNameIsEmpty { 
             get; 

@@ -703,6 +703,13 @@ namespace GALVETIX.Swift.WpfControls.Properties
             instanceForUpdate.txtLastLocation = txtLastLocation;
             instanceForUpdate.txtPretime_ms = txtPretime_ms;
             instanceForUpdate.txtTxToneDuration_ms = txtTxToneDuration_ms;
+            instanceForUpdate.txtCrashDetectDescription = txtCrashDetectDescription;
+            instanceForUpdate.txtSetTransportSettings = txtSetTransportSettings;
+            instanceForUpdate.UserEventSendFun = UserEventSendFun;
+            instanceForUpdate.PinColon = PinColon;
+            instanceForUpdate.txtSwitchRadioToChannelCapital = txtSwitchRadioToChannelCapital;
+            instanceForUpdate.txtZone = txtZone;
+            instanceForUpdate.txtCondition2 = txtCondition2;
             // Nothing happens after the last assignment. There is no change notification in this
             // method, so any notification has to come from the instance's setters or from the
             // caller.

@@ -185,7 +185,7 @@ namespace GALVETIX.Swift.WpfControls.Reports{
 
                 m_repSettings.Settings.ReportPeriod = getValue(useReportPeriod, reportPeriod);
 
-                m_repSettings.Settings.RetransmitCount = getValue(useRetransmitCount, retransmitCount);
+                m_repSettings.Settings.RetransmitCount = (byte)getValue(useRetransmitCount, retransmitCount);
 
                 m_repSettings.Settings.RetransmitDelay = getValue(useRetransmitDelay, retransmitDelay);
 

@@ -30,6 +30,7 @@ using GALVETIX.Swift.EL.Extentions.UserDataManagement;
 using GALVETIX.Swift.EL.Extentions;
 using GALVETIX.Swift.EL.Modules.Ergonomic.Menu;
 using GALVETIX.Swift.WpfControls.ExtensionMethods;
+using SwiftElFuncSetOutputPin = GALVETIX.Swift.EL.Functions.FuncWControlAndValue.SwiftElFuncSetOutputPin;
 
 namespace GALVETIX.Swift.WpfControls.Rule
 {
@@ -69,7 +70,7 @@ namespace GALVETIX.Swift.WpfControls.Rule
             {
                 dlg.MinWidth = 222;
             }
-            dlg.ShowDialog(parentControl as DependencyObject, title, true);
+            dlg.ShowDialog(parentControl as DependencyObject, title, true, false, false, true);
         }
 
         /// <summary>

@@ -42,6 +42,10 @@ namespace GALVETIX.Swift.EL.Objects
     [XmlInclude(typeof(global::GALVETIX.Swift.EL.Modules.GeoRoaming.SwiftElRegionsCoreModule))]
     [XmlInclude(typeof(global::GALVETIX.Swift.EL.Modules.Plc.SwiftElPlcModule))]
     [XmlInclude(typeof(global::GALVETIX.Swift.EL.Modules.Transport.SwiftElTransportCoreModule))]
+    [XmlInclude(typeof(global::GALVETIX.Swift.EL.Modules.GeoRoaming.SwiftElLastLocation))]
+    [XmlInclude(typeof(global::GALVETIX.Swift.EL.Modules.Transport.SwiftElReportReceiverModule))]
+    [XmlInclude(typeof(global::GALVETIX.Swift.EL.Modules.Ergonomic.Menu.SwiftElMenuCoreModule))]
+    [XmlInclude(typeof(global::GALVETIX.Swift.EL.Modules.SwiftElRestartStepModule))]
     public abstract class SwiftElConfigurationModule : SwiftElConfigurationObject, INotifyPropertyChanged
     {
         /// <summary>

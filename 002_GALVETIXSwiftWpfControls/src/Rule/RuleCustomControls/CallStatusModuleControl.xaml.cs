@@ -87,7 +87,7 @@ namespace GALVETIX.Swift.WpfControls.Rule.RuleCustomControls
         {
             get
             {
-                return m_module?.AddressType ?? RadioTargets.RadioId;
+                return m_module?.AddressType ?? RadioTargets.Radio;
             }
             set
             {
@@ -123,7 +123,7 @@ namespace GALVETIX.Swift.WpfControls.Rule.RuleCustomControls
             var addrType = (RadioTargets)CbAddressType.SelectedValue;
             var second = (uint)RadioIdRange.ValueSecond.Value;
 
-            if (addrType == RadioTargets.RadioGroup)
+            if (addrType == RadioTargets.Group)
             {
                 // Example: a group range ending at 70000 is rejected; 65535 passes.
                 if (second > 65535)
@@ -136,7 +136,7 @@ namespace GALVETIX.Swift.WpfControls.Rule.RuleCustomControls
                 }
             }
 
-            if (addrType == RadioTargets.RadioId)
+            if (addrType == RadioTargets.Radio)
             {
                 if (second > 16776415)
                 {
@@ -166,7 +166,7 @@ namespace GALVETIX.Swift.WpfControls.Rule.RuleCustomControls
             m_module.EnableDebugOutput = CbDebug.IsChecked.Value;
 
             // Other address types keep their stored range untouched, matching the hidden row.
-            if(m_module.AddressType == RadioTargets.RadioId || m_module.AddressType == RadioTargets.RadioGroup)
+            if(m_module.AddressType == RadioTargets.Radio || m_module.AddressType == RadioTargets.Group)
             {
                 m_module.Address.MinValue = (uint)RadioIdRange.ValueFirst.Value;
                 m_module.Address.MaxValue = (uint)RadioIdRange.ValueSecond.Value;
@@ -194,7 +194,7 @@ namespace GALVETIX.Swift.WpfControls.Rule.RuleCustomControls
             
             var addrType = (RadioTargets)CbAddressType.SelectedValue;
 
-            if (addrType == RadioTargets.RadioId)
+            if (addrType == RadioTargets.Radio)
             {
                 TbAddressType.Text = Properties.Resources.RadioId;
                 // An upper value sitting exactly at the group limit is widened to the full RadioId
@@ -207,7 +207,7 @@ namespace GALVETIX.Swift.WpfControls.Rule.RuleCustomControls
                 // A MaxHeight of 1000 shows the range row; 0 below hides it.
                 idRangeRow.MaxHeight = 1000;
             }
-            else if(addrType == RadioTargets.RadioGroup)
+            else if(addrType == RadioTargets.Group)
             {
                 TbAddressType.Text = Properties.Resources.RadioGroupId;
                 // Clamps before lowering MaxValue, e.g. 100000 becomes 65535.

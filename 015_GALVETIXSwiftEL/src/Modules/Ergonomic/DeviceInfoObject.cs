@@ -10,6 +10,7 @@ namespace GALVETIX.Swift.EL.Modules.Ergonomic
     /// </summary>
     public enum SwiftCallStates : byte
     {
+        NotSet = 0x00,
         StartedIncoming = 0x01,
         StartedOutgoing = 0x04,
         Ended = 0x03

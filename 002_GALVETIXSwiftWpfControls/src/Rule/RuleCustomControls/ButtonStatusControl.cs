@@ -1,0 +1,19 @@
+using GALVETIX.Swift.EL.Modules;
+using GALVETIX.Swift.EL.Modules.Bcon;
+using GALVETIX.Swift.EL.Modules.Ergonomic;
+using GALVETIX.Swift.EL.Modules.Safety;
+using GALVETIX.Swift.EL.Objects;
+
+namespace GALVETIX.Swift.WpfControls.Rule.RuleCustomControls
+{
+    /// <summary>
+    /// Editor of the radio button event rule, built from its settings.
+    /// </summary>
+    public class ButtonStatusControl : ModulePropertiesEditor
+    {
+        public ButtonStatusControl(SwiftElButtonSatusModule rule)
+            : base(null, rule, Properties.Resources.txtInfoRadioButtonEvent)
+        {
+        }
+    }
+}

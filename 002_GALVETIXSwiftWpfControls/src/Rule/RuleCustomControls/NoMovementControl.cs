@@ -1,0 +1,19 @@
+using GALVETIX.Swift.EL.Modules;
+using GALVETIX.Swift.EL.Modules.Bcon;
+using GALVETIX.Swift.EL.Modules.Ergonomic;
+using GALVETIX.Swift.EL.Modules.Safety;
+using GALVETIX.Swift.EL.Objects;
+
+namespace GALVETIX.Swift.WpfControls.Rule.RuleCustomControls
+{
+    /// <summary>
+    /// Editor of the no-movement event rule, built from its settings.
+    /// </summary>
+    public class NoMovementControl : ModulePropertiesEditor
+    {
+        public NoMovementControl(SwiftElConfiguration elConfig, SwiftElEventModule rule)
+            : base(elConfig, rule, Properties.Resources.txtInfoNoMovementEvent)
+        {
+        }
+    }
+}

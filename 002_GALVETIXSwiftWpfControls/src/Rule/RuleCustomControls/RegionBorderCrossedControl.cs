@@ -1,0 +1,19 @@
+using GALVETIX.Swift.EL.Modules;
+using GALVETIX.Swift.EL.Modules.Bcon;
+using GALVETIX.Swift.EL.Modules.Ergonomic;
+using GALVETIX.Swift.EL.Modules.Safety;
+using GALVETIX.Swift.EL.Objects;
+
+namespace GALVETIX.Swift.WpfControls.Rule.RuleCustomControls
+{
+    /// <summary>
+    /// Editor of the region border crossing event rule, built from its settings.
+    /// </summary>
+    public class RegionBorderCrossedControl : ModulePropertiesEditor
+    {
+        public RegionBorderCrossedControl(SwiftElConfiguration elConfig, SwiftElEventModule rule)
+            : base(elConfig, rule, Properties.Resources.txtInfoGeofencingEvent)
+        {
+        }
+    }
+}
