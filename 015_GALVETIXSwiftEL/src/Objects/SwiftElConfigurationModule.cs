@@ -19,6 +19,9 @@ namespace GALVETIX.Swift.EL.Objects
     /// </summary>
     [XmlInclude(typeof(GALVETIX.Swift.EL.Modules.SwiftElTimeStepMoule))]
     [XmlInclude(typeof(GALVETIX.Swift.EL.Modules.SwiftElTimelineModule))]
+    [XmlInclude(typeof(GALVETIX.Swift.EL.Modules.SwiftElRestartStepModule))]
+    [XmlInclude(typeof(GALVETIX.Swift.EL.Modules.Transport.SwiftElReportReceiverModule))]
+    [XmlInclude(typeof(GALVETIX.Swift.EL.Modules.Ergonomic.Menu.SwiftElMenuCoreModule))]
     [XmlInclude(typeof(SwiftElExecutableModule))]
     [XmlInclude(typeof(EL.Modules.CanLogModule.CanLogModule))]
     [XmlInclude(typeof(EL.Modules.Telemetry.SwiftElTelemetryReplyModule))]
@@ -41,11 +44,9 @@ namespace GALVETIX.Swift.EL.Objects
     [XmlInclude(typeof(global::GALVETIX.Swift.EL.Modules.GeoRoaming.SwiftElGeoRoamingModule))]
     [XmlInclude(typeof(global::GALVETIX.Swift.EL.Modules.GeoRoaming.SwiftElRegionsCoreModule))]
     [XmlInclude(typeof(global::GALVETIX.Swift.EL.Modules.Plc.SwiftElPlcModule))]
-    [XmlInclude(typeof(global::GALVETIX.Swift.EL.Modules.Transport.SwiftElTransportCoreModule))]
+    [XmlInclude(typeof(global::GALVETIX.Swift.EL.Modules.SwiftElDataForwarderModule))]
     [XmlInclude(typeof(global::GALVETIX.Swift.EL.Modules.GeoRoaming.SwiftElLastLocation))]
-    [XmlInclude(typeof(global::GALVETIX.Swift.EL.Modules.Transport.SwiftElReportReceiverModule))]
-    [XmlInclude(typeof(global::GALVETIX.Swift.EL.Modules.Ergonomic.Menu.SwiftElMenuCoreModule))]
-    [XmlInclude(typeof(global::GALVETIX.Swift.EL.Modules.SwiftElRestartStepModule))]
+    [XmlInclude(typeof(global::GALVETIX.Swift.EL.Modules.Transport.SwiftElTransportCoreModule))]
     public abstract class SwiftElConfigurationModule : SwiftElConfigurationObject, INotifyPropertyChanged
     {
         /// <summary>
