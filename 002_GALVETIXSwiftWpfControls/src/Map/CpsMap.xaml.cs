@@ -1082,15 +1082,14 @@ namespace GALVETIX.Swift.WpfControls.Map
 
         private void openMapConfigMethod()
         {
-            MapConfigurationControl mcf =
-                new MapConfigurationControl(
+            MapConfigurationWindow mcf =
+                new MapConfigurationWindow(
                     MapConfig,
                     string.Empty);
 
-            Base.OpenWindow.ShowDialog(
-                mcf,
-                this,
-                GALVETIX.Swift.WpfControls.Properties.Resources.txtMapConfiguration);
+            mcf.Owner = WpfHelper.GetParentWindow(this);
+            mcf.Title = GALVETIX.Swift.WpfControls.Properties.Resources.txtMapConfiguration;
+            mcf.ShowDialog();
 
             if (mcf.Result != null)
             {
@@ -1120,7 +1119,7 @@ namespace GALVETIX.Swift.WpfControls.Map
             GeoPoint point = MapCntrl.Map.PointToGeo(0, 0);
             // The default radius is a quarter of the distance from the map's top-left corner to
             // its centre, capped at 65 km. Example: a corner 40 km from the centre gives 10 km.
-            double radius = ConvertHelper.CalcDelta(
+            double radius = GeoHelper.CalcDelta(
                             point.Latitude,
                             point.Longitude,
                             centerLatitude,
@@ -2051,7 +2050,7 @@ namespace GALVETIX.Swift.WpfControls.Map
             }
         }
 
-        private void Map_ZoomEnded(object sender, EventArgs e)
+        public void Map_ZoomEnded(object sender, EventArgs e)
         {
             if (m_regionsOnMap != null)
             {
@@ -2059,7 +2058,7 @@ namespace GALVETIX.Swift.WpfControls.Map
             }
         }
 
-        private void Map_ZoomHappened(object sender, EventArgs e)
+        public void Map_ZoomHappened(object sender, EventArgs e)
         {
             if (m_regionsOnMap != null)
             {
@@ -3280,7 +3279,7 @@ namespace GALVETIX.Swift.WpfControls.Map
         {
             if (DateHelper.TimeExpired(m_lastDoubleClick, 500))
             {
-                double radius = ConvertHelper.CalcDelta(
+                double radius = GeoHelper.CalcDelta(
                     centerPoint.Latitude,
                     centerPoint.Longitude,
                     circlePoint.Latitude,

@@ -19,6 +19,9 @@ namespace GALVETIX.Swift.EL.Objects
     /// </summary>
     [XmlInclude(typeof(GALVETIX.Swift.EL.Modules.SwiftElTimeStepMoule))]
     [XmlInclude(typeof(GALVETIX.Swift.EL.Modules.SwiftElTimelineModule))]
+    [XmlInclude(typeof(GALVETIX.Swift.EL.Modules.SwiftElRestartStepModule))]
+    [XmlInclude(typeof(GALVETIX.Swift.EL.Modules.Transport.SwiftElReportReceiverModule))]
+    [XmlInclude(typeof(GALVETIX.Swift.EL.Modules.Ergonomic.Menu.SwiftElMenuCoreModule))]
     [XmlInclude(typeof(SwiftElExecutableModule))]
     [XmlInclude(typeof(EL.Modules.CanLogModule.CanLogModule))]
     [XmlInclude(typeof(EL.Modules.Telemetry.SwiftElTelemetryReplyModule))]
