@@ -1,4 +1,5 @@
 using GALVETIX.Common.Interfaces;
+using GALVETIX.Swift.WpfControls.Helpers;
 using System;
 using System.Collections.Generic;
 using System.Reflection;

@@ -58,7 +58,7 @@ namespace GALVETIX.Swift.CPS
     /// Busy only while MultiUploadState is not None and the id is listed; ids left over after an
     /// upload do not count.
     /// </summary>
-    public bool RadioIsBusy(int radioId) => MultiUploadState != UploadingModeEnum.None &&  MultiUploadRadioIdList.Contains(radioId);
+    public bool RadioIsBusy(int radioId) => MultiUploadState != UploadingModeEnum.Stopped &&  MultiUploadRadioIdList.Contains(radioId);
   
     public event PropertyChangedEventHandler PropertyChanged;
     protected void onPropertyChanged(string propertyName)

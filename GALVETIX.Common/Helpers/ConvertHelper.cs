@@ -10,6 +10,14 @@ namespace GALVETIX.Common.Helpers
             return value == null;
         }
 
+        /// <summary>
+        /// The text of the value (an exception with its type, message and stack); empty for null.
+        /// </summary>
+        public static string ConvertToString(this object value)
+        {
+            return value == null ? string.Empty : value.ToString();
+        }
+
         public static double ConvertToDouble(this object value, double defaultValue)
         {
             if (value.IsNull())

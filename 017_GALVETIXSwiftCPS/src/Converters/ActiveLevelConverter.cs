@@ -40,7 +40,7 @@ namespace GALVETIX.Swift.CPS.Converters
 				{
 					if ((ActiveLevels)value == ActiveLevels.Low)
 						return enum1.FirstEnumItem;
-					if ((ActiveLevels)value == ActiveLevels.High)
+					if ((ActiveLevels)value == ActiveLevels.Hi)
 						return enum1.SecondEnumItem;
 				}
 
@@ -62,7 +62,7 @@ namespace GALVETIX.Swift.CPS.Converters
 			if (str == enum1.FirstEnumItem)
 				return ActiveLevels.Low;
 			if (str == enum1.SecondEnumItem)
-				return ActiveLevels.High;
+				return ActiveLevels.Hi;
 			throw new Exception(string.Format("Cannot convert, unknown value {0}", value));
 		}
 	}

@@ -25,7 +25,7 @@ namespace GALVETIX.Swift.CPS.Converters
             if (MOTOtrbo.IsRadioCai(val))
                 ret = EnumRadioRadioGroup.Radio;
             if (MOTOtrbo.IsGroupCai(val))
-                ret = EnumRadioRadioGroup.Group;
+                ret = EnumRadioRadioGroup.RadioGroup;
 
             return ret;
         }
@@ -40,14 +40,14 @@ namespace GALVETIX.Swift.CPS.Converters
                 // Non-enum input is read as an integer; only 2 selects Group, and anything
                 // unparsable defaults to 1, which is Radio.
                 if (ConvertHelper.ConvertToInt(value, 1) == 2)
-                    setting = EnumRadioRadioGroup.Group;
+                    setting = EnumRadioRadioGroup.RadioGroup;
                 else
                     setting = EnumRadioRadioGroup.Radio;
             }
 
             // Writes back fixed codes, 225 for Group and 12 for Radio, so any other code the
             // device held is replaced on save.
-            if (setting == EnumRadioRadioGroup.Group)
+            if (setting == EnumRadioRadioGroup.RadioGroup)
                 return (byte)225;
 
             return (byte)12;

@@ -50,7 +50,7 @@ namespace GALVETIX.Swift.CPS.Converters
                     return enum1.FirstEnumItem;
                 else if ((DefaultPoutStates)value == DefaultPoutStates.Hi)
                     return enum1.SecondEnumItem;
-                else if ((DefaultPoutStates)value == DefaultPoutStates.LastOutput)
+                else if ((DefaultPoutStates)value == DefaultPoutStates.Last)
                     return enum1.ThirdEnumItem;
             }
 
@@ -84,7 +84,7 @@ namespace GALVETIX.Swift.CPS.Converters
             }
             else if (enumValue == enum1.ThirdEnumItem)
             {
-                return DefaultPoutStates.LastOutput;
+                return DefaultPoutStates.Last;
             }
 
             // Throws on unmatched text instead of returning a default, so a caption that does not

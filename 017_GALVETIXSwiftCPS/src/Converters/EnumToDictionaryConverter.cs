@@ -1,4 +1,5 @@
 using GALVETIX.Swift.WpfControls.Enums;
+using GALVETIX.Swift.WpfControls.Helpers;
 using System;
 using System.Collections;
 using System.Collections.Generic;

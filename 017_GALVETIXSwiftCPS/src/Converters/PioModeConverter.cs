@@ -29,7 +29,7 @@ namespace GALVETIX.Swift.CPS.Converters
 				{PioProfileBase.ProfileTypes.Input9, Resources.Input9},
 				{PioProfileBase.ProfileTypes.Input10, Resources.Input10},
 				{PioProfileBase.ProfileTypes.CsqInput, Resources.CsqInput},
-				{PioProfileBase.ProfileTypes.InputRadioState, Resources.InputRadioState},
+				{PioProfileBase.ProfileTypes.RadioStateInput, Resources.InputRadioState},
 				{PioProfileBase.ProfileTypes.Output1, Resources.Output1},
 				{PioProfileBase.ProfileTypes.Output2, Resources.Output2},
 				{PioProfileBase.ProfileTypes.Output3, Resources.Output3},
@@ -41,7 +41,7 @@ namespace GALVETIX.Swift.CPS.Converters
 				{PioProfileBase.ProfileTypes.Output9, Resources.Output9},
 				{PioProfileBase.ProfileTypes.Output10, Resources.Output10},
 				{PioProfileBase.ProfileTypes.PttOutput, Resources.PttOutput},
-				{PioProfileBase.ProfileTypes.OutputRadioState, Resources.OutputRadioState}
+				{PioProfileBase.ProfileTypes.RadioStateOutput, Resources.OutputRadioState}
 		  };
 
 		public object Convert(object value, Type targetType, object parameter, CultureInfo culture)

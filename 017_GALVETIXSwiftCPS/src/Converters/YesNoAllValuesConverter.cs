@@ -1,4 +1,5 @@
 using System;
+using GALVETIX.Swift.WpfControls.Helpers;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Windows.Data;

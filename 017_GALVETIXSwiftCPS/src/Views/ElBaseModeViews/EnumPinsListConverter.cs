@@ -1,4 +1,5 @@
 using System;
+using GALVETIX.Swift.WpfControls.Helpers;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Windows.Data;
@@ -15,14 +16,14 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
             var enumValues = new Dictionary<Enum, string>();
             // Only pins P3 to P10 are offered; adding the same pin twice would make Dictionary.Add
             // throw.
-            addElement(enumValues, SwiftInputPins.P3);
-            addElement(enumValues, SwiftInputPins.P4);
-            addElement(enumValues, SwiftInputPins.P5);
-            addElement(enumValues, SwiftInputPins.P6);
-            addElement(enumValues, SwiftInputPins.P7);
-            addElement(enumValues, SwiftInputPins.P8);
-            addElement(enumValues, SwiftInputPins.P9);
-            addElement(enumValues, SwiftInputPins.P10);
+            addElement(enumValues, SwiftInputPins.Pin3);
+            addElement(enumValues, SwiftInputPins.Pin4);
+            addElement(enumValues, SwiftInputPins.Pin5);
+            addElement(enumValues, SwiftInputPins.Pin6);
+            addElement(enumValues, SwiftInputPins.Pin7);
+            addElement(enumValues, SwiftInputPins.Pin8);
+            addElement(enumValues, SwiftInputPins.Pin9);
+            addElement(enumValues, SwiftInputPins.Pin10);
             return enumValues;
         }
 
