@@ -108,6 +108,15 @@ namespace GALVETIX.Swift.WpfControls.Rule
             }
         }
 
+        /// <summary>
+        /// A step standing for its time alone, with neither a function nor a condition; tree items
+        /// show it demi-bold.
+        /// </summary>
+        public bool IsTimeOnly
+        {
+            get { return TimeStepModuleAbstract != null && ElFunction == null && Condition == null; }
+        }
+
         public SwiftElGeoRoamingModule GeoRoamingModule { get; private set; }
 
         public SwiftElGeoRoamingRule GeoRoamingRuleRecord { get; private set; }
