@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows;
 using System.Net.Configuration;
 using NS.Audio;
@@ -10,7 +11,6 @@ using System.Reflection;
 using NS.AppFramework.Helpers;
 using NS.Description;
 using System.Windows.Threading;
-using RalreNex.Player.IPlayerIntegration;
 using System.Security.Principal;
 
 namespace RalreNex.Player
@@ -46,7 +46,7 @@ namespace RalreNex.Player
                         // The flag prefix "-LangLCID:" is 10 characters, so "-LangLCID:1031"
                         // leaves "1031", which becomes culture id 1031 below.
                         Lang = args[i].Substring(10);
-                        args.ToList().RemoveAt(i);
+                        args = args.Take(i).Concat(args.Skip(i + 1)).ToArray();
                         break;
                     }
                 }
