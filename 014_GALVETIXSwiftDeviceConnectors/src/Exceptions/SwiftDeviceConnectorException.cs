@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.Serialization;
 using System.Text;
-using GALVETIX.Swift.Configurations.Resources;
 
 namespace GALVETIX.Swift.DeviceConnectors.Exceptions
 {
@@ -13,6 +12,15 @@ namespace GALVETIX.Swift.DeviceConnectors.Exceptions
     public class SwiftDeviceConnectorException : Exception
     {
         #region Constructors
+
+        protected SwiftDeviceConnectorException()
+        {
+        }
+
+        protected SwiftDeviceConnectorException( SerializationInfo info, StreamingContext context )
+            : base( info, context )
+        {
+        }
 
         public SwiftDeviceConnectorException( object exceptionSource ) 
         {

@@ -163,6 +163,11 @@ namespace GALVETIX.Swift.DeviceConnectors.Devices.StmF2Core.Dfu
         /// Waits for the idle state both before and after the download, so the next request never
         /// starts while this one is still being processed.
         /// </summary>
+        public override void SendTo(byte[] data, SwiftConnection destination)
+            {
+            throw new NotSupportedException();
+            }
+
         public override void Send(byte[] data)
             {
             WaitDeviceReady();
@@ -234,7 +239,7 @@ namespace GALVETIX.Swift.DeviceConnectors.Devices.StmF2Core.Dfu
 
         protected override bool Open()
             {
-            ConnectorState = SwiftConnector.State.Connecting;
+            ConnectorState = (int)ConnectorStates.Connecting;
             // The device path is upper-cased before it is passed to the native open call.
             var errorCode = (StDfuErrorCodes)STDFU_Open(Hid.HidSysPath.ToUpper(), out DeviceHandle);
 
@@ -280,7 +285,7 @@ namespace GALVETIX.Swift.DeviceConnectors.Devices.StmF2Core.Dfu
                     throw new SwiftDeviceConnectionException(this, SwiftConnectionErrorCodes.Unknown, $"Unsupported boot loader version={deviceDescriptor.bcdDevice:X4}");
                 }
 
-            ConnectorState = SwiftConnector.State.Connected;
+            ConnectorState = (int)ConnectorStates.Opened;
 
             return true;
             }
@@ -290,7 +295,7 @@ namespace GALVETIX.Swift.DeviceConnectors.Devices.StmF2Core.Dfu
         /// </summary>
         protected override void Close(CloseReason closeReason)
             {
-            ConnectorState = SwiftConnector.State.Disconnected;
+            ConnectorState = (int)ConnectorStates.Closed;
             DeviceHandle = IntPtr.Zero;
             }
         }
