@@ -39,6 +39,8 @@ namespace GALVETIX.Swift.Messages.SwiftV2.Messages
       {
         case 4:
           return new MixedDataReportV4(data);
+        case 5:
+          return new MixedDataReportV5(data);
         default:
           return new SwiftUnknownReport(data, string.Format("Mixed data report version {0} cannot be handled.", data[0] & 0x0F));
       }
