@@ -402,6 +402,11 @@ namespace TestRegion.Figures {
 
         public bool IsEdit => editMode;
 
+        /// <summary>
+        /// Nothing here is captured by a point, as in the map's own overlays.
+        /// </summary>
+        public EllipseGeometry Capture(TilePointInt grPoint) => null;
+
         public double Top {
             // NaN means no position was ever set on the canvas; it is reported as 0, which Start
             // treats as no previous position.

@@ -12,6 +12,7 @@ using GALVETIX.Map.Common.Tiles;
 using GALVETIX.Map.Wpf.Engine;
 using GALVETIX.Swift.EL.Objects;
 using GALVETIX.Swift.EL.Objects.ElContainers;
+using GALVETIX.Swift.EL.Objects.Geo;
 using Point = System.Windows.Point;
 using System.Windows.Controls;
 
@@ -918,6 +919,14 @@ namespace TestRegion.Figures
         public bool IsEdit
         {
             get { return editMode; }
+        }
+
+        /// <summary>
+        /// Nothing here is captured by a point, as in the map's own overlays.
+        /// </summary>
+        public EllipseGeometry Capture(TilePointInt grPoint)
+        {
+            return null;
         }
 
 

@@ -11,6 +11,12 @@ namespace TestRegion.Helper
         /// </summary>
         private const int GPSDataLen = 8;
 
+        public TimePoint(GPSData gpsPoint, List<SwiftEvent> listEvents)
+        {
+            GPSPoint = gpsPoint;
+            ListEvents = listEvents;
+        }
+
         public uint nTick;
 
         /// <summary>

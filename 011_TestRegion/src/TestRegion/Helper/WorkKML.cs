@@ -88,8 +88,8 @@ namespace TestRegion.Helper
                     try
                     {
                         XDocument doc = XDocument.Load(filePath);
-                        // These children are created with no namespace, unlike the xmlns declared
-                        // on the root.
+                        // These children are created with no namespace and are put in the root's
+                        // namespace (KML 2.2) before they are added.
                         XElement Document = new XElement("Document");
                         if (Document != null)
                         {
@@ -147,6 +147,8 @@ namespace TestRegion.Helper
                             }
 
                             Document.Add(Folder_OK);
+                            foreach (XElement element in Document.DescendantsAndSelf().Where(x => x.Name.Namespace == XNamespace.None))
+                                element.Name = doc.Root.Name.Namespace + element.Name.LocalName;
                             // Any content already in an existing file is discarded and replaced by
                             // the new Document.
                             doc.Root.RemoveAll();
@@ -184,8 +186,7 @@ namespace TestRegion.Helper
                 {
                     List<IFigure> figuresALL = new List<IFigure>();
                     XNamespace xmlns = "http://www.opengis.net/kml/2.2";
-                    // Only elements in the KML 2.2 namespace are matched. Files written by
-                    // SaveToKML put their placemarks in no namespace, so those are not found.
+                    // Only elements in the KML 2.2 namespace are matched.
                     var points = doc.Descendants(xmlns + "Placemark");
                     if (points.Any())
                     {

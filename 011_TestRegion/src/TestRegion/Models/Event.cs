@@ -11,7 +11,7 @@ namespace TestRegion.Models
         private int _index;
         private int _speed;
         string time = string.Empty;
-        private GeoPoint point;
+        private GeoPoint point = new GeoPoint();
         private SwiftEventTypes data;
         private uint p1;
         private uint p2;

@@ -1,7 +1,6 @@
 using LocationManager.Utils;
 using Microsoft.Win32;
 using GALVETIX.Map.Common.Geometric;
-using GALVETIX.Map.Common.Pictures;
 using GALVETIX.Map.Common.Tiles;
 using GALVETIX.Map.Wpf;
 using GALVETIX.Swift.DeviceConnectors;
@@ -16,7 +15,9 @@ using GALVETIX.Swift.EL.Settings;
 using GALVETIX.Swift.Messages;
 using GALVETIX.Swift.Messages.Swift.Data;
 using GALVETIX.Swift.Messages.Swift.Event;
-using GALVETIX.Swift.Messages.Swift.Messages.Data;
+using GALVETIX.Swift.Messages.Mototrbo.Location;
+using GALVETIX.Swift.Proto.Util;
+using GALVETIX.Swift.Proto.Util.SwiftEvents;
 using GALVETIX.Swift.Messages.SwiftV2.Messages;
 using System;
 using System.Collections.Generic;
@@ -27,10 +28,12 @@ using System.Windows.Data;
 using System.Windows.Input;
 using System.Windows.Threading;
 using TestRegion.Figures;
+using TestRegion.Helper;
 using TestRegion.Models;
 using TestTools;
 using TestTools.Properties;
 using TestTools.Views;
+using MixedData = GALVETIX.Swift.Proto.MixedData;
 
 namespace TestRegion.ViewModels
 {
@@ -414,7 +417,7 @@ namespace TestRegion.ViewModels
                 if (reports != null && reports.Any())
                 {
                     var mapGPS = new Road();
-                    var mapWithData = reports.Where(x => x.ListEvents != null && x.ListEvents.Any());
+                    var mapWithData = reports.Where(x => x.EventsCollection != null && x.EventsCollection.Any());
                     var item = reports.Where(x => x.GPSPoint != null).Select(mixedData => new GeoPoint(mixedData.GPSPoint.Latitude, mixedData.GPSPoint.Longitude));
 
                     if (item != null && item.Any())
@@ -463,13 +466,13 @@ namespace TestRegion.ViewModels
                 foreach (MixedData report in reports)
                 {
 
-                    GeoPoint gp = default(GeoPoint);
+                    GeoPoint gp = new GeoPoint();
                     if (report.GPSPoint != null)         // Работает изначально тока с GPS точками
                     {
                         gp = new GeoPoint(report.GPSPoint.Latitude, report.GPSPoint.Longitude);
                     }
 
-                    if (!ResultSendReceiveData.Any(x => x.Location.Equals(gp))
+                    if (!ResultSendReceiveData.Any(x => x.Location.Latitude == gp.Latitude && x.Location.Longitude == gp.Longitude)
                         &&
                        (gp.Latitude != 0 || gp.Longitude != 0))
                     {
@@ -478,15 +481,15 @@ namespace TestRegion.ViewModels
                         // ParseRecent in the other overload reads these strings back with
                         // DateTime.Parse, so the format must stay parseable.
                         mrEvent.Time = report.DatetimeInfo.ToString("HH:mm:ss.fff t z");
-                        if (report.ListEvents != null && report.ListEvents.Count > 0)
+                        if (report.EventsCollection != null && report.EventsCollection.Count > 0)
                         {
-                            foreach (var eventContainer in report.ListEvents)
+                            foreach (var eventContainer in report.EventsCollection)
                             {
-                                mrEvent.EventData = eventContainer.Event;
+                                mrEvent.EventData = (SwiftEventTypes)eventContainer.Event;
                                 if (eventContainer is SwiftEventW2Param p)
                                 {
                                     mrEvent.Param1 = p.Param;
-                                    mrEvent.Param1 = p.Param2;
+                                    mrEvent.Param2 = p.Param2;
                                 }
                             }
                         }
@@ -541,28 +544,28 @@ namespace TestRegion.ViewModels
                     // than the cutoff.
                     if (mrd.DatetimeInfo <= timeLastSendRec)
                         break;
-                    GeoPoint gp = default(GeoPoint);
+                    GeoPoint gp = new GeoPoint();
                     if (mrd.GPSPoint != null)         // Работает изначально тока с GPS точками
                     {
                         gp = new GeoPoint(mrd.GPSPoint.Latitude, mrd.GPSPoint.Longitude);
                     }
 
-                    if (!ResultSendReceiveData.Any(x => x.Location.Equals(gp))
+                    if (!ResultSendReceiveData.Any(x => x.Location.Latitude == gp.Latitude && x.Location.Longitude == gp.Longitude)
                         &&
                        (gp.Latitude != 0 || gp.Longitude != 0))
                     {
                         Event mrEvent = new Event();
                         mrEvent.Location = gp;
                         mrEvent.Time = mrd.DatetimeInfo.ToString("HH:mm:ss.fff t z");
-                        if (mrd.ListEvents != null && mrd.ListEvents.Count > 0)
+                        if (mrd.EventsCollection != null && mrd.EventsCollection.Count > 0)
                         {
-                            foreach (var eventContainer in mrd.ListEvents)
+                            foreach (var eventContainer in mrd.EventsCollection)
                             {
-                                mrEvent.EventData = eventContainer.Event;
+                                mrEvent.EventData = (SwiftEventTypes)eventContainer.Event;
                                 if (eventContainer is SwiftEventW2Param p)
                                 {
                                     mrEvent.Param1 = p.Param;
-                                    mrEvent.Param1 = p.Param2;
+                                    mrEvent.Param2 = p.Param2;
                                 }
                             }
                         }
@@ -724,13 +727,11 @@ namespace TestRegion.ViewModels
                             {
                                 if (device.Client != null && device.Client.IsOpen)
                                 {
-                                    device.PostGpsPoint(
-                                        new GPSData
+                                    device.SupportGpsEmulation.PostGpsPoint(
+                                        new TriggeredLocationReportNoConst(DateTime.Now, point0.Latitude, point0.Longitude)
                                         {
-                                            Latitude = point0.Latitude,
-                                            Longitude = point0.Longitude,
-                                            SpeedHor = speed
-                                        }, DateTime.Now);
+                                            Location = { SpeedHor = speed }
+                                        });
                                 }
                             }
                             // turnCount is passed to CustomLocations.Start on resume, so the
@@ -764,13 +765,11 @@ namespace TestRegion.ViewModels
                             {
                                 if (device.Client != null && device.Client.IsOpen)
                                 {
-                                    device.PostGpsPoint(
-                                        new GPSData
+                                    device.SupportGpsEmulation.PostGpsPoint(
+                                        new TriggeredLocationReportNoConst(DateTime.Now, point1.Latitude, point1.Longitude)
                                         {
-                                            Latitude = point1.Latitude,
-                                            Longitude = point1.Longitude,
-                                            SpeedHor = speed
-                                        }, DateTime.Now);
+                                            Location = { SpeedHor = speed }
+                                        });
                                 }
                             }
                         }
@@ -814,14 +813,17 @@ namespace TestRegion.ViewModels
             {
                 var handler = new SwiftElHandler();
                 // SwiftElHandlerDevice is only stored here; nothing in this class sends it.
-                handler.SwiftFuns.Add(new SwiftElSetReportParams { ReportSetting = new ReportSettings { TriggerFeature = TriggerFeature.MovedСoordinates, ReportPeriod = 10, RetransmitCount = 0 } });
-                handler.SwiftFuns.Add(new SwiftElSetReportParams { ReportSetting = new ReportSettings { TriggerFeature = TriggerFeature.MovedСoordinates, ReportPeriod = 10, RetransmitCount = 0 } });
-                handler.SwiftFuns.Add(new SwiftElFuncTraceEvent { Event = SwiftElFuncTraceEvent.TEvent.RTC100ms, Control = TControl.BT });
+                // The three functions below name event-logic members that no part holds (an older
+                // TriggerFeature.MovedСoordinates, TControl.BT, SwiftElFuncTraceEvent.TEvent.RTC100ms),
+                // so they stay out of the build and the stored handler stays empty.
+                //handler.SwiftFuns.Add(new SwiftElSetReportParams { ReportSetting = new ReportSettings { TriggerFeature = TriggerFeature.MovedСoordinates, ReportPeriod = 10, RetransmitCount = 0 } });
+                //handler.SwiftFuns.Add(new SwiftElSetReportParams { ReportSetting = new ReportSettings { TriggerFeature = TriggerFeature.MovedСoordinates, ReportPeriod = 10, RetransmitCount = 0 } });
+                //handler.SwiftFuns.Add(new SwiftElFuncTraceEvent { Event = SwiftElFuncTraceEvent.TEvent.RTC100ms, Control = TControl.BT });
                 SwiftElHandlerDevice = handler;
 
                 try
                 {
-                    device.TurnOnEmulationMode();
+                    device.SupportGpsEmulation.TurnOnEmulationMode();
                 }
                 catch (Exception)
                 {
@@ -841,7 +843,7 @@ namespace TestRegion.ViewModels
         /// </summary>
         private void Client_DataReceived(ClientBase sender, Message args)
         {
-            var message = MixedDataReport.CreateMessage(args.ReceivedRawData) as MixedDataReportV5;
+            var message = args as MixedDataReportV5;
 
             if (message == null) return;
 
@@ -973,7 +975,7 @@ namespace TestRegion.ViewModels
                                     if (device.Client != null)
                                         device.Client.Close();
                                     if (m_emulation != null)
-                                        m_emulation.Close();
+                                        m_emulation.Dispose();
                                     Distance = 0;
                                 }
                             }
@@ -989,7 +991,7 @@ namespace TestRegion.ViewModels
                         if (timer != null)
                             timer.Stop();
                         if (m_emulation != null)
-                            m_emulation.Close();
+                            m_emulation.Dispose();
                     }
             }
             stop = false;
@@ -1060,7 +1062,7 @@ namespace TestRegion.ViewModels
                     m_customLocations.CleaerSelectPoint();
 
                     if (m_emulation != null)
-                        m_emulation.Close();
+                        m_emulation.Dispose();
                 }
         }
 
@@ -1187,7 +1189,11 @@ namespace TestRegion.ViewModels
         {
             var openFileDialog = new SaveFileDialog();
             openFileDialog.Filter = "Configuration files (*.kml|*.KML;";
-            openFileDialog.ShowDialog();
+            // The received points, each with the event it carried.
+            if (openFileDialog.ShowDialog() == true)
+                WorkKML.SaveToKML(openFileDialog.FileName, ResultSendReceiveData.Select(x => new TimePoint(
+                    new GPSData { Latitude = x.Location.Latitude, Longitude = x.Location.Longitude },
+                    x.EventData != 0 ? new List<SwiftEvent> { new SwiftEvent((GALVETIX.Swift.Proto.Enums.SwiftEventType)x.EventData) } : new List<SwiftEvent>())).ToList());
         }
 
         private void Release()

@@ -1,5 +1,5 @@
 using GALVETIX.Swift.DeviceConnectors;
-using GALVETIX.Swift.Messages.Swift.Messages.Data;
+using GALVETIX.Swift.Proto;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -57,11 +57,11 @@ namespace TestTools.Views
             // With no device, Start does nothing and Complete is never raised.
             if (device != null)
             {
-                int firstValue = -1;
+                long firstValue = -1;
                 var worker = new BackgroundWorker();
                 worker.DoWork += (object sender, DoWorkEventArgs args) =>
                 {
-                    var progeress = new Progress<SwiftProgressEventArgs>();
+                    var progeress = new SwiftProgress(delegate { });
                     progeress.ProgressChanged += (object sender3, SwiftProgressEventArgs e3) =>
                     {
                         try
@@ -75,7 +75,7 @@ namespace TestTools.Views
                             // max 120, current 70 gives (70-20)*100/(120-20) = 50. If ProgressMax
                             // equals the first value the division throws and the catch drops that
                             // update.
-                            worker?.ReportProgress((e3.Progress - firstValue)*100/(e3.ProgressMax - firstValue));
+                            worker?.ReportProgress((int)((e3.Progress - firstValue)*100/(e3.ProgressMax - firstValue)));
                         }
                         catch (Exception)
                         {
@@ -87,7 +87,7 @@ namespace TestTools.Views
 
                     // Runs on the worker thread; the returned list is passed to RunWorkerCompleted
                     // through Result.
-                    args.Result = device.GetDeviceHistory(from, to, progeress);
+                    args.Result = device.SupportHistory.GetDeviceHistory(from, to, progeress);
                 };
 
                 worker.RunWorkerCompleted += (sender, args) =>
