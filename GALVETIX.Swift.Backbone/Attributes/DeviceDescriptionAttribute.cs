@@ -22,6 +22,7 @@ namespace GALVETIX.Swift.Backbone.Attributes
         public const string RalrenexMd2000 = "RalreNex MD2000";
         public const string SwiftRc001 = "Swift RC001";
         public const string SwiftSt002 = "Swift ST002";
+        public const string SwiftSplc1000 = "Swift SPLC1000";
 
         public DeviceDescriptionAttribute(string name, string group)
         {

@@ -106,6 +106,11 @@ namespace GALVETIX.Swift.Backbone.Devices
         [DeviceDescription("DT200 USB", DeviceDescriptionAttribute.SwiftA200)]
         SWIFT_DT200 = 0x28,
         SWIFT_DT600_KEYPAD = 0x2B,
+        /// <summary>
+        /// Described so that its firmware passes the update's device check; the name is the one
+        /// its connector gives it, the group its own (inferred).
+        /// </summary>
+        [DeviceDescription("SPLC1000", DeviceDescriptionAttribute.SwiftSplc1000)]
         SWIFT_DT100_PLC_1000 = 0x2C,
         [DeviceDescription("Event Logic", DeviceDescriptionAttribute.SwiftTr001)]
         SWIFT_TR001 = 0x25,
@@ -198,6 +203,7 @@ namespace GALVETIX.Swift.Backbone.Devices
         [DeviceDescription("DT200 USB", DeviceDescriptionAttribute.SwiftA200)]
         stm32IpUsbGate = SWIFT_DT200,
         stm32IpGateOb = SWIFT_DT600_KEYPAD,
+        [DeviceDescription("SPLC1000", DeviceDescriptionAttribute.SwiftSplc1000)]
         stm32IpSplcGate = SWIFT_DT100_PLC_1000,
         [DeviceDescription("USB RoIP Gateway", DeviceDescriptionAttribute.SwiftA200)]
         stm32A100Swift4Ipg1Usb = SWIFT_A200_USB,
