@@ -1,0 +1,207 @@
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Threading;
+using GALVETIX.Swift.Backbone.Devices;
+using GALVETIX.Swift.Configurations.Configurations.StmF2Core.Splc1000;
+using GALVETIX.Swift.Configurations.Firmware;
+using GALVETIX.Swift.Configurations.Models;
+using GALVETIX.Swift.DeviceConnectors.Devices.Splc1000;
+using GALVETIX.Swift.DeviceConnectors.Exceptions;
+using GALVETIX.Swift.EL.Functions;
+using GALVETIX.Swift.EL.Objects;
+using GALVETIX.Swift.EL.Objects.ElContainers;
+using GALVETIX.Swift.ExternalMemory;
+using GALVETIX.Swift.ExternalMemory.Tests;
+using GALVETIX.Swift.ExternalMemory.V4;
+using GALVETIX.Swift.ExternalMemory.V4.GOB;
+using Stubs.SwiftDevice;
+using Xunit;
+
+namespace GALVETIX.Swift.DeviceConnectors.Tests
+{
+    /// <summary>
+    /// The device jobs of the configurator, run through the device that SwiftDevice.Create makes
+    /// for the stand-in's info, as 017 calls them.
+    /// </summary>
+    public class DeviceJobsTests
+    {
+        [Fact]
+        public void Connect_gets_the_device_info_and_creates_the_device_it_names()
+        {
+            using (var session = StandInSession.Start())
+            using (var device = session.Connect())
+            {
+                Assert.IsType<SwiftPlc1000DeviceV050602>(device);
+                Assert.True(device.Connected);
+
+                device.GetDeviceInfo();
+
+                Assert.Equal(SwiftDeviceID.SWIFT_DT100_PLC_1000, device.DeviceInfo.DeviceUid);
+                Assert.Equal(StandInDevice.DefaultSerialNumber, device.SerialNumber);
+            }
+        }
+
+        [Fact]
+        public void Configuration_is_read_changed_written_and_read_back()
+        {
+            using (var session = StandInSession.Start())
+            using (var device = session.Connect())
+            {
+                Assert.NotNull(device.SupportConfiguration);
+                using (var cfg = device.GetConfigurationCommands())
+                    device.Configuration = cfg.ReadConfiguration();
+                var read = Assert.IsType<Splc1000DeviceConfigurationV6>(device.Configuration);
+                Assert.Equal(SwiftDeviceID.SWIFT_DT100_PLC_1000, read.DeviceInformation.DeviceUid);
+
+                read.NetworkSettings.LocalIp = "192.168.0.20";
+                using (var cfg = device.GetConfigurationCommands())
+                    cfg.WriteConfiguration(device.Configuration);
+
+                using (var cfg = device.GetConfigurationCommands())
+                    Assert.Equal("192.168.0.20", cfg.ReadConfiguration().NetworkSettings.LocalIp);
+            }
+        }
+
+        [Fact]
+        public void Event_logic_compiled_by_the_EL_library_is_written_and_its_metadata_read_back()
+        {
+            var configuration = new SwiftElConfiguration();
+            var start = new SwiftElHandler();
+            start.SwiftFuns.Add(new SwiftElFuncStoreUserData());
+            configuration.SwiftStartHandlers.Add(start);
+
+            using (var session = StandInSession.Start())
+            using (var device = session.Connect())
+            {
+                var elInfo = device.SupportEventLogic;
+                Assert.True(SwiftElConfiguration.IsSupportedVersion(elInfo.ElVersion));
+                var binary = configuration.ToMessage(elInfo.MaxBinarySize, out var validation);
+                Assert.True(validation.IsValidly, validation.GetActualValidationMessage()?.ToString());
+                var metadata = configuration.CreateMetadata("Start.elx");
+
+                using (var el = device.GetEventLogic())
+                    el.WriteEventLogic(binary, metadata, null);
+                byte[] read;
+                using (var el = device.GetEventLogic())
+                    read = el.ReadEventLogic(null);
+
+                if (session.StandIn != null)
+                    Assert.Equal(binary, session.StandIn.Device.EventLogic);
+                Assert.Equal(metadata, read);
+                var loaded = SwiftElConfiguration.ReadMetadata(read, out var info, out _);
+                Assert.Equal("Start.xml", info.FileName);
+                Assert.Equal(Xml(configuration), Xml(loaded));
+            }
+        }
+
+        [Fact]
+        public void Firmware_update_replaces_the_image_and_the_device_reports_its_version()
+        {
+            using (var session = StandInSession.Start())
+            using (var device = session.Connect())
+            {
+                device.GetDeviceInfo();
+                var current = device.DeviceInfo.FirmwareId;
+                var next = new SwiftVersion(current.Version, current.Codeplug, (byte)(current.Revision + 1));
+                var firmware = Firmware(next, 2000);
+
+                device.UpdateFirmware(firmware, null);
+                device.GetDeviceInfo();
+
+                Assert.Equal(next, device.DeviceInfo.FirmwareId);
+                if (session.StandIn != null)
+                    Assert.Equal(firmware.RawData(), session.StandIn.Device.Firmware);
+            }
+        }
+
+        [Fact]
+        public void External_memory_is_dumped_after_unlocking_and_parsed_as_a_GOB_v4_ring()
+        {
+            // Two recorded pages of the ring: the oldest fragment, closed, at page 1 and the newest,
+            // still open, at page 0.
+            var memory = new GobDump(2);
+            memory.Fragment(GobDump.Page, 1000, 1000, SessionFragmentTypes.LastFragment, GobDump.UnixTime,
+                GobDump.Entry(1000, 0x20, GobDump.Gps(0x400000, 0x200000, 0, 0)));
+            memory.Fragment(0, 2000, uint.MaxValue, SessionFragmentTypes.NotClosedFragment, GobDump.UnixTime + 1000,
+                GobDump.Entry(2000, 0x20, GobDump.Gps(0x400000, 0x200000, 0, 0)));
+            var folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
+
+            using (var session = StandInSession.Start(inProcess: true))
+            using (var device = session.Connect())
+            {
+                session.StandIn.Device.ExternalMemory = memory.Data;
+                using (var cancel = new CancellationTokenSource())
+                {
+                    // The memory is 128 MiB; the dump is cancelled, as the user may, once the
+                    // recorded pages are in.
+                    var progress = new CancelAfter(memory.Data.Length, cancel);
+
+                    device.SupportSecurity.UnlockDevice(StandInDevice.DefaultPassword);
+                    device.SupportDeviceDump.MemoryDump(folder, progress);
+                }
+
+                var dump = File.ReadAllBytes(Directory.GetFiles(folder, "*.dump").Single());
+                Assert.Equal(memory.Data, dump);
+                var parsed = new ExternalMemoryGobV4();
+                parsed.Parse(dump, null);
+                Assert.Equal(new uint[] { 1000, 2000 }, parsed.GetLocationPoints().Cast<ILocationTickEntry>().Select(p => p.Tick));
+            }
+
+            Directory.Delete(folder, true);
+        }
+
+        [Fact]
+        public void Unlock_refuses_a_wrong_password_and_takes_the_right_one()
+        {
+            using (var session = StandInSession.Start())
+            using (var device = session.Connect())
+            {
+                Assert.Throws<SwiftDeviceErrorReplyException>(() => device.SupportSecurity.UnlockDevice("wrong"));
+
+                device.SupportSecurity.UnlockDevice(StandInDevice.DefaultPassword);
+            }
+        }
+
+        private static SwiftFirmware Firmware(SwiftVersion version, int codeLength)
+        {
+            using (var image = new MemoryStream())
+            {
+                new DeviceInformation { DeviceUid = SwiftDeviceID.SWIFT_DT100_PLC_1000, FirmwareId = version, CodeplugVersion = 6 }.Render(image);
+                image.Write(Enumerable.Range(0, codeLength).Select(i => (byte)(i * 7)).ToArray(), 0, codeLength);
+                return new SwiftBinFirmware(image.ToArray());
+            }
+        }
+
+        private static string Xml(SwiftElConfiguration configuration)
+        {
+            using (var stream = new MemoryStream())
+            {
+                configuration.Serialize(stream);
+                return Encoding.UTF8.GetString(stream.ToArray());
+            }
+        }
+
+        /// <summary>
+        /// The dump's progress, which cancels the dump once the given number of bytes is read.
+        /// </summary>
+        private sealed class CancelAfter : SwiftIterationsProgress
+        {
+            private readonly long m_bytes;
+            private readonly CancellationTokenSource m_cancel;
+
+            public CancelAfter(long bytes, CancellationTokenSource cancel) : base(e => { }, cancel.Token)
+            {
+                m_bytes = bytes;
+                m_cancel = cancel;
+            }
+
+            protected override void OnReport(SwiftProgressEventArgs e)
+            {
+                base.OnReport(e);
+                if (e.Progress >= m_bytes)
+                    m_cancel.Cancel();
+            }
+        }
+    }
+}
