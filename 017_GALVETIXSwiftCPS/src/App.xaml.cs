@@ -89,11 +89,11 @@ namespace GALVETIX.Swift.CPS
         {
             try
             {
-                Properties.Resources.Culture = new CultureInfo(language);
+                GALVETIX.Swift.CPS.Properties.Resources.Culture = new CultureInfo(language);
             }
             catch (CultureNotFoundException)
             {
-                Properties.Resources.Culture = new CultureInfo("en");
+                GALVETIX.Swift.CPS.Properties.Resources.Culture = new CultureInfo("en");
             }
         }
 
@@ -103,7 +103,7 @@ namespace GALVETIX.Swift.CPS
         private static bool continueBesideRunningCopy()
         {
             var question = new NotUniqCPSProcessNeedExit();
-            question.ShowDialog(null, Properties.Resources.txtSoftwareProductName, false, false, false, true);
+            question.ShowDialog(null, GALVETIX.Swift.CPS.Properties.Resources.txtSoftwareProductName, false, false, false, true);
             return question.Result;
         }
 

@@ -158,5 +158,19 @@ namespace GALVETIX.Common.Helpers
             value = default(double);
             return false;
         }
+
+        /// <summary>
+        /// The IPv4 address the text holds, or 0.0.0.0 (IPAddress.Any) for a null text or one
+        /// that is no address.
+        /// </summary>
+        public static System.Net.IPAddress ConverToIpAddress(string text)
+        {
+            System.Net.IPAddress address;
+            if (!string.IsNullOrWhiteSpace(text) && System.Net.IPAddress.TryParse(text.Trim(), out address))
+            {
+                return address;
+            }
+            return System.Net.IPAddress.Any;
+        }
     }
 }

@@ -48,6 +48,28 @@ namespace GALVETIX.Common.Helpers
         }
 
         /// <summary>
+        /// The text without <paramref name="head"/> when it starts with it ("00.1" and "00."
+        /// give "1"), else the text unchanged.
+        /// </summary>
+        public static string CutHeadIfEqual(string text, string head)
+        {
+            if (string.IsNullOrEmpty(text) || string.IsNullOrEmpty(head) || !text.StartsWith(head, StringComparison.Ordinal))
+            {
+                return text;
+            }
+            return text.Substring(head.Length);
+        }
+
+        /// <summary>
+        /// The text without the digits it ends with ("Radio 3" gives "Radio "); null gives an
+        /// empty text.
+        /// </summary>
+        public static string DeleteFinalDigits(string text)
+        {
+            return (text ?? string.Empty).TrimEnd('0', '1', '2', '3', '4', '5', '6', '7', '8', '9');
+        }
+
+        /// <summary>
         /// Up to <paramref name="length"/> characters from <paramref name="start"/>, cut short at
         /// the end of the text; empty for a start beyond it or a null text.
         /// </summary>

@@ -8,7 +8,7 @@ namespace GALVETIX.Swift.EL.Enums
 
     /// <summary>
     /// Only the top two bits carry the mode: 0x80 revert, 0xC0 main channel and 0 stopped. The
-    /// lower six bits stay clear.
+    /// position triggers below them are the base mode's own (see there).
     /// </summary>
     public enum TriggerFeature : byte
     {

@@ -134,8 +134,9 @@ namespace GALVETIX.Swift.CPS.CommonUI
 				Extensions.SetStartDate(this, DateTime.Now);
 										
 			// if window icon is not set, we replace icon with default application icon
-			if (Icon == null)
-				Icon = WpfHelper.GetBitmapSourceFromGdiImage(ResIcons.MainAppIcon);
+			// (the default icon is the main window's; WpfControls' icon resources are internal to it)
+			if (Icon == null && Application.Current != null && Application.Current.MainWindow != null && Application.Current.MainWindow != this)
+				Icon = Application.Current.MainWindow.Icon;
 
 			iconControl.ImageObj = this.ShowIcon ? Icon : null;
 

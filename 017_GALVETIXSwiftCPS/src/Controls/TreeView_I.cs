@@ -24,6 +24,19 @@ namespace GALVETIX.Swift.CPS.Controls
 
         #endregion
 
+        /// <summary>
+        /// Which kind of node the tree lists: true for the cities (DataCity), false for the CAN
+        /// log models (CanLogModel); the CAN log view binds it to its view model's Mode.
+        /// </summary>
+        public static readonly DependencyProperty ModeProperty = DependencyProperty.Register(
+            "Mode", typeof(bool), typeof(MyTreeViewLast), new PropertyMetadata(false));
+
+        public bool Mode
+        {
+            get { return (bool)GetValue(ModeProperty); }
+            set { SetValue(ModeProperty, value); }
+        }
+
         #region Override methods
 
         /// <summary>

@@ -62,11 +62,11 @@ namespace GALVETIX.Swift.CPS.Converters
             // empty once view and tree are present.
             if (plc == null)
                 return resultList;
-            if (plc.Devices != null)
+            if (plc.Slaves != null)
             {
                 // Every entry in the controller's device list is cast to a slave here; any other
                 // type throws.
-                foreach (SwiftElModbusSlave slave in plc.Devices)
+                foreach (SwiftElModbusSlave slave in plc.Slaves)
                 {
                     TreeViewItemCustom tvic = new TreeViewItemCustom();
                     ModbusTreeItemHeaderControl tempItem = new ModbusTreeItemHeaderControl();

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -95,6 +97,53 @@ namespace GALVETIX.Swift.CPS.Proxy
                 new SwiftIpRemoteConnection(UserSettings.Current.IpAddress, UserSettings.Current.PortOtap),
                 new SwiftIpRemoteConnection(target, 0)) { CaiTimeOut = UserSettings.CaiTimeout };
             return GetDeviceAsync(connection, cts, true);
+        }
+
+        /// <summary>
+        /// The devices on the computer's own interfaces (USB, serial ports, local network) that
+        /// answer and pass the predicate (null passes all). Each was connected once on the
+        /// interface it answered on and keeps it as its Connection, so Connect(device.Connection)
+        /// reaches it again.
+        /// </summary>
+        public static List<SwiftDevice> GetLocalDevices(Predicate<SwiftDevice> predicate)
+        {
+            var found = new List<SwiftDevice>();
+            var probes = SwiftConnection.GetSystemInterfaces(null).Select(connection => Task.Run(() =>
+            {
+                try
+                {
+                    SwiftDeviceInfo info = SwiftUnknownDevice.GetDevice(connection, -1);
+                    if (info == null)
+                    {
+                        return;
+                    }
+                    SwiftDevice device = SwiftDevice.Create(info);
+                    try
+                    {
+                        if (!device.Connect(connection))
+                        {
+                            return;
+                        }
+                    }
+                    finally
+                    {
+                        device.Disconnect();
+                    }
+                    if (predicate == null || predicate(device))
+                    {
+                        lock (found)
+                        {
+                            found.Add(device);
+                        }
+                    }
+                }
+                catch (Exception e)
+                {
+                    Trace.TraceInformation("No device on {0}: {1}", connection, e.Message);
+                }
+            })).ToArray();
+            Task.WaitAll(probes);
+            return found;
         }
 
         /// <summary>

@@ -177,10 +177,10 @@ namespace GALVETIX.Swift.CPS.ViewModels
                 }
             }
 
-            IElSwiftClient deviceClient = device as IElSwiftClient;
-            IElSwiftClient newDeviceClient = newDevice as IElSwiftClient;
-            if (deviceClient != null && !SwiftElConfiguration.IsSupportedVersion((int)deviceClient.ElVersion)
-                || newDeviceClient != null && !SwiftElConfiguration.IsSupportedVersion((int)newDeviceClient.ElVersion))
+            var deviceEl = device.SupportEventLogic;
+            var newDeviceEl = newDevice.SupportEventLogic;
+            if (deviceEl != null && !SwiftElConfiguration.IsSupportedVersion((int)deviceEl.ElVersion)
+                || newDeviceEl != null && !SwiftElConfiguration.IsSupportedVersion((int)newDeviceEl.ElVersion))
             {
                 if (MessageBoxManager.ShowWarningReq(string.Format(Resources._msg_EventLogicUnsupportedVersionWarning, device.DeviceInfo.FirmwareId, firmware.FirmwareId)) != true)
                 {
@@ -193,11 +193,11 @@ namespace GALVETIX.Swift.CPS.ViewModels
 
             SwiftBusyIndicatorManager.Instance.BusyIndicatorProgress = 0;
 
-            var progress = new Progress<SwiftProgressEventArgs>(e =>
+            var progress = new SwiftProgress(e =>
             {
                 try
                 {
-                    SwiftBusyIndicatorManager.Instance.BusyIndicatorProgress = e.Progress * 100 / e.ProgressMax;
+                    SwiftBusyIndicatorManager.Instance.BusyIndicatorProgress = (int)(e.Progress * 100L / e.ProgressMax);
                 }
                 catch (Exception)
                 {
@@ -212,7 +212,8 @@ namespace GALVETIX.Swift.CPS.ViewModels
             {
                 try
                 {
-                    if (!device.Connect())
+                    var connection = device.Connection;
+                    if (!device.Connect(connection))
                     {
                         MessageBoxManager.ShowError(Resources._msg_device_noResponse);
                         return;
@@ -228,7 +229,8 @@ namespace GALVETIX.Swift.CPS.ViewModels
                         SwiftDevice info = null;
                         try
                         {
-                            info = SwiftUnknownDevice.GetDevice(device.Connection, false);
+                            var found = SwiftUnknownDevice.GetDevice(connection, -1);
+                            info = found == null ? null : SwiftDevice.Create(found);
                         }
                         catch (Exception )
                         {                            

@@ -18,6 +18,7 @@ using GALVETIX.Swift.CPS.Properties;
 using GALVETIX.Swift.DeviceConnectors.Devices;
 using GALVETIX.Swift.DeviceConnectors.SwiftClients;
 using GALVETIX.Swift.DeviceConnectors.SystemInterfaces;
+using GALVETIX.Swift.WpfControls.Helpers;
 
 namespace GALVETIX.Swift.CPS.ViewModels
 {
@@ -180,14 +181,16 @@ namespace GALVETIX.Swift.CPS.ViewModels
                                                                     ipStatusResult = SwiftRalrenexClient.TestAvailable(
                                                                           new SwiftRalrenexConnection(
                                                                                 new SwiftIpRemoteConnection(UserSettings.Current.IpAddress, (UInt16)Port),
-                                                                                new SwiftIpRemoteConnection(IPAddress.None, 0)));
+                                                                                new SwiftIpRemoteConnection(IPAddress.None, 0)))
+                                                                        ? IPStatus.Success : IPStatus.TimedOut;
 
                                                                     break;
                                                                 }
                                                             case RemoteIpGateTypes.SwiftAgentRadio:
                                                                 {
-                                                                    ipStatusResult = SwiftIpGateDevice.TestAvailable(
-                                                                          new SwiftIpRemoteConnection(UserSettings.Current.IpAddress, (UInt16)Port));
+                                                                    ipStatusResult = GALVETIX.Swift.DeviceConnectors.Devices.StmF2Core.IpGate.SwiftIpGateLanClient.TestAvailable(
+                                                                          new SwiftIpRemoteConnection(UserSettings.Current.IpAddress, (UInt16)Port))
+                                                                        ? IPStatus.Success : IPStatus.TimedOut;
 
                                                                     break;
                                                                 }

@@ -122,7 +122,7 @@ namespace GALVETIX.Swift.CPS.Views
                     case ChooseDeviceWindowMode.WriteConfiguration:
                         foreach (var device in listDevices)
                         {
-                            IElSwiftClient el = device as IElSwiftClient;
+                            var el = device.SupportEventLogic;
 
                             if (device.SupportConfiguration != null || (el != null && SwiftElConfiguration.IsSupportedVersion((int)el.ElVersion)))
                             {
@@ -198,7 +198,7 @@ namespace GALVETIX.Swift.CPS.Views
                             return isPossible;
                         };
                     }
-                    List<SwiftDevice> localDevices = SwiftUnknownDevice.GetLocalDevices(null, predicate);
+                    List<SwiftDevice> localDevices = Proxy.SwiftDeviceConnectorProxy.GetLocalDevices(predicate);
                     // With returnOne and exactly one matching device, that device is returned and
                     // no window is shown.
                     if (localDevices.Count == 1 & returnOne)

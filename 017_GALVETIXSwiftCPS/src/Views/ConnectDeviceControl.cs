@@ -192,7 +192,7 @@ namespace GALVETIX.Swift.CPS.Views
                     // A null result with no exception means no response. The parent window's title
                     // is used when there is one.
                     var title = Properties.Resources._msg_Title_Information;
-                    var window = WpfHelper.GetParentWindow (this);
+                    var window = Helpers.WpfHelper.GetParentWindow (this);
                     if (window != null)
                     {
                         title = window.Title;

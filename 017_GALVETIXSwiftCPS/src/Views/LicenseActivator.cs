@@ -44,7 +44,7 @@ namespace GALVETIX.Swift.CPS.Views
             Guid key;
             if (!Guid.TryParse(m_key.Text.Trim(), out key))
             {
-                MessageBoxManager.ShowWarning(Resources.LicenseNot);
+                MessageBoxManager.ShowWarning(GALVETIX.Swift.CPS.Properties.Resources.LicenseNot);
                 return;
             }
 
@@ -72,7 +72,7 @@ namespace GALVETIX.Swift.CPS.Views
                         return activation.ConfirmActivation();
                     }
                 });
-                MessageBoxManager.ShowInfo(activated ? Resources.LicenseProductActivate : Resources.LicenseProductNotActivate);
+                MessageBoxManager.ShowInfo(activated ? GALVETIX.Swift.CPS.Properties.Resources.LicenseProductActivate : GALVETIX.Swift.CPS.Properties.Resources.LicenseProductNotActivate);
                 if (activated)
                 {
                     Close();
@@ -81,7 +81,7 @@ namespace GALVETIX.Swift.CPS.Views
             catch (Exception ex)
             {
                 Logger.WriteError("License activation failed.", ex);
-                string message = Resources.LicenseProductNotActivate;
+                string message = GALVETIX.Swift.CPS.Properties.Resources.LicenseProductNotActivate;
                 HelperException.HandleServerException(ex, ref message);
                 MessageBoxManager.ShowError(message);
             }

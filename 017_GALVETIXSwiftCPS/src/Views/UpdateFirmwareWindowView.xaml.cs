@@ -101,7 +101,7 @@ namespace GALVETIX.Swift.CPS.Views
                     devices = new List<SwiftDevice>();
                     break;
                 case ConnectionEnum.USB:
-                    devices = SwiftUnknownDevice.GetLocalDevices();
+                    devices = Proxy.SwiftDeviceConnectorProxy.GetLocalDevices(null);
                     if (!devices.Any())
                     {
                         MessageBoxManager.ShowInfo(Properties.Resources._msg_NoConnectedDevices);

@@ -468,7 +468,7 @@ namespace GALVETIX.Swift.CPS.UIModels.ConnectionManager
             }
             if (!foundEqual)
             {
-                UserSettings.Current.ConnectionDataList.Add(new IpRecord(item));
+                UserSettings.Current.ConnectionDataList.Add(new ConnectionDataRecord(item));
             }
         }
     }

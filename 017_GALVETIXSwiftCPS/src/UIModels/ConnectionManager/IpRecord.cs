@@ -55,8 +55,8 @@ namespace GALVETIX.Swift.CPS.UIModels.ConnectionManager
         public IpRecord()
         {
             Alias = "";
-            LanDevice = SwiftLanDevices.Anyway;
-            RemoteDevice = SwiftDeviceGroups.AnyDevice;
+            LanDevice = SwiftLanDevices.A200;
+            RemoteDevice = SwiftDeviceGroups.OptionalBoard;
             IPAddress = IPAddress.Parse("0");
             RadioId = 0;
             ConnectionType = ConnectionEnum.LAN;

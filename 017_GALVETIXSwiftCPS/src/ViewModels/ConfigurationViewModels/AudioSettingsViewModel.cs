@@ -143,13 +143,13 @@ namespace GALVETIX.Swift.CPS.ViewModels.ConfigurationViewModels
             get
             {
                 return m_configuration.AudioChannel != null && m_configuration.AudioChannel.HasValue &&
-                       m_configuration.AudioChannel == AutioChannels.BothStereo;
+                       m_configuration.AudioChannel == AutioChannels.Right;
             }
             set
             {
                 // Any write sets a channel, so after this the channel is never unset and the
                 // switch becomes visible.
-                m_configuration.AudioChannel = value ? AutioChannels.BothStereo : AutioChannels.Both;
+                m_configuration.AudioChannel = value ? AutioChannels.Right : AutioChannels.Left;
                 OnPropertyChanged(nameof(AudioChannel));
             }
         }

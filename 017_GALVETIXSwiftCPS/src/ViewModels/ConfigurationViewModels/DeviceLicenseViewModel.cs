@@ -6,6 +6,7 @@ using System.Windows.Input;
 using GALVETIX.Swift.CPS.Helpers;
 using GALVETIX.Swift.CPS.Models;
 using GALVETIX.Swift.CPS.Proxy;
+using GALVETIX.Swift.CPS.Views;
 using GALVETIX.Swift.CPS.Views.ElBaseModeViews;
 using GALVETIX.Swift.DeviceConnectors;
 using GALVETIX.Swift.Backbone.Devices;

@@ -10,7 +10,7 @@ namespace GALVETIX.Swift.CPS.ViewModels.ConfigurationViewModels
     /// </summary>
     public class RS232SettingViewModel : NotifycationAndValidationObject, IConfigurationViewModel
     {
-        private RS232SettingsBase _configuration = new RS232SettingsBase();
+        private RS232SettingsBase _configuration = new GALVETIX.Swift.Configurations.Models.RS232.Stm32.RS232StmV1Settings();
 
         private string _tipShownParameter = string.Empty;
 

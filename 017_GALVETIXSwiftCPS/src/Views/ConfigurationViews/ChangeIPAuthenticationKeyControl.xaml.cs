@@ -66,7 +66,7 @@ namespace GALVETIX.Swift.CPS.Views.ConfigurationViews
             // change prompt.
             if (string.IsNullOrEmpty(AuthenticationKey))
             {
-                var r = MessageBox.ShowMessage(Resources.txtDoYouWantAssignBlankIPAuthenticationKeyQuestion, this.GetWindowTitle(),
+                var r = MessageBox.ShowMessage(GALVETIX.Swift.CPS.Properties.Resources.txtDoYouWantAssignBlankIPAuthenticationKeyQuestion, this.GetWindowTitle(),
                     EnumMsgIcons.Question,
                     EnumMessageDialogMode.Modal, EnumMsgBtns.YesNo,
                     this);
@@ -82,7 +82,7 @@ namespace GALVETIX.Swift.CPS.Views.ConfigurationViews
                 return;
             }
 
-            var result = MessageBox.ShowMessage(Resources.txtDoYouWantChangeIPAuthenticationKeyQuestion, this.GetWindowTitle(),
+            var result = MessageBox.ShowMessage(GALVETIX.Swift.CPS.Properties.Resources.txtDoYouWantChangeIPAuthenticationKeyQuestion, this.GetWindowTitle(),
                 EnumMsgIcons.Question,
                 EnumMessageDialogMode.Modal, EnumMsgBtns.YesNo,
                 this);

@@ -71,7 +71,7 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
 
             // Set while m_loading is true, so the default does not overwrite the module's stored
             // value through ItemForReplaceChanged.
-            ItemForReplace = MototrboMenuIds.manage_zones;
+            ItemForReplace = MototrboMenuIds.Zone;
 
             if (m_configuration == null)
             {
@@ -168,9 +168,9 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
             {
                 return new List<MototrboMenuIds>()
                 {
-                    MototrboMenuIds.manage_zones,
-                    MototrboMenuIds.manage_contacts,
-                    MototrboMenuIds.manage_rx_groups
+                    MototrboMenuIds.Zone,
+                    MototrboMenuIds.Contacts,
+                    MototrboMenuIds.Scan
                 };
             }
         }
@@ -753,9 +753,9 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
         {
             // Ignores clicks within 500 ms of the last shown tip, so a double click does not stack
             // tips.
-            if (DateHelper.TimeExpired(m_endInfoDate, 500, DateInterval.Milliseconds))
+            if (DateHelper.TimeExpired(m_endInfoDate, 500, DateInterval.Millisecond))
             {
-                InformationControl.ShowInfo(Properties.Resources.txtUseCTRL_X_CTRL_C_CTRL_V, infoBtn, 9);
+                InfornationControl.ShowInfo(Properties.Resources.txtUseCTRL_X_CTRL_C_CTRL_V, infoBtn, 9, 0);
                 m_endInfoDate = DateTime.Now;
             }
         }

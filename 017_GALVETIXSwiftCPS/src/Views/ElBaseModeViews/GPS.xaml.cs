@@ -15,6 +15,8 @@ using GALVETIX.Swift.MessageBox;
 
 namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
 {
+    using ReportSettings = GALVETIX.Swift.EL.Settings.ReportSettings;
+
     /// <summary>
     /// Interaction logic for GPS.xaml
     /// </summary>
@@ -23,7 +25,7 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
         #region Properties
 
         public static readonly DependencyProperty GPSTriggerProperty = DependencyProperty.Register("GPSTrigger", typeof(TriggerFeature),
-           typeof(GPS), new FrameworkPropertyMetadata(TriggerFeature.X_Time | TriggerFeature.X_Distance));
+           typeof(GPS), new FrameworkPropertyMetadata(TriggerFeature.AbovePositionReportPeriod | TriggerFeature.MinDeltaPosForAddReport));
 
         public TriggerFeature GPSTrigger
         {
@@ -154,9 +156,9 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
                             {
                                 RetransmitCount = 3,
                                 RetransmitDelay = 15,
-                                TriggerFeature = TriggerFeature.X_Distance | TriggerFeature.X_Time,
+                                TriggerFeature = TriggerFeature.MinDeltaPosForAddReport | TriggerFeature.AbovePositionReportPeriod,
                                 MinDeltaPosForSave = 50,
-                                PositionElements =  PositionElements.Longitude | PositionElements.UTC,
+                                PositionElements =  PositionElements.GpsElement_2D,
                                 MinDeltaPosForAddReport = 250,
                                 MinDirectionDeltaForAddReport =  20,
                                 IntervalForAdding = 6000,
@@ -187,7 +189,7 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
             _gpsBindingAdd.SetBinding(_enum1, EnumConverterModel.FirstEnumItemProperty);
             _gpsBindingAdd2.SetBinding(_enum1, EnumConverterModel.SecondEnumItemProperty);
             _gpsBindingAdd3.SetBinding(_enum1, EnumConverterModel.ThirdEnumItemProperty);
-            GPSTrigger = TriggerFeature.X_Distance | TriggerFeature.X_Time;
+            GPSTrigger = TriggerFeature.MinDeltaPosForAddReport | TriggerFeature.AbovePositionReportPeriod;
             Loaded += GPS_Loaded;
         }
 

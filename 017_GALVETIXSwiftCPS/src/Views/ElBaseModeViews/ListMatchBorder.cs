@@ -37,6 +37,15 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
 
         public object DataContextForDeleteItem { get; set; }
 
+        /// <summary>
+        /// True when the entry's shown name holds the text (the list's filter).
+        /// </summary>
+        public bool Contains(string text, System.StringComparison comparison)
+        {
+            var name = m_expander.Header as string;
+            return name != null && text != null && name.IndexOf(text, comparison) >= 0;
+        }
+
         public void Expand(bool isExpanded)
         {
             m_expander.IsExpanded = isExpanded;

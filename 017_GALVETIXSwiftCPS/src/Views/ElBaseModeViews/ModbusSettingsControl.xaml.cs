@@ -93,7 +93,7 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
 
 
             // Selecting the first device fills the tag grid with that device's tags.
-            if (dataGrid.SelectedItem == null && Module != null && Module.Devices != null && Module.Devices.Count > 0)
+            if (dataGrid.SelectedItem == null && Module != null && Module.Slaves != null && Module.Slaves.Count > 0)
             {
                 dataGrid.SelectedIndex = 0;
                 dataGrid.Focus();
@@ -117,11 +117,11 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
         {
             get
             {
-                return Module?.Devices;
+                return Module?.Slaves;
             }
         }
 
-        public ObservableCollection<SwiftElPlcTag> DataSource2
+        public ObservableCollection<SwiftElPlcBoolTag> DataSource2
         {
             get
             {
@@ -179,7 +179,7 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
         private void addBtn_Click(object sender, RoutedEventArgs e)
         {
             var moduleSettings = new SwiftElTcpModbusSlave();
-            Module.Devices.Add(moduleSettings);
+            Module.Slaves.Add(moduleSettings);
             onPropertyChanged("DataSource");
 
             DataGridHelper.ScrollTo(dataGrid, moduleSettings);
@@ -197,7 +197,7 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
                 // exists.
                 var newItem = DataGridHelper.GetNeighbourRecord(dataGrid) as SwiftElModbusSlave;
 
-                Module.Devices.Remove(selectedItem);
+                Module.Slaves.Remove(selectedItem);
                 onPropertyChanged("DataSource");
                 DataGridHelper.ScrollTo(dataGrid, newItem);
 
@@ -241,8 +241,7 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
             if (selectedSlave != null)
             {
                 var moduleSettings = new SwiftElPlcBoolTag();
-                // New tags start as coils rather than the "normal" type.
-                if (moduleSettings.DataType == ModbusDataTypes.normal) moduleSettings.DataType = ModbusDataTypes.coil;
+                // New tags start as coils (SwiftElPlcBoolTag's own default).
                 selectedSlave.RemoteTags.Add(moduleSettings);
                 onPropertyChanged("DataSource2");
 

@@ -112,11 +112,11 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
 
                 // Devices saved at the last uncheck are restored only into an empty module, so
                 // devices that are already present are not duplicated.
-                if (Module.Devices.Count < 1)
+                if (Module.Slaves.Count < 1)
                 {
                     foreach (var item in m_modbusDataKeeper.ConfigTabView.LastSlaveDevList)
                     {
-                        Module.Devices.Add(item);
+                        Module.Slaves.Add(item);
                     }
                 }
 
@@ -133,8 +133,8 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
                 // The list is cleared first so that it holds only this module's current devices,
                 // not ones left over from earlier unchecks.
                 m_modbusDataKeeper.ConfigTabView.LastSlaveDevList.Clear();
-                if (Module != null && Module.Devices != null)
-                    m_modbusDataKeeper.ConfigTabView.LastSlaveDevList.AddRange(Module.Devices);
+                if (Module != null && Module.Slaves != null)
+                    m_modbusDataKeeper.ConfigTabView.LastSlaveDevList.AddRange(Module.Slaves);
 
                 // The module is removed only after its devices have been copied into the saved
                 // list.
@@ -152,7 +152,7 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
         {
             var moduleSettings = new SwiftElTcpModbusSlave();
 
-            Module.Devices.Add(moduleSettings);
+            Module.Slaves.Add(moduleSettings);
             // This control has no grid, so the tab view is refreshed to show the new device.
             m_modbusDataKeeper?.ConfigTabView?.RefreshModbus();
         }

@@ -55,7 +55,7 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
 
             // DataKeeper is not checked for null here, unlike in the delete handler and the Loaded
             // handler.
-            DataKeeper.ConfigTabView?.ModuleModbus?.Devices?.Add(slaveDeviceDefault);
+            DataKeeper.ConfigTabView?.ModuleModbus?.Slaves?.Add(slaveDeviceDefault);
             DataKeeper.ConfigTabView?.RefreshModbus();
             DataKeeper.ConfigTabView?.ScrollToSlaveDev(fakeConnection);
 
@@ -73,7 +73,7 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
 
                 // Remove, refresh, then scroll to the config node, since the removed slave's own
                 // node no longer exists to scroll to.
-                DataKeeper.ConfigTabView?.ModuleModbus?.Devices?.Remove(DataKeeper.SlaveDevice);
+                DataKeeper.ConfigTabView?.ModuleModbus?.Slaves?.Remove(DataKeeper.SlaveDevice);
                 DataKeeper.ConfigTabView?.RefreshModbus();
                 DataKeeper.ConfigTabView?.ScrollToModbusConfigNode();
             }

@@ -46,7 +46,7 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
         private void ButtonAdd_OnClick(object sender, RoutedEventArgs e)
         {
             var radio = new SwiftElReportSettingsModule();
-            radio.Settings.PositionElements = PositionElements.OFF;
+            radio.Settings.PositionElements = PositionElements.GpsElement_2D;
             if (OpenModuleEditor(radio))
                 m_modules.Add(radio);
 

@@ -62,10 +62,8 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
             // This is the same value as the property default, so WPF raises no change callback
             // here. The rows keep their XAML enabled state until a different trigger is set.
             this.GPSTrigger =
-                TriggerFeature
-                    .ReportOnTime |
-                TriggerFeature
-                    .ReportOnPositionChange;
+                TriggerFeature.AbovePositionReportPeriod |
+                TriggerFeature.PositionChange;
         }
 
         #endregion
@@ -84,10 +82,8 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
                     typeof(TriggerFeature),
                     typeof(SeperateGPS),
                     new FrameworkPropertyMetadata(
-                        TriggerFeature
-                            .ReportOnTime |
-                        TriggerFeature
-                            .ReportOnPositionChange,
+                        TriggerFeature.AbovePositionReportPeriod |
+                        TriggerFeature.PositionChange,
                         OnCheckTriger));
 
         /// <summary>
@@ -183,8 +179,7 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
                                  )
                              e.NewValue
                          ==
-                         TriggerFeature
-                             .None)
+                         TriggerFeature.MIXEDDATA_REPORT_STOPPED)
                         {
                             window
                                 .AddReportEveryM
@@ -290,8 +285,7 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
                     if ((TriggerFeature)
                         e.NewValue
                     ==
-                    TriggerFeature
-                        .None)
+                    TriggerFeature.MIXEDDATA_REPORT_STOPPED)
                     {
                         window
                             .AddReportEveryM
@@ -456,8 +450,7 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
                         .IsChecked =
                         (
                             item.ReportSetting.PositionElements ==
-                            PositionElements
-                                .Status
+                            PositionElements.GpsElementSpeedDirect
                         );
 
                     if (item.ReportSetting.MinDeltaPosForAddReport ==
@@ -642,7 +635,7 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
                     // unchecked context, 70000 becomes 4464 and -1 becomes 65535, which is the
                     // "off" marker for most fields. All the UInt16 writes below share this rule.
                     this.Model.ReportParams.ReportSetting.RetransmitCount =
-                        (UInt16)this.result;
+                        (byte)this.result;
                 }
             }
         }
@@ -730,8 +723,8 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
                 // box has no third state. Ticked stores Status and unticked stores None.
                 this.Model.ReportParams.ReportSetting.PositionElements =
                     window.IsChecked.Value
-                        ? PositionElements.Status
-                        : PositionElements.None;
+                        ? PositionElements.GpsElementSpeedDirect
+                        : PositionElements.GpsElement_2D;
             }
         }
         private void AddSpeedDuration_OnUnchecked(object sender, RoutedEventArgs e)
@@ -747,8 +740,8 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
                     MyReportSetting.PositionElements;
                 this.Model.ReportParams.ReportSetting.PositionElements =
                     window.IsChecked.Value
-                        ? PositionElements.Status
-                        : PositionElements.None;
+                        ? PositionElements.GpsElementSpeedDirect
+                        : PositionElements.GpsElement_2D;
                 MyReportSetting.PositionElements = backup;
             }
         }
@@ -874,16 +867,16 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
                         // current GPSTrigger.
                         if (str == this.enum1.FirstEnumItem)
                         {
-                            this.GPSTrigger = TriggerFeature.None;
+                            this.GPSTrigger = TriggerFeature.MIXEDDATA_REPORT_STOPPED;
                         }
                         else if (str == this.enum1.SecondEnumItem)
                         {
-                            this.GPSTrigger = TriggerFeature.ReportOnTime |
-                                              TriggerFeature.ReportOnPositionChange;
+                            this.GPSTrigger = TriggerFeature.AbovePositionReportPeriod |
+                                              TriggerFeature.PositionChange;
                         }
                         else if (str == this.enum1.ThirdEnumItem)
                         {
-                            this.GPSTrigger = TriggerFeature.ReportOnTime;
+                            this.GPSTrigger = TriggerFeature.AbovePositionReportPeriod;
                         }
 
                         // The trigger is written to the model even when nothing matched, so the
@@ -931,8 +924,7 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
                         .Error,
                     Properties.Resources
                         .Attention,
-                    SwiftMessageBoxButtons
-                        .OK);
+                    SwiftMessageBoxButtons.OnlyOK);
             }
             else
             {
@@ -1258,7 +1250,7 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
                     if (this.Model.ReportParams != null)
                     {
                         this.Model.ReportParams.ReportSetting.RetransmitCount =
-                            (UInt16)this.result;
+                            (byte)this.result;
                     }
                 }
             }

@@ -88,8 +88,8 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
 			// period of 30 means 29 passes and 30 is rejected.
 			if (reportControl.DeliveryTimeoutSeconds >= reportControl.ReportPeriodSeconds)
 			{
-				var txt = LocalizeHelper.TxtWaitingTimeForDeliveryConfirmation + " : " + Resources.txtTooMuchValue + Environment.NewLine +
-				          string.Format(Resources.txtItShouldBeLessThanNNN, reportControl.ReportPeriodSeconds);
+				var txt = LocalizeHelper.TxtWaitingTimeForDeliveryConfirmation + " : " + GALVETIX.Swift.CPS.Properties.Resources.txtTooMuchValue + Environment.NewLine +
+				          string.Format(GALVETIX.Swift.CPS.Properties.Resources.txtItShouldBeLessThanNNN, reportControl.ReportPeriodSeconds);
 				MessageBox.ShowMessage(txt, this.GetWindowTitle(), EnumMsgIcons.Warning, EnumMessageDialogMode.System, EnumMsgBtns.OK, this);
 				return;
 			}

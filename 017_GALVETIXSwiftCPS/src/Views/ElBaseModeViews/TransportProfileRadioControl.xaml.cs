@@ -73,8 +73,8 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
 			// rejected too.
 			if (reportControl.DeliveryTimeoutSeconds >= reportControl.ReportPeriodSeconds)
 			{
-				var txt = LocalizeHelper.TxtWaitingTimeForDeliveryConfirmation + " : " + Resources.txtTooMuchValue + Environment.NewLine +
-				          string.Format(Resources.txtItShouldBeLessThanNNN, reportControl.ReportPeriodSeconds);
+				var txt = LocalizeHelper.TxtWaitingTimeForDeliveryConfirmation + " : " + GALVETIX.Swift.CPS.Properties.Resources.txtTooMuchValue + Environment.NewLine +
+				          string.Format(GALVETIX.Swift.CPS.Properties.Resources.txtItShouldBeLessThanNNN, reportControl.ReportPeriodSeconds);
 				MessageBox.ShowMessage(txt, this.GetWindowTitle(), EnumMsgIcons.Warning, EnumMessageDialogMode.System, EnumMsgBtns.OK, this);
 				return;
 			}

@@ -3,7 +3,9 @@ using System.Threading;
 using System.Windows;
 using System.Windows.Controls;
 using GALVETIX.Common.Interfaces;
+using GALVETIX.Swift.Backbone.Devices;
 using GALVETIX.Swift.CPS.CommonUI;
+using GALVETIX.Swift.CPS.CommonUI.ExtensionMethods;
 using GALVETIX.Swift.CPS.Helpers;
 using GALVETIX.Swift.CPS.Models;
 using GALVETIX.Swift.CPS.UIModels;
@@ -154,7 +156,7 @@ namespace GALVETIX.Swift.CPS.Views.OperationViews
                 {
                     control.ActiveTabConnection = connectionData;
                 }
-                control.ShowDialog(MainApplicationWindow, title ?? string.Empty, false);
+                control.ShowDialog(MainApplicationWindow, title ?? string.Empty);
                 deviceInfo = control.Result;
                 if (deviceInfo == null)
                 {

@@ -127,6 +127,30 @@ namespace GALVETIX.Swift.CPS.Views.OperationViews
             Device.UpdateFirmware(m_firmware, Progss);
         }
 
+        /// <summary>
+        /// Asks on the device's connection, up to seven times a second apart, until the device
+        /// answers with the new firmware and its own serial number; then Result is true and the
+        /// success is told.
+        /// </summary>
+        private async Task looking_for_device()
+        {
+            var connection = Device.Connection;
+            for (int i = 0; i < 7 && !Result; i++)
+            {
+                var info = await SwiftUnknownDevice.GetDeviceAsync(connection, -1, Cts.Token);
+                if (info != null
+                    && info.FirmwareId == m_firmware.FirmwareId
+                    && info.SerialNumber.SequenceEqual(Device.DeviceInfo.SerialNumber))
+                {
+                    Result = true;
+                    MessageBoxManager.ShowInfo(string.Format(Properties.Resources._msg_FirmwareOnDeviceWasSuccessfullyUpdated,
+                        SwiftDevice.GetDeviceName(m_firmware.DeviceUid)));
+                    return;
+                }
+                await Task.Delay(1000, Cts.Token);
+            }
+        }
+
         #endregion Construct
 
         #region Logic
@@ -174,7 +198,7 @@ namespace GALVETIX.Swift.CPS.Views.OperationViews
             try
             {
                 // A failed connect is reported but does not stop the update.
-                await fwDevice.ConnectAsync(device.Connection);
+                await fwDevice.ConnectAsync(device.Connection, CancellationToken.None);
             }
             catch (Exception e)
             {

@@ -132,7 +132,7 @@ namespace GALVETIX.Swift.CPS.Views.Options
             {
                 // Every failure, including an unhandled gateway type, is reported as an
                 // unreachable host.
-                GALVETIX.Common.Base.MessageBox.ShowMessage(EnumLocalizer.Localize(IPStatus.DestinationHostUnreachable), GALVETIX.Swift.CPS.Properties.Resources.txtTestResult, EnumMsgIcons.Warning, EnumMessageDialogMode.Modal, EnumMsgBtns.OK, this);
+                GALVETIX.Common.Base.MessageBox.ShowMessage(GALVETIX.Swift.WpfControls.Helpers.EnumLocalizer.Localize(IPStatus.DestinationHostUnreachable), GALVETIX.Swift.CPS.Properties.Resources.txtTestResult, EnumMsgIcons.Warning, EnumMessageDialogMode.Modal, EnumMsgBtns.OK, this);
             }
         }
 

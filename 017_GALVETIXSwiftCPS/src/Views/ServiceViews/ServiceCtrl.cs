@@ -36,7 +36,7 @@ namespace GALVETIX.Swift.CPS.Views.ServiceViews
             }
             if (device.Client is SwiftObXcmpTcpClient)
             {
-                panel.Children.Add(button("OB_BootMode", () => new SwiftDeviceBootModeControl(m_device).ShowDialog(this, Resources.OB_BootMode)));
+                panel.Children.Add(button("OB_BootMode", () => new SwiftDeviceBootModeControl(m_device).ShowDialog(this, GALVETIX.Swift.CPS.Properties.Resources.OB_BootMode)));
             }
             Content = panel;
         }
