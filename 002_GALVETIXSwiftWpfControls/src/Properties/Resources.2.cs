@@ -1,6 +1,5 @@
 namespace GALVETIX.Swift.WpfControls.Properties
 {
-    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("LocalizationTool2.LocalizationCore", "1.0.0.0")]
     public partial class Resources
     {
         /// <summary>
@@ -211,7 +210,7 @@ namespace GALVETIX.Swift.WpfControls.Properties
             instanceForUpdate.BttnSelectOk = BttnSelectOk;
             instanceForUpdate.ButtonLongPress = ButtonLongPress;
             instanceForUpdate.ButtonRelease = ButtonRelease;
-            instanceForUpdate.SwiftElButtonStatusModule = SwiftElButtonStatusModule;
+            instanceForUpdate.SwiftElButtonSatusModule = SwiftElButtonSatusModule;
             instanceForUpdate.txtButtonColon = txtButtonColon;
             instanceForUpdate.txtButtonStateColon = txtButtonStateColon;
             instanceForUpdate.txtType = txtType;
@@ -297,7 +296,7 @@ namespace GALVETIX.Swift.WpfControls.Properties
             instanceForUpdate.CallEnded = CallEnded;
             instanceForUpdate.CallInProgress = CallInProgress;
             instanceForUpdate.SwiftElCallStatusModule = SwiftElCallStatusModule;
-            instanceForUpdate.SwiftElChannelStatusModule = SwiftElChannelStatusModule;
+            instanceForUpdate.SwiftElChannelSatusModule = SwiftElChannelSatusModule;
             instanceForUpdate.TxPowerSetFun = TxPowerSetFun;
             instanceForUpdate.DebugEnable = DebugEnable;
             instanceForUpdate.txtDetails = txtDetails;
@@ -704,6 +703,13 @@ namespace GALVETIX.Swift.WpfControls.Properties
             instanceForUpdate.txtLastLocation = txtLastLocation;
             instanceForUpdate.txtPretime_ms = txtPretime_ms;
             instanceForUpdate.txtTxToneDuration_ms = txtTxToneDuration_ms;
+            instanceForUpdate.txtCrashDetectDescription = txtCrashDetectDescription;
+            instanceForUpdate.txtSetTransportSettings = txtSetTransportSettings;
+            instanceForUpdate.UserEventSendFun = UserEventSendFun;
+            instanceForUpdate.PinColon = PinColon;
+            instanceForUpdate.txtSwitchRadioToChannelCapital = txtSwitchRadioToChannelCapital;
+            instanceForUpdate.txtZone = txtZone;
+            instanceForUpdate.txtCondition2 = txtCondition2;
             // Nothing happens after the last assignment. There is no change notification in this
             // method, so any notification has to come from the instance's setters or from the
             // caller.

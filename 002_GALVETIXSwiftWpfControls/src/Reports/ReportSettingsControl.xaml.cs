@@ -4,13 +4,12 @@ using System.ComponentModel;
 using System.Threading;
 using System.Windows;
 using System.Windows.Controls;
-using GALVETIX.Common.Base;
+using static GALVETIX.Common.Base;
 using GALVETIX.Common.Enums;
 using GALVETIX.Swift.EL.Enums;
 using GALVETIX.Swift.EL.Modules.Transport;
 using GALVETIX.Swift.EL.Objects;
 using GALVETIX.Swift.EL.Objects.CustomDataStructures.EventCollections;
-using GALVETIX.Swift.EL.Objects.Extensions;
 using GALVETIX.Swift.EL.Objects.Validation;
 using GALVETIX.Swift.WpfControls.ExtensionMethods;
 using GALVETIX.Swift.WpfControls.NumericControl;
@@ -186,7 +185,7 @@ namespace GALVETIX.Swift.WpfControls.Reports{
 
                 m_repSettings.Settings.ReportPeriod = getValue(useReportPeriod, reportPeriod);
 
-                m_repSettings.Settings.RetransmitCount = getValue(useRetransmitCount, retransmitCount);
+                m_repSettings.Settings.RetransmitCount = (byte)getValue(useRetransmitCount, retransmitCount);
 
                 m_repSettings.Settings.RetransmitDelay = getValue(useRetransmitDelay, retransmitDelay);
 

@@ -9,17 +9,13 @@ namespace GALVETIX.Swift.WpfControls.Rule.Actions
     using GALVETIX.Swift.WpfControls.ExtensionMethods;
     using GALVETIX.Swift.EL.Functions.Mototrbo;
     using GALVETIX.Swift.EL.Modules;
-    using GALVETIX.Swift.EL.Functions.BasicFunctions;
-    using GALVETIX.Swift.EL.Extentions.UserDataManagement.UserGlobalFlags;
     using GALVETIX.Swift.EL.Extentions.UserDataManagement;
     using GALVETIX.Swift.WpfControls.NumericControl;
     using GALVETIX.Swift.WpfControls.Helpers;
     using Enums;
     using GALVETIX.Swift.EL.Extentions;
-    using GALVETIX.Swift.WpfControls.Toolbox.Display;
     using System.Linq;
     using GALVETIX.Swift.EL.Functions.ArithmeticFunctions;
-    using GALVETIX.Swift.EL.Functions.Flags;
 
     /// <summary>
     /// Interaction logic for SetBrightnessEditorControl.xaml
@@ -86,11 +82,11 @@ namespace GALVETIX.Swift.WpfControls.Rule.Actions
         public static Dictionary<SwiftElFuncSetBrightness.SetBrightnessFunction, string> BrightnessFunctionDescription =
         new Dictionary<SwiftElFuncSetBrightness.SetBrightnessFunction, string>()
         {
-            {SwiftElFuncSetBrightness.SetBrightnessFunction.Up,Properties.Resources.BrightnessIncrease},
-            {SwiftElFuncSetBrightness.SetBrightnessFunction.Down, Properties.Resources.BrightnessDecrease},
-            {SwiftElFuncSetBrightness.SetBrightnessFunction.Max, Properties.Resources.BrightnessGoToMax},
-            {SwiftElFuncSetBrightness.SetBrightnessFunction.Min, Properties.Resources.BrightnessGoToMin},
-            {SwiftElFuncSetBrightness.SetBrightnessFunction.InitDefault, Properties.Resources.BrightnessReset}
+            {SwiftElFuncSetBrightness.SetBrightnessFunction.Increase,Properties.Resources.BrightnessIncrease},
+            {SwiftElFuncSetBrightness.SetBrightnessFunction.Decrease, Properties.Resources.BrightnessDecrease},
+            {SwiftElFuncSetBrightness.SetBrightnessFunction.GoToMaxBrightness, Properties.Resources.BrightnessGoToMax},
+            {SwiftElFuncSetBrightness.SetBrightnessFunction.GoToMinBrightness, Properties.Resources.BrightnessGoToMin},
+            {SwiftElFuncSetBrightness.SetBrightnessFunction.ResetBrightness, Properties.Resources.BrightnessReset}
         };
 
         /// <summary>
@@ -105,8 +101,8 @@ namespace GALVETIX.Swift.WpfControls.Rule.Actions
             KeyValuePair<bool, string> keyValuePair1;
             KeyValuePair<bool, string> keyValuePair2;
 
-            if (castedFunction.Function == SwiftElFuncSetBrightness.SetBrightnessFunction.Down
-                || castedFunction.Function == SwiftElFuncSetBrightness.SetBrightnessFunction.Up)
+            if (castedFunction.Function == SwiftElFuncSetBrightness.SetBrightnessFunction.Decrease
+                || castedFunction.Function == SwiftElFuncSetBrightness.SetBrightnessFunction.Increase)
             {
                 keyValuePair2 = new KeyValuePair<bool, string>(false, GALVETIX.Swift.WpfControls.Properties.Resources.txtSetRadioScreenBrightness);
                 keyValuePair1 = new KeyValuePair<bool, string>(true, castedFunction.Function.Localize());

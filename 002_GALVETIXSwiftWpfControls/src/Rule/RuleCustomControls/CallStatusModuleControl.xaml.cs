@@ -4,8 +4,7 @@ using System.Windows.Controls;
 using GALVETIX.Swift.EL.Enums;
 using GALVETIX.Swift.EL.Objects;
 using GALVETIX.Swift.EL.Modules.Ergonomic;
-using GALVETIX.Swift.EL.Modules.TimeLine;
-using GALVETIX.Common.Base;
+using static GALVETIX.Common.Base;
 using GALVETIX.Common.Enums;
 using GALVETIX.Common.Interfaces;
 using GALVETIX.Swift.DeviceConnectors.Objects;
@@ -45,7 +44,7 @@ namespace GALVETIX.Swift.WpfControls.Rule.RuleCustomControls
             // even if Save is never called.
             if (rule.Action.TimeSteps.Count == 0)
             {
-                rule.Action.TimeSteps.Add(new SwiftElActionStepModule());
+                rule.Action.TimeSteps.Add(new SwiftElTimeStepMoule());
             }
             // InitializeComponent must come before Init and load, since the named controls do not
             // exist until it runs.
@@ -88,7 +87,7 @@ namespace GALVETIX.Swift.WpfControls.Rule.RuleCustomControls
         {
             get
             {
-                return m_module?.AddressType ?? RadioTargets.RadioId;
+                return m_module?.AddressType ?? RadioTargets.Radio;
             }
             set
             {
@@ -124,7 +123,7 @@ namespace GALVETIX.Swift.WpfControls.Rule.RuleCustomControls
             var addrType = (RadioTargets)CbAddressType.SelectedValue;
             var second = (uint)RadioIdRange.ValueSecond.Value;
 
-            if (addrType == RadioTargets.RadioGroup)
+            if (addrType == RadioTargets.Group)
             {
                 // Example: a group range ending at 70000 is rejected; 65535 passes.
                 if (second > 65535)
@@ -137,7 +136,7 @@ namespace GALVETIX.Swift.WpfControls.Rule.RuleCustomControls
                 }
             }
 
-            if (addrType == RadioTargets.RadioId)
+            if (addrType == RadioTargets.Radio)
             {
                 if (second > 16776415)
                 {
@@ -167,7 +166,7 @@ namespace GALVETIX.Swift.WpfControls.Rule.RuleCustomControls
             m_module.EnableDebugOutput = CbDebug.IsChecked.Value;
 
             // Other address types keep their stored range untouched, matching the hidden row.
-            if(m_module.AddressType == RadioTargets.RadioId || m_module.AddressType == RadioTargets.RadioGroup)
+            if(m_module.AddressType == RadioTargets.Radio || m_module.AddressType == RadioTargets.Group)
             {
                 m_module.Address.MinValue = (uint)RadioIdRange.ValueFirst.Value;
                 m_module.Address.MaxValue = (uint)RadioIdRange.ValueSecond.Value;
@@ -195,7 +194,7 @@ namespace GALVETIX.Swift.WpfControls.Rule.RuleCustomControls
             
             var addrType = (RadioTargets)CbAddressType.SelectedValue;
 
-            if (addrType == RadioTargets.RadioId)
+            if (addrType == RadioTargets.Radio)
             {
                 TbAddressType.Text = Properties.Resources.RadioId;
                 // An upper value sitting exactly at the group limit is widened to the full RadioId
@@ -208,7 +207,7 @@ namespace GALVETIX.Swift.WpfControls.Rule.RuleCustomControls
                 // A MaxHeight of 1000 shows the range row; 0 below hides it.
                 idRangeRow.MaxHeight = 1000;
             }
-            else if(addrType == RadioTargets.RadioGroup)
+            else if(addrType == RadioTargets.Group)
             {
                 TbAddressType.Text = Properties.Resources.RadioGroupId;
                 // Clamps before lowering MaxValue, e.g. 100000 becomes 65535.
