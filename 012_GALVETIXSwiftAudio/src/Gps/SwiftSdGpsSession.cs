@@ -16,28 +16,28 @@ namespace GALVETIX.Swift.Audio.Gps
         }
 
         public const string SessionIndexFile = "\\EL\\Session.ds1";
+        public const string GpsIndexRoot = "\\EL\\";
+        /// <summary>
+        /// Session times are stored as seconds since this date. A session that got no time tag
+        /// has no DateTimeValue.
+        /// </summary>
+        public static readonly DateTime SwiftGpsStartDate = new DateTime(2012, 1, 1);
 
         public SwiftSdGpsSession(uint tick) : base(tick)
         {
         }
 
-        /// <summary>
-        /// Parses the index: records of five bytes, a little-endian value and a tag. A tick tag
-        /// starts a session; a time tag gives the session's date in seconds from SwiftFirstDay
-        /// (further time tags add to it). A partial record at the end is ignored; any other tag
-        /// throws.
-        /// </summary>
         public static List<SwiftSdGpsSession> ParseSdIndex(byte[] sessionBytes)
         {
             if (sessionBytes == null)
-            {
                 throw new ArgumentNullException(nameof(sessionBytes));
-            }
 
             var offset = 0;
             var list = new List<SwiftSdGpsSession>();
             SwiftSdGpsSession current = null;
 
+            // Each record is 5 bytes: a little-endian 32-bit value and then a tag byte. A trailing
+            // partial record is ignored.
             while (offset + 5 <= sessionBytes.Length)
             {
                 var dataValue = sessionBytes.ReadLeUInt32(ref offset);
@@ -50,15 +50,25 @@ namespace GALVETIX.Swift.Audio.Gps
                         break;
 
                     case SessionMemTag.StartSessionTime:
+                        // A time tag that comes before any tick tag leaves current null. Repeated
+                        // time tags add their seconds on top of each other.
                         current.DateTimeValue = (current.DateTimeValue ?? SwiftFirstDay).AddSeconds(dataValue);
                         break;
-
                     default:
-                        throw new ArgumentOutOfRangeException(nameof(sessionBytes), tag, "Unknown session index tag");
+                        // Any tag other than tick or time stops parsing by throwing.
+                        throw new ArgumentOutOfRangeException();
                 }
             }
 
             return list;
+        }
+
+        public static string TickToGpsDataFilePath(uint tickNumber)
+        {
+            // For example, tick 0x1234ABCD maps to \EL\12\34.DT1.
+            var s1 = (byte) (tickNumber >> 24);
+            var s2 = (byte) ((tickNumber >> 16) & 0xFF);
+            return $"{GpsIndexRoot}{s1:X2}\\{s2:X2}.DT1";
         }
     }
 }
