@@ -14,26 +14,37 @@ namespace GALVETIX.Swift.Configurations.Configurations
     public class GsmTrackerConfiguration : DeviceConfiguration
     {
         /// <summary>
+        /// Reads the serial port section of a board at index, moving index past it.
+        /// </summary>
+        protected delegate RS232SettingsBase Rs232Reader(byte[] data, ref int index);
+
+        /// <summary>
         /// Returns null when a section fails to parse; the error is traced.
         /// </summary>
         public static DeviceConfiguration Parse(byte[] data, int index)
         {
-            GsmTrackerConfiguration config = null;
+            return Parse(new GsmTrackerConfiguration(), data, index, RS232At7xSettings.Parse);
+        }
+
+        /// <summary>
+        /// Fills config's sections, the serial port through the board's reader; null when a section
+        /// fails to parse (the error is traced).
+        /// </summary>
+        protected static DeviceConfiguration Parse(GsmTrackerConfiguration config, byte[] data, int index, Rs232Reader readRs232)
+        {
             try
             {
-                config = new GsmTrackerConfiguration
-                {
-                    NrfSettings = NrfSettings.Parse(data, ref index),
-                    GPRSSettings = GPRSSettings.Parse(data, ref index),
-                    GSMSettings = GSMSettings.Parse(data, ref index),
-                    RS232Settings = RS232At7xSettings.Parse(data, ref index),
-                };
+                config.NrfSettings = NrfSettings.Parse(data, ref index);
+                config.GPRSSettings = GPRSSettings.Parse(data, ref index);
+                config.GSMSettings = GSMSettings.Parse(data, ref index);
+                config.RS232Settings = readRs232(data, ref index);
+                return config;
             }
             catch (Exception e)
             {
                 Trace.TraceError(e.ToString());
             }
-            return config;
+            return null;
         }
 
         /// <summary>
