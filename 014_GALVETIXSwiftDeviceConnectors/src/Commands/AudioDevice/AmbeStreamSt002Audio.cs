@@ -1,6 +1,5 @@
 using System;
 using System.Diagnostics;
-using System.Threading;
 using GALVETIX.Swift.Audio;
 using GALVETIX.Swift.Audio.Formats;
 using GALVETIX.Swift.DeviceConnectors.Annotations;
@@ -18,7 +17,6 @@ namespace GALVETIX.Swift.DeviceConnectors.Commands.AudioDevice
     public class AmbeStreamSt002Audio : SwiftAudioBase
     {
         private SwiftSt002TransferClient m_client;
-        private SwiftAudioCallInfo m_outCall;
 
         internal AmbeStreamSt002Audio([NotNull] SwiftSt002TransferClient client)
             : base(AudioCodecIds.AmbeStream)
@@ -31,36 +29,15 @@ namespace GALVETIX.Swift.DeviceConnectors.Commands.AudioDevice
 
         public override void PlayAudio(SwiftAudioCallInfo call, AudioFile audioFile, SwiftProgress progress)
         {
-            if (call == null) throw new ArgumentNullException(nameof(call));
-            var frameSize = NsAudio.GetFrameSize(StreamCodec, 160);
-            var frameTime = NsAudio.GetFrameTime(StreamCodec, frameSize);
-            var loaded = 0;
-            try
-            {
-                m_outCall = call;
-                while (loaded < audioFile.Payload.Length && m_outCall != null)
-                {
-                    var length = Math.Min(frameSize, audioFile.Payload.Length - loaded);
-                    var payload = new byte[frameSize];
-                    Array.Copy(audioFile.Payload, loaded, payload, 0, length);
-                    m_client.SendAudio(new SwiftAudioStreamOutAudioFrame(convert_call_type(call.CallType), call.Destination, 0, 0, SwiftAmbeAudioFile.Render(payload)));
-                    loaded += length;
-                    Thread.Sleep(frameTime);
-                    progress?.Report(new SwiftProgressEventArgs(audioFile.Payload.Length, loaded));
-                }
-            }
-            finally
-            {
-                StopAudio();
-            }
+            PlayFrames(call, audioFile, NsAudio.GetFrameSize(StreamCodec, 160), progress, payload =>
+                m_client.SendAudio(new SwiftAudioStreamOutAudioFrame(convert_call_type(call.CallType), call.Destination, 0, 0, SwiftAmbeAudioFile.Render(payload))));
         }
 
         public override void StopAudio()
         {
-            var call = m_outCall;
-            m_outCall = null;
-            if (call != null)
+            if (AudioCallState.Stop())
             {
+                var call = AudioCallState.CurrentCall;
                 m_client.SendAudio(new SwiftAudioStreamOutCommandFrame(OutgoingCommands.CallTransmitCease, convert_call_type(call.CallType), call.Destination, 0, 0));
             }
         }

@@ -1,75 +1,21 @@
 using System;
-using System.Diagnostics;
-using System.Threading;
-using GALVETIX.Swift.Audio;
-using GALVETIX.Swift.Audio.Formats;
 using GALVETIX.Swift.DeviceConnectors.Annotations;
-using GALVETIX.Swift.DeviceConnectors.Commands.AudioDevice.Frame;
 using GALVETIX.Swift.DeviceConnectors.Devices.Swift7;
 using GALVETIX.Swift.DeviceConnectors.XnlXcmp;
-using GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP.Signaling;
 
 namespace GALVETIX.Swift.DeviceConnectors.Commands.AudioDevice
 {
     /// <summary>
-    /// 8 kHz PCM voice calls through the ST002 transfer board: frames of 60 ms (960 bytes) with the
-    /// call header of SwiftPcmAudioFrame, sent to and received from the board's audio port.
+    /// 8 kHz PCM voice calls through the ST002 transfer board's audio port.
     /// </summary>
-    public class Pcm8KAudioSt002Device : SwiftAudioBase
+    public class Pcm8KAudioSt002Device : Pcm8KAudioDevice
     {
         private SwiftSt002TransferClient m_client;
 
         internal Pcm8KAudioSt002Device([NotNull] SwiftSt002TransferClient client)
-            : base(AudioCodecIds.PcmCodec8000)
         {
             m_client = client ?? throw new ArgumentNullException(nameof(client));
             m_client.AudioFrameReceived += audio_frame_received;
-        }
-
-        public override CallControlMessages CallControlMode { get; set; }
-
-        public override void PlayAudio(SwiftAudioCallInfo call, AudioFile audioFile, SwiftProgress progress)
-        {
-            if (call == null) throw new ArgumentNullException(nameof(call));
-            var frameSize = SwiftPcmAudioFrame.PcmPayloadLength;
-            var frameTime = NsAudio.GetFrameTime(StreamCodec, frameSize);
-            var loaded = 0;
-            try
-            {
-                AudioCallState.CurrentCall = call;
-                AudioCallState.State = SwiftAudioCallState.CallStates.InProgress;
-                while (loaded < audioFile.Payload.Length && AudioCallState.State == SwiftAudioCallState.CallStates.InProgress)
-                {
-                    var length = Math.Min(frameSize, audioFile.Payload.Length - loaded);
-                    var frame = new SwiftPcmAudioFrame(SwiftPcmAudioFrame.EnhCallStates.CallInProgress, call.CallType, call.Source, call.Destination)
-                    {
-                        Payload = new byte[frameSize]
-                    };
-                    Array.Copy(audioFile.Payload, loaded, frame.Payload, 0, length);
-                    m_client.SendAudio(frame.Render());
-                    loaded += length;
-                    Thread.Sleep(frameTime);
-                    progress?.Report(new SwiftProgressEventArgs(audioFile.Payload.Length, loaded));
-                }
-            }
-            finally
-            {
-                StopAudio();
-            }
-
-            if (AudioCallState.State == SwiftAudioCallState.CallStates.Aborted)
-            {
-                throw new Exceptions.SwiftDeviceOperationRejectedException("Call aborted by device", this);
-            }
-        }
-
-        public override void StopAudio()
-        {
-            if (AudioCallState.Stop())
-            {
-                var end = new SwiftPcmAudioFrame(SwiftPcmAudioFrame.EnhCallStates.CallEnded, CallControlTypes.Undefined, 0, 0) { Payload = new byte[0] };
-                m_client.SendAudio(end.Render());
-            }
         }
 
         public override void Dispose()
@@ -81,24 +27,14 @@ namespace GALVETIX.Swift.DeviceConnectors.Commands.AudioDevice
             }
         }
 
+        protected override void SendFrame(byte[] frame)
+        {
+            m_client.SendAudio(frame);
+        }
+
         private void audio_frame_received(object sender, ConnectorDataRecievedEventArgs args)
         {
-            try
-            {
-                var frame = new SwiftPcmAudioFrame(args.Data, 0);
-                if (frame.CallState == SwiftPcmAudioFrame.EnhCallStates.CallEnded)
-                {
-                    AudioCallState.Stop();
-                    return;
-                }
-
-                var call = new SwiftAudioCallInfo(frame.CallType, AudioSources.Radio, frame.Source, frame.Destination, CallControlStates.AudioAvailable);
-                OnAudioFrameReceived(this, new AudioFrameReceivedEventArgs(args.Source as SwiftXnlEndPoint, call, StreamCodec, frame.Payload ?? new byte[0]));
-            }
-            catch (Exception e)
-            {
-                Trace.TraceError(e.ToString());
-            }
+            OnFrameReceived(args.Source as SwiftXnlEndPoint, args.Data);
         }
     }
 }

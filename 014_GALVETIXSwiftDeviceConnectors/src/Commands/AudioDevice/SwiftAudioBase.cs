@@ -1,4 +1,5 @@
 using System;
+using System.Threading;
 using GALVETIX.Swift.Audio;
 using GALVETIX.Swift.Audio.Formats;
 
@@ -64,6 +65,42 @@ namespace GALVETIX.Swift.DeviceConnectors.Commands.AudioDevice
         protected void OnAudioFrameReceived(object sender, AudioFrameReceivedEventArgs e)
         {
             AudioFrameReceived?.Invoke(sender, e);
+        }
+
+        /// <summary>
+        /// Plays the audio as the call: frames of frameSize bytes (the last one zero-padded), each
+        /// handed to sendFrame one frame time after the other while the call is in progress; the
+        /// call is stopped after, and one the device aborted throws.
+        /// </summary>
+        protected void PlayFrames(SwiftAudioCallInfo call, AudioFile audioFile, int frameSize, SwiftProgress progress, Action<byte[]> sendFrame)
+        {
+            if (call == null) throw new ArgumentNullException(nameof(call));
+            var frameTime = NsAudio.GetFrameTime(StreamCodec, frameSize);
+            var loaded = 0;
+            try
+            {
+                AudioCallState.CurrentCall = call;
+                AudioCallState.State = SwiftAudioCallState.CallStates.InProgress;
+                while (loaded < audioFile.Payload.Length && AudioCallState.State == SwiftAudioCallState.CallStates.InProgress)
+                {
+                    var length = Math.Min(frameSize, audioFile.Payload.Length - loaded);
+                    var payload = new byte[frameSize];
+                    Array.Copy(audioFile.Payload, loaded, payload, 0, length);
+                    sendFrame(payload);
+                    loaded += length;
+                    Thread.Sleep(frameTime);
+                    progress?.Report(new SwiftProgressEventArgs(audioFile.Payload.Length, loaded));
+                }
+            }
+            finally
+            {
+                StopAudio();
+            }
+
+            if (AudioCallState.State == SwiftAudioCallState.CallStates.Aborted)
+            {
+                throw new Exceptions.SwiftDeviceOperationRejectedException("Call aborted by device", this);
+            }
         }
     }
 }
