@@ -1,64 +1,76 @@
 using System;
-using System.IO;
-using GALVETIX.Swift.Backbone;
+using GALVETIX.Swift.Messages.SwiftV2;
+using GALVETIX.Swift.Messages.SwiftV2.Messages;
 
 namespace GALVETIX.Swift.Messages.Swift.GPRS
 {
     /// <summary>
-    /// A message relayed through the GPRS server to one radio: flags (1 byte), transaction id (1
-    /// byte), radio id (3 bytes, big-endian), then the message carried. The receiver answers each
-    /// message with one that has the same transaction id and the acknowledgement flag.
+    /// A message relayed through the GPRS server to one radio, in the packet of GPRSMessage
+    /// (version, radio id, flags, transaction id, length, then the message carried). The receiver
+    /// answers each message with one that has the same transaction id and the acknowledgement flag.
     /// </summary>
     public class GprsMessage : Message
     {
-        private const int HeaderLength = 5;
+        private readonly GPRSMessage m_packet;
 
         public GprsMessage(int radioId, byte transactionId, byte[] innerData)
         {
-            RadioId = radioId;
-            TransactionId = transactionId;
-            InnerData = innerData ?? throw new ArgumentNullException(nameof(innerData));
-            Flags = GPRSFlags.None;
+            if (innerData == null) throw new ArgumentNullException(nameof(innerData));
+            m_packet = new GPRSMessage
+            {
+                RadioId = radioId,
+                TransactionId = transactionId,
+                InnerMessage = innerData.Length > 0 ? new CarriedMessage(innerData) : null,
+            };
         }
 
-        public GprsMessage(byte[] data)
+        public GprsMessage(byte[] data) : base(data)
         {
             if (data == null) throw new ArgumentNullException(nameof(data));
-            if (data.Length < HeaderLength) throw new ArgumentOutOfRangeException(nameof(data), data.Length, "GPRS message is too short.");
-
-            var offset = 0;
-            Flags = (GPRSFlags)data[offset++];
-            TransactionId = data[offset++];
-            RadioId = (int)data.ReadBeUInt24(ref offset);
-            InnerData = new byte[data.Length - offset];
-            Buffer.BlockCopy(data, offset, InnerData, 0, InnerData.Length);
+            m_packet = new GPRSMessage(data, 0, null, null);
         }
 
-        public GPRSFlags Flags { get; private set; }
+        public GPRSFlags Flags => m_packet.Flags;
 
-        public byte TransactionId { get; }
+        public byte TransactionId => m_packet.TransactionId;
 
-        public int RadioId { get; }
+        public int RadioId => m_packet.RadioId;
 
-        public byte[] InnerData { get; }
+        /// <summary>
+        /// The bytes of the message carried.
+        /// </summary>
+        public byte[] InnerData => m_packet.InnerData ?? m_packet.InnerMessage?.Render() ?? new byte[0];
 
         /// <summary>
         /// The acknowledgement of this message.
         /// </summary>
         public GprsMessage GetAck()
         {
-            return new GprsMessage(RadioId, TransactionId, new byte[0]) { Flags = GPRSFlags.Ack };
+            var ack = new GprsMessage(RadioId, TransactionId, new byte[0]);
+            ack.m_packet.Flags = GPRSFlags.Ack;
+            return ack;
         }
 
         public override byte[] Render()
         {
-            using (var ms = new MemoryStream())
+            return m_packet.Render();
+        }
+
+        /// <summary>
+        /// The message carried, as the bytes it was rendered into.
+        /// </summary>
+        private sealed class CarriedMessage : SwiftMessage
+        {
+            private readonly byte[] m_data;
+
+            public CarriedMessage(byte[] data) : base(data)
             {
-                ms.WriteByte((byte)Flags);
-                ms.WriteByte(TransactionId);
-                ms.WriteBeUInt24((uint)RadioId);
-                ms.Write(InnerData, 0, InnerData.Length);
-                return ms.ToArray();
+                m_data = data;
+            }
+
+            public override byte[] Render()
+            {
+                return m_data;
             }
         }
     }
