@@ -37,13 +37,13 @@ namespace RalreNex.Player.Tests
         public void A_file_handed_on_plays_to_its_end_and_the_list_plays_on()
         {
             var player = new WPFPlayerManager();
-            string first = m_files.Wave("first", 8000, 0.3, 1000);
-            string second = m_files.Wave("second", 8000, 0.3, 2000);
+            string first = m_files.Wave("first", 8000, 2, 1000);
+            string second = m_files.Wave("second", 8000, 2, 2000);
 
             player.AddRecords(new List<string> { first, second });
 
             Assert.Equal("first", player.CurrentRecord.Name);
-            Assert.Equal(TimeSpan.FromMilliseconds(300), player.Duration);
+            Assert.Equal(TimeSpan.FromSeconds(2), player.Duration);
             Assert.True(player.IsPlaying);
             waitFor(() => player.Position > TimeSpan.Zero);
 
