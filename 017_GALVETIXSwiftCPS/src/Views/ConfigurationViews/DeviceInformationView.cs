@@ -7,8 +7,9 @@ using GALVETIX.Swift.DeviceConnectors;
 namespace GALVETIX.Swift.CPS.Views.ConfigurationViews
 {
     /// <summary>
-    /// The device information page: model, serial number, firmware and last programming date,
-    /// with the device's firmware update, memory read and copy of the device information.
+    /// The device information page: the model, codeplug and firmware version and last programming
+    /// date of the configuration (else of the device), with the device's firmware update and memory
+    /// read where it supports them, and the copy of the device information.
     /// </summary>
     public class DeviceInformationView : UserControl
     {
@@ -16,23 +17,20 @@ namespace GALVETIX.Swift.CPS.Views.ConfigurationViews
         {
             Device = device;
             OptionalConnectionData = optionalConnectionData;
-            var viewModel = new DeviceInformationViewModel(device)
+            DataContext = new DeviceInformationViewModel(device)
             {
                 Model = device.Configuration?.DeviceInformation ?? DeviceInformation.GetDeviceInfo(device.DeviceInfo)
             };
-            DataContext = viewModel;
 
             Grid grid = SettingsPage.CreateGrid();
-            SettingsPage.AddRow(grid, "infoAboutDevice_tb_ModelNumber", new TextBox { Text = device.ToString(), IsReadOnly = true });
-            SettingsPage.AddRow(grid, "txtSerialNumber", new TextBox { Text = device.SerialNumber, IsReadOnly = true });
-            SettingsPage.AddRow(grid, "Firmware", SettingsPage.Text("Model.FirmwareVersion", true));
+            SettingsPage.AddRow(grid, "infoAboutDevice_tb_ModelNumber", SettingsPage.Text("Model.DeviceUid", true));
+            SettingsPage.AddRow(grid, "infoAboutDevice_tb_ConfiguratorVersion", SettingsPage.Text("Model.CodeplugVersion", true));
+            SettingsPage.AddRow(grid, "text_FirmwareVersion", SettingsPage.Text("Model.FirmwareVersion", true));
             SettingsPage.AddRow(grid, "infoAboutDevice_tb_LastProgrammingDate", SettingsPage.Text("Model.LastProgrammedDate", true));
-            if (optionalConnectionData != null)
-            {
-                SettingsPage.AddRow(grid, "Type_connection", new TextBox { Text = optionalConnectionData.ConnectionType + " " + optionalConnectionData.IPAddress, IsReadOnly = true });
-            }
-            SettingsPage.AddRow(grid, null, SettingsPage.Command("text_Update", nameof(DeviceInformationViewModel.UpdateFirmwareCommand))).IsEnabled = viewModel.SupportFirmware;
-            SettingsPage.AddRow(grid, null, SettingsPage.Command("mi_ReadMemory", nameof(DeviceInformationViewModel.ReadMemoryCommand))).IsEnabled = viewModel.SupportMemory;
+            SettingsPage.AddRow(grid, null, SettingsPage.Command("text_Update", nameof(DeviceInformationViewModel.UpdateFirmwareCommand)))
+                .SetBinding(IsEnabledProperty, nameof(DeviceInformationViewModel.SupportFirmware));
+            SettingsPage.AddRow(grid, null, SettingsPage.Command("mi_ReadMemory", nameof(DeviceInformationViewModel.ReadMemoryCommand)))
+                .SetBinding(IsEnabledProperty, nameof(DeviceInformationViewModel.SupportMemory));
             SettingsPage.AddRow(grid, null, SettingsPage.Command("mi_copyToClipboard", nameof(DeviceInformationViewModel.CopyToClipboard)));
             Content = grid;
         }

@@ -13,9 +13,12 @@ namespace GALVETIX.Swift.CPS.Views.ConfigurationViews
             DataContext = settings;
             Grid grid = SettingsPage.CreateGrid();
             SettingsPage.AddRow(grid, "gsmSettings_tb_SmsPhoneNumber", SettingsPage.Text(nameof(GSMSettings.SmsTargetPhoneNumber)));
-            var voiceNumbers = new ItemsControl();
-            voiceNumbers.ItemsSource = settings.VoiceConnPhoneNumbers;
-            SettingsPage.AddRow(grid, "gsmSettings_tb_VoicePhoneNumbers", voiceNumbers);
+            // One row a voice number; the device block holds as many as the array.
+            for (int i = 0; i < (settings.VoiceConnPhoneNumbers?.Length ?? 0); i++)
+            {
+                SettingsPage.AddRow(grid, i == 0 ? "gsmSettings_tb_VoicePhoneNumbers" : null,
+                    SettingsPage.Text(nameof(GSMSettings.VoiceConnPhoneNumbers) + "[" + i + "]"));
+            }
             Content = grid;
         }
 

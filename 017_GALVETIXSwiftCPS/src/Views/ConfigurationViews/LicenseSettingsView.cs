@@ -16,10 +16,13 @@ namespace GALVETIX.Swift.CPS.Views.ConfigurationViews
             Grid grid = SettingsPage.CreateGrid();
             SettingsPage.AddRow(grid, "TRACKER", SettingsPage.Text("Model.TrackerStatus", true));
             SettingsPage.AddRow(grid, "tvi_Logic_Regions_Header", SettingsPage.Text("Model.GeoZonesStatus", true));
-            SettingsPage.AddRow(grid, "Licens_Info", SettingsPage.Text("Model.SafetyStatus", true));
+            SettingsPage.AddRow(grid, "SwiftElSafeDrivingModule", SettingsPage.Text("Model.SafetyStatus", true));
             SettingsPage.AddRow(grid, "DataPort_ANyParam", SettingsPage.Text("Model.DataPortStatus", true));
-            SettingsPage.AddRow(grid, "FileLicense", SettingsPage.Text("Model.License", true));
-            SettingsPage.AddRow(grid, "LicenseInfoPage_LicenseOwnerTextBlock", SettingsPage.Text("Model.Owner", true));
+            // The licence and its owner show once the activation service has told them.
+            SettingsPage.AddRow(grid, "DeviceLicensesInfoPage_LicenseKeyDataGridColumn", SettingsPage.Text("Model.License", true))
+                .SetBinding(VisibilityProperty, "Model.AdditionInfo");
+            SettingsPage.AddRow(grid, "LicenseInfoPage_LicenseOwnerTextBlock", SettingsPage.Text("Model.Owner", true))
+                .SetBinding(VisibilityProperty, "Model.AdditionInfo");
             SettingsPage.AddRow(grid, null, SettingsPage.Command("Check", nameof(DeviceLicenseViewModel.CheckLicencebyDeviceCommand)));
             SettingsPage.AddRow(grid, null, SettingsPage.Command("LicenseProductActivate", nameof(DeviceLicenseViewModel.OpenWindowCommand)));
             Content = grid;

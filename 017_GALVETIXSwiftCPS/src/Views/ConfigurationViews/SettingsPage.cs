@@ -33,6 +33,8 @@ namespace GALVETIX.Swift.CPS.Views.ConfigurationViews
             {
                 var caption = new TextBlock { Margin = new Thickness(0, 3, 10, 3), VerticalAlignment = VerticalAlignment.Center };
                 new ResourcesBindingExtension { ResourceKey = captionKey }.SetBinding(caption, TextBlock.TextProperty);
+                // The caption shows and hides with its editor.
+                caption.SetBinding(UIElement.VisibilityProperty, new Binding(nameof(UIElement.Visibility)) { Source = editor });
                 Grid.SetRow(caption, row);
                 grid.Children.Add(caption);
             }
@@ -62,10 +64,14 @@ namespace GALVETIX.Swift.CPS.Views.ConfigurationViews
             return box;
         }
 
-        internal static CheckBox Check(string path)
+        /// <summary>
+        /// A choice among the items of the list at itemsPath.
+        /// </summary>
+        internal static ComboBox Choice(string path, string itemsPath)
         {
-            var box = new CheckBox { VerticalAlignment = VerticalAlignment.Center };
-            box.SetBinding(ToggleButton.IsCheckedProperty, new Binding(path) { Mode = BindingMode.TwoWay });
+            var box = new ComboBox();
+            box.SetBinding(ItemsControl.ItemsSourceProperty, itemsPath);
+            box.SetBinding(Selector.SelectedItemProperty, new Binding(path) { Mode = BindingMode.TwoWay });
             return box;
         }
 
