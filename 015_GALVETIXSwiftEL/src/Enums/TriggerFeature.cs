@@ -8,8 +8,9 @@ namespace GALVETIX.Swift.EL.Enums
 
     /// <summary>
     /// Only the top two bits carry the mode: 0x80 revert, 0xC0 main channel and 0 stopped. The
-    /// position triggers below them are the base mode's own (see there).
+    /// position triggers below them are the base mode's own (see there), combined as flags.
     /// </summary>
+    [System.Flags]
     public enum TriggerFeature : byte
     {
         [XmlEnum("Report_Channel_Revert")] MIXEDDATA_REPORT_REVERT = 128, // 0b10000000

@@ -18,13 +18,14 @@ namespace GALVETIX.Swift.EL.Functions
   [ElGroup(ElGroup.Actions, ElGroup.ActionsWithOutputPins)]
   [ElItemLocalization(ElCulture.En, "Set logic level on the Output Pin", "Pins control")]
   [ElItemLocalization(ElCulture.Ru, "Установить на Выходном Контакте логический уровень", "Управление контактами")]
-  [XmlType(TypeName = "OutputPins_Set")]
+  [XmlType(TypeName = "OutputPinState_Set")]
   public class SwiftElFuncSetOutputPin : SwiftElFunction
   {
 
     [XmlElement()]
     public ObservableCollection<SwiftOutputPins> Pins { get; private set; }
 
+    [XmlType(TypeName = "OutputPinState_Control")]
     public enum TOutputPinControl : byte
     {
       ClearOutputPins,

@@ -5,9 +5,8 @@ namespace GALVETIX.Swift.EL.Functions
     /// <summary>
     /// Every function class a handler can hold, so that XmlSerializer reads and writes them
     /// through the base type (configuration files, and the copy ToMessage renders from).
-    /// Functions.SwiftElFuncSetOutputPin and the PackDataUdVarFunctions copy of
-    /// SwiftElExtFuncReadArrayVarIdx share their XML type names with listed classes and are left
-    /// out.
+    /// The PackDataUdVarFunctions copy of SwiftElExtFuncReadArrayVarIdx shares its XML type name
+    /// with a listed class and is left out.
     /// </summary>
     [XmlInclude(typeof(global::GALVETIX.Swift.EL.Extensions.SwiftElFunWrprPressButton))]
     [XmlInclude(typeof(global::GALVETIX.Swift.EL.Extentions.SwiftElFuncIncreaseReportPriority))]
@@ -133,6 +132,7 @@ namespace GALVETIX.Swift.EL.Functions
     [XmlInclude(typeof(global::GALVETIX.Swift.EL.Functions.SwiftElFuncSetVibroPin))]
     [XmlInclude(typeof(global::GALVETIX.Swift.EL.Functions.SwiftElFuncStoreUserData))]
     [XmlInclude(typeof(global::GALVETIX.Swift.EL.Functions.SwiftElSetReportParams))]
+    [XmlInclude(typeof(global::GALVETIX.Swift.EL.Functions.SwiftElFuncSetOutputPin))]
     [XmlInclude(typeof(global::GALVETIX.Swift.EL.Functions.TreceEventFunctions.SwiftElFuncTraceEvent))]
     [XmlInclude(typeof(global::GALVETIX.Swift.EL.Functions.TreceEventFunctions.SwiftElFuncTraceExtendedEvent))]
     [XmlInclude(typeof(global::GALVETIX.Swift.EL.Functions.TreceEventFunctions.SwiftElFuncTraceUserEventW2Variable))]

@@ -80,9 +80,10 @@ namespace GALVETIX.Swift.EL.Objects
 
         /// <summary>
         /// The strong name is "TypeName.Name"; names are checked for uniqueness in this form, so
-        /// two modules of different types may share a plain name.
+        /// two modules of different types may share a plain name. A module with no name (the one
+        /// of its kind, that GetInstance finds by its type name) goes by its type name.
         /// </summary>
-        internal virtual string StrongName => $"{TypeName}.{m_name}";
+        internal virtual string StrongName => string.IsNullOrEmpty(m_name) ? TypeName : $"{TypeName}.{m_name}";
 
         public string ConcatName(string n1, string n2) => $"{n1}.{n2}";
         public string CreateStrongName(string name) => $"{StrongName}.{name}";

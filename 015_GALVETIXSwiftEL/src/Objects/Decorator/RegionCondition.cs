@@ -8,9 +8,11 @@ using GALVETIX.Swift.EL.Objects.Decorator.Enums;
 namespace GALVETIX.Swift.EL.Objects.Decorator
 {
     /// <summary>
-    /// Wraps a list of named regions as a single enter-or-leave condition for a handler.
+    /// Wraps a list of named regions as a single enter-or-leave condition for a handler. Its XML
+    /// type name stays apart from the event logic's own RegionCondition (a rule stores it under
+    /// the element name RegionCondition).
     /// </summary>
-    [XmlType(TypeName = "RegionCondition")]
+    [XmlType(TypeName = "DecoratorRegionCondition")]
     public class RegionCondition : DecoratorConditions, IModels
     {
         string _name = string.Empty;

@@ -3,6 +3,7 @@ namespace GALVETIX.Swift.EL.Objects.Modules.CanLogModule
 	/// <summary>
 	/// Profile kinds numbered from 0.
 	/// </summary>
+	[System.Xml.Serialization.XmlType(Namespace = "GALVETIX.Swift.EL.Objects.Modules.CanLogModule")]
 	public enum CanLogEnum
 	{
 		General					= 0,

@@ -15,6 +15,7 @@ namespace GALVETIX.Swift.EL.Objects.Modules.CanLogModule
     /// <summary>
     /// Enumerable value tracking.
     /// </summary>
+    [System.Xml.Serialization.XmlType(Namespace = "GALVETIX.Swift.EL.Objects.Modules.CanLogModule")]
     public abstract class CanLogEnumerableValue : CanLogValue
     {
         /// <summary>

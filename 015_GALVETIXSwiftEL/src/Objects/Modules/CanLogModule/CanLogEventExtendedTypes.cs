@@ -6,6 +6,7 @@ namespace GALVETIX.Swift.EL.Objects.Modules.CanLogModule
 	/// Events extended types (Extended Value).
 	/// </summary>
 	[Flags]
+	[System.Xml.Serialization.XmlType(Namespace = "GALVETIX.Swift.EL.Objects.Modules.CanLogModule")]
 	public enum CanLogEventExtendedTypes : uint
 	{
 		/// <summary>

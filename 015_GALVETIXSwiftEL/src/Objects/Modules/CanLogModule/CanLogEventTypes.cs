@@ -6,6 +6,7 @@ namespace GALVETIX.Swift.EL.Objects.Modules.CanLogModule
 	/// Events types.
 	/// </summary>
 	[Flags]
+	[System.Xml.Serialization.XmlType(Namespace = "GALVETIX.Swift.EL.Objects.Modules.CanLogModule")]
 	public enum CanLogEventTypes : uint
 	{
 		 /// <summary>

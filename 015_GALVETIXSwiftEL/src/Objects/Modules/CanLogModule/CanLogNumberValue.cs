@@ -14,6 +14,7 @@ namespace GALVETIX.Swift.EL.Objects.Modules.CanLogModule
     using System;
     using System.Xml.Serialization;
 
+    [System.Xml.Serialization.XmlType(Namespace = "GALVETIX.Swift.EL.Objects.Modules.CanLogModule")]
     public abstract class CanLogNumberValue : CanLogValue
     {
         protected CanLogCapacityDivider m_divider = CanLogCapacityDivider.XXXXX;

@@ -10,6 +10,7 @@ namespace GALVETIX.Swift.EL.Objects.Modules.CanLogModule
     using System.Xml.Serialization;
     using GALVETIX.Swift.EL.Objects.Modules.CanLogModule.Attributes;
 
+    [System.Xml.Serialization.XmlType(Namespace = "GALVETIX.Swift.EL.Objects.Modules.CanLogModule")]
     public abstract class CanLogNumberX10Value : CanLogNumberValue
     {
         [XmlAttribute]

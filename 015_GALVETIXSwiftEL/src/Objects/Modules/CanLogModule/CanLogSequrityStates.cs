@@ -10,6 +10,7 @@ namespace GALVETIX.Swift.EL.Objects.Modules.CanLogModule
 	/// </summary>
 	[Flags]
 	[UsedInUI]
+	[System.Xml.Serialization.XmlType(Namespace = "GALVETIX.Swift.EL.Objects.Modules.CanLogModule")]
 	public enum CanLogSequrityStates : uint
 	{
 		/// <summary>

@@ -7,6 +7,7 @@ namespace GALVETIX.Swift.EL.Objects.Modules.CanLogModule
 	/// = 0x300.
 	/// </summary>
 	[Flags]
+	[System.Xml.Serialization.XmlType(Namespace = "GALVETIX.Swift.EL.Objects.Modules.CanLogModule")]
 	public enum CanLogSpecialMachineryExtStates : uint
 	{
 		BacklashThreshingDrum = 1,

@@ -9,6 +9,7 @@ namespace GALVETIX.Swift.EL.Objects.Modules.CanLogModule
 	/// </summary>
 	[Flags]
 	[UsedInUI]
+	[System.Xml.Serialization.XmlType(Namespace = "GALVETIX.Swift.EL.Objects.Modules.CanLogModule")]
 	public enum CanLogSpecialMachineryMainStates : uint
 	{
 		[LocalizByResource("BrushTurnedOn")]				BrushTurnedOn = 0x01,

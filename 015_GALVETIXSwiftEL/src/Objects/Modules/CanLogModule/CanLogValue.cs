@@ -39,6 +39,9 @@ namespace GALVETIX.Swift.EL.Objects.Modules.CanLogModule
     [System.Xml.Serialization.XmlInclude(typeof(TachoStateVehicleMileageCanLogValue))]
     [System.Xml.Serialization.XmlInclude(typeof(TachoStateTripMileageCanLogValue))]
     [System.Xml.Serialization.XmlInclude(typeof(TachoDriverNameCanLogValue))]
+    // This CAN log tree shares its type names with the one in Modules.CanLogModule, and a base
+    // mode rules file meets both, so its types keep their XML names in a namespace of their own.
+    [System.Xml.Serialization.XmlType(Namespace = "GALVETIX.Swift.EL.Objects.Modules.CanLogModule")]
     public abstract class CanLogValue : SwiftElConfigurationObject, IComparable<CanLogValue>
     {
         /// <summary>

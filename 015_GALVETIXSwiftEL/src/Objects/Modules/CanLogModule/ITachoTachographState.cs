@@ -4,6 +4,7 @@ namespace GALVETIX.Swift.EL.Objects.Modules.CanLogModule
 	/// Numbered from 0; Driver1And2 is 3, which equals Driver1 | Driver2 even though there is no
 	/// Flags attribute.
 	/// </summary>
+	[System.Xml.Serialization.XmlType(Namespace = "GALVETIX.Swift.EL.Objects.Modules.CanLogModule")]
 	public enum CanLogTachoDriverCards : byte
 	{
 		None,
@@ -12,6 +13,7 @@ namespace GALVETIX.Swift.EL.Objects.Modules.CanLogModule
 		Driver1And2
 	}
 
+	[System.Xml.Serialization.XmlType(Namespace = "GALVETIX.Swift.EL.Objects.Modules.CanLogModule")]
 	public enum CanLogTachoDriverMode : byte
 	{
 		Recreation,
@@ -24,6 +26,7 @@ namespace GALVETIX.Swift.EL.Objects.Modules.CanLogModule
 	/// Several names share value 3, so converting 3 back to a name is ambiguous and the names do
 	/// not map one to one.
 	/// </summary>
+	[System.Xml.Serialization.XmlType(Namespace = "GALVETIX.Swift.EL.Objects.Modules.CanLogModule")]
 	public enum CanLogTachoDriverWorkTime : int
 	{
 		None,

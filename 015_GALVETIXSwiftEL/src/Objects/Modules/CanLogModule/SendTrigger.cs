@@ -6,6 +6,7 @@ namespace GALVETIX.Swift.EL.Objects.Modules.CanLogModule
 	/// Triggers combine as bits; timer plus change is 0x03.
 	/// </summary>
 	[Flags]
+	[System.Xml.Serialization.XmlType(Namespace = "GALVETIX.Swift.EL.Objects.Modules.CanLogModule")]
 	public enum SendTrigger : byte
 	{
 		ByMainTimer		= (1 << 0),

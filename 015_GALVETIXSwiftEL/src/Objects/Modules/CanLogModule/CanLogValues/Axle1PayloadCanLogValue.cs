@@ -16,6 +16,7 @@ namespace GALVETIX.Swift.EL.Objects.Modules.CanLogModule.CanLogValues
     /// Axle 1 payload logged as a number in kilograms; it registers one parser for the " K" code.
     /// </summary>
     [LocalizByResource("Axle1PayloadCanLogValue")]
+    [System.Xml.Serialization.XmlType(Namespace = "GALVETIX.Swift.EL.Objects.Modules.CanLogModule")]
     public class Axle1PayloadCanLogValue : CanLogNumberValue
     {
         /// <summary>

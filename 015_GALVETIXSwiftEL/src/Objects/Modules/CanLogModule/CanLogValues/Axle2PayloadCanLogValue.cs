@@ -16,6 +16,7 @@ namespace GALVETIX.Swift.EL.Objects.Modules.CanLogModule.CanLogValues
     /// Axle 2 payload logged as a number in kilograms; it registers one parser for the " L" code.
     /// </summary>
     [LocalizByResource("Axle2PayloadCanLogValue")]
+    [System.Xml.Serialization.XmlType(Namespace = "GALVETIX.Swift.EL.Objects.Modules.CanLogModule")]
     public class Axle2PayloadCanLogValue : CanLogNumberValue
     {
         internal override CanLogEventTypes CanLogEventType

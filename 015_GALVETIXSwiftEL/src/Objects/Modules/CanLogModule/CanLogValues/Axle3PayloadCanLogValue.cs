@@ -16,6 +16,7 @@ namespace GALVETIX.Swift.EL.Objects.Modules.CanLogModule.CanLogValues
     /// Axle 3 payload logged as a number in kilograms; it registers one parser for the " M" code.
     /// </summary>
     [LocalizByResource("Axle3PayloadCanLogValue")]
+    [System.Xml.Serialization.XmlType(Namespace = "GALVETIX.Swift.EL.Objects.Modules.CanLogModule")]
     public class Axle3PayloadCanLogValue : CanLogNumberValue
     {
         internal override CanLogEventTypes CanLogEventType

@@ -16,6 +16,7 @@ namespace GALVETIX.Swift.EL.Objects.Modules.CanLogModule.CanLogValues
     /// Axle 4 payload logged as a number in kilograms; it registers one parser for the " N" code.
     /// </summary>
     [LocalizByResource("Axle4PayloadCanLogValue")]
+    [System.Xml.Serialization.XmlType(Namespace = "GALVETIX.Swift.EL.Objects.Modules.CanLogModule")]
     public class Axle4PayloadCanLogValue : CanLogNumberValue
     {
         internal override CanLogEventTypes CanLogEventType

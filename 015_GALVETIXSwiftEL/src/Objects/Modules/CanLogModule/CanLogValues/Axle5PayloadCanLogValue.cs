@@ -16,6 +16,7 @@ namespace GALVETIX.Swift.EL.Objects.Modules.CanLogModule.CanLogValues
     /// Axle 5 payload logged as a number in kilograms; it registers one parser for the " O" code.
     /// </summary>
     [LocalizByResource("Axle5PayloadCanLogValue")]
+    [System.Xml.Serialization.XmlType(Namespace = "GALVETIX.Swift.EL.Objects.Modules.CanLogModule")]
     public class Axle5PayloadCanLogValue : CanLogNumberValue
     {
         internal override CanLogEventTypes CanLogEventType

@@ -19,6 +19,7 @@ namespace GALVETIX.Swift.EL.Objects.Modules.CanLogModule.CanLogValues
     /// </summary>
     [LocalizByResource("FuelExpenceCanLogValue")]
     [SortByGroup(CanLogEnum.General)]
+    [System.Xml.Serialization.XmlType(Namespace = "GALVETIX.Swift.EL.Objects.Modules.CanLogModule")]
     public class FuelExpenceCanLogValue : CanLogNumberX10Value
     {
         internal override CanLogEventTypes CanLogEventType

@@ -20,12 +20,14 @@ namespace GALVETIX.Swift.EL.Objects.Modules.CanLogModule.CanLogValues
     /// </summary>
     [LocalizByResource("FuelLevelCanLogValue")]
     [SortByGroup(CanLogEnum.General)]
+    [System.Xml.Serialization.XmlType(Namespace = "GALVETIX.Swift.EL.Objects.Modules.CanLogModule")]
     public class FuelLevelCanLogValue : CanLogNumberX10Value
     {
         /// <summary>
         /// The member names are part of the serialized FuelUnits attribute, so renaming them breaks
         /// saved configurations.
         /// </summary>
+        [System.Xml.Serialization.XmlType(Namespace = "GALVETIX.Swift.EL.Objects.Modules.CanLogModule")]
         public enum FuelLevelUnits
         {
             Precents,

@@ -18,6 +18,7 @@ namespace GALVETIX.Swift.EL.Objects.Modules.CanLogModule.CanLogValues
     /// </summary>
     [LocalizByResource("MotorHoursCanLogValue")]
     [SortByGroup(CanLogEnum.General)]
+    [System.Xml.Serialization.XmlType(Namespace = "GALVETIX.Swift.EL.Objects.Modules.CanLogModule")]
     public class MotorHoursCanLogValue : CanLogNumberX10Value
     {
         internal override CanLogEventTypes CanLogEventType

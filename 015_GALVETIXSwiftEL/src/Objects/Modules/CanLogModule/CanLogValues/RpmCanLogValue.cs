@@ -16,6 +16,7 @@ namespace GALVETIX.Swift.EL.Objects.Modules.CanLogModule.CanLogValues
     /// Engine speed logged as a number in rpm; it registers one parser for the " H" code.
     /// </summary>
     [LocalizByResource("RpmCanLogValue")]
+    [System.Xml.Serialization.XmlType(Namespace = "GALVETIX.Swift.EL.Objects.Modules.CanLogModule")]
     public class RpmCanLogValue : CanLogNumberValue
     {
         internal override CanLogEventTypes CanLogEventType

@@ -18,6 +18,7 @@ namespace GALVETIX.Swift.EL.Objects.Modules.CanLogModule.CanLogValues
     /// </summary>
     [LocalizByResource("SecurityCanLogValue")]
     [SortByGroup(CanLogEnum.General)]
+    [System.Xml.Serialization.XmlType(Namespace = "GALVETIX.Swift.EL.Objects.Modules.CanLogModule")]
     public class SecurityCanLogValue : CanLogEnumerableValue
     {
         internal override CanLogEventTypes CanLogEventType

@@ -16,6 +16,7 @@ namespace GALVETIX.Swift.EL.Objects.Modules.CanLogModule.CanLogValues
     /// event type.
     /// </summary>
     [LocalizByResource("SpecialMachineryMainStateCanLogValue")]
+    [System.Xml.Serialization.XmlType(Namespace = "GALVETIX.Swift.EL.Objects.Modules.CanLogModule")]
     public class SpecialMachineryMainStateCanLogValue : CanLogEnumerableValue
     {
         /// <summary>

@@ -16,6 +16,7 @@ namespace GALVETIX.Swift.EL.Objects.Modules.CanLogModule.CanLogValues
     /// Road speed logged as a number in km/h; it registers one parser for the " J" code.
     /// </summary>
     [LocalizByResource("SpeedCanLogValue")]
+    [System.Xml.Serialization.XmlType(Namespace = "GALVETIX.Swift.EL.Objects.Modules.CanLogModule")]
     public class SpeedCanLogValue : CanLogNumberValue
     {
         internal override CanLogEventTypes CanLogEventType

@@ -13,6 +13,7 @@ namespace GALVETIX.Swift.EL.Objects.Modules.CanLogModule.CanLogValues
     /// other.
     /// </summary>
     [LocalizByResource("TachoStateCanLogValue")]
+    [System.Xml.Serialization.XmlType(Namespace = "GALVETIX.Swift.EL.Objects.Modules.CanLogModule")]
     public class TachoDriverNameCanLogValue : CanLogValue
     {
         internal override CanLogEventTypes CanLogEventType

@@ -9,6 +9,7 @@ namespace GALVETIX.Swift.EL.Objects.Modules.CanLogModule.CanLogValues
     /// A plain number value with no extended type, reported whenever it changes.
     /// </summary>
     [LocalizByResource("TachoStateDriverCardPresentCanLogValue")]
+    [System.Xml.Serialization.XmlType(Namespace = "GALVETIX.Swift.EL.Objects.Modules.CanLogModule")]
     public class TachoStateDriverCardPresentCanLogValue : CanLogNumberValue
     {
         internal override CanLogEventTypes CanLogEventType

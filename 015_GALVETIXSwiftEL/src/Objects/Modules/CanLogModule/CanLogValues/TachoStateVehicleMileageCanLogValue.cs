@@ -9,6 +9,7 @@ namespace GALVETIX.Swift.EL.Objects.Modules.CanLogModule.CanLogValues
     /// The vehicle mileage reading from the tachograph, reported on value change and shown in km.
     /// </summary>
     [LocalizByResource("TachoStateVehicleMileageCanLogValue")]
+    [System.Xml.Serialization.XmlType(Namespace = "GALVETIX.Swift.EL.Objects.Modules.CanLogModule")]
     public class TachoStateVehicleMileageCanLogValue : CanLogNumberX10Value
     {
         internal override CanLogEventTypes CanLogEventType

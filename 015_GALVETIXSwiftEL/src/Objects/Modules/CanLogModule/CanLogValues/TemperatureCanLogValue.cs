@@ -16,6 +16,7 @@ namespace GALVETIX.Swift.EL.Objects.Modules.CanLogModule.CanLogValues
     /// Temperature logged as a number in degrees C; it registers one parser for the " I" code.
     /// </summary>
     [LocalizByResource("TemperatureCanLogValue")]
+    [System.Xml.Serialization.XmlType(Namespace = "GALVETIX.Swift.EL.Objects.Modules.CanLogModule")]
     public class TemperatureCanLogValue : CanLogNumberValue
     {
         internal override CanLogEventTypes CanLogEventType

@@ -12,6 +12,7 @@ namespace GALVETIX.Swift.EL.Objects.Modules.CanLogModule.CanLogValues
     /// the value is shown in hours.
     /// </summary>
     [LocalizByResource("TimeHarvestingCanLogValue")]
+    [System.Xml.Serialization.XmlType(Namespace = "GALVETIX.Swift.EL.Objects.Modules.CanLogModule")]
     public class TimeHarvestingCanLogValue : CanLogNumberX10Value
     {
         internal override CanLogEventTypes CanLogEventType

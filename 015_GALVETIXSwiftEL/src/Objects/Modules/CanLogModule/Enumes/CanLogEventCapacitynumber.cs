@@ -10,6 +10,7 @@ namespace GALVETIX.Swift.EL.Objects.Modules.CanLogModule.Enumes
 	/// Each value is 100 times the number in its label: label 1 maps to 100, label 1000 maps to
 	/// 100000.
 	/// </summary>
+	[System.Xml.Serialization.XmlType(Namespace = "GALVETIX.Swift.EL.Objects.Modules.CanLogModule")]
 	public enum CanLogCapacityDivider : uint
 	{
 		[LocalizByResource("1000")]   XX000 = 100000,
@@ -24,6 +25,7 @@ namespace GALVETIX.Swift.EL.Objects.Modules.CanLogModule.Enumes
 	/// </summary>
 	[UsedInUI]
 	[Flags]
+	[System.Xml.Serialization.XmlType(Namespace = "GALVETIX.Swift.EL.Objects.Modules.CanLogModule")]
 	public enum CanLogCrashControlStates : uint
 	{
 		[LocalizByResource("RightSeatBelt")]			RightSeatBelt = 0x40,
