@@ -77,6 +77,10 @@ namespace GALVETIX.Swift.CPS.ViewModels
         public SwiftConfiguratorInfo ConfiguratorInfo { get; private set; }
         public SwiftElConfiguration ElConfiguration { get; private set; }
 
+        private ElBaseModeViewModel m_baseMode;
+        /// <summary>The base mode of this tab's event logic, made on first use.</summary>
+        public ElBaseModeViewModel BaseMode => m_baseMode ?? (m_baseMode = new ElBaseModeViewModel());
+
         #region Bindings
 
         private object m_activeConfigView;
@@ -215,6 +219,10 @@ namespace GALVETIX.Swift.CPS.ViewModels
                 case "ElBaseModeScenarios":
                     if (ElConfiguration == null) return;
                     ActiveConfigView = new RuleViewer(ElConfiguration, isScenarios: true);
+                    return;
+                case "ElBaseMode":
+                    if (ElConfiguration == null) return;
+                    ActiveConfigView = new ElBaseModePage(BaseMode, this, m_device);
                     return;
                 case "ElBaseModeRegions_GeoRoaming":
                     if (ElConfiguration == null) return;

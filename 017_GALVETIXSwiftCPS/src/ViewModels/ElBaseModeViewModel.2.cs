@@ -352,6 +352,29 @@ namespace GALVETIX.Swift.CPS.ViewModels
             }
             return null;
         }
+
+        /// <summary>
+        /// The event logic the base mode stands for, from what FormSwiftElConfiguration formed: a
+        /// copy of the configuration and its regions, started with the default report profile,
+        /// with every active rule and the data port's logic built into it. Null when nothing was
+        /// formed, or a rule or the CAN log does not build.
+        /// </summary>
+        public SwiftElConfiguration BuildElConfiguration(ContainerEventLogic container)
+        {
+            if (container == null)
+                return null;
+            var cfg = container.LogicConfig.Clone();
+            cfg.SwiftStartHandlers.Clear();
+            cfg.SwiftStartHandlers.Add(GetSwiftElHandler());
+            foreach (var rule in container.RuleConfig.RuleCollection.Where(x => x.Active))
+            {
+                rule.SetConfiguration(cfg);
+                if (rule.CreateConfig() == null)
+                    return null;
+            }
+            return CreateGPSSetting(cfg) ? cfg : null;
+        }
+
         public void RawDataInvoke(SwiftElConfiguration MyConfig2)
         {
 

@@ -1,26 +1,18 @@
-using System.Windows;
-using System.Windows.Controls;
+using GALVETIX.Swift.EL.Modules.Transport;
 using GALVETIX.Swift.EL.Objects;
 
 namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
 {
     /// <summary>
-    /// Communicator page (forwarding to an IP address and port or to the radio network). The
-    /// event logic (015) has no communicator module, so the page tells so and edits nothing.
+    /// Communicator page: the event logic's communicator module (SwiftElReportReceiverModule,
+    /// type name ReportReceiver, under the title the rule helper gives it), put into the
+    /// configuration's modules or taken out, with its settings.
     /// </summary>
-    public class CommunicatorModuleControl : UserControl
+    public class CommunicatorModuleControl : ElModulesPage
     {
         public CommunicatorModuleControl(SwiftElConfiguration configuration)
+            : base(configuration, Properties.Resources.txtCommunicatorModuleTitle, typeof(SwiftElReportReceiverModule))
         {
-            var panel = new StackPanel { Margin = new Thickness(8) };
-            panel.Children.Add(new TextBlock { Text = Properties.Resources.txtCommunicatorModuleTitle, FontWeight = FontWeights.Bold });
-            panel.Children.Add(new TextBlock
-            {
-                Text = "This version of the event logic has no communicator module.",
-                Margin = new Thickness(0, 8, 0, 0),
-                TextWrapping = TextWrapping.Wrap
-            });
-            Content = panel;
         }
     }
 }

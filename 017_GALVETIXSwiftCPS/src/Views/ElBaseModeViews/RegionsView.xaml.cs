@@ -4,6 +4,7 @@ using System.Windows.Controls;
 using GALVETIX.Swift.CPS.Controls;
 using GALVETIX.Swift.CPS.Views;
 using GALVETIX.Swift.CPS.ViewModels;
+using GALVETIX.Swift.DevExpressMapEditor;
 using GALVETIX.Swift.EL.Objects;
 
 
@@ -22,7 +23,17 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
 
         private static void OnCheck(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
+            // The region editor in Root edits the regions of the configuration given.
+            var view = d as RegionsView;
+            var configuration = e.NewValue as SwiftElConfiguration;
+            if (view != null && configuration != null)
+            {
+                view.m_editor.ElRegions = configuration.Regions;
+                view.m_editor.ElRadialRegions = configuration.RadialRegions;
+            }
         }
+
+        private readonly MapEditor m_editor = new MapEditor();
 
 
         /// <summary>
@@ -38,6 +49,7 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
         public RegionsView()
         {
             InitializeComponent();
+            Root.Children.Add(m_editor);
         }
     }
 }
