@@ -1,9 +1,12 @@
-// STAND-IN (part of the Swift device stand-in, see SwiftDeviceStandIn.cs): the device itself, one
-// SPLC1000 with firmware 5.6.2. It holds an identity, a configuration image, an event-logic store
-// with its user data, an external memory image and a firmware image, and answers each Swift V2
-// device operation from the request and that state. A request it does not know, or refuses, gets
-// the error reply.
+// STAND-IN (part of the Swift device stand-in, see SwiftDeviceStandIn.cs): the device itself, by
+// default one SPLC1000 with firmware 5.6.2, else the kind and firmware it is given (without a
+// configuration image then). It holds an identity, a configuration image, an event-logic store
+// with its user data, an external memory image, a firmware image, the log it writes of what it is
+// asked to do, and its recordings (activity sessions and stored AMBE calls), and answers each
+// Swift V2 device operation from the request and that state. A request it does not know, or
+// refuses, gets the error reply.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -25,7 +28,7 @@ namespace Stubs.SwiftDevice
 {
     public sealed class StandInDevice
     {
-        public const SwiftDeviceID DeviceUid = SwiftDeviceID.SWIFT_DT100_PLC_1000;
+        public const SwiftDeviceID Splc1000 = SwiftDeviceID.SWIFT_DT100_PLC_1000;
         public const string DefaultSerialNumber = "STANDIN00001";
         public const string DefaultPassword = "1234";
 
@@ -50,17 +53,33 @@ namespace Stubs.SwiftDevice
         private readonly byte[] m_serialNumber;
         private byte[] m_elPending = new byte[0];
         private byte[] m_firmwareBuffer = new byte[0];
+        private readonly StringBuilder m_log = new StringBuilder();
+        private readonly string m_password;
 
         public StandInDevice(string serialNumber = DefaultSerialNumber, string password = DefaultPassword)
+            : this(Splc1000, new SwiftVersion(5, 6, 2), serialNumber, password)
         {
+        }
+
+        /// <summary>
+        /// A device of the kind and firmware given; only an SPLC1000 holds a configuration image,
+        /// another kind keeps its password alone and refuses configuration requests.
+        /// </summary>
+        public StandInDevice(SwiftDeviceID deviceUid, SwiftVersion firmwareId, string serialNumber = DefaultSerialNumber, string password = DefaultPassword)
+        {
+            DeviceUid = deviceUid;
             m_serialNumber = Encoding.ASCII.GetBytes(serialNumber);
-            var firmwareId = new SwiftVersion(5, 6, 2);
-            Firmware = Identity(firmwareId);
-            Configuration = FactoryConfiguration(firmwareId, password);
+            Firmware = Identity(deviceUid, firmwareId);
+            if (deviceUid == Splc1000)
+                Configuration = FactoryConfiguration(firmwareId, password);
+            else
+                m_password = password;
             EventLogic = new byte[0];
             UserData = Enumerable.Repeat(Erased, UserDataSize).ToArray();
             ExternalMemory = new byte[0];
         }
+
+        public SwiftDeviceID DeviceUid { get; }
 
         /// <summary>
         /// The identity the device reports; its firmware version is the one in the running image.
@@ -102,8 +121,36 @@ namespace Stubs.SwiftDevice
         /// </summary>
         public string Password
         {
-            get { return DeviceConfiguration.Parse(Configuration, 0).SecuritySettings?.Password ?? string.Empty; }
+            get
+            {
+                return Configuration == null
+                    ? m_password
+                    : DeviceConfiguration.Parse(Configuration, 0).SecuritySettings?.Password ?? string.Empty;
+            }
         }
+
+        /// <summary>
+        /// The log the device keeps: a line for each thing it was asked to change or unlock.
+        /// </summary>
+        public string Log
+        {
+            get
+            {
+                lock (m_lock)
+                    return m_log.ToString();
+            }
+        }
+
+        /// <summary>
+        /// The activity sessions of a tracker: the tick each began at, its date and its length;
+        /// they tie the ticks of its recordings to dates.
+        /// </summary>
+        public List<StandInSession> Sessions { get; } = new List<StandInSession>();
+
+        /// <summary>
+        /// The calls a tracker recorded, in the order of their ticks.
+        /// </summary>
+        public List<StandInCall> Calls { get; } = new List<StandInCall>();
 
         /// <summary>
         /// Answers one request frame; null when the device does not answer (a frame it can't read,
@@ -167,17 +214,34 @@ namespace Stubs.SwiftDevice
                     return Configuration;
 
                 case SwiftOpcodes.WriteConfiguration:
+                    if (Configuration == null)
+                        return null;
                     var configuration = DeviceConfiguration.Parse(request, 0);
                     if (configuration is UnknownDeviceConfiguration || configuration.DeviceInformation.DeviceUid != DeviceUid)
                         return null;
                     Configuration = request;
+                    WriteLog("configuration written");
                     return new byte[0];
 
                 case SwiftOpcodes.UnlockDevice:
                     var end = Array.IndexOf(request, (byte)0);
                     if (end < 0)
                         return null;
-                    return Encoding.ASCII.GetString(request, 0, end) == Password ? new byte[0] : null;
+                    var unlocked = Encoding.ASCII.GetString(request, 0, end) == Password;
+                    WriteLog(unlocked ? "unlocked" : "unlock refused: wrong password");
+                    return unlocked ? new byte[0] : null;
+
+                case SwiftOpcodes.ReadLogFile:
+                    return Read(Encoding.ASCII.GetBytes(m_log.ToString()), request.ReadBeUInt32(ref offset), request.ReadBeUInt32(ref offset));
+
+                case SwiftOpcodes.GetDeviceSessions:
+                    return StandInRecordings.SessionsPage(Sessions, request);
+
+                case SwiftOpcodes.GetAudioHeaders:
+                    return StandInRecordings.CallsPage(Calls, Sessions, request);
+
+                case SwiftOpcodes.GetAudioFile:
+                    return StandInRecordings.CallAudio(Calls, request);
 
                 case SwiftOpcodes.WriteElConfiguration:
                     return WriteEventLogic(request);
@@ -201,6 +265,7 @@ namespace Stubs.SwiftDevice
 
                 case SwiftOpcodes.PostEraseExternalMemory:
                     ExternalMemory = new byte[0];
+                    WriteLog("external memory erased");
                     return new byte[0];
 
                 case SwiftOpcodes.WriteFirmwareToBuffer:
@@ -237,6 +302,7 @@ namespace Stubs.SwiftDevice
             {
                 EventLogic = m_elPending;
                 m_elPending = new byte[0];
+                WriteLog("event logic written");
             }
 
             return new byte[0];
@@ -267,6 +333,7 @@ namespace Stubs.SwiftDevice
                 return null;
             Firmware = image;
             m_firmwareBuffer = new byte[0];
+            WriteLog("firmware updated to " + identity.FirmwareId);
             return new byte[0];
         }
 
@@ -297,19 +364,24 @@ namespace Stubs.SwiftDevice
             return buffer;
         }
 
-        private static DeviceInformation Information(SwiftVersion firmwareId)
+        private void WriteLog(string line)
         {
-            return new DeviceInformation { DeviceUid = DeviceUid, FirmwareId = firmwareId, CodeplugVersion = CodeplugVersion };
+            m_log.AppendFormat("{0:yyyy-MM-dd HH:mm:ss} {1}\r\n", DateTime.UtcNow, line);
+        }
+
+        private static DeviceInformation Information(SwiftDeviceID deviceUid, SwiftVersion firmwareId)
+        {
+            return new DeviceInformation { DeviceUid = deviceUid, FirmwareId = firmwareId, CodeplugVersion = CodeplugVersion };
         }
 
         /// <summary>
         /// A firmware image that holds only its identity record.
         /// </summary>
-        private static byte[] Identity(SwiftVersion firmwareId)
+        private static byte[] Identity(SwiftDeviceID deviceUid, SwiftVersion firmwareId)
         {
             using (var stream = new MemoryStream())
             {
-                Information(firmwareId).Render(stream);
+                Information(deviceUid, firmwareId).Render(stream);
                 return stream.ToArray();
             }
         }
@@ -318,7 +390,7 @@ namespace Stubs.SwiftDevice
         {
             var configuration = new Splc1000DeviceConfigurationV6
             {
-                DeviceInformation = Information(firmwareId),
+                DeviceInformation = Information(Splc1000, firmwareId),
                 SecuritySettings = new DtSecuritySettings { Password = password },
                 NetworkSettings = new WisenetNetworkSettings
                 {

@@ -144,12 +144,15 @@ namespace GALVETIX.Swift.DeviceConnectors.Core
 
             EndPoint remote = new IPEndPoint(IPAddress.Any, 0);
 
+            // complete the asynchronous operation
+            var asyncState = (InternalAsyncState)ar.AsyncState;
+            // A receive of a socket closed before the connector was opened again ends here; it
+            // must not close the socket now in use.
+            if (asyncState.Socket != BaseSocket)
+                return;
+
             try
             {
-                // complete the asynchronous operation
-                var asyncState = (InternalAsyncState)ar.AsyncState;
-                // The socket is read from the async state so this still works after BaseSocket is
-                // replaced.
                 int read = asyncState.Socket.EndReceiveFrom(ar, ref remote);
 
                 // notify data is recieved

@@ -10,8 +10,10 @@ using GALVETIX.Swift.Backbone.Devices;
 using GALVETIX.Swift.Configurations.Firmware;
 using GALVETIX.Swift.CPS.Helpers;
 using GALVETIX.Swift.CPS.Models;
+using GALVETIX.Swift.CPS.UIModels.ConnectionManager;
 using GALVETIX.Swift.DeviceConnectors;
 using GALVETIX.Swift.DeviceConnectors.Devices;
+using GALVETIX.Swift.DeviceConnectors.Exceptions;
 using GALVETIX.Swift.DeviceConnectors.SwiftClients;
 using GALVETIX.Swift.DeviceConnectors.SystemInterfaces;
 
@@ -27,6 +29,11 @@ namespace GALVETIX.Swift.CPS.Proxy
     {
         /// <summary>The CAI network that MOTOTRBO radios use by default; the first octet of a radio's address.</summary>
         private const byte DefaultCai = 12;
+
+        /// <summary>
+        /// The Swift port of a radio over the air; the RalreNex client refuses a target port of 0.
+        /// </summary>
+        private const ushort RadioPort = 4004;
 
         /// <summary>
         /// Reads the firmware files again from the firmware folder.
@@ -80,23 +87,61 @@ namespace GALVETIX.Swift.CPS.Proxy
         /// </summary>
         public static Task<SwiftDevice> LanConnect(CancellationTokenSource cts)
         {
-            return GetDeviceAsync(new SwiftIpRemoteConnection(UserSettings.Current.IpAddress, UserSettings.Port), cts, true);
+            var record = new ConnectionDataRecord
+            {
+                ConnectionType = ConnectionEnum.LAN,
+                IPAddress = UserSettings.Current.IpAddress,
+                Port = UserSettings.Port.ToString()
+            };
+            return GetDeviceAsync(GetConnection(record), cts, true);
         }
 
         /// <summary>
-        /// Reaches the radio of the last OTAP connection through the remote gate at the address of
-        /// the user settings.
+        /// Reaches the radio of the last OTAP connection through the remote gate of the user
+        /// settings.
         /// </summary>
         public static Task<SwiftDevice> OtapConnect(CancellationTokenSource cts)
         {
             var last = UserSettings.Current.FindLastOtapConnection();
-            IPAddress target = last == null
-                ? IPAddress.None
-                : Backbone.Mototrbo.MotoRalnenexHelper.RadioIdToIpAddr(DefaultCai, (uint)last.RadioId);
-            var connection = new SwiftRalrenexConnection(
-                new SwiftIpRemoteConnection(UserSettings.Current.IpAddress, UserSettings.Current.PortOtap),
-                new SwiftIpRemoteConnection(target, 0)) { CaiTimeOut = UserSettings.CaiTimeout };
-            return GetDeviceAsync(connection, cts, true);
+            var record = new ConnectionDataRecord
+            {
+                ConnectionType = ConnectionEnum.OTAP,
+                IPAddress = UserSettings.Current.IpAddress,
+                Port = UserSettings.Current.PortOtap.ToString(),
+                RemoteConnectionType = UserSettings.Current.RemoteConnectionType,
+                RadioId = last == null ? 0 : last.RadioId
+            };
+            return GetDeviceAsync(GetConnection(record), cts, true);
+        }
+
+        /// <summary>
+        /// The connection a saved or entered connection record describes: over LAN the device's
+        /// address and port (the port of the user settings when the record has none), over the air
+        /// the radio id reached through the record's remote gate (an IP gate takes it over CAI).
+        /// Null for no record.
+        /// </summary>
+        public static SwiftConnection GetConnection(ConnectionDataRecord record)
+        {
+            if (record == null)
+            {
+                return null;
+            }
+            ushort port;
+            if (record.ConnectionType == ConnectionEnum.OTAP)
+            {
+                var radio = new SwiftIpRemoteConnection(Backbone.Mototrbo.MotoRalnenexHelper.RadioIdToIpAddr(DefaultCai, (uint)record.RadioId), RadioPort);
+                if (record.RemoteConnectionType == RemoteIpGateTypes.SwiftAgentRadio)
+                {
+                    return new SwiftCaiConnection(new SwiftIpRemoteConnection(record.IPAddress, (ushort)RemoteIpGateTypes.SwiftAgentRadio), radio) { CaiTimeOut = UserSettings.CaiTimeout };
+                }
+                ushort.TryParse(record.Port, out port);
+                return new SwiftRalrenexConnection(new SwiftIpRemoteConnection(record.IPAddress, port), radio) { CaiTimeOut = UserSettings.CaiTimeout };
+            }
+            if (!ushort.TryParse(record.Port, out port) || port == 0)
+            {
+                port = UserSettings.Port;
+            }
+            return new SwiftIpRemoteConnection(record.IPAddress, port);
         }
 
         /// <summary>
@@ -172,22 +217,60 @@ namespace GALVETIX.Swift.CPS.Proxy
         }
 
         /// <summary>
-        /// The whole external memory of the device; null when the device has none.
+        /// The whole external memory of the device, which is connected for it (a device of a read
+        /// tab is not) and closed again; null when the device has none.
         /// </summary>
         public static byte[] ReadExternalMemory(SwiftDevice device, IProgress<SwiftProgressEventArgs> progress)
         {
-            using (var memory = device.SupportExternalMemory)
+            if (!device.Connected && !device.Connect(device.Connection))
             {
-                if (memory == null)
+                throw new SwiftDeviceConnectorNotOpenedException(device);
+            }
+            try
+            {
+                using (var memory = device.SupportExternalMemory)
                 {
-                    return null;
-                }
-                using (var stream = new MemoryStream())
-                {
-                    memory.ReadExternalMemory(stream, new SwiftProgress(e => progress?.Report(e)));
-                    return stream.ToArray();
+                    if (memory == null)
+                    {
+                        return null;
+                    }
+                    using (var stream = new MemoryStream())
+                    {
+                        memory.ReadExternalMemory(stream, new SwiftProgress(e => progress?.Report(e)));
+                        return stream.ToArray();
+                    }
                 }
             }
+            finally
+            {
+                device.Disconnect();
+            }
+        }
+
+        /// <summary>
+        /// Unlocks the device with its password and keeps the password on the connection, where a
+        /// configuration written without a password of its own takes it from.
+        /// </summary>
+        public static void UnlockDevice(SwiftDevice device, string password)
+        {
+            device.SupportSecurity.UnlockDevice(password);
+            device.Connection.Password = password;
+        }
+
+        /// <summary>
+        /// Gives the device a new configuration password: its configuration is read, takes the
+        /// password and is written back.
+        /// </summary>
+        public static void SetPassword(SwiftDevice device, string password)
+        {
+            using (var commands = device.GetConfigurationCommands())
+            {
+                Configurations.DeviceConfiguration configuration = commands.ReadConfiguration();
+                configuration.SecuritySettings.Password = password;
+                commands.WriteConfiguration(configuration);
+                device.Configuration = configuration;
+            }
+            device.Connection.Password = password;
         }
 
         /// <summary>

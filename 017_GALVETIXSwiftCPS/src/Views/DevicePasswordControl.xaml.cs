@@ -73,7 +73,7 @@ namespace GALVETIX.Swift.CPS.Views
                 // not passed to the unlock call itself.
                 await Task.Run(() =>
                 {
-                    device.SupportSecurity.UnlockDevice(pwd);
+                    Proxy.SwiftDeviceConnectorProxy.UnlockDevice(device, pwd);
                 }, token);
                 return true;
             }

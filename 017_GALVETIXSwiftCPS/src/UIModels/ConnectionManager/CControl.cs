@@ -3,7 +3,6 @@ using System.Net;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using GALVETIX.Swift.Backbone.Mototrbo;
 using GALVETIX.Swift.CPS.CommonUI.ExtensionMethods;
 using GALVETIX.Swift.CPS.Helpers;
 using GALVETIX.Swift.DeviceConnectors.SystemInterfaces;
@@ -18,9 +17,6 @@ namespace GALVETIX.Swift.CPS.UIModels.ConnectionManager
     /// </summary>
     public class CControl : UserControl, IConnControl
     {
-        /// <summary>The CAI network that MOTOTRBO radios use by default; the first octet of a radio's address.</summary>
-        private const byte DefaultCai = 12;
-
         private readonly TextBox m_address = new TextBox();
         private readonly TextBox m_port = new TextBox();
         private readonly TextBox m_radioId = new TextBox();
@@ -90,30 +86,7 @@ namespace GALVETIX.Swift.CPS.UIModels.ConnectionManager
         /// <summary>The connection to the device that the fields describe.</summary>
         public SwiftConnection Connection
         {
-            get
-            {
-                ConnectionDataRecord record = ConnectionData;
-                if (record == null)
-                {
-                    return null;
-                }
-                if (record.ConnectionType == ConnectionEnum.OTAP)
-                {
-                    var gate = new SwiftIpRemoteConnection(UserSettings.Current.IpAddress, UserSettings.Current.PortOtap);
-                    var radio = new SwiftIpRemoteConnection(MotoRalnenexHelper.RadioIdToIpAddr(DefaultCai, (uint)record.RadioId), 0);
-                    if (record.RemoteConnectionType == RemoteIpGateTypes.SwiftAgentRadio)
-                    {
-                        return new SwiftCaiConnection(new SwiftIpRemoteConnection(UserSettings.Current.IpAddress, (ushort)RemoteIpGateTypes.SwiftAgentRadio), radio) { CaiTimeOut = UserSettings.CaiTimeout };
-                    }
-                    return new SwiftRalrenexConnection(gate, radio) { CaiTimeOut = UserSettings.CaiTimeout };
-                }
-                ushort port;
-                if (!ushort.TryParse(record.Port, out port) || port == 0)
-                {
-                    port = UserSettings.Port;
-                }
-                return new SwiftIpRemoteConnection(record.IPAddress, port);
-            }
+            get { return Proxy.SwiftDeviceConnectorProxy.GetConnection(ConnectionData); }
         }
 
         /// <summary>

@@ -68,6 +68,12 @@ namespace GALVETIX.Swift.CPS.Views.OperationViews
 
         protected void ProgressHandler(SwiftProgressEventArgs e)
         {
+            // Progss may be made first on the thread the operation runs on.
+            if (!Dispatcher.CheckAccess())
+            {
+                Dispatcher.BeginInvoke(new Action(() => ProgressHandler(e)));
+                return;
+            }
             ProgressBar bar = FindName("ProgressCounter") as ProgressBar;
             if (bar != null && e != null && e.ProgressMax > 0)
             {
@@ -131,7 +137,8 @@ namespace GALVETIX.Swift.CPS.Views.OperationViews
         /// settings: a local (USB) device from the list of connected ones, or a LAN or OTAP device
         /// by its connection data. The device comes back connected, with the connection data it was
         /// reached by; null when the user cancels. A given connection (the device being cloned)
-        /// preselects the interface, connectionData the history record.
+        /// preselects the interface, connectionData the history record. To reset the password, the
+        /// device chosen is given a new configuration password and closed again.
         /// </summary>
         internal static SwiftDeviceWrapper GetDeviceAsync(ChooseDeviceWindowMode mode, Predicate<SwiftDevice> predicate,
             SwiftConnection connection, ConnectionDataRecord connectionData, bool isResetPassword = false, string title = null)
@@ -177,7 +184,33 @@ namespace GALVETIX.Swift.CPS.Views.OperationViews
                 MessageBoxManager.ShowError(Properties.Resources._msg_device_noResponse);
                 return null;
             }
+            if (isResetPassword)
+            {
+                try
+                {
+                    resetPassword(device, title);
+                }
+                finally
+                {
+                    device.Disconnect();
+                }
+            }
             return new SwiftDeviceWrapper(device) { OptionalConnectionData = usedConnectionData ?? connectionData };
+        }
+
+        /// <summary>
+        /// Asks the new configuration password twice (a change from the device's present one is
+        /// confirmed) and writes it into the device.
+        /// </summary>
+        private static void resetPassword(SwiftDevice device, string title)
+        {
+            var dialog = new EnterPassword(Proxy.SwiftDeviceConnectorProxy.ReadConfiguration(device).SecuritySettings.Password);
+            ShowInDialog(dialog, MainApplicationWindow, title ?? Properties.Resources.txtDevicePasswordTitle, false, null, null);
+            if (dialog.DialogResult)
+            {
+                Proxy.SwiftDeviceConnectorProxy.SetPassword(device, dialog.Password);
+                MessageBoxManager.ShowInfo(Properties.Resources.txtSuccessResult);
+            }
         }
     }
 }
