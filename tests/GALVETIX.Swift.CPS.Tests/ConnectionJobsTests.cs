@@ -63,7 +63,7 @@ namespace GALVETIX.Swift.CPS.Tests
                 // The firmware list's LAN button reaches the device at the address of the settings.
                 using (var cts = new CancellationTokenSource())
                 using (var again = await SwiftDeviceConnectorProxy.LanConnect(cts))
-                    Assert.True(again.Connected);
+                    Assert.Equal(standIn.Device.DeviceInfo.SerialNumber, again.DeviceInfo.SerialNumber);
             }
         }
 

@@ -83,7 +83,8 @@ namespace GALVETIX.Swift.CPS.Proxy
         }
 
         /// <summary>
-        /// Reaches the device at the LAN address of the user settings.
+        /// Reaches the device at the LAN address of the user settings; it comes back closed, to be
+        /// connected for the operation chosen.
         /// </summary>
         public static Task<SwiftDevice> LanConnect(CancellationTokenSource cts)
         {
@@ -93,12 +94,12 @@ namespace GALVETIX.Swift.CPS.Proxy
                 IPAddress = UserSettings.Current.IpAddress,
                 Port = UserSettings.Port.ToString()
             };
-            return GetDeviceAsync(GetConnection(record), cts, true);
+            return GetDeviceAsync(GetConnection(record), cts, false);
         }
 
         /// <summary>
         /// Reaches the radio of the last OTAP connection through the remote gate of the user
-        /// settings.
+        /// settings; it comes back closed.
         /// </summary>
         public static Task<SwiftDevice> OtapConnect(CancellationTokenSource cts)
         {
@@ -111,7 +112,7 @@ namespace GALVETIX.Swift.CPS.Proxy
                 RemoteConnectionType = UserSettings.Current.RemoteConnectionType,
                 RadioId = last == null ? 0 : last.RadioId
             };
-            return GetDeviceAsync(GetConnection(record), cts, true);
+            return GetDeviceAsync(GetConnection(record), cts, false);
         }
 
         /// <summary>
