@@ -5,12 +5,15 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Xml;
+using GALVETIX.Common.Enums;
 using GALVETIX.Common.Helpers;
 using GALVETIX.Common.Interfaces;
 using GALVETIX.Swift.CPS.Helpers;
 using GALVETIX.Swift.CPS.UIModels.ConnectionManager;
 using GALVETIX.Swift.DeviceConnectors.Devices.StmF2Core.Dt200;
 using GALVETIX.Swift.DeviceConnectors.SystemInterfaces;
+using GALVETIX.Swift.WpfControls.Helpers;
+using GALVETIX.Swift.WpfControls.InterfaceImplement;
 
 namespace GALVETIX.Swift.CPS
 {
@@ -18,11 +21,11 @@ namespace GALVETIX.Swift.CPS
     /// The user's settings, kept in the XML file of <see cref="Settings.ConfigFileNameFull"/>: how
     /// devices are reached (USB, LAN or OTAP, the address and ports, the remote gate), the
     /// connection history with its filters and the map configuration (<see cref="MapSettings"/>),
-    /// and the program-wide options (language, CAI time-out, samples folder, beta items). The
-    /// program loads them at its start (<see cref="Load"/>) and saves them when it ends
-    /// (<see cref="Save"/>).
+    /// the player of voice recordings, and the program-wide options (language, CAI time-out,
+    /// samples folder, beta items). The program loads them at its start (<see cref="Load"/>),
+    /// handing them to the controls of 002, and saves them when it ends (<see cref="Save"/>).
     /// </summary>
-    public class UserSettings : ISerializeXml, INotifyPropertyChanged
+    public class UserSettings : ISerializeXml, INotifyPropertyChanged, IUserSettings
     {
         private const string C_RootName = "UserSettings";
 
@@ -117,6 +120,12 @@ namespace GALVETIX.Swift.CPS
                 onPropertyChanged(nameof(RemoteConnectionType));
             }
         }
+
+        /// <summary>The RalreNex player that plays voice recordings; empty: the program of the file type.</summary>
+        public string RalrenexPlayerPath { get; set; }
+
+        /// <summary>The units the controls of 002 show.</summary>
+        public EnumMeasurementSystem MeasurementSystem { get; set; }
 
         public MapSettings MapSettings
         {
@@ -232,6 +241,8 @@ namespace GALVETIX.Swift.CPS
                 }
             }
             Current = settings;
+            // The controls of 002 play voice recordings with the player of these settings.
+            CommonData.UserSettings = settings;
         }
 
         /// <summary>
@@ -263,6 +274,7 @@ namespace GALVETIX.Swift.CPS
             root.AddValue("IpAddress", IpAddress == null ? null : IpAddress.ToString());
             root.AddValue("PortOtap", (int)PortOtap);
             root.AddValue("RemoteConnectionType", RemoteConnectionType);
+            root.AddValue("RalrenexPlayerPath", RalrenexPlayerPath);
             root.AddValue("MapSettings", MapSettings);
 
             return xmlDoc.SerializeXml();
@@ -292,6 +304,7 @@ namespace GALVETIX.Swift.CPS
             }
             PortOtap = (ushort)root.GetValueInt("PortOtap", PortOtap).Value;
             RemoteConnectionType = (RemoteIpGateTypes)root.GetValueInt("RemoteConnectionType", (int)RemoteConnectionType).Value;
+            RalrenexPlayerPath = root.GetValueStr("RalrenexPlayerPath");
 
             string mapSettings = Xml_Helper.GetXmlObject(root, "MapSettings");
             if (mapSettings != null)

@@ -21,7 +21,7 @@ namespace GALVETIX.Swift.CPS.Tests
 {
     /// <summary>
     /// The voice recording page of a tracker read over the air (VoiceRecordingCtrl with 002's
-    /// MemRequestControl): the calls of a period listed, each downloaded and saved as .tna.
+    /// MemRequestControl): the calls of a period listed, each downloaded, saved as .tna and played.
     /// </summary>
     [Collection("UserSettings")]
     public class VoiceRecordingJobTests : IDisposable
@@ -96,6 +96,13 @@ namespace GALVETIX.Swift.CPS.Tests
                     var saved = Path.Combine(m_folder, "Audio.tna");
                     AudioHelper.SaveTnaAudio(records, saved);
                     Assert.Equal(first.Concat(second), File.ReadAllBytes(saved));
+
+                    // The play button hands the file to the player of the user settings (here one
+                    // that only touches it).
+                    UserSettings.Current.RalrenexPlayerPath = "touch";
+                    File.SetLastWriteTimeUtc(saved, new DateTime(2001, 1, 1));
+                    CommonData.PlayAudioFile(saved, null);
+                    Assert.True(SpinWait.SpinUntil(() => File.GetLastWriteTimeUtc(saved).Year > 2001, 10000));
                 }
             }
         }

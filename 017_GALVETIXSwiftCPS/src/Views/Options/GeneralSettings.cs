@@ -8,7 +8,8 @@ namespace GALVETIX.Swift.CPS.Views.Options
 {
     /// <summary>
     /// The general options: the help texts of the pages, unfinished (beta) items, the change of
-    /// the device mode by a firmware update, and the folder of the sample configurations.
+    /// the device mode by a firmware update, the folder of the sample configurations and the
+    /// player of voice recordings.
     /// </summary>
     public class GeneralSettings : UserControl
     {
@@ -25,6 +26,13 @@ namespace GALVETIX.Swift.CPS.Views.Options
             new ResourcesBindingExtension { ResourceKey = "menu_Samples" }.SetBinding(caption, TextBlock.TextProperty);
             panel.Children.Add(caption);
             panel.Children.Add(samples);
+
+            var player = new TextBox { Margin = new Thickness(0, 3, 0, 3) };
+            player.SetBinding(TextBox.TextProperty, new Binding(nameof(UserSettings.RalrenexPlayerPath)) { Source = UserSettings.Current, Mode = BindingMode.TwoWay });
+            var playerCaption = new TextBlock { Margin = new Thickness(0, 6, 0, 0) };
+            new ResourcesBindingExtension { ResourceKey = "txtRalrenexAudioPlayerPath" }.SetBinding(playerCaption, TextBlock.TextProperty);
+            panel.Children.Add(playerCaption);
+            panel.Children.Add(player);
             Content = panel;
         }
 
