@@ -3,11 +3,14 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows.Data;
+using GALVETIX.Swift.EL.Objects.ElContainers;
 
 namespace GALVETIX.Swift.CPS.Rules.Converters
 {
     /// <summary>
-    /// Wraps a non-empty collection into an observable collection.
+    /// Feeds a MultiSelectComboBox: regions become its ItemsSource, keyed by the region name that a
+    /// rule's Regions hold; a list of names becomes a copy for its SelectedItems, which the picker
+    /// clears and refills without touching the model's list.
     /// </summary>
     public class ToDictionaryElRegionConverter : IValueConverter
     {
@@ -15,14 +18,21 @@ namespace GALVETIX.Swift.CPS.Rules.Converters
 
         public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
-            // The result holds at most one item: the whole collection itself, not its elements.
             var convertedMainRegion = new ObservableCollection<object>();
             // A sequence of value types, such as IEnumerable<int>, is not an IEnumerable<object>,
-            // so it gives an empty result. Count() enumerates the sequence once here.
+            // so it gives an empty result.
             var collection = value as IEnumerable<object>;
-            if (collection != null && collection.Count() > 0)
-                convertedMainRegion.Add(collection);
+            if (collection != null)
+                foreach (var item in collection)
+                    convertedMainRegion.Add(item);
 
+            if (targetType == typeof(Dictionary<string, object>))
+            {
+                var regions = new Dictionary<string, object>();
+                foreach (var region in convertedMainRegion.OfType<SwiftElRegion>())
+                    regions[region.Name] = region;
+                return regions;
+            }
             return convertedMainRegion;
         }
 
