@@ -27,15 +27,16 @@ namespace GALVETIX.Swift.CPS.Rules.View
         }
 
         /// <summary>
-        /// A GPS whose Name is not in AllGPS is replaced by the first Default entry, or by null
-        /// when none is Default. Matching is by Name, and a null GPS is left unchanged.
+        /// A GPS is replaced by the AllGPS entry of its Name, so the list shows it (a rules file
+        /// holds copies), or by the first Default entry, or null when none is Default, when its Name
+        /// is not there. A null GPS is left unchanged.
         /// </summary>
         void ActionGPS_Loaded(object sender, RoutedEventArgs e)
         {
             var action = DataContext as DecoratorGPSAction;
-            if (action != null && action.GPS != null && !HelperRegions.AllGPS.Any(x => x.Name == action.GPS.Name))
+            if (action != null && action.GPS != null && !HelperRegions.AllGPS.Contains(action.GPS))
             {
-                 action.GPS = HelperRegions.AllGPS.Where(x=>x.Default).FirstOrDefault();
+                 action.GPS = HelperRegions.AllGPS.FirstOrDefault(x => x.Name == action.GPS.Name) ?? HelperRegions.AllGPS.Where(x=>x.Default).FirstOrDefault();
             }
         }
 
