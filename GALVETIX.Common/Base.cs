@@ -145,21 +145,23 @@ namespace GALVETIX.Common
         {
             public static void WriteLog(Exception exception)
             {
-                Trace.TraceError("{0:yyyy-MM-dd HH:mm:ss} {1}", DateTime.Now, exception);
+                Trace.TraceError(string.Format("{0:yyyy-MM-dd HH:mm:ss} {1}", DateTime.Now, exception));
             }
 
             public static void WriteLog(NS.Logger.LogSeverity severity, string message)
             {
+                // Formatted here: a listener gets the message form of TraceEvent, one entry at its level.
+                message = string.Format("{0:yyyy-MM-dd HH:mm:ss} {1}", DateTime.Now, message);
                 switch (severity)
                 {
                     case NS.Logger.LogSeverity.Error:
-                        Trace.TraceError("{0:yyyy-MM-dd HH:mm:ss} {1}", DateTime.Now, message);
+                        Trace.TraceError(message);
                         break;
                     case NS.Logger.LogSeverity.Warning:
-                        Trace.TraceWarning("{0:yyyy-MM-dd HH:mm:ss} {1}", DateTime.Now, message);
+                        Trace.TraceWarning(message);
                         break;
                     default:
-                        Trace.TraceInformation("{0:yyyy-MM-dd HH:mm:ss} {1}", DateTime.Now, message);
+                        Trace.TraceInformation(message);
                         break;
                 }
             }

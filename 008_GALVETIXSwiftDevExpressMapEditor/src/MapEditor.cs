@@ -686,9 +686,8 @@ namespace GALVETIX.Swift.DevExpressMapEditor
                     {
                         foreach (Region reg in readRegi)
                         {
-                            // This compares a string with a Region object, so the test never
-                            // matches and every imported region is added.
-                            if (!ElRegions.Any(x => x.Name.Equals(reg)))
+                            // A region already imported keeps its KML name in NameHiddenForUser.
+                            if (!ElRegions.Any(x => (x as SwiftElRegion).NameHiddenForUser == reg.Name))
                             {
                                 var elRegion = new SwiftElRegion {NameHiddenForUser = reg.Name};
                                 elRegion.Name = GetDefaultName();

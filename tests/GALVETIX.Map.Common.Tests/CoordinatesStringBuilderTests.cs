@@ -43,5 +43,18 @@ namespace GALVETIX.Map.Common.Tests
                 Assert.Equal(5, builder.SecondsDecimals);
             }
         }
+
+        [Fact]
+        public void Rounded_seconds_and_minutes_carry_over()
+        {
+            using (new InvariantCulture())
+            {
+                var builder = new CoordinatesStringBuilder();
+                Assert.Equal("S33°24'00.00\"", builder.GetLatitudeText(-33.4));
+
+                builder.Seconds = false;
+                Assert.Equal("N34°00.00000'", builder.GetLatitudeText(33.99999999));
+            }
+        }
     }
 }

@@ -138,16 +138,13 @@ namespace GALVETIX.Map.Common.Options
         if (this.SecondsDecimals < 0) { this.SecondsDecimals = 0; }
         else if (this.SecondsDecimals > 5) { this.SecondsDecimals = 5; }
 
-        var d = (int)value;
-
-        var ms = (value - d) * 60.0;
-        // Minutes and seconds are unsigned, so only the degree part carries a minus. Example:
-        // 55.7558 gives 55 degrees, 0.7558 × 60 = 45.348 minutes, and 0.348 × 60 = 20.88 seconds,
-        // printed as 55°45'20.88".
-        var m = Math.Abs(ms);
-
-        var ss = (m - (int)m) * 60.0;
-        ss = Math.Round(ss, this.SecondsDecimals);
+        // Minutes and seconds are unsigned, so only the degree part carries a minus. The seconds
+        // are rounded as a whole first, so 59.999" carries into the minutes and degrees. Example:
+        // 55.7558 gives 200720.88 seconds: 55 degrees, 45 minutes and 20.88 seconds, 55°45'20.88".
+        var s = Math.Round(Math.Abs(value) * 3600.0, this.SecondsDecimals);
+        var d = Math.Sign(value) * (int)(s / 3600.0);
+        var m = (s % 3600.0) / 60.0;
+        var ss = s % 60.0;
         var secondsForm = "00";
         if (this.SecondsDecimals > 0)
         {
@@ -159,9 +156,10 @@ namespace GALVETIX.Map.Common.Options
       }
       else if (this.Minutes)
       {
-        var d = (int)value;
-
-        var ms = (value - d) * 60.0;
+        // Rounded as a whole first, as the seconds above, so 59.999995' carries into the degrees.
+        var mm = Math.Round(Math.Abs(value) * 60.0, 5);
+        var d = Math.Sign(value) * (int)(mm / 60.0);
+        var ms = mm % 60.0;
 
         return String.Format("{0}{1}{2}{3}", d.ToString(degreesForm), this.DegreesSign, ms.ToString("00.00000"), this.MinutesSign);
       }

@@ -164,11 +164,8 @@ namespace TestRegion.Figures
                     ((IFigure)fig).Radius = radius > 65 ? 65 : radius;
                     fig.Name = "NewRadial " + m_fugiresEllipse.Count;
                     List<GeoPoint> points = new List<GeoPoint>();
-                    // CenterPoint is the same instance on every call; it is a field and is never
-                    // replaced. Every circle created here shares that one GeoPoint object, so a
-                    // later AddCenterPoint overwrites the centre of earlier circles unless
-                    // Region.Set copies the points.
-                    points.Add(CenterPoint);
+                    // A copy: AddCenterPoint changes the CenterPoint field in place.
+                    points.Add(new GeoPoint { Latitude = CenterPoint.Latitude, Longitude = CenterPoint.Longitude });
                     points.Add(CenterPoint2);
                     fig.Set(points);
                     m_fugiresEllipse.Add(fig);
