@@ -10,7 +10,9 @@ using GALVETIX.Swift.EL.Functions.Mototrbo;
 using GALVETIX.Swift.EL.Objects;
 using GALVETIX.Swift.EL.Objects.Decorator;
 using GALVETIX.Swift.EL.Objects.Decorator.Actions;
+using GALVETIX.Swift.EL.Objects.Decorator.Enums;
 using GALVETIX.Swift.EL.Objects.ElContainers;
+using GALVETIX.Swift.EL.Objects.Geo;
 using GALVETIX.Swift.EL.Objects.Modules.CanLogModule;
 using GALVETIX.Swift.EL.Objects.Modules.CanLogModule.CanLogValues;
 using Xunit;
@@ -89,6 +91,31 @@ namespace GALVETIX.Swift.CPS.Tests
             Assert.Single(model.GetConfig().SwiftStartHandlers);
             Assert.Empty(model.GetConfig().SwiftHandlersPool);
             Assert.Equal(bytes, compile(build(model)));
+        }
+
+        [Fact]
+        public void RulesOnDrawnAndRadialRegionsCompileAndAMissingRegionIsRefused()
+        {
+            var model = baseMode();
+            var yard = new SwiftElRegion { Name = "Yard" };
+            yard.GeoPoints.Add(new SwiftGeoPoint(55.75, 37.61));
+            yard.GeoPoints.Add(new SwiftGeoPoint(55.76, 37.61));
+            yard.GeoPoints.Add(new SwiftGeoPoint(55.76, 37.62));
+            model.AddRegionsToConfig(new[] { yard });
+            model.AddRadialRegionsToConfig(new[] { new SwiftElRadialRegion { Name = "Gate", Radius = 0.2, CenterPoint = new SwiftGeoPoint(55.75, 37.61) } });
+            var fast = model.Gps.Single(x => x.Name == "Fast");
+            var left = new Rule { Name = "LeftYard", Active = true, Events = new DecoratorRegionEvent { Name = "Leave", Condition = EnumRegionCondition.Output, Regions = { "Yard" } } };
+            left.ActionList.Add(new DecoratorGPSAction { GPS = fast });
+            var gate = new Rule { Name = "AtGate", Active = true, Events = new PeriodicCheckCondition { Name = "Check" } };
+            gate.ConditionList.Add(new RadialRegionRadiusCondition { Condition = EnumRegionCondition.Input, RadialRegion = model.GetConfig().RadialRegions.Single() });
+            gate.ActionList.Add(new DecoratorGPSAction { GPS = fast });
+            model.GetRulesModel().Rules.Add(left);
+            model.GetRulesModel().Rules.Add(gate);
+
+            compile(build(model));
+
+            ((DecoratorRegionEvent)left.Events).Regions[0] = "Nowhere";
+            Assert.False(build(model).Validate().IsValidly);
         }
 
         [Fact]

@@ -241,9 +241,8 @@ namespace GALVETIX.Swift.EL.Objects
         public IElParent GetParent() => null;
 
         /// <summary>
-        /// Deep copy through XmlSerializer. Anything marked XmlIgnore, such as Regions, is rebuilt
-        /// by the constructor rather than copied. Event subscribers on this instance are not
-        /// carried over.
+        /// Deep copy through XmlSerializer. Regions, marked XmlIgnore, are copied one by one after
+        /// it. Event subscribers on this instance are not carried over.
         /// </summary>
         public SwiftElConfiguration Clone()
         {
@@ -253,7 +252,10 @@ namespace GALVETIX.Swift.EL.Objects
                 serializer.Serialize(ms, this);
                 ms.Position = 0;
 
-                return (SwiftElConfiguration)serializer.Deserialize(ms);
+                var result = (SwiftElConfiguration)serializer.Deserialize(ms);
+                foreach (SwiftElRegion region in Regions)
+                    result.Regions.Add(new SwiftElRegion(region) { Name = region.Name, NameHiddenForUser = region.NameHiddenForUser });
+                return result;
             }
         }
 

@@ -1,6 +1,6 @@
 using System;
 using System.Xml.Serialization;
-using GALVETIX.Swift.EL.Conditions.SwiftRegionsConditionsGVar;
+using GALVETIX.Swift.EL.Conditions.RegionConditions;
 using GALVETIX.Swift.EL.Objects.Decorator.Enums;
 using GALVETIX.Swift.EL.Objects.ElContainers;
 
@@ -84,11 +84,11 @@ namespace GALVETIX.Swift.EL.Objects.Decorator
             // to the leave condition, which keeps whatever region it was given before.
             if (Condition == EnumRegionCondition.Input)
             {
-                puiCond.RadialRegion = RadialRegion;
+                puiCond.Region = RadialRegion.Name;
             }
             else if (Condition == EnumRegionCondition.Output)
             {
-                outregion.RadialRegion = RadialRegion;
+                outregion.Region = RadialRegion.Name;
             }
 
             conditions[0] = (Condition == EnumRegionCondition.Input) ? puiCond : (Conditions.SwiftElCondition)outregion;
