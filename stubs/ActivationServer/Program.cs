@@ -1,6 +1,8 @@
-// Stand-in for the activation (licence) web service: starts it on loopback and runs until Enter.
+// Stand-in for the activation (licence) web service: starts it on loopback and runs until Enter;
+// when its input is closed (no console), until it is killed.
 // Usage: ActivationServer.exe [httpPort tcpPort]; the defaults match 017's App.config.
 using System;
+using System.Threading;
 
 namespace ActivationServer
 {
@@ -13,7 +15,8 @@ namespace ActivationServer
             using (new ActivationServiceHost(httpPort, tcpPort))
             {
                 Console.WriteLine("Activation stand-in (always refuses) on http://127.0.0.1:{0}/ActivationService/ and net.tcp://127.0.0.1:{1}/ActivationService/; Enter stops it.", httpPort, tcpPort);
-                Console.ReadLine();
+                if (Console.ReadLine() == null)
+                    Thread.Sleep(Timeout.Infinite);
             }
         }
     }

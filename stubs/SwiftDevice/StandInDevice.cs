@@ -1,10 +1,11 @@
 // STAND-IN (part of the Swift device stand-in, see SwiftDeviceStandIn.cs): the device itself, by
-// default one SPLC1000 with firmware 5.6.2, else the kind and firmware it is given (without a
-// configuration image then). It holds an identity, a configuration image, an event-logic store
-// with its user data, an external memory image, a firmware image, the log it writes of what it is
-// asked to do, and its recordings (activity sessions and stored AMBE calls), and answers each
-// Swift V2 device operation from the request and that state. A request it does not know, or
-// refuses, gets the error reply.
+// default one SPLC1000 with firmware 5.6.2, else the kind and firmware it is given (a DT200 with a
+// configuration image as well, another kind without one). It holds an identity, a configuration
+// image, an event-logic store with its user data, the files of its file system (where a DT200
+// keeps the user data of its event logic), an external memory image, a firmware image, the log it
+// writes of what it is asked to do, and its recordings (activity sessions and stored AMBE calls),
+// and answers each Swift V2 device operation from the request and that state. A request it does
+// not know, or refuses, gets the error reply.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -13,9 +14,11 @@ using System.Text;
 using GALVETIX.Swift.Backbone;
 using GALVETIX.Swift.Backbone.Devices;
 using GALVETIX.Swift.Configurations;
+using GALVETIX.Swift.Configurations.Configurations.StmF2Core.Dt200;
 using GALVETIX.Swift.Configurations.Configurations.StmF2Core.Splc1000;
 using GALVETIX.Swift.Configurations.Firmware;
 using GALVETIX.Swift.Configurations.Models;
+using GALVETIX.Swift.Configurations.Models.Gpio.StmF2Core.DigitalGate;
 using GALVETIX.Swift.Configurations.Models.Network;
 using GALVETIX.Swift.Configurations.Models.RS232;
 using GALVETIX.Swift.Configurations.Models.RS232.Stm32;
@@ -62,16 +65,16 @@ namespace Stubs.SwiftDevice
         }
 
         /// <summary>
-        /// A device of the kind and firmware given; only an SPLC1000 holds a configuration image,
-        /// another kind keeps its password alone and refuses configuration requests.
+        /// A device of the kind and firmware given; an SPLC1000 or a DT200 holds a configuration
+        /// image, another kind keeps its password alone and refuses configuration requests.
         /// </summary>
         public StandInDevice(SwiftDeviceID deviceUid, SwiftVersion firmwareId, string serialNumber = DefaultSerialNumber, string password = DefaultPassword)
         {
             DeviceUid = deviceUid;
             m_serialNumber = Encoding.ASCII.GetBytes(serialNumber);
             Firmware = Identity(deviceUid, firmwareId);
-            if (deviceUid == Splc1000)
-                Configuration = FactoryConfiguration(firmwareId, password);
+            if (deviceUid == Splc1000 || deviceUid == SwiftDeviceID.SWIFT_DT200)
+                Configuration = FactoryConfiguration(deviceUid, firmwareId, password);
             else
                 m_password = password;
             EventLogic = new byte[0];
@@ -140,6 +143,11 @@ namespace Stubs.SwiftDevice
                     return m_log.ToString();
             }
         }
+
+        /// <summary>
+        /// The files of its file system, by name; one directory holds them all.
+        /// </summary>
+        public Dictionary<string, byte[]> Files { get; } = new Dictionary<string, byte[]>(StringComparer.OrdinalIgnoreCase);
 
         /// <summary>
         /// The activity sessions of a tracker: the tick each began at, its date and its length;
@@ -260,6 +268,27 @@ namespace Stubs.SwiftDevice
                     Buffer.BlockCopy(request, offset, UserData, (int)address, request.Length - offset);
                     return request.Take(4).ToArray();
 
+                case SwiftOpcodes.SwiftFsList:
+                    return ListFiles(request);
+
+                case SwiftOpcodes.SwiftFsRetrive:
+                    // The part of the file asked for; none past its end.
+                    byte[] file;
+                    if (!Files.TryGetValue(FileName(request, ref offset), out file))
+                        return null;
+                    var from = (int)Math.Min(request.ReadBeUInt32(ref offset), (uint)file.Length);
+                    return file.Skip(from).Take((int)Math.Min(request.ReadBeUInt32(ref offset), MaxReadLength)).ToArray();
+
+                case SwiftOpcodes.SwiftFsStore:
+                    // A part written at position 0 starts the file anew.
+                    var name = FileName(request, ref offset);
+                    var at = (int)request.ReadBeUInt32(ref offset);
+                    Files[name] = Place(at == 0 || !Files.ContainsKey(name) ? new byte[0] : Files[name], at, request, offset);
+                    return new byte[0];
+
+                case SwiftOpcodes.SwiftFsDelete:
+                    return Files.Remove(FileName(request, ref offset)) ? new byte[0] : null;
+
                 case SwiftOpcodes.ReadExternalMemory:
                     return Read(ExternalMemory, request.ReadBeUInt32(ref offset), request.ReadBeUInt32(ref offset));
 
@@ -337,6 +366,52 @@ namespace Stubs.SwiftDevice
             return new byte[0];
         }
 
+        /// <summary>
+        /// The listing of its one directory (path, index, largest message): the files after the
+        /// index asked for, in name order, each with its name, its place in that order (from 1),
+        /// its size and its attributes, as many as the message holds, then one byte when all did.
+        /// </summary>
+        private byte[] ListFiles(byte[] request)
+        {
+            var offset = 0;
+            FileName(request, ref offset);
+            var index = request.ReadBeUInt32(ref offset);
+            var room = request.ReadBeUInt32(ref offset) - StandInRecordings.ReplyOverhead;
+            using (var page = new MemoryStream())
+            {
+                var id = 0u;
+                foreach (var file in Files.OrderBy(f => f.Key, StringComparer.OrdinalIgnoreCase))
+                {
+                    if (++id <= index)
+                        continue;
+                    using (var entry = new MemoryStream())
+                    {
+                        SwiftFormatter.PackUnicodeString(entry, file.Key);
+                        SwiftFormatter.PackU32var(entry, id);
+                        SwiftFormatter.PackU32var(entry, (uint)file.Value.Length);
+                        entry.WriteByte((byte)FileAttributes.Normal);
+                        if (page.Length + entry.Length + 1 > room)
+                            return page.ToArray();
+                        entry.WriteTo(page);
+                    }
+                }
+
+                page.WriteByte(0);
+                return page.ToArray();
+            }
+        }
+
+        /// <summary>
+        /// The path a file-system request begins with (ASCII, zero-terminated).
+        /// </summary>
+        private static string FileName(byte[] request, ref int offset)
+        {
+            var end = Array.IndexOf(request, (byte)0, offset);
+            var name = Encoding.ASCII.GetString(request, offset, end - offset);
+            offset = end + 1;
+            return name;
+        }
+
         private static byte[] Read(byte[] memory, uint address, uint length)
         {
             if (length > MaxReadLength)
@@ -386,27 +461,42 @@ namespace Stubs.SwiftDevice
             }
         }
 
-        private static byte[] FactoryConfiguration(SwiftVersion firmwareId, string password)
+        /// <summary>
+        /// The configuration image of a new SPLC1000 or DT200, rendered from 013's model of it.
+        /// </summary>
+        private static byte[] FactoryConfiguration(SwiftDeviceID deviceUid, SwiftVersion firmwareId, string password)
         {
-            var configuration = new Splc1000DeviceConfigurationV6
+            var configuration = deviceUid == Splc1000
+                ? new Splc1000DeviceConfigurationV6 { RS485Settings = FactoryPort(2) }
+                : (DeviceConfiguration)new Dt200DeviceConfigurationV6 { GpioSettings = FactoryPins() };
+            configuration.DeviceInformation = Information(deviceUid, firmwareId);
+            configuration.SecuritySettings = new DtSecuritySettings { Password = password };
+            configuration.NetworkSettings = new WisenetNetworkSettings
             {
-                DeviceInformation = Information(Splc1000, firmwareId),
-                SecuritySettings = new DtSecuritySettings { Password = password },
-                NetworkSettings = new WisenetNetworkSettings
-                {
-                    MacAddress = "02:00:00:00:00:01",
-                    LocalIp = "192.168.0.10",
-                    NetworkMask = "255.255.255.0",
-                    GateIp = "192.168.0.1",
-                },
-                RS232Settings = FactoryPort(0),
-                RS485Settings = FactoryPort(2),
+                MacAddress = "02:00:00:00:00:01",
+                LocalIp = "192.168.0.10",
+                NetworkMask = "255.255.255.0",
+                GateIp = "192.168.0.1",
             };
+            configuration.RS232Settings = FactoryPort(0);
             using (var stream = new MemoryStream())
             {
                 configuration.Render(stream);
                 return stream.ToArray();
             }
+        }
+
+        /// <summary>
+        /// The DT200's eight pins as 013 reads them: six general ones, the 12 V output and input.
+        /// </summary>
+        private static DigitalGateGpiosSettings FactoryPins()
+        {
+            var pins = new DigitalGateGpiosSettings();
+            for (byte pin = 0; pin < 6; pin++)
+                pins.Pios.Add(new DigitalGateGpioSettings { PioNumber = pin });
+            pins.Pios.Add(new DigitalGateOut12VSettings { PioNumber = 6 });
+            pins.Pios.Add(new DigitalGateIn12VSettings { PioNumber = 7 });
+            return pins;
         }
 
         private static Rs232StmF2SettingsV5Splc1000 FactoryPort(byte portNumber)

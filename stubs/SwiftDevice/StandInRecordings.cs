@@ -59,7 +59,7 @@ namespace Stubs.SwiftDevice
         /// <summary>
         /// Room a reply needs beside its payload.
         /// </summary>
-        private const int ReplyOverhead = 16;
+        internal const int ReplyOverhead = 16;
 
         /// <summary>
         /// The sessions that began in the period asked for (start date, seconds, largest message),
