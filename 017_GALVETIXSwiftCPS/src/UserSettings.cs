@@ -203,7 +203,8 @@ namespace GALVETIX.Swift.CPS
         }
 
         /// <summary>
-        /// Registers the remote gate of the settings that just answered, as an OTAP connection.
+        /// Registers the remote gate of the settings that just answered, as an OTAP connection to
+        /// the radio last reached through a gate of its type, so that radio is still offered.
         /// </summary>
         public void RegisterSuccessConnection()
         {
@@ -212,7 +213,8 @@ namespace GALVETIX.Swift.CPS
                 ConnectionType = ConnectionEnum.OTAP,
                 IPAddress = IpAddress,
                 Port = PortOtap.ToString(),
-                RemoteConnectionType = RemoteConnectionType
+                RemoteConnectionType = RemoteConnectionType,
+                RadioId = FindLastOtapConnection()?.RadioId ?? 0
             });
         }
 

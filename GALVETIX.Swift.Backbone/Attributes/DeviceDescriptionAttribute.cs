@@ -23,6 +23,13 @@ namespace GALVETIX.Swift.Backbone.Attributes
         public const string SwiftRc001 = "Swift RC001";
         public const string SwiftSt002 = "Swift ST002";
         public const string SwiftSplc1000 = "Swift SPLC1000";
+        // Groups of one device type each (inferred from their connectors).
+        public const string SwiftDt600 = "Swift DT600";
+        public const string SwiftNr1000 = "Swift NR1000";
+        public const string Stm32Dfu = "STM32 DFU";
+        public const string RalrenexMd3000 = "RalreNex MD3000";
+        public const string RalrenexK001 = "RalreNex K001";
+        public const string RalrenexTfs = "RalreNex TFS";
 
         public DeviceDescriptionAttribute(string name, string group)
         {

@@ -105,6 +105,9 @@ namespace GALVETIX.Swift.Backbone.Devices
 
         [DeviceDescription("DT200 USB", DeviceDescriptionAttribute.SwiftA200)]
         SWIFT_DT200 = 0x28,
+        // Where SwiftDevice.Create makes a device of an id below that had no description, the one
+        // given is inferred from that device's connector and the ids beside it.
+        [DeviceDescription("DT600 Keypad", DeviceDescriptionAttribute.SwiftDt600)]
         SWIFT_DT600_KEYPAD = 0x2B,
         /// <summary>
         /// Described so that its firmware passes the update's device check; the name is the one
@@ -127,23 +130,36 @@ namespace GALVETIX.Swift.Backbone.Devices
         SWIFT_A100_USB = 54,
         [DeviceDescription("Analog RoIP Gateway", DeviceDescriptionAttribute.SwiftA100)]
         SWIFT_A100_ANALOG = 55,
+        [DeviceDescription("AMBE RoIP Gateway", DeviceDescriptionAttribute.SwiftA200)]
         SWIFT_A200_AMBE = 56,
+        [DeviceDescription("AMBE RoIP Gateway", DeviceDescriptionAttribute.SwiftA100)]
         SWIFT_A100_AMBE = 57,
+        [DeviceDescription("MTM RoIP Gateway", DeviceDescriptionAttribute.SwiftA200)]
         SWIFT_A200_MTM = 58,
+        [DeviceDescription("USB RoIP Gateway R2", DeviceDescriptionAttribute.SwiftA200)]
         SWIFT_A200_R2_USB = 59,
+        [DeviceDescription("Analog RoIP Gateway R2", DeviceDescriptionAttribute.SwiftA200)]
         SWIFT_A200_R2_ANALOG = 60,
+        [DeviceDescription("AMBE RoIP Gateway R2", DeviceDescriptionAttribute.SwiftA200)]
         SWIFT_A200_R2_AMBE = 61,
+        [DeviceDescription("MTM RoIP Gateway R2", DeviceDescriptionAttribute.SwiftA200)]
         SWIFT_A200_R2_MTM = 62,
+        [DeviceDescription("USB RoIP Gateway R2", DeviceDescriptionAttribute.SwiftA100)]
         SWIFT_A100_R2_USB = 63,
+        [DeviceDescription("Analog RoIP Gateway R2", DeviceDescriptionAttribute.SwiftA100)]
         SWIFT_A100_R2_ANALOG = 48,
+        [DeviceDescription("AMBE RoIP Gateway R2", DeviceDescriptionAttribute.SwiftA100)]
         SWIFT_A100_R2_AMBE = 65,
+        [DeviceDescription("DFU Bootloader", DeviceDescriptionAttribute.Stm32Dfu)]
         SWIFT_DFU_DEVICE = 66,
         /// <summary>
         /// The DFU bootloader that Stm32DfuClient reports; SwiftDevice.Create reads it as the DFU
         /// device (inferred).
         /// </summary>
+        [DeviceDescription("DFU Bootloader", DeviceDescriptionAttribute.Stm32Dfu)]
         BootLoader = SWIFT_DFU_DEVICE,
 
+        [DeviceDescription("NR1000", DeviceDescriptionAttribute.SwiftNr1000)]
         SWIFT_NR1000_DEVICE = 0x40,
 
         [DeviceDescription("Event Logic", DeviceDescriptionAttribute.SwiftSt002)]
@@ -154,23 +170,31 @@ namespace GALVETIX.Swift.Backbone.Devices
         SWIFT_SST002_HOST_8MB = 86,
         [DeviceDescription("NRF transfer for TR001", DeviceDescriptionAttribute.SwiftSt002)]
         SWIFT_SST002_4_HOST = 87,
+        [DeviceDescription("AMBE transfer", DeviceDescriptionAttribute.SwiftSt002)]
         SWIFT_SST002_AMBE = 88,
+        [DeviceDescription("Event Logic", DeviceDescriptionAttribute.SwiftSt002)]
         SST002_V1_TRACKER = 89,
+        [DeviceDescription("Audio transfer", DeviceDescriptionAttribute.SwiftSt002)]
         SST002_V2_TRANSFER = 90,
+        [DeviceDescription("AMBE audio transfer", DeviceDescriptionAttribute.SwiftSt002)]
         SST002_V2_AMBE = 91,
 
         [DeviceDescription("Event Logic", DeviceDescriptionAttribute.MototrboGob)]
         SWIFT_GOB_TRACKER = 97,
+        [DeviceDescription("Bootloader", DeviceDescriptionAttribute.MototrboGob)]
         SWIFT_GOB_BOOTLOADER_DEVICE = 0x6100,
 
         [DeviceDescription("Mic Adapter", DeviceDescriptionAttribute.RalrenexM002)]
         SWIFT_MIC_CONNECTOR = 0xA1,
         [DeviceDescription("Media Dock", DeviceDescriptionAttribute.RalrenexMd2000)]
         SWIFT_MA_2000 = 0xA2,
+        [DeviceDescription("AMBE Media Dock", DeviceDescriptionAttribute.RalrenexMd3000)]
         SWIFT_MD3000 = 0xA3,
+        [DeviceDescription("Licence Key", DeviceDescriptionAttribute.RalrenexK001)]
         SWIFT_K001 = 0xA4,
         [DeviceDescription("Nrf Remote", DeviceDescriptionAttribute.SwiftRc001)]
         SWIFT_NRF_REMOTE_CONTROL = 0xA6,
+        [DeviceDescription("Footswitch", DeviceDescriptionAttribute.RalrenexTfs)]
         SWIFT_RALRENEX_FOOTSWITCH = 0xA7,
 
         // Firmware image ids checked by the ST002 transfer devices (inferred from the device
@@ -179,8 +203,11 @@ namespace GALVETIX.Swift.Backbone.Devices
         Swift7Tracker = SWIFT_SST002_TRACKER,
         [DeviceDescription("NRF transfer for Agent", DeviceDescriptionAttribute.SwiftSt002)]
         Swift7Transfer = SWIFT_SST002_HOST,
+        [DeviceDescription("AMBE transfer", DeviceDescriptionAttribute.SwiftSt002)]
         Swift7AmbeTransfer = SWIFT_SST002_AMBE,
+        [DeviceDescription("Audio transfer", DeviceDescriptionAttribute.SwiftSt002)]
         SwiftAudioTransfer = SST002_V2_TRANSFER,
+        [DeviceDescription("AMBE audio transfer", DeviceDescriptionAttribute.SwiftSt002)]
         SwiftAmbeAudioTransfer = SST002_V2_AMBE,
         /// <summary>
         /// The device whose stored audio the ST002 tracker keeps (inferred: the ST002 tracker).
@@ -202,31 +229,43 @@ namespace GALVETIX.Swift.Backbone.Devices
         // settings models each one reads, paired with the gateway types above.
         [DeviceDescription("DT200 USB", DeviceDescriptionAttribute.SwiftA200)]
         stm32IpUsbGate = SWIFT_DT200,
+        [DeviceDescription("DT600 Keypad", DeviceDescriptionAttribute.SwiftDt600)]
         stm32IpGateOb = SWIFT_DT600_KEYPAD,
         [DeviceDescription("SPLC1000", DeviceDescriptionAttribute.SwiftSplc1000)]
         stm32IpSplcGate = SWIFT_DT100_PLC_1000,
         [DeviceDescription("USB RoIP Gateway", DeviceDescriptionAttribute.SwiftA200)]
         stm32A100Swift4Ipg1Usb = SWIFT_A200_USB,
+        [DeviceDescription("USB RoIP Gateway R2", DeviceDescriptionAttribute.SwiftA200)]
         stm32MtmSwift4Ipg = SWIFT_A200_R2_USB,
         [DeviceDescription("NRF RoIP Gateway", DeviceDescriptionAttribute.SwiftA200)]
         stm32IpNrfOb = SWIFT_A200_NRF,
         [DeviceDescription("Analog RoIP Gateway", DeviceDescriptionAttribute.SwiftA200)]
         stm32ErptIpAO = SWIFT_A200_ANALOG,
+        [DeviceDescription("Analog RoIP Gateway R2", DeviceDescriptionAttribute.SwiftA200)]
         stm32AnalogIpGateOb = SWIFT_A200_R2_ANALOG,
+        [DeviceDescription("AMBE RoIP Gateway", DeviceDescriptionAttribute.SwiftA200)]
         stm32ReentGate = SWIFT_A200_AMBE,
+        [DeviceDescription("AMBE RoIP Gateway R2", DeviceDescriptionAttribute.SwiftA200)]
         stm32A100Swift4ReentGate = SWIFT_A200_R2_AMBE,
+        [DeviceDescription("MTM RoIP Gateway", DeviceDescriptionAttribute.SwiftA200)]
         stm32MtmIpGateSwift4 = SWIFT_A200_MTM,
+        [DeviceDescription("MTM RoIP Gateway R2", DeviceDescriptionAttribute.SwiftA200)]
         stm32MtmIpGatePing = SWIFT_A200_R2_MTM,
         [DeviceDescription("USB RoIP Gateway", DeviceDescriptionAttribute.SwiftA100)]
         stm32GsmErptIp = SWIFT_A100_USB,
+        [DeviceDescription("AMBE RoIP Gateway", DeviceDescriptionAttribute.SwiftA100)]
         stm32BleAbIp = SWIFT_A100_AMBE,
         [DeviceDescription("Analog RoIP Gateway", DeviceDescriptionAttribute.SwiftA100)]
         stm32A100Swift4Ipg2Iridium = SWIFT_A100_ANALOG,
+        [DeviceDescription("Analog RoIP Gateway R2", DeviceDescriptionAttribute.SwiftA100)]
         stm32A100Swift4Ipg1Iridium = SWIFT_A100_R2_ANALOG,
+        [DeviceDescription("USB RoIP Gateway R2", DeviceDescriptionAttribute.SwiftA100)]
         stm32MtmIpGateA100Ping = SWIFT_A100_R2_USB,
+        [DeviceDescription("AMBE RoIP Gateway R2", DeviceDescriptionAttribute.SwiftA100)]
         stm32MtmIpGateA100Swift4 = SWIFT_A100_R2_AMBE,
         [DeviceDescription("Event Logic", DeviceDescriptionAttribute.SwiftSt002)]
         stm32Swift7Tracker = SWIFT_SST002_TRACKER,
+        [DeviceDescription("NR1000", DeviceDescriptionAttribute.SwiftNr1000)]
         stm32Swift7BleAdpt = SWIFT_NR1000_DEVICE,
 
         stm32Tracker = 0xC0,

@@ -99,10 +99,19 @@ namespace GALVETIX.Swift.CPS.Tests
         }
 
         [Fact]
-        public void Gateway_test_of_the_connection_options_finds_the_RalreNex_server_and_keeps_it()
+        public async Task Gateway_test_of_the_connection_options_finds_the_RalreNex_server_and_keeps_the_last_radio()
         {
-            using (var standIn = new DeviceStandIn(radioId: 77))
+            using (var standIn = new DeviceStandIn(new StandInDevice(Backbone.Devices.SwiftDeviceID.SST002_V1_TRACKER, new Backbone.Devices.SwiftVersion(6, 0, 0)), radioId: 77))
             {
+                // The radio the user reached last through this gate.
+                UserSettings.Current.RegisterSuccessConnection(new ConnectionDataRecord
+                {
+                    ConnectionType = ConnectionEnum.OTAP,
+                    RadioId = 77,
+                    IPAddress = UserSettings.Current.IpAddress,
+                    Port = UserSettings.Current.PortOtap.ToString(),
+                    RemoteConnectionType = UserSettings.Current.RemoteConnectionType
+                });
                 // The test as ConnectionSettings runs it for a RalreNex server.
                 Func<bool> test = () => SwiftRalrenexClient.TestAvailable(
                     new SwiftRalrenexConnection(
@@ -114,6 +123,10 @@ namespace GALVETIX.Swift.CPS.Tests
                 var gate = UserSettings.Current.ConnectionHistory.Single();
                 Assert.Equal(ConnectionEnum.OTAP, gate.ConnectionType);
                 Assert.Equal(standIn.Port.ToString(), gate.Port);
+                // The next OTAP connection still reaches that radio.
+                using (var cts = new CancellationTokenSource())
+                using (var again = await SwiftDeviceConnectorProxy.OtapConnect(cts))
+                    Assert.Equal(standIn.Device.DeviceInfo.SerialNumber, again.DeviceInfo.SerialNumber);
 
                 standIn.Server.Stop();
                 Assert.False(test());

@@ -80,6 +80,13 @@ namespace GALVETIX.Swift.CPS.Tests
                     Assert.Equal(s_morning.AddSeconds(500), calls[1].CallDateTime);
                     Assert.Equal(CallControlTypes.PrivateCall, calls[1].CallType);
 
+                    // The next day, which no later session closes: its own call alone.
+                    var nextDay = new List<AudioCall>();
+                    device.Reconnect();
+                    device.SupportStoredAudio.ReadAudioSessions(nextDay, s_morning.Date.AddDays(1), s_morning.Date.AddDays(2).AddSeconds(-1), new SwiftProgress(e => { }));
+                    device.Disconnect();
+                    Assert.Equal(new uint[] { 20100 }, nextDay.Select(c => c.TickNumber));
+
                     // downloadOneRecord for each, then the save button's .tna of both.
                     var records = calls.Select(c => new SessionRecordWrapper(c, m_folder)).ToList();
                     foreach (var record in records)

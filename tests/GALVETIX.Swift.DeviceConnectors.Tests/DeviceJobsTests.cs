@@ -43,6 +43,17 @@ namespace GALVETIX.Swift.DeviceConnectors.Tests
         }
 
         [Fact]
+        public void Every_device_Create_makes_has_the_group_the_read_dialog_offers_it_by()
+        {
+            foreach (SwiftDeviceID id in System.Enum.GetValues(typeof(SwiftDeviceID)))
+                for (byte major = 0; major < 8; major++)
+                {
+                    var device = SwiftDevice.Create(new SwiftDeviceInfo { DeviceUid = id, FirmwareId = new SwiftVersion(major, 6, 11) });
+                    Assert.True(device is Devices.SwiftUnknownDevice || device.DeviceGroup != string.Empty, id + " " + major);
+                }
+        }
+
+        [Fact]
         public void Configuration_is_read_changed_written_and_read_back()
         {
             using (var session = StandInSession.Start())

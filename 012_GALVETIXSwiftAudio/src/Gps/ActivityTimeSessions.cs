@@ -49,40 +49,37 @@ namespace GALVETIX.Swift.Audio.Gps
         }
 
         /// <summary>
-        /// Ticks to read for a date range: from the last dated session at or before the start (0
-        /// when none) to the first dated session at or after the end (uint.MaxValue when none).
+        /// Ticks to read for a date range: from the tick of the start to the tick of the end (see
+        /// <see cref="findTick"/>).
         /// </summary>
         public void FindTicksRange(DateTime startDateTime, DateTime endDateTime, out uint startTick, out uint endTick)
         {
-            startTick = 0;
-            endTick = uint.MaxValue;
-
-            var start = startDateTime.ToUniversalTime();
-            for (var i = m_sessions.Count - 1; i >= 0; i--)
-            {
-                var date = m_sessions[i].DateTimeValue;
-                if (date.HasValue && date.Value <= start)
-                {
-                    startTick = m_sessions[i].TickNumber;
-                    break;
-                }
-            }
-
-            var end = endDateTime.ToUniversalTime();
-            for (var i = 0; i < m_sessions.Count; i++)
-            {
-                var date = m_sessions[i].DateTimeValue;
-                if (date.HasValue && date.Value >= end)
-                {
-                    endTick = m_sessions[i].TickNumber;
-                    break;
-                }
-            }
+            startTick = findTick(startDateTime.ToUniversalTime());
+            endTick = findTick(endDateTime.ToUniversalTime());
 
             if (startTick > endTick)
             {
                 throw new ArgumentOutOfRangeException(nameof(startDateTime), $"Incorrect date or time parameters. {startTick:X8} > {endTick:X8}");
             }
+        }
+
+        /// <summary>
+        /// The tick of a date: the last dated session at or before it plus the seconds since, but
+        /// at most the tick of the next dated session (the device was off in between); 0 when no
+        /// dated session is at or before it.
+        /// </summary>
+        private uint findTick(DateTime date)
+        {
+            long tick = 0;
+            foreach (var session in m_sessions.Where(s => s.DateTimeValue.HasValue))
+            {
+                if (session.DateTimeValue.Value > date)
+                {
+                    return (uint)Math.Min(tick, session.TickNumber);
+                }
+                tick = session.TickNumber + (long)(date - session.DateTimeValue.Value).TotalSeconds;
+            }
+            return (uint)Math.Min(tick, uint.MaxValue);
         }
 
         /// <summary>
