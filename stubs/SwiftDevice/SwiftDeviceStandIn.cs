@@ -34,6 +34,7 @@ namespace Stubs.SwiftDevice
         private readonly List<TcpClient> m_clients = new List<TcpClient>();
         private TcpListener m_listener;
         private UdpClient m_udp;
+        private volatile bool m_stopped;
         private byte m_gprsTransaction;
 
         public SwiftDeviceStandIn(IPAddress address, StandInDevice device = null)
@@ -86,6 +87,7 @@ namespace Stubs.SwiftDevice
 
         public void Stop()
         {
+            m_stopped = true;
             m_listener?.Stop();
             m_udp?.Close();
             lock (m_clients)
@@ -103,7 +105,9 @@ namespace Stubs.SwiftDevice
         private void ReceiveDatagrams(object state)
         {
             var udp = (UdpClient)state;
-            while (true)
+            // UdpClient.Close clears Client only after the receive it ends has returned, and a
+            // receive in between fails with NullReferenceException; Stop sets the flag first.
+            while (!m_stopped)
             {
                 var from = new IPEndPoint(IPAddress.Any, 0);
                 byte[] frame;

@@ -190,11 +190,12 @@ namespace GALVETIX.Swift.CPS.Tests
             {
                 standIn.Device.ExternalMemory = recorded;
 
-                // SwiftDeviceReadExtMemControl: the dump into the folder chosen, cancelled by the
-                // user once the recorded part is in (the memory is 128 MiB).
+                // SwiftDeviceReadExtMemControl: the dump into the folder chosen, stopped by its
+                // token once the recorded part is in (the memory is 128 MiB); the reconnect is not
+                // given that token, whose cancel would disconnect the device under the read.
                 var cts = new CancellationTokenSource();
                 var progress = new SwiftIterationsProgress(e => { if (e.Progress >= recorded.Length) cts.Cancel(); }, cts.Token);
-                Assert.True(device.ReconnectAsync(cts.Token).Result);
+                Assert.True(device.ReconnectAsync(CancellationToken.None).Result);
                 SwiftDeviceConnectorProxy.UnlockDevice(device, StandInDevice.DefaultPassword);
                 device.SupportDeviceDump.MemoryDump(m_folder, progress);
                 var dump = File.ReadAllBytes(Directory.GetFiles(m_folder, "*.dump").Single());

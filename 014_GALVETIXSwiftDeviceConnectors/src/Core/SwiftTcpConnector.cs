@@ -68,6 +68,7 @@ namespace GALVETIX.Swift.DeviceConnectors.Core
                 try
                 {
                     m_socket?.Close();
+                    m_socket = null;
                 }
                 catch (Exception ex)
                 {
@@ -116,7 +117,10 @@ namespace GALVETIX.Swift.DeviceConnectors.Core
                     var read = socket.Receive(buffer);
                     if (read <= 0)
                     {
-                        Close(CloseReason.DeviceRemoved);
+                        // Close drops its socket, so a receive of one closed before the connector
+                        // was opened again ends here; it must not close the socket now in use.
+                        if (socket == m_socket)
+                            Close(CloseReason.DeviceRemoved);
                         return;
                     }
 
@@ -127,7 +131,7 @@ namespace GALVETIX.Swift.DeviceConnectors.Core
             }
             catch (Exception ex)
             {
-                if (ConnectorState != (int)ConnectorStates.Closed)
+                if (ConnectorState != (int)ConnectorStates.Closed && socket == m_socket)
                 {
                     Trace.TraceError($"{this} {ex}");
                     Close(CloseReason.RxThreadTreminated);
