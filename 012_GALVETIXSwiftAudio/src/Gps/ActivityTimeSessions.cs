@@ -50,12 +50,12 @@ namespace GALVETIX.Swift.Audio.Gps
 
         /// <summary>
         /// Ticks to read for a date range: from the tick of the start to the tick of the end (see
-        /// <see cref="findTick"/>).
+        /// <see cref="FindTick"/>).
         /// </summary>
         public void FindTicksRange(DateTime startDateTime, DateTime endDateTime, out uint startTick, out uint endTick)
         {
-            startTick = findTick(startDateTime.ToUniversalTime());
-            endTick = findTick(endDateTime.ToUniversalTime());
+            startTick = FindTick(startDateTime.ToUniversalTime());
+            endTick = FindTick(endDateTime.ToUniversalTime());
 
             if (startTick > endTick)
             {
@@ -68,7 +68,7 @@ namespace GALVETIX.Swift.Audio.Gps
         /// at most the tick of the next dated session (the device was off in between); 0 when no
         /// dated session is at or before it.
         /// </summary>
-        private uint findTick(DateTime date)
+        private uint FindTick(DateTime date)
         {
             long tick = 0;
             foreach (var session in m_sessions.Where(s => s.DateTimeValue.HasValue))
