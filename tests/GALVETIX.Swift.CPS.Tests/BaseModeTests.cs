@@ -93,6 +93,16 @@ namespace GALVETIX.Swift.CPS.Tests
             Assert.Equal(bytes, compile(build(model)));
         }
 
+        /// <summary>Compiles the base mode and counts the conditions of a type naming the region "Gate".</summary>
+        private static int radiusConditions(ElBaseModeViewModel model, string type)
+        {
+            var cfg = build(model);
+            compile(cfg);
+            var xml = new StringWriter();
+            new XmlSerializer(typeof(SwiftElConfiguration)).Serialize(xml, cfg);
+            return System.Text.RegularExpressions.Regex.Matches(xml.ToString(), "xsi:type=\"" + type + "\" Region=\"Gate\"").Count;
+        }
+
         [Fact]
         public void RulesOnDrawnAndRadialRegionsCompileAndAMissingRegionIsRefused()
         {
@@ -107,12 +117,16 @@ namespace GALVETIX.Swift.CPS.Tests
             var left = new Rule { Name = "LeftYard", Active = true, Events = new DecoratorRegionEvent { Name = "Leave", Condition = EnumRegionCondition.Output, Regions = { "Yard" } } };
             left.ActionList.Add(new DecoratorGPSAction { GPS = fast });
             var gate = new Rule { Name = "AtGate", Active = true, Events = new PeriodicCheckCondition { Name = "Check" } };
-            gate.ConditionList.Add(new RadialRegionRadiusCondition { Condition = EnumRegionCondition.Input, RadialRegion = model.GetConfig().RadialRegions.Single() });
+            var atGate = new RadialRegionRadiusCondition { Condition = EnumRegionCondition.Input, RadialRegion = model.GetConfig().RadialRegions.Single() };
+            gate.ConditionList.Add(atGate);
             gate.ActionList.Add(new DecoratorGPSAction { GPS = fast });
             model.GetRulesModel().Rules.Add(left);
             model.GetRulesModel().Rules.Add(gate);
 
-            compile(build(model));
+            // The radius condition the dialog's inside/outside choice sets is in the compiled logic.
+            Assert.Equal(1, radiusConditions(model, "If_Radius_In"));
+            atGate.Condition = EnumRegionCondition.Output;
+            Assert.Equal(1, radiusConditions(model, "If_Radius_Out"));
 
             ((DecoratorRegionEvent)left.Events).Regions[0] = "Nowhere";
             Assert.False(build(model).Validate().IsValidly);
