@@ -686,8 +686,9 @@ namespace GALVETIX.Swift.DevExpressMapEditor
                     {
                         foreach (Region reg in readRegi)
                         {
-                            // A region already imported keeps its KML name in NameHiddenForUser.
-                            if (!ElRegions.Any(x => (x as SwiftElRegion).NameHiddenForUser == reg.Name))
+                            // A region already imported keeps its KML name in NameHiddenForUser;
+                            // a placemark without a name ("") matches none.
+                            if (reg.Name == "" || !ElRegions.Any(x => (x as SwiftElRegion).NameHiddenForUser == reg.Name))
                             {
                                 var elRegion = new SwiftElRegion {NameHiddenForUser = reg.Name};
                                 elRegion.Name = GetDefaultName();

@@ -54,6 +54,12 @@ namespace GALVETIX.Map.Common.Tests
 
                 builder.Seconds = false;
                 Assert.Equal("N34°00.00000'", builder.GetLatitudeText(33.99999999));
+
+                // Without the letters, a value between -1 and 0 keeps its minus in both forms.
+                builder.NSEW = false;
+                Assert.Equal("-00°30.00000', -000°15.00000'", builder.GetText(-0.5, -0.25));
+                builder.Seconds = true;
+                Assert.Equal("-00°30'00.00\", -000°15'00.00\"", builder.GetText(-0.5, -0.25));
             }
         }
     }

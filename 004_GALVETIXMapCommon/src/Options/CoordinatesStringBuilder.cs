@@ -138,11 +138,12 @@ namespace GALVETIX.Map.Common.Options
         if (this.SecondsDecimals < 0) { this.SecondsDecimals = 0; }
         else if (this.SecondsDecimals > 5) { this.SecondsDecimals = 5; }
 
-        // Minutes and seconds are unsigned, so only the degree part carries a minus. The seconds
-        // are rounded as a whole first, so 59.999" carries into the minutes and degrees. Example:
+        // Minutes and seconds are unsigned, so only the degree part carries a minus, even when it is
+        // 0 (-0.5 gives -00°30'00.00"); a value that rounds to 0 gets none. The seconds are
+        // rounded as a whole first, so 59.999" carries into the minutes and degrees. Example:
         // 55.7558 gives 200720.88 seconds: 55 degrees, 45 minutes and 20.88 seconds, 55°45'20.88".
         var s = Math.Round(Math.Abs(value) * 3600.0, this.SecondsDecimals);
-        var d = Math.Sign(value) * (int)(s / 3600.0);
+        var d = (value < 0 && s > 0 ? "-" : "") + ((int)(s / 3600.0)).ToString(degreesForm);
         var m = (s % 3600.0) / 60.0;
         var ss = s % 60.0;
         var secondsForm = "00";
@@ -152,16 +153,16 @@ namespace GALVETIX.Map.Common.Options
           secondsForm = secondsForm + ".".PadRight(this.SecondsDecimals + 1, '0');
         }
 
-        return String.Format("{0}{1}{2}{3}{4}{5}", d.ToString(degreesForm), this.DegreesSign, ((int)m).ToString("00"), this.MinutesSign, ss.ToString(secondsForm), this.SecondsSign);
+        return String.Format("{0}{1}{2}{3}{4}{5}", d, this.DegreesSign, ((int)m).ToString("00"), this.MinutesSign, ss.ToString(secondsForm), this.SecondsSign);
       }
       else if (this.Minutes)
       {
         // Rounded as a whole first, as the seconds above, so 59.999995' carries into the degrees.
         var mm = Math.Round(Math.Abs(value) * 60.0, 5);
-        var d = Math.Sign(value) * (int)(mm / 60.0);
+        var d = (value < 0 && mm > 0 ? "-" : "") + ((int)(mm / 60.0)).ToString(degreesForm);
         var ms = mm % 60.0;
 
-        return String.Format("{0}{1}{2}{3}", d.ToString(degreesForm), this.DegreesSign, ms.ToString("00.00000"), this.MinutesSign);
+        return String.Format("{0}{1}{2}{3}", d, this.DegreesSign, ms.ToString("00.00000"), this.MinutesSign);
       }
 
       // Without minutes, the value is decimal degrees with six places and no DegreesSign. All

@@ -1682,7 +1682,7 @@ namespace TestRegion.ViewModels
                 {
 
                     if (!countr.FirstOrDefault(x => x.Name == Resources.Regions)
-                   .Cites.Any(x => x.Name == name))
+                   .Cites.Any(x => x.NameUser == name))
                     {
 
                         countr.Where(x => x.Name == Resources.Regions)
@@ -1695,7 +1695,7 @@ namespace TestRegion.ViewModels
                 {
 
                     if (!countr.FirstOrDefault(x => x.Name == Resources.Radial_Regions)
-                   .Cites.Any(x => x.Name == name))
+                   .Cites.Any(x => x.NameUser == name))
                     {
 
                         countr.Where(x => x.Name == Resources.Radial_Regions)
