@@ -2,10 +2,10 @@
 // default one SPLC1000 with firmware 5.6.2, else the kind and firmware it is given (a DT200 with a
 // configuration image as well, another kind without one). It holds an identity, a configuration
 // image, an event-logic store with its user data, the files of its file system (where a DT200
-// keeps the user data of its event logic), an external memory image, a firmware image, the log it
-// writes of what it is asked to do, and its recordings (activity sessions and stored AMBE calls),
-// and answers each Swift V2 device operation from the request and that state. A request it does
-// not know, or refuses, gets the error reply.
+// keeps the user data of its event logic, and its log as 1.log), an external memory image, a
+// firmware image, the log it writes of what it is asked to do, and its recordings (activity
+// sessions and stored AMBE calls), and answers each Swift V2 device operation from the request
+// and that state. A request it does not know, or refuses, gets the error reply.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -51,6 +51,11 @@ namespace Stubs.SwiftDevice
         private const uint MaxReadLength = 0x10000;
 
         private const byte Erased = 0xFF;
+
+        /// <summary>
+        /// The file a DT200 keeps its log in (014's SwiftDt200DeviceV050500 reads it there).
+        /// </summary>
+        private const string Dt200LogFile = "1.log";
 
         private readonly object m_lock = new object();
         private readonly byte[] m_serialNumber;
@@ -402,14 +407,16 @@ namespace Stubs.SwiftDevice
         }
 
         /// <summary>
-        /// The path a file-system request begins with (ASCII, zero-terminated).
+        /// The name of the file a file-system request begins with (an ASCII path, zero-terminated):
+        /// its last part, as one directory holds them all (014 asks for a log at "\1.log", under
+        /// Mono "\/1.log").
         /// </summary>
         private static string FileName(byte[] request, ref int offset)
         {
             var end = Array.IndexOf(request, (byte)0, offset);
             var name = Encoding.ASCII.GetString(request, offset, end - offset);
             offset = end + 1;
-            return name;
+            return name.Substring(name.LastIndexOfAny(new[] { '\\', '/' }) + 1);
         }
 
         private static byte[] Read(byte[] memory, uint address, uint length)
@@ -439,9 +446,18 @@ namespace Stubs.SwiftDevice
             return buffer;
         }
 
+        /// <summary>
+        /// A line of the log; a DT200 adds it to its log file too.
+        /// </summary>
         private void WriteLog(string line)
         {
-            m_log.AppendFormat("{0:yyyy-MM-dd HH:mm:ss} {1}\r\n", DateTime.UtcNow, line);
+            var text = string.Format("{0:yyyy-MM-dd HH:mm:ss} {1}\r\n", DateTime.UtcNow, line);
+            m_log.Append(text);
+            if (DeviceUid == SwiftDeviceID.SWIFT_DT200)
+            {
+                Files.TryGetValue(Dt200LogFile, out var log);
+                Files[Dt200LogFile] = (log ?? new byte[0]).Concat(Encoding.ASCII.GetBytes(text)).ToArray();
+            }
         }
 
         private static DeviceInformation Information(SwiftDeviceID deviceUid, SwiftVersion firmwareId)

@@ -84,8 +84,10 @@ namespace Stubs.SwiftDevice
 
         /// <summary>
         /// The headers of the calls recorded in the ticks asked for (start tick, seconds, largest
-        /// message): the period's start as Unix time, each call (varint tick, call type byte,
-        /// varint source, destination and audio length), then one byte when the period is done.
+        /// message), from the start tick up to but not including start + seconds, as 014 reads
+        /// them (its next window starts at the end of the last): the period's start as Unix time,
+        /// each call (varint tick, call type byte, varint source, destination and audio length),
+        /// then one byte when the period is done.
         /// </summary>
         public static byte[] CallsPage(IList<StandInCall> calls, IList<StandInSession> sessions, byte[] request)
         {
@@ -97,7 +99,7 @@ namespace Stubs.SwiftDevice
             var session = sessions.Where(s => s.Tick <= startTick).OrderBy(s => s.Tick).LastOrDefault();
             var periodStart = session == null ? 0u : (uint)(session.Date.AddSeconds(startTick - session.Tick) - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc)).TotalSeconds;
 
-            var found = calls.Where(c => c.Tick >= startTick && c.Tick <= endTick).OrderBy(c => c.Tick).ToList();
+            var found = calls.Where(c => c.Tick >= startTick && c.Tick < endTick).OrderBy(c => c.Tick).ToList();
             return Page(found, room, (stream, c) =>
             {
                 SwiftFormatter.PackU32var(stream, c.Tick);

@@ -211,7 +211,7 @@ namespace GALVETIX.Swift.CPS.Tests
         }
 
         [Fact]
-        public void Log_files_are_downloaded_with_what_the_device_did()
+        public async Task Log_files_are_downloaded_with_what_the_device_did()
         {
             using (var standIn = new DeviceStandIn())
             using (var device = standIn.ConnectSplc())
@@ -234,6 +234,15 @@ namespace GALVETIX.Swift.CPS.Tests
                 var log = File.ReadAllLines(Path.Combine(m_folder, "device.log"));
                 Assert.Contains(log, l => l.EndsWith(" unlocked"));
                 Assert.Contains(log, l => l.EndsWith(" configuration written"));
+            }
+
+            // A DT200's log is the file 1.log of its file system.
+            using (var standIn = new DeviceStandIn(DeviceStandIn.Dt200()))
+            using (var device = await lanDevice(standIn))
+            {
+                SwiftDeviceConnectorProxy.UnlockDevice(device, StandInDevice.DefaultPassword);
+                device.SupportLogging.GetLogFiles(m_folder, new SwiftIterationsProgress(e => { }, CancellationToken.None));
+                Assert.Contains(File.ReadAllLines(Path.Combine(m_folder, "1.log")), l => l.EndsWith(" unlocked"));
             }
         }
 

@@ -54,7 +54,9 @@ namespace GALVETIX.Swift.CPS.Tests
             var second = frames(24, 5);
             radio.Calls.Add(new StandInCall(1100, (byte)CallControlTypes.GroupCall, 77, 9, SwiftAmbeAudioFile.Render(first)));
             radio.Calls.Add(new StandInCall(1500, (byte)CallControlTypes.PrivateCall, 77, 12, SwiftAmbeAudioFile.Render(second)));
-            radio.Calls.Add(new StandInCall(20100, (byte)CallControlTypes.GroupCall, 77, 9, SwiftAmbeAudioFile.Render(first)));
+            // The next day's call sits on its session's first tick, the tick the first day's period
+            // ends at (its windows are read half-open).
+            radio.Calls.Add(new StandInCall(20000, (byte)CallControlTypes.GroupCall, 77, 9, SwiftAmbeAudioFile.Render(first)));
 
             using (var standIn = new DeviceStandIn(radio, radioId: 77))
             {
@@ -85,7 +87,7 @@ namespace GALVETIX.Swift.CPS.Tests
                     device.Reconnect();
                     device.SupportStoredAudio.ReadAudioSessions(nextDay, s_morning.Date.AddDays(1), s_morning.Date.AddDays(2).AddSeconds(-1), new SwiftProgress(e => { }));
                     device.Disconnect();
-                    Assert.Equal(new uint[] { 20100 }, nextDay.Select(c => c.TickNumber));
+                    Assert.Equal(new uint[] { 20000 }, nextDay.Select(c => c.TickNumber));
 
                     // downloadOneRecord for each, then the save button's .tna of both.
                     var records = calls.Select(c => new SessionRecordWrapper(c, m_folder)).ToList();
