@@ -5,7 +5,8 @@
 // keeps the user data of its event logic), an external memory image, a firmware image, the log it
 // writes of what it is asked to do, and its recordings (activity sessions and stored AMBE calls),
 // and answers each Swift V2 device operation from the request and that state. A request it does
-// not know, or refuses, gets the error reply.
+// not know, or refuses, gets the error reply. It also keeps whether it is in GPS emulation and the
+// points posted to it there; it sends no reports and runs no event logic.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -161,6 +162,18 @@ namespace Stubs.SwiftDevice
         public List<StandInCall> Calls { get; } = new List<StandInCall>();
 
         /// <summary>
+        /// Whether it takes GPS points in place of its own receiver's (emulation mode on); a reset
+        /// ends it.
+        /// </summary>
+        public bool Emulating { get; private set; }
+
+        /// <summary>
+        /// The location reports posted to it in emulation, as 016's TriggeredLocationReportNoConst
+        /// renders them, in the order they came.
+        /// </summary>
+        public List<byte[]> EmulatedPoints { get; } = new List<byte[]>();
+
+        /// <summary>
         /// Answers one request frame; null when the device does not answer (a frame it can't read,
         /// a reply, a reset).
         /// </summary>
@@ -176,8 +189,14 @@ namespace Stubs.SwiftDevice
                 return null;
             }
 
-            if (request == null || request.MessageType != SwiftMessageTypes.MIXEDDATA_REQUEST || request.Opcode == SwiftOpcodes.SystemReset)
+            if (request == null || request.MessageType != SwiftMessageTypes.MIXEDDATA_REQUEST)
             {
+                return null;
+            }
+
+            if (request.Opcode == SwiftOpcodes.SystemReset)
+            {
+                Emulating = false;
                 return null;
             }
 
@@ -195,6 +214,9 @@ namespace Stubs.SwiftDevice
                 }
             }
 
+            // A point posted in emulation is not answered (014 sends it without waiting).
+            if (request.Opcode == SwiftOpcodes.EmulationGpsPoint)
+                return null;
             return payload != null
                 ? new StandInReply(request.Opcode, request.MessageId, payload).Render()
                 : new StandInReply(SwiftOpcodes.Error, request.MessageId, new byte[] { 0 }).Render();
@@ -304,6 +326,16 @@ namespace Stubs.SwiftDevice
 
                 case SwiftOpcodes.UpdateFirmwareFromBuffer:
                     return UpdateFirmware((int)request.ReadBeUInt32(ref offset), request.ReadBeUInt16(ref offset));
+
+                case SwiftOpcodes.EmulationModeOn:
+                    Emulating = true;
+                    return new byte[0];
+
+                case SwiftOpcodes.EmulationGpsPoint:
+                    // A flag byte, then the location report; taken only in emulation.
+                    if (Emulating)
+                        EmulatedPoints.Add(request.Skip(1).ToArray());
+                    return new byte[0];
 
                 default:
                     return null;
