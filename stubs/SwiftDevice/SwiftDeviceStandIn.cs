@@ -70,7 +70,11 @@ namespace Stubs.SwiftDevice
                 Port = ((IPEndPoint)m_listener.LocalEndpoint).Port;
                 try
                 {
-                    m_udp = new UdpClient(new IPEndPoint(Address, Port));
+                    // Mono gives every socket SO_REUSEADDR, with which a client's UDP socket bound to
+                    // any address could be given this port as well and take the replies meant for it.
+                    m_udp = new UdpClient(AddressFamily.InterNetwork);
+                    m_udp.Client.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, false);
+                    m_udp.Client.Bind(new IPEndPoint(Address, Port));
                     break;
                 }
                 catch (SocketException)

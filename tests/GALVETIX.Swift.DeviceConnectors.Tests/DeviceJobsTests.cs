@@ -1,13 +1,16 @@
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Text;
 using System.Threading;
 using GALVETIX.Swift.Backbone.Devices;
 using GALVETIX.Swift.Configurations.Configurations.StmF2Core.Splc1000;
 using GALVETIX.Swift.Configurations.Firmware;
 using GALVETIX.Swift.Configurations.Models;
+using GALVETIX.Swift.DeviceConnectors.Devices;
 using GALVETIX.Swift.DeviceConnectors.Devices.Splc1000;
 using GALVETIX.Swift.DeviceConnectors.Exceptions;
+using GALVETIX.Swift.DeviceConnectors.SystemInterfaces;
 using GALVETIX.Swift.EL.Functions;
 using GALVETIX.Swift.EL.Objects;
 using GALVETIX.Swift.EL.Objects.ElContainers;
@@ -160,6 +163,26 @@ namespace GALVETIX.Swift.DeviceConnectors.Tests
             }
 
             Directory.Delete(folder, true);
+        }
+
+        [Fact]
+        public void A_read_after_each_reconnect_over_UDP_gets_its_reply()
+        {
+            using (var standIn = new SwiftDeviceStandIn(IPAddress.Loopback, new StandInDevice(SwiftDeviceID.SWIFT_DT200, new SwiftVersion(5, 6, 11))))
+            {
+                standIn.Start(0);
+                var connection = new SwiftIpRemoteConnection(IPAddress.Loopback, (ushort)standIn.Port);
+                using (var device = SwiftDevice.Create(SwiftUnknownDevice.GetDeviceAsync(connection, -1, CancellationToken.None).Result))
+                {
+                    Assert.True(device.Connect(connection));
+                    // The receive of the socket each reconnect closes ends while the next is opened.
+                    for (var i = 0; i < 500; i++)
+                    {
+                        Assert.True(device.Reconnect());
+                        device.GetDeviceInfo();
+                    }
+                }
+            }
         }
 
         [Fact]

@@ -56,6 +56,7 @@ namespace GALVETIX.Swift.DeviceConnectors.Core
                 {
                     Trace.TraceError($"{this}.Close({closeReason}) {e}");
                 }
+                BaseSocket = null;
 
                 OnDisconnected(new DeviceDisconnectedEventArgs(closeReason));
             }
@@ -146,8 +147,8 @@ namespace GALVETIX.Swift.DeviceConnectors.Core
 
             // complete the asynchronous operation
             var asyncState = (InternalAsyncState)ar.AsyncState;
-            // A receive of a socket closed before the connector was opened again ends here; it
-            // must not close the socket now in use.
+            // Close drops its socket, so a receive of one closed before the connector was opened
+            // again ends here; it must not close the socket now in use.
             if (asyncState.Socket != BaseSocket)
                 return;
 
@@ -171,6 +172,10 @@ namespace GALVETIX.Swift.DeviceConnectors.Core
                             new SwiftIpRemoteConnection(socketEndpoint)));
 
                 }
+            }
+            catch (Exception) when (asyncState.Socket != BaseSocket)
+            {
+                // Nor may a receive whose socket was closed while it ran.
             }
             catch (SocketException ex)
             {

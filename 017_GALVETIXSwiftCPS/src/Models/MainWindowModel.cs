@@ -311,6 +311,7 @@ namespace GALVETIX.Swift.CPS.Models
                                 () => SwiftMessageBoxManager.ShowMessageBox(Resources._msg_FailedToReadExternalMemory, SwiftMessageBoxType.Error, Resources._msg_Title_Error));
                     worker.Dispose();
                 }
+                SwiftBusyIndicatorManager.Instance.IsBusy = false;
             };
             worker.WorkerReportsProgress = true;
             worker.RunWorkerAsync();
