@@ -63,12 +63,15 @@ namespace GALVETIX.Map.Common.Tests
 
                 new TileAccessor(period).GetTileImage(1, 1, 0);
 
+                // The download replaces the file in the background: it deletes it, then writes it.
+                byte[] fresh = server.GetTileImage(1, 1, 0);
+                byte[] read() { try { return File.ReadAllBytes(periodFile); } catch (IOException) { return null; } }
                 Stopwatch wait = Stopwatch.StartNew();
-                while (File.ReadAllBytes(periodFile).SequenceEqual(stale) && wait.Elapsed.TotalSeconds < 10)
+                while (!fresh.SequenceEqual(read() ?? stale) && wait.Elapsed.TotalSeconds < 10)
                 {
                     Thread.Sleep(50);
                 }
-                Assert.Equal(server.GetTileImage(1, 1, 0), File.ReadAllBytes(periodFile));
+                Assert.Equal(fresh, read());
 
                 int requests = server.RequestCount;
                 MapOptions forever = options(server, Path.Combine(temp.Path, "forever"));
