@@ -49,11 +49,15 @@ namespace GALVETIX.Swift.CPS.Tests
         {
             var radio = new StandInDevice(SwiftDeviceID.SST002_V1_TRACKER, new SwiftVersion(6, 0, 0), "TRACKER0077");
             radio.Sessions.Add(new StandInSession(1000, s_morning, 7200));
+            // An evening session that runs to midnight, where the next session's ticks go on.
+            radio.Sessions.Add(new StandInSession(16400, s_morning.Date.AddHours(23), 3600));
             radio.Sessions.Add(new StandInSession(20000, s_morning.AddDays(1), 600));
             var first = frames(16, 3);
             var second = frames(24, 5);
             radio.Calls.Add(new StandInCall(1100, (byte)CallControlTypes.GroupCall, 77, 9, SwiftAmbeAudioFile.Render(first)));
             radio.Calls.Add(new StandInCall(1500, (byte)CallControlTypes.PrivateCall, 77, 12, SwiftAmbeAudioFile.Render(second)));
+            // A call in the day's last second, 23:59:59.
+            radio.Calls.Add(new StandInCall(19999, (byte)CallControlTypes.GroupCall, 77, 9, SwiftAmbeAudioFile.Render(first)));
             // The next day's call sits on its session's first tick, the tick the first day's period
             // ends at (its windows are read half-open).
             radio.Calls.Add(new StandInCall(20000, (byte)CallControlTypes.GroupCall, 77, 9, SwiftAmbeAudioFile.Render(first)));
@@ -78,7 +82,8 @@ namespace GALVETIX.Swift.CPS.Tests
                     device.Reconnect();
                     device.SupportStoredAudio.ReadAudioSessions(calls, s_morning.Date, s_morning.Date.AddDays(1).AddSeconds(-1), new SwiftProgress(e => { }));
                     device.Disconnect();
-                    Assert.Equal(new uint[] { 1100, 1500 }, calls.Select(c => c.TickNumber));
+                    Assert.Equal(new uint[] { 1100, 1500, 19999 }, calls.Select(c => c.TickNumber));
+                    Assert.Equal(s_morning.Date.AddDays(1).AddSeconds(-1), calls[2].CallDateTime);
                     Assert.Equal(s_morning.AddSeconds(500), calls[1].CallDateTime);
                     Assert.Equal(CallControlTypes.PrivateCall, calls[1].CallType);
 
@@ -104,7 +109,7 @@ namespace GALVETIX.Swift.CPS.Tests
 
                     var saved = Path.Combine(m_folder, "Audio.tna");
                     AudioHelper.SaveTnaAudio(records, saved);
-                    Assert.Equal(first.Concat(second), File.ReadAllBytes(saved));
+                    Assert.Equal(first.Concat(second).Concat(first), File.ReadAllBytes(saved));
 
                     // The play button hands the file to the player of the user settings (here one
                     // that only touches it).

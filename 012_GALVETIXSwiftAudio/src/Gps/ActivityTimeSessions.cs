@@ -49,13 +49,14 @@ namespace GALVETIX.Swift.Audio.Gps
         }
 
         /// <summary>
-        /// Ticks to read for a date range: from the tick of the start to the tick of the end (see
-        /// <see cref="FindTick"/>).
+        /// Ticks to read for a date range: from the tick of the start to the tick just after the
+        /// end's second (see <see cref="FindTick"/>), as the call headers are read up to the end
+        /// tick exclusively.
         /// </summary>
         public void FindTicksRange(DateTime startDateTime, DateTime endDateTime, out uint startTick, out uint endTick)
         {
             startTick = FindTick(startDateTime.ToUniversalTime());
-            endTick = FindTick(endDateTime.ToUniversalTime());
+            endTick = FindTick(endDateTime.ToUniversalTime().AddSeconds(1));
 
             if (startTick > endTick)
             {
