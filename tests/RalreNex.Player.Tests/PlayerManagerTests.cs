@@ -47,8 +47,8 @@ namespace RalreNex.Player.Tests
             Assert.True(player.IsPlaying);
             waitFor(() => player.Position > TimeSpan.Zero);
 
-            waitFor(() => player.CurrentRecord.Name == "second");
-            Assert.True(player.IsPlaying);
+            // The end of the first opens the second, then plays it: wait for both.
+            waitFor(() => player.CurrentRecord.Name == "second" && player.IsPlaying);
 
             // After the last record, without Repeat, the player stops at its start.
             waitFor(() => !player.IsPlaying);
