@@ -12,7 +12,7 @@ namespace GALVETIX.Map.Wpf
 {
     /// <summary>
     /// Drawing is delegated to MapRender. Mouse input becomes panning, box zoom and odometer
-    /// points. Printing is only requested through SetPrint and is carried out during the next
+    /// points. Printing is only requested through SetPrint and is carried out after the next
     /// render.
     /// </summary>
     public class MapControl : Control
@@ -87,6 +87,9 @@ namespace GALVETIX.Map.Wpf
 
         [DllImport("gdi32.dll", EntryPoint = "DeleteObject")]
         private static extern bool DeleteObject(IntPtr hObject);
+
+        [DllImport("gdi32.dll", EntryPoint = "DeleteDC")]
+        private static extern bool DeleteDC(IntPtr hdc);
         [DllImport("gdi32.dll", EntryPoint = "CreateBitmap")]
         private static extern IntPtr CreateBitmap(int nWidth, int nHeight, uint cPlanes, uint cBitsPerPel, IntPtr lpvBits);
 
@@ -129,15 +132,16 @@ namespace GALVETIX.Map.Wpf
             var hDesktop = GetDC(IntPtr.Zero);
             var hource = CreateCompatibleDC(hDesktop);
             var hbitmap = CreateCompatibleBitmap(hDesktop, (int)SystemParameters.VirtualScreenWidth, (int)SystemParameters.VirtualScreenHeight);
-            SelectObject(hource, hbitmap);
+            var hOld = SelectObject(hource, hbitmap);
             BitBlt(hource, 0, 0, (int)area.Width, (int)area.Height, hDesktop, (int)area.X, (int)area.Y, TernaryRasterOperations.SRCCOPY);
+            SelectObject(hource, hOld);
 
             // The BitmapSource holds its own copy of the pixels, so the GDI bitmap can be deleted
             // right after.
             BitmapSource newScreen = System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(hbitmap, IntPtr.Zero, Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
             DeleteObject(hbitmap);
             ReleaseDC(IntPtr.Zero, hDesktop);
-            ReleaseDC(IntPtr.Zero, hource);
+            DeleteDC(hource);
             return newScreen;
         }
 
@@ -165,7 +169,13 @@ namespace GALVETIX.Map.Wpf
 
                 if (print == true)
                 {
-                    // The modal dialog is shown from inside OnRender.
+                    // Cleared before the dialog, whether it is later confirmed or cancelled.
+                    print = false;
+                    // The modal dialog is shown after the render pass.
+                    Dispatcher.BeginInvoke(new Action(() =>
+                    {
+                    try
+                    {
                     PrintDialog dialog = new PrintDialog();
                     var dialogResult = dialog.ShowDialog();
                     if (dialogResult.HasValue && dialogResult.Value)
@@ -174,7 +184,7 @@ namespace GALVETIX.Map.Wpf
                         Point startPoint, endPoint;
                         using (var drawingContext1 = drawingVisual.RenderOpen())
                         {                           
-                            var screen = Capture(new Rect(5, 40, (int)dialog.PrintableAreaWidth, (int)dialog.PrintableAreaHeight));
+                            var screen = Capture(new Rect(PointToScreen(new Point(0, 0)), PointToScreen(new Point(ActualWidth, ActualHeight))));
                             CalculateStartAndEndPoint(out startPoint, out endPoint, dialog.PrintableAreaWidth, dialog.PrintableAreaHeight);
                             
                             // Transforms pushed later apply first. The 90-degree rotation turns
@@ -187,8 +197,16 @@ namespace GALVETIX.Map.Wpf
                         }
                         dialog.PrintVisual(drawingVisual, "My Image");
                     }
-                    // Cleared whether the dialog was confirmed or cancelled.
-                    print = false;
+                    }
+                    catch (Exception ex)
+                    {
+                        try
+                        {
+                            Map.OnException(ex);
+                        }
+                        catch { }
+                    }
+                    }));
                 }
             }
             catch(Exception e)
