@@ -148,22 +148,23 @@ namespace GALVETIX.Map.Wpf.UI.Config
             }
 
             // The file section runs even without a map. It reads the flags and builder from the
-            // fields, which hold the edits only if the map branch copied them. Without a map, the
-            // originally passed values are saved instead.
+            // editing controls, so the edits are saved with or without a map.
             if (!String.IsNullOrWhiteSpace(m_configFileName))
             {
                 var mapConfiguration = new MapConfiguration();
                 if (m_mapOptions != null)
                 {
+                    if (m_map == null)
+                        m_mapOptionsControl.GetControlsValues();
                     mapConfiguration.Options.CopyFrom(m_mapOptionsControl.MapOptions);
                 }
                 if (m_mapFlags != null)
                 {
-                    mapConfiguration.Flags.CopyFrom(m_mapFlags);
+                    mapConfiguration.Flags.CopyFrom(m_mapFlagsControl.MapFlagsValue);
                 }
                 if (m_coordinatesBuilder != null)
                 {
-                    mapConfiguration.CoordinatesBuilder.CopyFrom(m_coordinatesBuilder);
+                    mapConfiguration.CoordinatesBuilder.CopyFrom(m_coordinatesBuilderControl.CoordinatesBuilder);
                 }
 
                 // A whitespace or empty file name skips saving, and the dialog still closes.
