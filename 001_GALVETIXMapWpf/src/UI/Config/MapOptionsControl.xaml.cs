@@ -211,6 +211,8 @@ namespace GALVETIX.Map.Wpf.UI.Config
 
                 // Setting ItemsSource to null first makes the combo pick up the new list even if
                 // the same reference comes back.
+                bool wasBusy = m_busy;
+                m_busy = true;
                 m_boxOfflineMapName.ItemsSource = null;
                 m_boxOfflineMapName.ItemsSource = folderNames;
 
@@ -224,6 +226,7 @@ namespace GALVETIX.Map.Wpf.UI.Config
                         break;
                     }
                 }
+                m_busy = wasBusy;
             }
             else
             {
