@@ -49,9 +49,8 @@ namespace GALVETIX.Map.Wpf.UI.Controls
                 e.Handled = true;
                 return;
             }
-            // Assumes the input is appended at the end; the caret position and any selection are
-            // ignored.
-            var text = Text + e.Text;
+            // The input replaces any selection and is inserted at the caret position.
+            var text = Text.Remove(SelectionStart, SelectionLength).Insert(SelectionStart, e.Text);
             var val = 0;
             if (!Int32.TryParse(text, out val))
             {
