@@ -165,7 +165,7 @@ namespace GALVETIX.Swift.WpfControls
 		{
 			_tmpCaretIndex = _textBoxWithValue.CaretIndex;
 
-			char characterTyped = char.Parse(e.Text.ToUpper());
+			char characterTyped = e.Text.Length == 1 ? char.ToUpper(e.Text[0]) : '\0';
 			if (_allowedCharacters.Contains(characterTyped))
 			{
 				var tmpPreviousLength = Text.Length;
@@ -272,7 +272,7 @@ namespace GALVETIX.Swift.WpfControls
 					if (_tmpCaretIndex < 3)
 					{
 						// For the first byte, two characters and a following delimiter are
-						// removed. Elsewhere the three characters ending at the caret are removed.
+						// removed. Elsewhere the byte and the delimiter before it are removed.
 						formatedText = formatedText.Remove(0, Math.Min(2, formatedText.Length)); // Remove two chars
 						if (formatedText.Length > 0 && formatedText[0] == Delimiter)
 						{
@@ -281,7 +281,7 @@ namespace GALVETIX.Swift.WpfControls
 					}
 					else
 					{
-						formatedText = formatedText.Remove(_tmpCaretIndex - 3, 3);
+						formatedText = formatedText.Remove(_tmpCaretIndex - (_tmpCaretIndex % 3 == 1 ? 2 : 3), 3);
 					}
 				}
 			}
