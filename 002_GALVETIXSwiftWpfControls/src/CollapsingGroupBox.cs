@@ -73,6 +73,8 @@ namespace GALVETIX.Swift.WpfControls
             ContentPresenter header = _groupBox.Template.FindName(PART_HeaderContentPresenter, _groupBox) as ContentPresenter;
             // The wrap panel lives in the header's ContentTemplate, so it is found with the header
             // presenter as templated parent.
+            if (_headerWrapPanel != null)
+                _headerWrapPanel.MouseLeftButtonDown -= _headerWrapPanel_MouseLeftButtonDown;
             _headerWrapPanel = header.ContentTemplate.FindName(PART_HeaderWrapPanel, header) as WrapPanel;
             _headerWrapPanel.MouseLeftButtonDown += _headerWrapPanel_MouseLeftButtonDown;
         }
