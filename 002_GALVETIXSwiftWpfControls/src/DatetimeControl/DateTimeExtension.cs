@@ -51,19 +51,23 @@ namespace GALVETIX.Swift.WpfControls.DatetimeControl
                         switch (regime)
                         {
                             case DateTimeComparator.ConsiderLimitationAsTop:
+                                if (DateTime.Compare(input, itemToCompareWith) <= 0)
+                                {
+                                    return input;
+                                }
                                 if (input.Year > itemToCompareWith.Year)
                                 {
                                     // Each call sets one component equal to the limit's and leaves
                                     // the higher ones unchanged, so the recursion ends after at
                                     // most seven replacements.
-                                    return new DateTime(itemToCompareWith.Year, input.Month, input.Day, input.Hour, input.Minute, input.Second,input.Millisecond, input.Kind).CompareAndLimitTo(itemToCompareWith,regime,swapRegime);
+                                    return new DateTime(itemToCompareWith.Year, input.Month, Math.Min(input.Day, DateTime.DaysInMonth(itemToCompareWith.Year, input.Month)), input.Hour, input.Minute, input.Second,input.Millisecond, input.Kind).CompareAndLimitTo(itemToCompareWith,regime,swapRegime);
                                 }
                                 else if (input.Month > itemToCompareWith.Month)
                                 {
                                     // The mixed components can form a date that does not exist,
-                                    // such as day 31 taken into month 2. The DateTime constructor
-                                    // then throws ArgumentOutOfRangeException.
-                                    return new DateTime(input.Year, itemToCompareWith.Month, input.Day, input.Hour, input.Minute, input.Second, input.Millisecond, input.Kind).CompareAndLimitTo(itemToCompareWith, regime,swapRegime);
+                                    // such as day 31 taken into month 2, so the day is capped at
+                                    // the last day of that month.
+                                    return new DateTime(input.Year, itemToCompareWith.Month, Math.Min(input.Day, DateTime.DaysInMonth(input.Year, itemToCompareWith.Month)), input.Hour, input.Minute, input.Second, input.Millisecond, input.Kind).CompareAndLimitTo(itemToCompareWith, regime,swapRegime);
                                 }
                                 else if (input.Day > itemToCompareWith.Day)
                                 {
@@ -89,13 +93,17 @@ namespace GALVETIX.Swift.WpfControls.DatetimeControl
                                 // returning input unchanged.
                                 break;
                             case DateTimeComparator.ConsiderLimitationAsBottom:
+                                if (DateTime.Compare(input, itemToCompareWith) >= 0)
+                                {
+                                    return input;
+                                }
                                 if (input.Year < itemToCompareWith.Year)
                                 {
-                                    return new DateTime(itemToCompareWith.Year, input.Month, input.Day, input.Hour, input.Minute, input.Second, input.Millisecond, input.Kind).CompareAndLimitTo(itemToCompareWith, regime,swapRegime);
+                                    return new DateTime(itemToCompareWith.Year, input.Month, Math.Min(input.Day, DateTime.DaysInMonth(itemToCompareWith.Year, input.Month)), input.Hour, input.Minute, input.Second, input.Millisecond, input.Kind).CompareAndLimitTo(itemToCompareWith, regime,swapRegime);
                                 }
                                 else if (input.Month < itemToCompareWith.Month)
                                 {
-                                    return new DateTime(input.Year, itemToCompareWith.Month, input.Day, input.Hour, input.Minute, input.Second, input.Millisecond, input.Kind).CompareAndLimitTo(itemToCompareWith, regime,swapRegime);
+                                    return new DateTime(input.Year, itemToCompareWith.Month, Math.Min(input.Day, DateTime.DaysInMonth(input.Year, itemToCompareWith.Month)), input.Hour, input.Minute, input.Second, input.Millisecond, input.Kind).CompareAndLimitTo(itemToCompareWith, regime,swapRegime);
                                 }
                                 else if (input.Day < itemToCompareWith.Day)
                                 {
