@@ -81,7 +81,7 @@ namespace GALVETIX.Swift.WpfControls.DatetimeControl
 
         /// <summary>
         /// True when FormatString came from the culture. Parsing then uses CurrentCulture;
-        /// otherwise it uses InvariantCulture.
+        /// otherwise it uses the thread culture, which the text is formatted with.
         /// </summary>
         private bool IsFormatStringSystem
         {
@@ -395,7 +395,7 @@ namespace GALVETIX.Swift.WpfControls.DatetimeControl
                     }
                 }
                 // IsFormatStringSystem also selects the parsing culture everywhere else:
-                // CurrentCulture for a culture pattern, InvariantCulture for a caller's own
+                // CurrentCulture for a culture pattern, the thread culture for a caller's own
                 // format.
                 IsFormatStringSystem = !isFormatStringValid;
                 if (IsFormatStringSystem)
@@ -525,8 +525,8 @@ namespace GALVETIX.Swift.WpfControls.DatetimeControl
                     else if (isStringCorrectDateTime(textBox.Text, FormatString))
                     {                        
                         // The value is parsed with the same culture rule as everywhere else:
-                        // CurrentCulture for a culture pattern, InvariantCulture for a custom one.
-                        ValueDateTime = DateTime.ParseExact(textBox.Text, FormatString, IsFormatStringSystem ? CurrentCulture : CultureInfo.InvariantCulture);
+                        // CurrentCulture for a culture pattern, the thread culture for a custom one.
+                        ValueDateTime = DateTime.ParseExact(textBox.Text, FormatString, IsFormatStringSystem ? CurrentCulture : CultureInfo.CurrentCulture);
                         DatetimeText = textBox.Text;
                         m_lastCorrectString = textBox.Text;
                         setLocalParams(textBox.Text, FormatString);
@@ -672,11 +672,11 @@ namespace GALVETIX.Swift.WpfControls.DatetimeControl
             DateTime tryDate;
             tryDate = new DateTime();
 
-            if (!DateTime.TryParseExact(text, formatString, IsFormatStringSystem ? CurrentCulture : CultureInfo.InvariantCulture, DateTimeStyles.None, out tryDate))
+            if (!DateTime.TryParseExact(text, formatString, IsFormatStringSystem ? CurrentCulture : CultureInfo.CurrentCulture, DateTimeStyles.None, out tryDate))
             {
                 return false;
             }
-            var newDt = DateTime.ParseExact(text, formatString, IsFormatStringSystem ? CurrentCulture : CultureInfo.InvariantCulture);
+            var newDt = DateTime.ParseExact(text, formatString, IsFormatStringSystem ? CurrentCulture : CultureInfo.CurrentCulture);
             if (DateTime.Compare(MinDate, newDt) > 0 || DateTime.Compare(newDt, MaxDate) > 0)
             {
                 return false;
@@ -1585,7 +1585,7 @@ namespace GALVETIX.Swift.WpfControls.DatetimeControl
             {
                 // The last accepted text is parsed with the format first. If that throws,
                 // ConvertHelper reads it with the current time as default.
-                dtLastSucc = DateTime.ParseExact(lastSucc, pattern, IsFormatStringSystem ? CurrentCulture : CultureInfo.InvariantCulture);
+                dtLastSucc = DateTime.ParseExact(lastSucc, pattern, IsFormatStringSystem ? CurrentCulture : CultureInfo.CurrentCulture);
             }
             catch
             {
@@ -3136,7 +3136,7 @@ namespace GALVETIX.Swift.WpfControls.DatetimeControl
                             DatetimeText = correctString;
                             targetTb.Text = correctString;
                             ValueDateTime =
-                                DateTime.ParseExact(correctString, FormatString, IsFormatStringSystem ? CurrentCulture : CultureInfo.InvariantCulture);
+                                DateTime.ParseExact(correctString, FormatString, IsFormatStringSystem ? CurrentCulture : CultureInfo.CurrentCulture);
                             setLocalParams(correctString, FormatString);
                             m_lastCorrectString = correctString;
                         }
@@ -3146,7 +3146,7 @@ namespace GALVETIX.Swift.WpfControls.DatetimeControl
                         // "05.03.2021" is one character longer, so a caret at 3 moves to 4 and
                         // stays in the same field.
                         chLen = targetTb.Text.Length - chLen;
-                        targetTb.SelectionStart = svSt + chLen;
+                        targetTb.SelectionStart = Math.Max(0, svSt + chLen);
                         targetTb.SelectionLength = svLen;
 
                         // The field count is recorded after normalization, so the next selection
@@ -3172,44 +3172,44 @@ namespace GALVETIX.Swift.WpfControls.DatetimeControl
                             DatetimeText = editedStr;
                             targetTb.Text = editedStr;
                             DateTime currDt;                  
-                            if (!DateTime.TryParseExact(editedStr, FormatString, IsFormatStringSystem ? CurrentCulture : CultureInfo.InvariantCulture, DateTimeStyles.None, out currDt))
+                            if (!DateTime.TryParseExact(editedStr, FormatString, IsFormatStringSystem ? CurrentCulture : CultureInfo.CurrentCulture, DateTimeStyles.None, out currDt))
                             {                        
                                 // A stepped date can be invalid for its month, for example after
                                 // moving the month of "31.01.2021" up to "31.02.2021". The day
                                 // digits are then replaced with 30, then 29, then 28 until the
                                 // text parses. For that text the tries are "30.02.2021" and
                                 // "29.02.2021", both failing in a non-leap year, and then
-                                // "28.02.2021". The day is located with
-                                // FormatString.IndexOf("dd"), so this only lines up when every
-                                // field before the day is exactly as wide as its token. Formats
-                                // without "dd" skip the repair.
+                                // "28.02.2021". The day is located by walking Mask to the
+                                // "dd" field of the text. Formats without "dd" skip the
+                                // repair.
                                 if (FormatString.IndexOf("dd") >= 0)
                                 {
-                                    int inDayDig = int.Parse(editedStr.Substring(FormatString.IndexOf("dd"), 2));                          
+                                    int dayIdx = getDayTextIndex(editedStr);
+                                    int inDayDig = int.Parse(editedStr.Substring(dayIdx, 2));
                                     inDayDig = 30;
-                                    editedStr = editedStr.Substring(0, FormatString.IndexOf("dd")) + inDayDig.ToString() +
-                                                editedStr.Substring(FormatString.IndexOf("dd") + 2);
-                                    if (DateTime.TryParseExact(editedStr, FormatString, IsFormatStringSystem ? CurrentCulture : CultureInfo.InvariantCulture, DateTimeStyles.None, out currDt))
+                                    editedStr = editedStr.Substring(0, dayIdx) + inDayDig.ToString() +
+                                                editedStr.Substring(dayIdx + 2);
+                                    if (DateTime.TryParseExact(editedStr, FormatString, IsFormatStringSystem ? CurrentCulture : CultureInfo.CurrentCulture, DateTimeStyles.None, out currDt))
                                     {
                                         targetTb.Text = editedStr;
                                     }
                                     else
                                     {
-                                        inDayDig = int.Parse(editedStr.Substring(FormatString.IndexOf("dd"), 2));
+                                        inDayDig = int.Parse(editedStr.Substring(dayIdx, 2));
                                         inDayDig = 29;
-                                        editedStr = editedStr.Substring(0, FormatString.IndexOf("dd")) + inDayDig.ToString() +
-                                                    editedStr.Substring(FormatString.IndexOf("dd") + 2);
-                                        if (DateTime.TryParseExact(editedStr, FormatString, IsFormatStringSystem ? CurrentCulture : CultureInfo.InvariantCulture, DateTimeStyles.None, out currDt))
+                                        editedStr = editedStr.Substring(0, dayIdx) + inDayDig.ToString() +
+                                                    editedStr.Substring(dayIdx + 2);
+                                        if (DateTime.TryParseExact(editedStr, FormatString, IsFormatStringSystem ? CurrentCulture : CultureInfo.CurrentCulture, DateTimeStyles.None, out currDt))
                                         {
                                             targetTb.Text = editedStr;
                                         }
                                         else
                                         {
-                                            inDayDig = int.Parse(editedStr.Substring(FormatString.IndexOf("dd"), 2));
+                                            inDayDig = int.Parse(editedStr.Substring(dayIdx, 2));
                                             inDayDig = 28;
-                                            editedStr = editedStr.Substring(0, FormatString.IndexOf("dd")) + inDayDig.ToString() +
-                                                        editedStr.Substring(FormatString.IndexOf("dd") + 2);
-                                            currDt = DateTime.ParseExact(editedStr, FormatString, IsFormatStringSystem ? CurrentCulture : CultureInfo.InvariantCulture);
+                                            editedStr = editedStr.Substring(0, dayIdx) + inDayDig.ToString() +
+                                                        editedStr.Substring(dayIdx + 2);
+                                            currDt = DateTime.ParseExact(editedStr, FormatString, IsFormatStringSystem ? CurrentCulture : CultureInfo.CurrentCulture);
                                             targetTb.Text = editedStr;
                                         }
                                     }
@@ -3285,13 +3285,13 @@ namespace GALVETIX.Swift.WpfControls.DatetimeControl
                             DatetimeText = correctString;
                             targetTb.Text = correctString;
                             ValueDateTime =
-                                DateTime.ParseExact(correctString, FormatString, IsFormatStringSystem ? CurrentCulture : CultureInfo.InvariantCulture);
+                                DateTime.ParseExact(correctString, FormatString, IsFormatStringSystem ? CurrentCulture : CultureInfo.CurrentCulture);
                             setLocalParams(correctString, FormatString);
                             m_lastCorrectString = correctString;
                         }
 
                         chLen = targetTb.Text.Length - chLen;
-                        targetTb.SelectionStart = svSt + chLen;
+                        targetTb.SelectionStart = Math.Max(0, svSt + chLen);
                         targetTb.SelectionLength = svLen;
 
                         setLeftMaskNums(targetTb);                                
@@ -3312,7 +3312,7 @@ namespace GALVETIX.Swift.WpfControls.DatetimeControl
                             // The year check below restores the last stepped value before the day
                             // repair runs.
                             DateTime currDt = m_lastSuccessBzz;                  
-                            if (!DateTime.TryParseExact(editedStr, FormatString, IsFormatStringSystem ? CurrentCulture : CultureInfo.InvariantCulture, DateTimeStyles.None, out currDt))
+                            if (!DateTime.TryParseExact(editedStr, FormatString, IsFormatStringSystem ? CurrentCulture : CultureInfo.CurrentCulture, DateTimeStyles.None, out currDt))
                             {
                                 if (currDt.Year < 2)
                                 {
@@ -3321,31 +3321,32 @@ namespace GALVETIX.Swift.WpfControls.DatetimeControl
 
                                 if (FormatString.IndexOf("dd") >= 0)
                                 {
-                                    int inDayDig = int.Parse(editedStr.Substring(FormatString.IndexOf("dd"), 2));                            
+                                    int dayIdx = getDayTextIndex(editedStr);
+                                    int inDayDig = int.Parse(editedStr.Substring(dayIdx, 2));
                                     inDayDig = 30;
-                                    editedStr = editedStr.Substring(0, FormatString.IndexOf("dd")) + inDayDig.ToString() +
-                                                editedStr.Substring(FormatString.IndexOf("dd") + 2);
-                                    if (DateTime.TryParseExact(editedStr, FormatString, IsFormatStringSystem ? CurrentCulture : CultureInfo.InvariantCulture, DateTimeStyles.None, out currDt))
+                                    editedStr = editedStr.Substring(0, dayIdx) + inDayDig.ToString() +
+                                                editedStr.Substring(dayIdx + 2);
+                                    if (DateTime.TryParseExact(editedStr, FormatString, IsFormatStringSystem ? CurrentCulture : CultureInfo.CurrentCulture, DateTimeStyles.None, out currDt))
                                     {
                                         targetTb.Text = editedStr;
                                     }
                                     else
                                     {
-                                        inDayDig = int.Parse(editedStr.Substring(FormatString.IndexOf("dd"), 2));
+                                        inDayDig = int.Parse(editedStr.Substring(dayIdx, 2));
                                         inDayDig = 29;
-                                        editedStr = editedStr.Substring(0, FormatString.IndexOf("dd")) + inDayDig.ToString() +
-                                                    editedStr.Substring(FormatString.IndexOf("dd") + 2);
-                                        if (DateTime.TryParseExact(editedStr, FormatString, IsFormatStringSystem ? CurrentCulture : CultureInfo.InvariantCulture, DateTimeStyles.None, out currDt))
+                                        editedStr = editedStr.Substring(0, dayIdx) + inDayDig.ToString() +
+                                                    editedStr.Substring(dayIdx + 2);
+                                        if (DateTime.TryParseExact(editedStr, FormatString, IsFormatStringSystem ? CurrentCulture : CultureInfo.CurrentCulture, DateTimeStyles.None, out currDt))
                                         {
                                             targetTb.Text = editedStr;
                                         }
                                         else
                                         {
-                                            inDayDig = int.Parse(editedStr.Substring(FormatString.IndexOf("dd"), 2));
+                                            inDayDig = int.Parse(editedStr.Substring(dayIdx, 2));
                                             inDayDig = 28;
-                                            editedStr = editedStr.Substring(0, FormatString.IndexOf("dd")) + inDayDig.ToString() +
-                                                        editedStr.Substring(FormatString.IndexOf("dd") + 2);
-                                            currDt = DateTime.ParseExact(editedStr, FormatString, IsFormatStringSystem ? CurrentCulture : CultureInfo.InvariantCulture);
+                                            editedStr = editedStr.Substring(0, dayIdx) + inDayDig.ToString() +
+                                                        editedStr.Substring(dayIdx + 2);
+                                            currDt = DateTime.ParseExact(editedStr, FormatString, IsFormatStringSystem ? CurrentCulture : CultureInfo.CurrentCulture);
                                             targetTb.Text = editedStr;
                                         }
                                     }
@@ -3421,13 +3422,13 @@ namespace GALVETIX.Swift.WpfControls.DatetimeControl
                             DatetimeText = correctString;
                             targetTb.Text = correctString;
                             ValueDateTime =
-                                DateTime.ParseExact(correctString, FormatString, IsFormatStringSystem ? CurrentCulture : CultureInfo.InvariantCulture);
+                                DateTime.ParseExact(correctString, FormatString, IsFormatStringSystem ? CurrentCulture : CultureInfo.CurrentCulture);
                             setLocalParams(correctString, FormatString);
                             m_lastCorrectString = correctString;
                         }
 
                         chLen = targetTb.Text.Length - chLen;
-                        targetTb.SelectionStart = svSt + chLen;
+                        targetTb.SelectionStart = Math.Max(0, svSt + chLen);
                         targetTb.SelectionLength = svLen;
 
                         setLeftMaskNums(targetTb);                                
@@ -3447,37 +3448,38 @@ namespace GALVETIX.Swift.WpfControls.DatetimeControl
                             DatetimeText = editedStr;
                             targetTb.Text = editedStr;
                             DateTime currDt;
-                            if (!DateTime.TryParseExact(editedStr, FormatString, IsFormatStringSystem ? CurrentCulture : CultureInfo.InvariantCulture, DateTimeStyles.None, out currDt))
+                            if (!DateTime.TryParseExact(editedStr, FormatString, IsFormatStringSystem ? CurrentCulture : CultureInfo.CurrentCulture, DateTimeStyles.None, out currDt))
                             {
                                 // Same day repair as the key handler: 30, then 29, then 28,
-                                // located through FormatString.IndexOf("dd").
+                                // located through getDayTextIndex.
                                 if (FormatString.IndexOf("dd") >= 0)
                                 {
-                                    int inDayDig = int.Parse(editedStr.Substring(FormatString.IndexOf("dd"), 2));
+                                    int dayIdx = getDayTextIndex(editedStr);
+                                    int inDayDig = int.Parse(editedStr.Substring(dayIdx, 2));
                                     inDayDig = 30;
-                                    editedStr = editedStr.Substring(0, FormatString.IndexOf("dd")) + inDayDig.ToString() +
-                                                editedStr.Substring(FormatString.IndexOf("dd") + 2);
-                                    if (DateTime.TryParseExact(editedStr, FormatString, IsFormatStringSystem ? CurrentCulture : CultureInfo.InvariantCulture, DateTimeStyles.None, out currDt))
+                                    editedStr = editedStr.Substring(0, dayIdx) + inDayDig.ToString() +
+                                                editedStr.Substring(dayIdx + 2);
+                                    if (DateTime.TryParseExact(editedStr, FormatString, IsFormatStringSystem ? CurrentCulture : CultureInfo.CurrentCulture, DateTimeStyles.None, out currDt))
                                     {
                                         targetTb.Text = editedStr;
                                     }
                                     else
                                     {
-                                        inDayDig = int.Parse(editedStr.Substring(FormatString.IndexOf("dd"), 2));
+                                        inDayDig = int.Parse(editedStr.Substring(dayIdx, 2));
                                         inDayDig = 29;
-                                        editedStr = editedStr.Substring(0, FormatString.IndexOf("dd")) + inDayDig.ToString() +
-                                                    editedStr.Substring(FormatString.IndexOf("dd") + 2);
-                                        if (DateTime.TryParseExact(editedStr, FormatString, IsFormatStringSystem ? CurrentCulture : CultureInfo.InvariantCulture, DateTimeStyles.None, out currDt))
+                                        editedStr = editedStr.Substring(0, dayIdx) + inDayDig.ToString() +
+                                                    editedStr.Substring(dayIdx + 2);
+                                        if (DateTime.TryParseExact(editedStr, FormatString, IsFormatStringSystem ? CurrentCulture : CultureInfo.CurrentCulture, DateTimeStyles.None, out currDt))
                                         {
                                             targetTb.Text = editedStr;
                                         }
                                         else
                                         {
-                                            inDayDig = int.Parse(editedStr.Substring(FormatString.IndexOf("dd"), 2));
+                                            inDayDig = int.Parse(editedStr.Substring(dayIdx, 2));
                                             inDayDig = 28;
-                                            editedStr = editedStr.Substring(0, FormatString.IndexOf("dd")) + inDayDig.ToString() +
-                                                        editedStr.Substring(FormatString.IndexOf("dd") + 2);
-                                            currDt = DateTime.ParseExact(editedStr, FormatString, IsFormatStringSystem ? CurrentCulture : CultureInfo.InvariantCulture);
+                                            editedStr = editedStr.Substring(0, dayIdx) + inDayDig.ToString() +
+                                                        editedStr.Substring(dayIdx + 2);
+                                            currDt = DateTime.ParseExact(editedStr, FormatString, IsFormatStringSystem ? CurrentCulture : CultureInfo.CurrentCulture);
                                             targetTb.Text = editedStr;
                                         }
                                     }
@@ -3531,13 +3533,13 @@ namespace GALVETIX.Swift.WpfControls.DatetimeControl
                             DatetimeText = correctString;
                             targetTb.Text = correctString;
                             ValueDateTime =
-                                DateTime.ParseExact(correctString, FormatString, IsFormatStringSystem ? CurrentCulture : CultureInfo.InvariantCulture);
+                                DateTime.ParseExact(correctString, FormatString, IsFormatStringSystem ? CurrentCulture : CultureInfo.CurrentCulture);
                             setLocalParams(correctString, FormatString);
                             m_lastCorrectString = correctString;
                         }
 
                         chLen = targetTb.Text.Length - chLen;
-                        targetTb.SelectionStart = svSt + chLen;
+                        targetTb.SelectionStart = Math.Max(0, svSt + chLen);
                         targetTb.SelectionLength = svLen;
 
                         setLeftMaskNums(targetTb);                                
@@ -3555,35 +3557,36 @@ namespace GALVETIX.Swift.WpfControls.DatetimeControl
                             DatetimeText = editedStr;
                             targetTb.Text = editedStr;
                             DateTime currDt;
-                            if (!DateTime.TryParseExact(editedStr, FormatString, IsFormatStringSystem ? CurrentCulture : CultureInfo.InvariantCulture, DateTimeStyles.None, out currDt))
+                            if (!DateTime.TryParseExact(editedStr, FormatString, IsFormatStringSystem ? CurrentCulture : CultureInfo.CurrentCulture, DateTimeStyles.None, out currDt))
                             {
                                 if (FormatString.IndexOf("dd") >= 0)
                                 {
-                                    int inDayDig = int.Parse(editedStr.Substring(FormatString.IndexOf("dd"), 2));
+                                    int dayIdx = getDayTextIndex(editedStr);
+                                    int inDayDig = int.Parse(editedStr.Substring(dayIdx, 2));
                                     inDayDig = 30;
-                                    editedStr = editedStr.Substring(0, FormatString.IndexOf("dd")) + inDayDig.ToString() +
-                                                editedStr.Substring(FormatString.IndexOf("dd") + 2);
-                                    if (DateTime.TryParseExact(editedStr, FormatString, IsFormatStringSystem ? CurrentCulture : CultureInfo.InvariantCulture, DateTimeStyles.None, out currDt))
+                                    editedStr = editedStr.Substring(0, dayIdx) + inDayDig.ToString() +
+                                                editedStr.Substring(dayIdx + 2);
+                                    if (DateTime.TryParseExact(editedStr, FormatString, IsFormatStringSystem ? CurrentCulture : CultureInfo.CurrentCulture, DateTimeStyles.None, out currDt))
                                     {
                                         targetTb.Text = editedStr;
                                     }
                                     else
                                     {
-                                        inDayDig = int.Parse(editedStr.Substring(FormatString.IndexOf("dd"), 2));
+                                        inDayDig = int.Parse(editedStr.Substring(dayIdx, 2));
                                         inDayDig = 29;
-                                        editedStr = editedStr.Substring(0, FormatString.IndexOf("dd")) + inDayDig.ToString() +
-                                                    editedStr.Substring(FormatString.IndexOf("dd") + 2);
-                                        if (DateTime.TryParseExact(editedStr, FormatString, IsFormatStringSystem ? CurrentCulture : CultureInfo.InvariantCulture, DateTimeStyles.None, out currDt))
+                                        editedStr = editedStr.Substring(0, dayIdx) + inDayDig.ToString() +
+                                                    editedStr.Substring(dayIdx + 2);
+                                        if (DateTime.TryParseExact(editedStr, FormatString, IsFormatStringSystem ? CurrentCulture : CultureInfo.CurrentCulture, DateTimeStyles.None, out currDt))
                                         {
                                             targetTb.Text = editedStr;
                                         }
                                         else
                                         {
-                                            inDayDig = int.Parse(editedStr.Substring(FormatString.IndexOf("dd"), 2));
+                                            inDayDig = int.Parse(editedStr.Substring(dayIdx, 2));
                                             inDayDig = 28;
-                                            editedStr = editedStr.Substring(0, FormatString.IndexOf("dd")) + inDayDig.ToString() +
-                                                        editedStr.Substring(FormatString.IndexOf("dd") + 2);
-                                            currDt = DateTime.ParseExact(editedStr, FormatString, IsFormatStringSystem ? CurrentCulture : CultureInfo.InvariantCulture);
+                                            editedStr = editedStr.Substring(0, dayIdx) + inDayDig.ToString() +
+                                                        editedStr.Substring(dayIdx + 2);
+                                            currDt = DateTime.ParseExact(editedStr, FormatString, IsFormatStringSystem ? CurrentCulture : CultureInfo.CurrentCulture);
                                             targetTb.Text = editedStr;
                                         }
                                     }
@@ -3633,7 +3636,7 @@ namespace GALVETIX.Swift.WpfControls.DatetimeControl
             {                
                 DatetimeText = correctString;
                 targetTb.Text = correctString;
-                ValueDateTime = DateTime.ParseExact(correctString, FormatString, IsFormatStringSystem ? CurrentCulture : CultureInfo.InvariantCulture);
+                ValueDateTime = DateTime.ParseExact(correctString, FormatString, IsFormatStringSystem ? CurrentCulture : CultureInfo.CurrentCulture);
                 setLocalParams(correctString, FormatString);
                 m_lastCorrectString = correctString;
             }
@@ -3641,9 +3644,9 @@ namespace GALVETIX.Swift.WpfControls.DatetimeControl
             DateTime dumDate;
             // The value is read back from the last accepted text, so the value and the text agree
             // when focus leaves even if the normalization above returned false.
-            if (DateTime.TryParseExact(m_lastCorrectString, FormatString, IsFormatStringSystem ? CurrentCulture : CultureInfo.InvariantCulture, DateTimeStyles.None, out dumDate))
+            if (DateTime.TryParseExact(m_lastCorrectString, FormatString, IsFormatStringSystem ? CurrentCulture : CultureInfo.CurrentCulture, DateTimeStyles.None, out dumDate))
             {
-                ValueDateTime = DateTime.ParseExact(m_lastCorrectString, FormatString, IsFormatStringSystem ? CurrentCulture : CultureInfo.InvariantCulture);
+                ValueDateTime = DateTime.ParseExact(m_lastCorrectString, FormatString, IsFormatStringSystem ? CurrentCulture : CultureInfo.CurrentCulture);
                 DatetimeText = m_lastCorrectString;
             }
             // Turns overtype off when focus leaves; doPreviewKeyDownCmd switches it back on for
@@ -4017,7 +4020,7 @@ namespace GALVETIX.Swift.WpfControls.DatetimeControl
                         {                            
                             DatetimeText = correctString;
                             targetTb.Text = correctString;
-                            ValueDateTime = DateTime.ParseExact(correctString, FormatString, IsFormatStringSystem ? CurrentCulture : CultureInfo.InvariantCulture);
+                            ValueDateTime = DateTime.ParseExact(correctString, FormatString, IsFormatStringSystem ? CurrentCulture : CultureInfo.CurrentCulture);
                             setLocalParams(correctString, FormatString);
                             m_lastCorrectString = correctString;
                         }
@@ -4026,7 +4029,7 @@ namespace GALVETIX.Swift.WpfControls.DatetimeControl
                     // Caret shift by the length change of the normalization, as in the key
                     // handler: a field padded from "5" to "05" moves the caret one place right.
                     chLen = targetTb.Text.Length - chLen;
-                    targetTb.SelectionStart = svSt + chLen;
+                    targetTb.SelectionStart = Math.Max(0, svSt + chLen);
                     targetTb.SelectionLength = svLen;
 
                     setLeftMaskNums(sender);
@@ -4097,6 +4100,27 @@ namespace GALVETIX.Swift.WpfControls.DatetimeControl
                     }
                 }
             }
+        }
+
+        /// <summary>
+        /// Start of the "dd" field in the text, found by walking Mask through the format and the
+        /// text together.
+        /// </summary>
+        private int getDayTextIndex(string text)
+        {
+            string fs = FormatString;
+            int offset = 0;
+            foreach (char maskEl in Mask)
+            {
+                int fsIdx = fs.IndexOf(maskEl), txtIdx = text.IndexOf(maskEl, offset);
+                if (fsIdx < 0 || txtIdx < 0 || fs.Substring(0, fsIdx) == "dd")
+                {
+                    break;
+                }
+                fs = fs.Substring(fsIdx + 1);
+                offset = txtIdx + 1;
+            }
+            return offset;
         }
 
         /// <summary>
