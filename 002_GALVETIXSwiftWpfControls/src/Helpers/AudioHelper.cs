@@ -68,9 +68,8 @@ namespace GALVETIX.Swift.WpfControls.Helpers
                 if (tmpDate > stopDate)
                     stopDate = tmpDate;
             }
-            // File.OpenWrite does not truncate, so writing over a longer existing file leaves its
-            // old tail bytes behind.
-            using (FileStream fs = File.OpenWrite(tnaFile))
+            // FileMode.Create truncates an existing file, so no old tail bytes are left behind.
+            using (FileStream fs = new FileStream(tnaFile, FileMode.Create, FileAccess.Write, FileShare.None))
             {
                 using (TnaAudioWriter taw = new TnaAudioWriter())
                 {
@@ -240,7 +239,7 @@ namespace GALVETIX.Swift.WpfControls.Helpers
             // This counter gives each channel a new unit id each time it is opened in the shared
             // session. A channel that is closed and reopened gets a new id.
             ushort ucChCounter = 0;
-            using (FileStream fs = File.OpenWrite(tnaFile))
+            using (FileStream fs = new FileStream(tnaFile, FileMode.Create, FileAccess.Write, FileShare.None))
             {
                 using (TnaAudioWriter taw = new TnaAudioWriter())
                 {
