@@ -367,6 +367,7 @@ namespace GALVETIX.Swift.WpfControls
               IpValuesInternal.RemoveAt(0);
             }//end int count
             IpValuesInternal.Insert(0, endPt);
+            IpValue = IpValuesInternal[0];
           }//end success
           else
           {
@@ -399,12 +400,14 @@ namespace GALVETIX.Swift.WpfControls
         nextcontrol = element.PredictFocus(FocusNavigationDirection.Down);
         //close the dropdown and move focus to the control below
         element.MoveFocus(new TraversalRequest(FocusNavigationDirection.Down));
-        // The control below must be a TextBox, or this cast throws. If there is no control below,
-        // this is null and the next line fails.
-        TextBox prevfocus = (TextBox)nextcontrol;
+        // The control below is highlighted only when it is a TextBox.
+        TextBox prevfocus = nextcontrol as TextBox;
         //highlight everything now
-        prevfocus.SelectionStart = 0;
-        prevfocus.SelectionLength = prevfocus.Text.Length;
+        if (prevfocus != null)
+        {
+          prevfocus.SelectionStart = 0;
+          prevfocus.SelectionLength = prevfocus.Text.Length;
+        }
       }
     }//end DDClosemethod
 
@@ -421,7 +424,7 @@ namespace GALVETIX.Swift.WpfControls
         TextBoxInternal propElement = (TextBoxInternal)control.PredictFocus(System.Windows.Input.FocusNavigationDirection.Down);
         // A full selection below is taken as the mark left by DdClosedMethod, so focus goes back
         // and the selection is cleared. Otherwise focus moves down and the whole text is selected.
-        if (propElement.SelectionStart == 0 && propElement.SelectionLength == propElement.Text.Length && null != propElement)
+        if (null != propElement && propElement.SelectionStart == 0 && propElement.SelectionLength == propElement.Text.Length)
         {
           //if something came out of DdClosedMethod during the last transition, the control will 
           //look like everything was forced selected and this 
@@ -435,8 +438,11 @@ namespace GALVETIX.Swift.WpfControls
         }
         control.MoveFocus(new System.Windows.Input.TraversalRequest(System.Windows.Input.FocusNavigationDirection.Down));
 
-        propElement.SelectionStart = 0;
-        propElement.SelectionLength = propElement.Text.Length;
+        if (null != propElement)
+        {
+          propElement.SelectionStart = 0;
+          propElement.SelectionLength = propElement.Text.Length;
+        }
       }
     }//end GotFocusMethod
     #endregion
