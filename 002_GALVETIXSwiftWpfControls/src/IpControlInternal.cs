@@ -281,13 +281,13 @@ namespace GALVETIX.Swift.WpfControls
                         if (textBox.SelectionLength != MySelLength)
                         {
                             textBox.SelectionLength = MySelLength;
-                            // After a plain Up/Down press, the first restored selection ends the
-                            // pending state and normal caret mirroring resumes.
-                            if (m_isEventFromDropDown)
-                            {
-                                m_isEventFromDropDown = false;
-                                m_updownArrowNoChange = false;
-                            }
+                        }
+                        // After a plain Up/Down press, the first restored selection ends the
+                        // pending state and normal caret mirroring resumes.
+                        if (m_isEventFromDropDown)
+                        {
+                            m_isEventFromDropDown = false;
+                            m_updownArrowNoChange = false;
                         }
                     }
                     finally
@@ -353,7 +353,7 @@ namespace GALVETIX.Swift.WpfControls
                 try
                 {
                     ipctrlk.m_allowExternatTxtChanged = false;
-                    ipctrlk.proc0(ipctrlk.IpText, ek.NewValue.ToString());
+                    ipctrlk.proc0(ipctrlk.IpText, ek.NewValue as string);
                 }
                 finally
                 {
@@ -475,7 +475,7 @@ namespace GALVETIX.Swift.WpfControls
                     m_noAutoDotUsed = false;
                     m_noAutoDotUsed1 = false;
                     IPAddress resul;
-                    if (IPAddress.TryParse(this.IpText, out resul))
+                    if (IPAddress.TryParse(this.IpText, out resul) && (this.IpText.Split('.').Length == 4))
                         this.IpValue = IPAddress.Parse(this.IpText);
                     else
                         this.IpValue = null;
