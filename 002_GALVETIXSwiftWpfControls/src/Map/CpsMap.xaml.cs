@@ -1037,7 +1037,7 @@ namespace GALVETIX.Swift.WpfControls.Map
                 {
                     m_mouseDownPolygonState.Add(point.Id, new PointDetails(point, MapCntrl.Map.GeoToPoint(point)));
                 }
-                movePolygon(MapCntrl.Map.GeoToPoint(m_lastMousePosition));
+                movePolygon(MapCntrl.Map.GeoToPoint(m_lastMousePosition ?? m_centerPolygon.Points[0]));
                 // Cleared after the move so saving creates a new region.
                 m_editingRegion = null;
             }
@@ -3071,6 +3071,7 @@ namespace GALVETIX.Swift.WpfControls.Map
         private void MapControl_PreviewMouseLeftButtonUp(object sender, MouseButtonEventArgs e)
         {
             // Any drag ends on release, whatever the mode.
+            GeoPoint pointWhenMove = m_mouseDownPointWhenMove;
             m_mouseDownPointWhenMove = null;
 
             GeoPoint mousePosition = MapCntrl.Map.PointToGeo(e.GetPosition(MapCntrl));
@@ -3137,11 +3138,11 @@ namespace GALVETIX.Swift.WpfControls.Map
                 // polygon.
                 MovePointMode = EnumMovePointMode.None;
 
-                if (m_mouseDownPointWhenMove != null)
+                if (pointWhenMove != null)
                 {
                     if (DateHelper.TimeExpired(m_mouseDownDate, 200))
                     {
-                        m_customLocations.UpdatePointPosition(m_mouseDownPointWhenMove.Id, mousePosition);
+                        m_customLocations.UpdatePointPosition(pointWhenMove.Id, mousePosition);
                         m_regionsOnMap.ClearPoints();
                         foreach (GeoPoint point in m_customLocations.Points)
                         {
