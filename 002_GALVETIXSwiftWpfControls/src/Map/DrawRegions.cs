@@ -1370,7 +1370,7 @@ namespace GALVETIX.Swift.WpfControls.Map
         }
         /// <summary>
         /// Mirror of AddNewPointMiddle for a removed corner. Tags at or above index drop by one,
-        /// the trailing children from the first lower-tagged midpoint are removed, and then the
+        /// the trailing children from the first midpoint are removed, and then the
         /// midpoints are rebuilt.
         /// </summary>
         private void DeletePoint(int index)
@@ -1383,13 +1383,13 @@ namespace GALVETIX.Swift.WpfControls.Map
                     Ellipse el = element as Ellipse;
                     if (el != null)
                     {
+                        if (el.Name.StartsWith("Middle"))
+                            break;
                         int i = int.Parse(el.Tag.ToString());
                         if (i >= index)
                         {
                             el.Tag = i - 1;
                         }
-                        else if (el.Name.StartsWith("Middle"))
-                            break;
                     }
                     resIndex++;
                 }
@@ -1746,7 +1746,7 @@ namespace GALVETIX.Swift.WpfControls.Map
                             {
                                 int index = (int)el.Tag;
                                 polygons.RemovePoint(index);
-                                Ellipse el2 = root.Children.OfType<Ellipse>().FirstOrDefault(x => x.Name.Equals(el.Name));
+                                Ellipse el2 = root.Children.OfType<Ellipse>().FirstOrDefault(x => x == el);
                                 if (el2 != null) root.Children.Remove(el2);
                                 DeletePoint(index);
                             }
