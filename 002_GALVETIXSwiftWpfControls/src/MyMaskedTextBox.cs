@@ -90,7 +90,7 @@ namespace GALVETIX.Swift.WpfControls
                 else
                 {
                     int start = SelectionStart;
-                    if (start - 1 >= 0)
+                    if (start - 1 >= 0 && start - 1 < result.Length)
                     {
                         result[start - 1] = null;
                     }
