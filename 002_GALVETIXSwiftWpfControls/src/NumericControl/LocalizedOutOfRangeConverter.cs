@@ -27,9 +27,9 @@ namespace GALVETIX.Swift.WpfControls.NumericControl
             // The type of values[0] picks the integer or the float control, and values[1] is cast
             // the same way. If values[3] is not that control, the text is null and formats as
             // empty.
-            string numMin0 = (values[0] is long) ? (values[3] as NumericIntControl)?.ConvertValue((Enum)values[4], (Enum)values[5], (long)values[0]).ToString() :
+            string numMin0 = (matchCount > 0) ? null : (values[0] is long) ? (values[3] as NumericIntControl)?.ConvertValue((Enum)values[4], (Enum)values[5], (long)values[0]).ToString() :
                 (values[3] as NumericFloatControl)?.ConvertValue((Enum)values[4], (Enum)values[5], (double)values[0]).ToString();
-            string numMin1 = (values[0] is long) ? (values[3] as NumericIntControl)?.ConvertValue((Enum)values[4], (Enum)values[5], (long)values[1]).ToString() :
+            string numMin1 = (matchCount > 0) ? null : (values[0] is long) ? (values[3] as NumericIntControl)?.ConvertValue((Enum)values[4], (Enum)values[5], (long)values[1]).ToString() :
                 (values[3] as NumericFloatControl)?.ConvertValue((Enum)values[4], (Enum)values[5], (double)values[1]).ToString();
             if (matchCount <= 0)
             {
