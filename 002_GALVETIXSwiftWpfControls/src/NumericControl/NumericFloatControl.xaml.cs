@@ -535,7 +535,7 @@ namespace GALVETIX.Swift.WpfControls.NumericControl
             if (string.IsNullOrEmpty(this.FloatControlText))
             {
                 this.ValueFloat = MinValue <= DefaultValue ? DefaultValue : MinValue;
-                FloatControlText = toString(ValueFloat);
+                FloatControlText = toString(ConvertValue(BaseUnit, CurrentUnit, ValueFloat));
             }
 
             m_isLoadingComplete = true;
