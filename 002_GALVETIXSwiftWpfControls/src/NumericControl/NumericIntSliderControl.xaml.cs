@@ -219,16 +219,16 @@ namespace GALVETIX.Swift.WpfControls.NumericControl
             {
                 e.Handled = true;
                 long tempSliderValue = ValueSlider + 1;
-                ValueSlider = (tempSliderValue > MaxValue) ? MaxValue :
-                        ((tempSliderValue < MinValue) ? MinValue : tempSliderValue);
+                ValueSlider = (long) ConvertValue(BaseUnit, CurrentUnit,
+                        getCorrectValueInBaseUnits(tempSliderValue, false));
             }
             else if (e.Key == Key.Down || e.Key == Key.Left)
             {
                 e.Handled = true;
 
                 long tempSliderValue = ValueSlider - 1;
-                ValueSlider = (tempSliderValue > MaxValue) ? MaxValue : 
-                        ((tempSliderValue < MinValue) ? MinValue : tempSliderValue);
+                ValueSlider = (long) ConvertValue(BaseUnit, CurrentUnit,
+                        getCorrectValueInBaseUnits(tempSliderValue, false));
             }
         }
 
