@@ -28,6 +28,9 @@ namespace GALVETIX.Swift.WpfControls.Rule.Actions
                                                                                   { UserEvents.User3, Properties.Resources.Userevent3 },
                                                                                   { UserEvents.User4, Properties.Resources.Userevent4 },
                                                                                   { UserEvents.User1WParam1, Properties.Resources.UsereventWParam1 },
+                                                                                  { UserEvents.User2WParam1, UserEvents.User2WParam1.Localize() },
+                                                                                  { UserEvents.User3WParam1, UserEvents.User3WParam1.Localize() },
+                                                                                  { UserEvents.User4WParam1, UserEvents.User4WParam1.Localize() },
                                                                               };
 
         /// <summary>
