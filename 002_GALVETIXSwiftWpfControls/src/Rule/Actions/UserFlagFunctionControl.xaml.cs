@@ -61,7 +61,7 @@ namespace GALVETIX.Swift.WpfControls.Rule.Actions
             {
                 return false;
             }
-            castedFunction.Action = (BitArithmeticWConst)this.ControlBox.SelectedValue;
+            castedFunction.Action = this.ControlBox.SelectedValue is BitArithmeticWConst ? (BitArithmeticWConst)this.ControlBox.SelectedValue : castedFunction.Action;
             // Bit numbers from 0 to 255 are stored unchanged. A larger ValueInt keeps only its low
             // 8 bits, so 300 is stored as 44.
             castedFunction.Bit = (byte)this.NumBitNumber.ValueInt;
