@@ -27,8 +27,11 @@ namespace GALVETIX.Swift.ExternalMemory.V1
       int offset = 0;
       UInt32 fi = 0; //Free Info
       DateTime lastDate = DateTime.MinValue;
-      // The buffer is padded or cut to the full memory size; new bytes are zero, not 0xFF.
+      // The buffer is padded or cut to the full memory size; new bytes are set to 0xFF.
+      int oldLength = m_dataBytes.Length;
       Array.Resize(ref m_dataBytes, ExtMemEntryV1.MaxMemSize);
+      for (int i = oldLength; i < m_dataBytes.Length; i++)
+        m_dataBytes[i] = 0xFF;
 
       var lines = new List<string>();
       lines.Add("{");
