@@ -225,7 +225,7 @@ namespace GALVETIX.Swift.ExternalMemory.V4.GOB
                     }
 
                     // Empty space from offset to next page
-                    fragmentEndOffset = AlignToPage(offset) + SectorSize - 1;
+                    fragmentEndOffset = AlignToPage(offset) + SectorSize;
                 }
 
                 var fragment = new SessionFragment(header, ref lastTick);
