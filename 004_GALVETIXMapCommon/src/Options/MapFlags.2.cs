@@ -63,7 +63,7 @@ namespace GALVETIX.Map.Common.Options
             ShowGlobeGrid = source.ShowGlobeGrid;
             ShowBorders = source.ShowBorders;
 
-            // ShowCursorLocation is not copied, so the target keeps its own value.
+            ShowCursorLocation = source.ShowCursorLocation;
             ShowDebug = source.ShowDebug;
             ReadFilesAsynch = source.ReadFilesAsynch;
             MeasurementSystem = source.MeasurementSystem;
