@@ -162,6 +162,8 @@ namespace GALVETIX.Map.Common.Options
             // Trailing separators are removed first so GetFileName sees the last folder name, e.g.
             // C:\Data\RalreNexMapCache\ gives C:\Data.
             cacheDir = cacheDir.TrimEnd('\\');
+            if (cacheDir.EndsWith(":"))
+                cacheDir += "\\";
             // unuseful duplicated last part of directory path - could occur when to calibrate old map dir (accidentally set)
             if (System.IO.Path.GetFileName(cacheDir).Equals(C_CacheDirectoryName, StringComparison.InvariantCultureIgnoreCase))
                 cacheDir = System.IO.Path.GetDirectoryName(cacheDir);
