@@ -184,9 +184,9 @@ namespace GALVETIX.Map.Common.Options
             switch (ts)
             {
                 case OldTileSourceEnum.BING_AREA: return TileSourceEnum.BING_AREA;
-                // Both Bing area and hybrid share the old BING_AREA number, so a round trip turns
-                // hybrid into area.
-                case OldTileSourceEnum.BING_HYBRID: return TileSourceEnum.BING_AREA;
+                // Bing area and hybrid have separate old numbers, so a round trip keeps hybrid
+                // as hybrid.
+                case OldTileSourceEnum.BING_HYBRID: return TileSourceEnum.BING_HYBRID;
                 case OldTileSourceEnum.BING_ROAD: return TileSourceEnum.BING_ROAD;
                 case OldTileSourceEnum.CUSTOM: return TileSourceEnum.CUSTOM;
                 case OldTileSourceEnum.CYCLE: return TileSourceEnum.CYCLE;
@@ -206,7 +206,7 @@ namespace GALVETIX.Map.Common.Options
             switch (ts)
             {
                 case TileSourceEnum.BING_AREA: return OldTileSourceEnum.BING_AREA;
-                case TileSourceEnum.BING_HYBRID: return OldTileSourceEnum.BING_AREA;
+                case TileSourceEnum.BING_HYBRID: return OldTileSourceEnum.BING_HYBRID;
                 case TileSourceEnum.BING_ROAD: return OldTileSourceEnum.BING_ROAD;
                 case TileSourceEnum.CUSTOM: return OldTileSourceEnum.CUSTOM;
                 case TileSourceEnum.CYCLE: return OldTileSourceEnum.CYCLE;
