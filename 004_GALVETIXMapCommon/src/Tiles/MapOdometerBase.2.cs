@@ -64,7 +64,9 @@ namespace GALVETIX.Map.Common.Tiles {
         public double Calc() {
             // Fewer than two points means no leg to measure.
             if (m_points.Count < 2) {
-                return Distance = 0;
+                Distance = 0;
+                setText();
+                return Distance;
             }
             double distance = 0;
             // Sum of the legs between consecutive points in meters: legs of 1000 and 2500 give
