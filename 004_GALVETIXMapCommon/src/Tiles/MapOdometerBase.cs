@@ -54,7 +54,9 @@ namespace GALVETIX.Map.Common.Tiles
             if (m_points.Count < 2)
             {
                 // Fewer than two points have no segments, so the distance is 0.
-                return (Distance = 0);
+                Distance = 0;
+                setText();
+                return Distance;
             }
 
             double sum = 0;
