@@ -61,11 +61,11 @@ namespace GALVETIX.Map.Common.Tiles
         }
 
         /// <summary>
-        /// Only flags and coordinates builder subscriptions are removed here; the environment
-        /// subscription stays attached.
+        /// The environment, flags and coordinates builder subscriptions are removed here.
         /// </summary>
         protected virtual void Destroy()
         {
+            clearConfigurationChangedEvent(DefaultEnvironment, m_environment);
             clearConfigurationChangedEvent(DefaultFlags, m_flags);
             clearConfigurationChangedEvent(DefaultCoordinatesBuilder, m_coordinatesBuilder);
         }
@@ -339,13 +339,16 @@ namespace GALVETIX.Map.Common.Tiles
         {
             if(tile != null && tile.IsLoading)
             {
-                // Unlike InvalidateTile, this method does not take m_locker.
-                if(!m_loadingTiles.ContainsKey(tile.Parameters.Names.UniqueTileFileName))
+                // Like InvalidateTile, this method takes m_locker.
+                using (m_locker.Lock())
                 {
-                    m_loadingTiles.Add(tile.Parameters.Names.UniqueTileFileName, tile);
+                    if(!m_loadingTiles.ContainsKey(tile.Parameters.Names.UniqueTileFileName))
+                    {
+                        m_loadingTiles.Add(tile.Parameters.Names.UniqueTileFileName, tile);
 
-                    m_loadingTilesClearTimer.Change(m_loadingTilesClearTimerInterval, TimeSpan.Zero);
-                    setTilesCounter(m_loadingTiles.Count);
+                        m_loadingTilesClearTimer.Change(m_loadingTilesClearTimerInterval, TimeSpan.Zero);
+                        setTilesCounter(m_loadingTiles.Count);
+                    }
                 }
             }
         }
