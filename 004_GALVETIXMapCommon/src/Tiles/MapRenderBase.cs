@@ -69,6 +69,7 @@ namespace GALVETIX.Map.Common.Tiles
         /// </summary>
         protected virtual void Destroy()
         {
+            clearConfigurationChangedEvent(DefaultEnvironment, m_environment);
             clearConfigurationChangedEvent(DefaultFlags, m_flags);
             clearConfigurationChangedEvent(DefaultCoordinatesBuilder, m_coordinatesBuilder);
         }
@@ -293,6 +294,7 @@ namespace GALVETIX.Map.Common.Tiles
         protected void AddLoadingTile(TileImageBase tile)
         {
             if (tile != null && tile.IsLoading)
+            using (m_locker.Lock())
             {
                 if (!m_loadingTiles.ContainsKey(tile.Parameters.Names.UniqueTileFileName))
                 {
@@ -455,8 +457,8 @@ namespace GALVETIX.Map.Common.Tiles
                     // zoom was already compared above.
                     checkPosition(pt.Latitude, pt.Longitude, ref zoom);
                     Centre.Calculate();
-                    Centre.Zoom = zoom;
                     zoomChanging();
+                    Centre.Zoom = zoom;
                     Centre.Longitude = pt.Longitude;
                     Centre.Latitude = pt.Latitude;
 
