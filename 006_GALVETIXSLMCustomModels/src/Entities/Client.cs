@@ -8,7 +8,7 @@ namespace GALVETIX.SLM.CustomModels.Entities
 {
     /// <summary>
     /// A client record that raises PropertyChanged from its setters. Equality is decided by
-    /// comparing hash codes.
+    /// comparing id, trimmed name, status and trimmed comment.
     /// </summary>
     [DataContract]
     public class Client : IEquatable<Client>, INotifyPropertyChanged
@@ -26,8 +26,8 @@ namespace GALVETIX.SLM.CustomModels.Entities
             get { return _clientName; }
             set
             {
-                // A null value is dropped without a notification, so ClientName stays non-null and
-                // Trim in GetHashCode cannot meet null.
+                // A null value is dropped without a notification. The field can still be null after
+                // deserialization, which skips the initializer.
                 if (value == null)
                     return;
 
@@ -64,15 +64,18 @@ namespace GALVETIX.SLM.CustomModels.Entities
         }
 
         /// <summary>
-        /// Compares hash codes only, so two clients count as equal when their id, trimmed name,
-        /// status and trimmed comment hash the same.
+        /// Two clients count as equal when their id, trimmed name, status and trimmed comment
+        /// are the same.
         /// </summary>
         public bool Equals(Client otherClient)
         {
             if (otherClient == null)
                 return false;
 
-            return GetHashCode() == otherClient.GetHashCode();
+            return ClientId == otherClient.ClientId
+                && (ClientName ?? string.Empty).Trim() == (otherClient.ClientName ?? string.Empty).Trim()
+                && Status == otherClient.Status
+                && (Comment ?? string.Empty).Trim() == (otherClient.Comment ?? string.Empty).Trim();
         }
 
         public override int GetHashCode()
@@ -81,9 +84,9 @@ namespace GALVETIX.SLM.CustomModels.Entities
             hash += ((hash * 7) + ClientId.GetHashCode());
             // Trimming makes leading and trailing spaces irrelevant: " ab " and "ab" hash the
             // same, so such clients compare equal.
-            hash += ((hash * 7) + ClientName.Trim().GetHashCode());
+            hash += ((hash * 7) + (ClientName ?? string.Empty).Trim().GetHashCode());
             hash += ((hash * 7) + Status.GetHashCode());
-            hash += ((hash * 7) + Comment.Trim().GetHashCode());
+            hash += ((hash * 7) + (Comment ?? string.Empty).Trim().GetHashCode());
             return hash;
         }
 
