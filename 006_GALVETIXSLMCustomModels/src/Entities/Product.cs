@@ -90,7 +90,14 @@ namespace GALVETIX.SLM.CustomModels.Entities
             if (otherProduct == null)
                 return false;
 
-            return GetHashCode() == otherProduct.GetHashCode();
+            return GetHashCode() == otherProduct.GetHashCode()
+                && ProductUniqueId == otherProduct.ProductUniqueId
+                && ProductName.Trim() == otherProduct.ProductName.Trim()
+                && ProductCode.Trim() == otherProduct.ProductCode.Trim()
+                && Status == otherProduct.Status
+                && CreationDate == otherProduct.CreationDate
+                && LastEditDate == otherProduct.LastEditDate
+                && Comment.Trim() == otherProduct.Comment.Trim();
         }
 
         public override int GetHashCode()
