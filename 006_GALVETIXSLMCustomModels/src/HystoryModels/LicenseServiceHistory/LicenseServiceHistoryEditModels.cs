@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Runtime.Serialization;
 using System.Xml;
 using GALVETIX.SLM.CustomModels.AdditionalModels;
@@ -464,7 +465,7 @@ namespace GALVETIX.SLM.CustomModels.HystoryModels.LicenseServiceHistory
 
             // When this branch is taken, every new connection type is listed, one per line, each
             // converted with its own ToString.
-            if (OldDeviceConnectionTypes != NewDeviceConnectionTypes)
+            if (!OldDeviceConnectionTypes.Equals(NewDeviceConnectionTypes))
             {
                 front += "Тип соединения с устройством изменился на:\n";
                 foreach (var ct in NewDeviceConnectionTypes)
@@ -475,7 +476,8 @@ namespace GALVETIX.SLM.CustomModels.HystoryModels.LicenseServiceHistory
 
             // Firmwares are listed by FirmwareName only, one per line. An empty new list prints
             // the heading with no entries under it.
-            if (OldDeviceFirmwares != NewDeviceFirmwares)
+            if (!OldDeviceFirmwares.Select(fw => fw.FirmwareName)
+                    .SequenceEqual(NewDeviceFirmwares.Select(fw => fw.FirmwareName)))
             {
                 front += "Список прошивок устройства изменился на:\n";
                 foreach (var fw in NewDeviceFirmwares)
