@@ -87,11 +87,11 @@ namespace GALVETIX.Swift.CPS.Rules.Controls
         /// </summary>
         private static void OnEnableChange(DependencyObject obj, DependencyPropertyChangedEventArgs args)
         {
-            string strValue = args.NewValue.ToString();
+            string strValue = args.NewValue as string;
 
             // Empty or unchanged values are not pushed to the box.
             if (!string.IsNullOrEmpty(strValue) &&
-                 strValue != args.OldValue.ToString())
+                 strValue != (args.OldValue as string))
             {
                 (obj as TextBoxButtons).textBox.Text = strValue;
             }
