@@ -69,7 +69,9 @@ namespace GALVETIX.Swift.CPS.Rules.Helper
                     // Convert.ChangeType throws when a value cannot convert, for example a string
                     // that is not a number, or a null value for a value-type property; read-only
                     // target properties also throw on SetValue.
-                    convertProperty.SetValue(convert, Convert.ChangeType(entityProperty.GetValue(entity), convertProperty.PropertyType));
+                    var value = entityProperty.GetValue(entity);
+                    var nullableType = Nullable.GetUnderlyingType(convertProperty.PropertyType);
+                    convertProperty.SetValue(convert, value == null && nullableType != null ? null : Convert.ChangeType(value, nullableType ?? convertProperty.PropertyType));
                 }
             }
 
