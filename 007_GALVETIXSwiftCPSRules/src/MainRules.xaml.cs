@@ -60,7 +60,7 @@ namespace GALVETIX.Swift.CPS.Rules
                     // For a value like "en-US" the part after the dash is taken and lowercased,
                     // giving "us"; a value without a dash is only lowercased.
                     var changeLanguageName = newValue.Contains("-") ? newValue.Split('-')[1].ToLower() : newValue.ToLower();
-                    if (newValue == "us")
+                    if (changeLanguageName == "us")
                     {
                         changeLanguageName = "en";
                     }
