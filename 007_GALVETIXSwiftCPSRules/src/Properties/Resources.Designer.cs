@@ -1055,10 +1055,11 @@ namespace GALVETIX.Swift.CPS.Rules.Properties {
         
         static void UpdateProperties()
         {
-            if (System.Windows.Threading.Dispatcher.CurrentDispatcher.Thread == System.Threading.Thread.CurrentThread)
+            System.Windows.Threading.Dispatcher dispatcher = ((System.Windows.DependencyObject)Instance).Dispatcher;
+            if (dispatcher.CheckAccess())
                 UpdatePropertyiesSync();
             else
-                System.Windows.Threading.Dispatcher.CurrentDispatcher.BeginInvoke(
+                dispatcher.BeginInvoke(
                     new System.Threading.ThreadStart(() =>
                     {
                         UpdatePropertyiesSync();
