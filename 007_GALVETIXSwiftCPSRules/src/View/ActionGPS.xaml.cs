@@ -67,14 +67,14 @@ namespace GALVETIX.Swift.CPS.Rules.View
                     Properties.Resources.InvalidAction);
                 return;
             }
-            // With nothing selected, the first Default entry is written into the action. First
-            // throws when AllGPS has no Default entry.
+            // With nothing selected, the first Default entry is written into the action, or null
+            // when AllGPS has no Default entry.
             if (GPSText.SelectedValue==null  )
             {
                 var action = DataContext as DecoratorGPSAction;
                 if (action != null )
                 {
-                    action.GPS =  HelperRegions.AllGPS.Where(x => x.Default).First();
+                    action.GPS =  HelperRegions.AllGPS.Where(x => x.Default).FirstOrDefault();
                 }
             }
             Tag = true;
