@@ -107,8 +107,9 @@ namespace GALVETIX.Swift.CPS.Rules.View
             if (enableTextbox != null)
             {
                 // Enable is raised to at least 1, so "0" or "-5" becomes "1"; non-numeric text
-                // makes int.Parse throw.
-                if (int.Parse(enableTextbox.Enable) <= 0)
+                // is left as it is.
+                int enableValue;
+                if (int.TryParse(enableTextbox.Enable, out enableValue) && enableValue <= 0)
                 {
                     enableTextbox.Enable = "1";
                 }
