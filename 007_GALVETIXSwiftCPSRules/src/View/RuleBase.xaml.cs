@@ -626,18 +626,20 @@ namespace GALVETIX.Swift.CPS.Rules.View
         }
 
         /// <summary>
-        /// Clamps the value to the range 1 to 360. int.Parse throws on text that is not a number.
+        /// Clamps the value to the range 1 to 360. Text that is not a number is set to 1.
         /// </summary>
         private void ManDown_OpenNoteBook(object sender, RoutedEventArgs e)
         {
             var box = sender as TextBoxButtons;
             if (box != null)
             {
-                if (int.Parse(box.Enable) > 360)
+                int value;
+                int.TryParse(box.Enable, out value);
+                if (value > 360)
                 {
                     box.Enable = "360";
                 }
-                else if (int.Parse(box.Enable) < 1)
+                else if (value < 1)
                 {
                     box.Enable = "1";
                 }
@@ -645,19 +647,21 @@ namespace GALVETIX.Swift.CPS.Rules.View
         }
 
         /// <summary>
-        /// Clamps the value to the range 1 to 999. Text that is not a number throws here, as above.
+        /// Clamps the value to the range 1 to 999. Text that is not a number is set to 1, as above.
         /// </summary>
         private void TextBoxButtons_OnOpenNoteBook(object sender, RoutedEventArgs e)
         {
             var box = sender as TextBoxButtons;
             if (box != null)
             {
-                if (int.Parse(box.Enable) > 999)
+                int value;
+                int.TryParse(box.Enable, out value);
+                if (value > 999)
                 {
                     box.Enable = "999";
 
                 }
-                else if (int.Parse(box.Enable) < 1)
+                else if (value < 1)
                 {
                     box.Enable = "1";
                 }
