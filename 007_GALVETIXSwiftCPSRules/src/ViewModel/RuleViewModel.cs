@@ -584,9 +584,9 @@ namespace GALVETIX.Swift.CPS.Rules.ViewModel
                             PropertyInfo[] propsNew = editAction.GetType().GetProperties();
                             foreach (var pi in props)
                             {
-                                var propValue = propsNew.Where(x => x.Name == pi.Name).FirstOrDefault().GetValue(model).ToString();
+                                var propValue = Convert.ToString(propsNew.Where(x => x.Name == pi.Name).FirstOrDefault().GetValue(model));
 
-                                var prop = pi.GetValue(editAction).ToString();
+                                var prop = Convert.ToString(pi.GetValue(editAction));
 
                                 // Any change marks the rule as not applied.
                                 if (propValue != prop)
@@ -596,7 +596,7 @@ namespace GALVETIX.Swift.CPS.Rules.ViewModel
                             }
                         }
                     }
-                    else
+                    else if (model is DecoratorConditions)
                     {
                         var condit = (DecoratorConditions)model;
 
@@ -611,9 +611,9 @@ namespace GALVETIX.Swift.CPS.Rules.ViewModel
                             PropertyInfo[] propsNew = editCondition.GetType().GetProperties();
                             foreach (var pi in props)
                             {
-                                var propValue = propsNew.Where(x => x.Name == pi.Name).FirstOrDefault().GetValue(model).ToString();
+                                var propValue = Convert.ToString(propsNew.Where(x => x.Name == pi.Name).FirstOrDefault().GetValue(model));
 
-                                var prop = pi.GetValue(editCondition).ToString();
+                                var prop = Convert.ToString(pi.GetValue(editCondition));
 
                                 if (propValue != prop)
                                 {
