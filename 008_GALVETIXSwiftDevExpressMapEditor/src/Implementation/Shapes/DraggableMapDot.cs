@@ -36,11 +36,13 @@ namespace GALVETIX.Swift.DevExpressMapEditor.Implementation.Shapes
         {
             _isDragging = false;
             _isDragging = true;
+            Mouse.Capture(e.OriginalSource as System.Windows.IInputElement);
         }
 
         private void DraggableMapDot_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
         {
             _isDragging = false;
+            Mouse.Capture(null);
             // Stored region data is written before the shared point object is updated, using the
             // index captured at construction.
             _editingArea.UpdateElRegionGeoPoint(_editingPointIndex, Location);
