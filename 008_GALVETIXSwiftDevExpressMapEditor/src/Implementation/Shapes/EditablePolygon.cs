@@ -91,8 +91,9 @@ namespace GALVETIX.Swift.DevExpressMapEditor.Implementation.Shapes
             }
             set
             {
-                // Unlike the ellipse, there is no unchanged-value check, so setting true again
-                // redraws the handles.
+                // Setting true again while already editing leaves the existing handles as they are.
+                if (value && this._isEditing)
+                    return;
                 this._isEditing = value;
                 if (this._isEditing)
                 {
@@ -183,18 +184,21 @@ namespace GALVETIX.Swift.DevExpressMapEditor.Implementation.Shapes
                 foreach (GeoPoint point in e.OldItems)
                 {
                     // Handles are matched by Location against the removed point; if none matches,
-                    // dotToRemove is null and the next line that reads its Location fails.
+                    // no handle is removed.
                     var dotToRemove = OwnerMap.EditablePoints.FirstOrDefault(dot => dot.Location == point);
-                    OwnerMap.EditablePoints.Remove(dotToRemove);
+                    if (dotToRemove != null)
+                        OwnerMap.EditablePoints.Remove(dotToRemove);
 
                     // The stored region is found by Name, so region names must be unique; a
-                    // missing region makes the following lookup fail.
+                    // missing region is skipped.
                     var elRegioin = OwnerMap.ElRegions
                         .Cast<SwiftElRegion>()
                         .FirstOrDefault(elRegion => elRegion.Name == Name);
+                    if (elRegioin == null)
+                        continue;
 
-                    var elGeoPointToRemove = elRegioin.GeoPoints.FirstOrDefault(geoPoint => geoPoint.Latitude == dotToRemove.Location.GetY() &&
-                                                                                            geoPoint.Longitude == dotToRemove.Location.GetX());
+                    var elGeoPointToRemove = elRegioin.GeoPoints.FirstOrDefault(geoPoint => geoPoint.Latitude == point.GetY() &&
+                                                                                            geoPoint.Longitude == point.GetX());
                     elRegioin.GeoPoints.Remove(elGeoPointToRemove);
 
                     // A stored region left with a single point is dropped from the stored list.
