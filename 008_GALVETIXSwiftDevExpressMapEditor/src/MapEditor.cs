@@ -161,10 +161,10 @@ namespace GALVETIX.Swift.DevExpressMapEditor
                         var calculateX = ellipse.Location.GetY() - Newsize.Height;
                         var calculateY = ellipse.Location.GetX() + Newsize.Width;
 
-                        // Coordinates are clamped to the canvas size in pixels, capped at 180, so
-                        // the values mix degrees and pixels.
-                        if (calculateX < 0) calculateX = 0;
-                        if (calculateY < 0) calculateY = 0;
+                        // Lower bounds are the geographic limits; upper bounds use the canvas size
+                        // in pixels, capped at 180, so those values mix degrees and pixels.
+                        if (calculateX < -90) calculateX = -90;
+                        if (calculateY < -180) calculateY = -180;
                         if (calculateX > root.ActualWidth)
                         {
                             calculateX = root.ActualWidth > 180 ? 180 : root.ActualWidth;
@@ -1028,14 +1028,14 @@ namespace GALVETIX.Swift.DevExpressMapEditor
                                 EditablePolygon _polygon2 = mdY[mdY.Keys.Min()];
                                 // When the X and Y scores pick different regions, the one whose
                                 // rank in the other dictionary is further from that dictionary's
-                                // minimum loses, and mdX is switched to the winner's dictionary
-                                // for the loop below.
+                                // minimum loses, and mdX is switched to a copy of the winner's
+                                // dictionary for the loop below.
                                 if (_polygon.Name != _polygon2.Name)
                                 {
                                     var shor = Math.Abs(mdY.Keys.Min() - mdY.Where(x => x.Value == _polygon).FirstOrDefault().Key);
                                     var dlin = Math.Abs(mdX.Keys.Min() - mdX.Where(x => x.Value == _polygon2).FirstOrDefault().Key);
                                     _polygon = dlin > shor ? _polygon2 : _polygon;
-                                    mdX = dlin > shor ? mdY : mdX;
+                                    mdX = dlin > shor ? new Dictionary<double, EditablePolygon>(mdY) : mdX;
                                 }
                                 // Skips regions already listed by dropping the lowest score until
                                 // a new name comes up; the count check stops once every hit shape
@@ -1597,13 +1597,13 @@ namespace GALVETIX.Swift.DevExpressMapEditor
             mapEditor.ClearTemporaryShapes();
             if (e.NewValue != null)
             {
-                if (mapEditor._listReys.Visibility == Visibility.Visible) mapEditor._listReys.Visibility = Visibility.Hidden;
+                if (mapEditor._listReys != null && mapEditor._listReys.Visibility == Visibility.Visible) mapEditor._listReys.Visibility = Visibility.Hidden;
                 var newValue = (MapEditorMode) e.NewValue;
                 switch (newValue)
                 {
                     case MapEditorMode.Add:
                     case MapEditorMode.View:
-                        mapEditor.MapControl.EnableScrolling = true;
+                        if (mapEditor.MapControl != null) mapEditor.MapControl.EnableScrolling = true;
                         break;
                 }
             }
@@ -1851,16 +1851,16 @@ namespace GALVETIX.Swift.DevExpressMapEditor
         }
 
         /// <summary>
-        /// Parses space-separated "lon,lat,0" triples into GeoPoints. Only tokens containing ",0"
-        /// are kept, and their last two characters are cut off as the altitude.
+        /// Parses space-separated "lon,lat,0" triples into GeoPoints. Only tokens with at least two
+        /// values are kept, and any altitude after the latitude is dropped.
         /// </summary>
         private static List<GeoPoint> SplitPointKLMToMap(IFigure road, string[] resultString)
         {
             List<GeoPoint> points = new List<GeoPoint>();
 
-            // Cutting off two characters takes for granted that the altitude is exactly ",0"; a
-            // token such as "1.5,2.0,0" that has ",0" elsewhere is still cut only at its end.
-            var test = resultString.Where(x => x.Contains(",0")).Select(x => x.Substring(0, x.Length - 2)).ToArray();
+            // Each token keeps only its first two values, longitude and latitude; any altitude is
+            // dropped.
+            var test = resultString.Where(x => x.Split(',').Length >= 2).Select(x => string.Join(",", x.Split(',').Take(2))).ToArray();
             test =
                     test.SelectMany(x => x.Split(',')).ToArray();
             CultureInfo provider = (CultureInfo)System.Globalization.CultureInfo.CurrentCulture.Clone();
