@@ -131,7 +131,7 @@ namespace GALVETIX.Swift.DevExpressMapEditor.Properties
         /// </summary>
         internal static List<CultureInfo> GetInstalledCultures()
         {
-            return localizationReader.GetInstalledCultures(localizationFileTemplate);
+            return localizationReader.GetInstalledCultures(Path.Combine(Path.GetDirectoryName(Assembly.GetEntryAssembly().Location), localizationFileTemplate));
         }
 
         /// <summary>
@@ -144,13 +144,14 @@ namespace GALVETIX.Swift.DevExpressMapEditor.Properties
 
         private static void UpdateProperties()
         {
-            if (Dispatcher.CurrentDispatcher.Thread == Thread.CurrentThread)
+            var dispatcher = ((DependencyObject)Instance).Dispatcher;
+            if (dispatcher.CheckAccess())
             {
                 UpdatePropertyiesSync();
             }
             else
             {
-                Dispatcher.CurrentDispatcher.BeginInvoke((ThreadStart)delegate
+                dispatcher.BeginInvoke((ThreadStart)delegate
                 {
                     UpdatePropertyiesSync();
                 });
