@@ -254,9 +254,9 @@ namespace TestRegion.Figures {
             if (speedMax > speedMin) {
                 // Ratio of the two speeds minus one sets how much of the run is spent speeding up;
                 // e.g. 30 to 60 gives 60/30 - 1 = 1, so the whole run accelerates and deceleration
-                // becomes 0. WPF requires both ratios in 0..1 with their sum at most 1, so only
-                // speed pairs within a factor of two keep the values in range.
-                AccelerationRatio = (speedMax / speedMin) - 1;
+                // becomes 0. WPF requires both ratios in 0..1 with their sum at most 1, so the
+                // ratio is capped at 1 for speed pairs beyond a factor of two.
+                AccelerationRatio = Math.Min((speedMax / speedMin) - 1, 1);
                 pathAnimX.AccelerationRatio = AccelerationRatio;
                 pathAnimY.AccelerationRatio = AccelerationRatio;
 
@@ -265,8 +265,8 @@ namespace TestRegion.Figures {
             }
             else if (speedMax < speedMin) {
                 // Mirror of the accelerating case; e.g. 60 down to 40 gives 60/40 - 1 = 0.5
-                // decelerating and 0.5 accelerating. Here too the ratio must stay within 0..1.
-                DecelerationRatio = (speedMin / speedMax) - 1;
+                // decelerating and 0.5 accelerating. Here too the ratio is capped at 1.
+                DecelerationRatio = Math.Min((speedMin / speedMax) - 1, 1);
                 pathAnimX.DecelerationRatio = DecelerationRatio;
                 pathAnimY.DecelerationRatio = DecelerationRatio;
 
@@ -322,9 +322,9 @@ namespace TestRegion.Figures {
 
             var animGeometry = new PathGeometry();
             var figure = new PathFigure();
-            // One shared figure is rebuilt for each selected index and its segments are cleared
-            // each time, so only the last selected figure's points end up in the path.
-            foreach (var selectFigure in select) {
+            // One shared figure is built from the first selected index, the same route used
+            // for the distance above.
+            foreach (var selectFigure in select.Take(1)) {
                 var value = new PointCollection();
                 var points = m_fugires[selectFigure].GetPoints();
                 // Points up to and including turnCount are skipped, so the path starts from the
@@ -477,8 +477,8 @@ namespace TestRegion.Figures {
         }
 
         public GeoPoint GetPointAnim(int index) {
-            // Index may be valid for either list, yet PointsSend is then indexed directly, which
-            // throws if only the received list is long enough.
+            // Index may be valid for either list; PointsSend is indexed only when it holds that
+            // index.
             if (PointsSend.Count() - 1 >= index || PointsReceave.Count() - 1 >= index) {
                 IndexSelectPoint = index;
                 // Point ellipses exist on the canvas only at zoom 14 and above, where Draw creates
@@ -517,7 +517,7 @@ namespace TestRegion.Figures {
                     }
                 }
 
-                if (PointsSend.Any()) {
+                if (PointsSend.Count() > index) {
                     var p = PointsSend[index];
                     p.IsDefined = true;
                     return p;
@@ -549,8 +549,10 @@ namespace TestRegion.Figures {
             if (geometry != Geometry.Empty && geometry.Figures.Count() > index) {
                 geometry.Figures.Remove(geometry.Figures[index]);
                 // Figure and geometry lists are removed by the same index so they stay in step;
-                // figurePoints keeps its entry for the removed route.
+                // figurePoints is rebuilt without the entry at the same position, so a later add
+                // still lands last.
                 m_fugires.Remove(m_fugires[index]);
+                figurePoints = figurePoints.Where((x, i) => i != index).ToDictionary(x => x.Key, x => x.Value);
             }
         }
 
@@ -584,6 +586,7 @@ namespace TestRegion.Figures {
                 if (!edit) {
                     /* Hide all points */
                     foreach (var ellipe in this.ellipes) {
+                        if (ellipe.IsFrozen) continue;
                         ellipe.RadiusX = 0;
                         ellipe.RadiusY = 0;
                     }
@@ -593,6 +596,7 @@ namespace TestRegion.Figures {
                 else {
                     /* Show all points */
                     foreach (var ellipe in this.ellipes) {
+                        if (ellipe.IsFrozen) continue;
                         ellipe.RadiusX = 6;
                         ellipe.RadiusY = 6;
                     }
@@ -656,10 +660,9 @@ namespace TestRegion.Figures {
                 }
 
                 int q = 0;
-                // Counting only Ellipse children gives an index among ellipses, while RemoveRange
-                // uses the full child index, so other children before the points shift what is
-                // removed.
-                foreach (Ellipse s in root.Children.OfType<Ellipse>()) if (s.Name.StartsWith("Ellipse")) break; else q++;
+                // Every child before the first point ellipse is counted, so RemoveRange starts at
+                // that ellipse's full child index.
+                foreach (UIElement s in root.Children) if (s is Ellipse el && el.Name.StartsWith("Ellipse")) break; else q++;
                 root.Children.RemoveRange(q, root.Children.Count - q);
                 // Stop drops received points; otherwise they are kept and move is set.
                 if (stop)
@@ -765,6 +768,7 @@ namespace TestRegion.Figures {
             // Geometry is rebuilt from geographic points on every draw, so routes follow pan and
             // zoom.
             this.geometry.Figures.Clear();
+            this.ellipes.Clear();
 
             if (this.m_fugires.Any()) {
                 foreach (var figure in this.m_fugires) {
@@ -823,8 +827,8 @@ namespace TestRegion.Figures {
                     ellipse.Center = new Point(graphPoint.X, graphPoint.Y);
                     ellipse.RadiusX = 6;
                     ellipse.RadiusY = 6;
-                    // A new geometry is added on every draw and none are removed, so this list
-                    // grows with each frame.
+                    // The list is emptied at the start of each draw, so it holds only this
+                    // frame's geometries.
                     this.ellipes.Add(ellipse);
 
                     RadialGradientBrush radialBrush = new RadialGradientBrush() {
@@ -910,7 +914,7 @@ namespace TestRegion.Figures {
                     myPathFigure.IsClosed = false;
                     var val = new PointCollection();
 
-                    // Below zoom 14 only the line is drawn and all canvas children are cleared, so
+                    // Below zoom 14 only the line is drawn and all other canvas children are cleared, so
                     // point ellipses exist only when zoomed in.
                     if (test.Zoom >= 14) {
                         foreach (var point in PointsReceave) {
@@ -1046,6 +1050,7 @@ namespace TestRegion.Figures {
                         }
 
                         root.Children.Clear();
+                        if (firstStart && ellipseByAnim.Parent == null) root.Children.Add(this.ellipseByAnim);
                     }
 
                     // Count above one is checked, so val always has a first point here.
@@ -1147,9 +1152,9 @@ namespace TestRegion.Figures {
                     break;
                 }
             }
-            // Neighbour choice matches Draw, but index 0 of a one-point list reads index -1 and
-            // throws.
-            var otherPointGeo = PointsSend.Count() - 1 == index ? PointsSend[index - 1] : PointsSend[index + 1];
+            // Neighbour choice matches Draw; index 0 of a one-point list compares the point with
+            // itself.
+            var otherPointGeo = PointsSend.Count() - 1 == index ? PointsSend[index == 0 ? 0 : index - 1] : PointsSend[index + 1];
             var pointGeo = PointsSend[index];
             /* тест графики*/
             if (pointGeo.Latitude == otherPointGeo.Latitude)
