@@ -334,17 +334,16 @@ namespace TestRegion.Figures
         }
 
         /// <summary>
-        /// index addresses geometry.Figures, and is then used on m_fugires as well. The two only
-        /// line up when every polygon was added to geometry on the last Draw, with none hidden,
-        /// selected or being edited.
+        /// index addresses m_fugires. The cached polygon path is cleared here and rebuilt on the
+        /// next Draw.
         /// </summary>
         public void Clear(int index)
         {
             if (geometry != Geometry.Empty)
             {
-                if (geometry.Figures.Count() > index)
+                if (m_fugires.Count() > index)
                 {
-                    geometry.Figures.Remove(geometry.Figures[index]);
+                    geometry.Figures.Clear();
                     var remove = m_fugires[index];
                     // Handles belong to the selected or edited figure, so they are removed before
                     // the figure itself.
@@ -950,7 +949,7 @@ namespace TestRegion.Figures
                     }
                     index++;
                 }
-                root.Children.RemoveRange(index, root.Children.Count);
+                root.Children.RemoveRange(index, root.Children.Count - index);
             }
         }
 
@@ -982,10 +981,7 @@ namespace TestRegion.Figures
                         }
                         index++;
                     }
-                    // RemoveRange(index, Count) only works when index is 0, since it reads Count
-                    // items from index. When index equals Count, the count is 0 only if Count is
-                    // 0; otherwise a non-zero start with a full count throws.
-                    root.Children.RemoveRange(index, root.Children.Count);
+                    root.Children.RemoveRange(index, root.Children.Count - index);
                     var find = m_fugires.FirstOrDefault(x => x.IsEditable);
                     if (find != null)
                     {
@@ -1018,7 +1014,7 @@ namespace TestRegion.Figures
                             }
                             index++;
                         }
-                        root.Children.RemoveRange(index, root.Children.Count);
+                        root.Children.RemoveRange(index, root.Children.Count - index);
                         var find = m_fugires.FirstOrDefault(x => x.IsSelect);
                         if (find != null)
                         {
@@ -1060,7 +1056,7 @@ namespace TestRegion.Figures
                     }
                     index++;
                 }
-                root.Children.RemoveRange(index, root.Children.Count);
+                root.Children.RemoveRange(index, root.Children.Count - index);
                 var find = m_fugires.FirstOrDefault(x => x.IsSelect);
                 if (find != null)
                 {
@@ -1175,7 +1171,7 @@ namespace TestRegion.Figures
                     }
                     index++;
                 }
-                root.Children.RemoveRange(index, root.Children.Count);
+                root.Children.RemoveRange(index, root.Children.Count - index);
             }
             AddMiddlePoints();
         }
@@ -1210,7 +1206,7 @@ namespace TestRegion.Figures
                     }
                     ind++;
                 }
-                root.Children.RemoveRange(ind, root.Children.Count);
+                root.Children.RemoveRange(ind, root.Children.Count - ind);
             }
 
             Ellipse el2 = new Ellipse();
@@ -1259,7 +1255,7 @@ namespace TestRegion.Figures
                     }
                     ind++;
                 }
-                root.Children.RemoveRange(ind, root.Children.Count);
+                root.Children.RemoveRange(ind, root.Children.Count - ind);
             }
             AddMiddlePoints();
         }
@@ -1747,9 +1743,10 @@ namespace TestRegion.Figures
                     find = m_fugiresEllipse.FirstOrDefault(x => x.IsEditable);
                     if (find != null)
                     {
-                        find.Radius = radius;
                         var ptr = test.PointToGeo(new Point(Canvas.GetLeft(capture) + 5, Canvas.GetTop(capture) + 5));
                         ptr.IsDefined = false;
+                        radius = MapCentre.MetersToKilometers(TilesCalculator.CalculateDistance(find.GetPoints().First().Latitude, find.GetPoints().First().Longitude, ptr.Latitude, ptr.Longitude));
+                        find.Radius = radius;
                         find.SetPoint(ptr, 1);
                     }
                 }
