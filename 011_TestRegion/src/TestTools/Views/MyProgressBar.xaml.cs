@@ -96,9 +96,10 @@ namespace TestTools.Views
                     {
                         Application.Current.Dispatcher.Invoke(() =>
                         {
-                            return MessageBox.Show("History loaded");
+                            return MessageBox.Show(args.Error.Message);
                         });
                         worker.Dispose();
+                        OnThresholdReached(new EventArgs());
                         return;
                     }
                     if (args.Cancelled) 
@@ -108,8 +109,7 @@ namespace TestTools.Views
                         return;
                     }
 
-                    // Every path out of this handler disposes the worker, and all but the error
-                    // path raise Complete.
+                    // Every path out of this handler disposes the worker and raises Complete.
                     if (args.Result != null)
                     {
                         Application.Current.Dispatcher.Invoke(() =>
