@@ -102,9 +102,9 @@ namespace GALVETIX.Swift.Audio.Formats.SwiftPcm
                 case XcmpAddressTypes.IpV4Address:
                 {
                     uint ip = SwiftFormatter.ReadBeUInt32(stream);
-                    // The 32-bit value is passed to IPAddress as read, big-endian, without
-                    // changing the byte order.
-                    IpAddress = new IPAddress(ip);
+                    // The 32-bit value is converted to network byte order before it is
+                    // passed to IPAddress.
+                    IpAddress = new IPAddress((uint) IPAddress.HostToNetworkOrder((int) ip));
                 }
                     break;
 
