@@ -39,7 +39,7 @@ namespace GALVETIX.Swift.Configurations.Configurations.StmF2Core.MtmGate
 			try
 			{
 				// Created before parsing, so a failure part way leaves a partly filled object, and
-				// that object is returned.
+				// null is returned instead of it.
 				config = new MtmIpGateDeviceConfigurationV6();
 				// Sections are read in this exact order; each read starts where the previous one
 				// ended.
@@ -52,6 +52,7 @@ namespace GALVETIX.Swift.Configurations.Configurations.StmF2Core.MtmGate
 			catch (Exception e)
 			{
 				Trace.TraceError(e.ToString());
+				config = null;
 			}
 			return config;
 		}
