@@ -29,8 +29,7 @@ namespace GALVETIX.Swift.Configurations.Configurations.StmF2Core.Splc1000
 			Splc1000DeviceConfigurationV6 config = null;
 			try
 			{
-				// Created first, so a failure part way returns a partly filled object instead of
-				// null.
+				// A failure part way returns null instead of a partly filled object.
 				config = new Splc1000DeviceConfigurationV6();
 				config.SecuritySettings = DtSecuritySettings.Parse(data, ref index);
 				config.NetworkSettings = WisenetNetworkSettings.Parse(data, ref index);
@@ -47,6 +46,7 @@ namespace GALVETIX.Swift.Configurations.Configurations.StmF2Core.Splc1000
 			catch (Exception e)
 			{
 				Trace.TraceError(e.ToString());
+				config = null;
 			}
 			return config;
 		}
