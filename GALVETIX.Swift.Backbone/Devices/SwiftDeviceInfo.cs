@@ -124,7 +124,7 @@ namespace GALVETIX.Swift.Backbone.Devices
             var offset = 0;
             Key = SwiftFormatter.UnPackU32var(data, ref offset);
 
-            DeviceUid = (SwiftDeviceID) data[offset++];
+            DeviceUid = (SwiftDeviceID) SwiftFormatter.UnPackU32var(data, ref offset);
 
             FirmwareId = SwiftVersion.Parse(SwiftFormatter.UnPackU32var(data, ref offset));
 
