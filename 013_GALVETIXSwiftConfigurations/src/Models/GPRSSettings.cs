@@ -71,7 +71,7 @@ namespace GALVETIX.Swift.Configurations.Models
 		/// </summary>
 		private static void RenderString( Stream stream, string str, int iStrLen )
 		{
-			var bytes = Encoding.UTF8.GetBytes( str );
+			var bytes = Encoding.UTF8.GetBytes( str ?? string.Empty );
 			stream.Write( bytes, 0, bytes.Length );
 
 			for( var i = bytes.Length; i < iStrLen; i++ )
