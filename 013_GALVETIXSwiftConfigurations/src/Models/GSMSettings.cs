@@ -11,8 +11,8 @@ namespace GALVETIX.Swift.Configurations.Models
 		/// </summary>
 		private const int c_iStrLen = 20;
 		/// <summary>
-		/// Number of voice numbers in the block. Render indexes VoiceConnPhoneNumbers up to this
-		/// count, so the array needs at least 4 entries.
+		/// Number of voice numbers in the block. Render writes this many fields, rendering
+		/// missing VoiceConnPhoneNumbers entries as empty fields.
 		/// </summary>
 		private const int c_iVoiceConnPhoneNumbersImplemented = 4;
 
@@ -46,7 +46,8 @@ namespace GALVETIX.Swift.Configurations.Models
 			RenderString( stream, SmsTargetPhoneNumber, c_iStrLen );
 			for( var i = 0; i < c_iVoiceConnPhoneNumbersImplemented; i++ )
 			{
-				RenderString( stream, VoiceConnPhoneNumbers[ i ], c_iStrLen );
+				var numbers = VoiceConnPhoneNumbers;
+				RenderString( stream, numbers != null && i < numbers.Length ? numbers[ i ] : string.Empty, c_iStrLen );
 			}
 		}
 
@@ -56,9 +57,14 @@ namespace GALVETIX.Swift.Configurations.Models
 		private static void RenderString( Stream stream, string str, int iStrLen )
 		{
 			var bytes = Encoding.UTF8.GetBytes( str );
-			stream.Write( bytes, 0, bytes.Length );
+			var len = Math.Min( bytes.Length, iStrLen );
+			while( len > 0 && len < bytes.Length && ( bytes[ len ] & 0xC0 ) == 0x80 )
+			{
+				len--;
+			}
+			stream.Write( bytes, 0, len );
 
-			for( var i = bytes.Length; i < iStrLen; i++ )
+			for( var i = len; i < iStrLen; i++ )
 			{
 				stream.WriteByte( 0 );
 			}
