@@ -12,7 +12,7 @@ namespace GALVETIX.Swift.Configurations.Models
         [XmlElement("Ip", IsNullable = true)]
         public string Ip
         {
-            get { return m_ip.ToString(); }
+            get { return m_ip == null ? null : m_ip.ToString(); }
             set { if (!IPAddress.TryParse(value, out m_ip)) m_ip = IPAddress.None; }
         }
 
