@@ -19,11 +19,11 @@ namespace GALVETIX.Swift.Configurations.Models.Security
 			get { return m_password1; }
 			set
 			{
-				// Values of 16 characters or more are ignored, yet PropertyChanged is still
+				// Values of more than 16 characters are ignored, yet PropertyChanged is still
 				// raised.
 				if ( m_password1 != value )
 				{
-					if ( value.Length < c_pwdLen )
+					if ( value.Length <= c_pwdLen )
 					{
 						m_password1 = value;
 					}
