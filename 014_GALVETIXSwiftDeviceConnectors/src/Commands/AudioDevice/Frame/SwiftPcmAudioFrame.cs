@@ -39,8 +39,8 @@ namespace GALVETIX.Swift.DeviceConnectors.Commands.AudioDevice.Frame
             Destination = (int) SwiftFormatter.ReadBeUInt24(data, ref offset);
             Source = (int) SwiftFormatter.ReadBeUInt24(data, ref offset);
 
-            // With no bytes after the header, Payload stays null, and Render and Dump then throw
-            // when they read its Length.
+            // With no bytes after the header, Payload stays empty, and Render then gives a
+            // header-only frame.
             if (offset < data.Length)
             {
                 Payload = new byte[data.Length - offset];
@@ -83,7 +83,7 @@ namespace GALVETIX.Swift.DeviceConnectors.Commands.AudioDevice.Frame
 
         public int Destination { get; }
 
-        public byte[] Payload { get; set; }
+        public byte[] Payload { get; set; } = new byte[0];
 
         #endregion
 
