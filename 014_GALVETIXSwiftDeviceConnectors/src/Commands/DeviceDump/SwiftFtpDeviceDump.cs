@@ -33,9 +33,11 @@ namespace GALVETIX.Swift.DeviceConnectors.Commands.DeviceDump
 
 			foreach (var item in dir)
 			{
-				// Only the file name is used locally, so files with the same name in different
-				// device folders overwrite each other.
-				using (var file = new FileStream(get_local_path(destinationPath, item.Value.Name), FileMode.Create))
+				// The device folder structure is kept locally, so files with the same name in
+				// different device folders stay apart.
+				var localPath = get_local_path(destinationPath, item.Key.TrimStart('\\', '/'));
+				Directory.CreateDirectory(Path.GetDirectoryName(localPath));
+				using (var file = new FileStream(localPath, FileMode.Create))
 				{
 					m_ftpClient.FtpRetrieveOperation(file, item.Key, item.Value.Size, progress?.Start(item.Key));
 					// Cancellation is checked after each file, so the file being retrieved still
