@@ -132,15 +132,15 @@ namespace GALVETIX.Swift.DeviceConnectors.Commands.El
                 // The header holds the chunk start in 256-byte units, e.g. byte 768 is offset 3;
                 // this is exact because i is always a multiple of 256.
                 var offset = (ushort)(i >> 8);
-                if (i + maxLen <= elConfiguration.Length)
+                if (i + maxLen < elConfiguration.Length)
                 {
                     len = maxLen;
                 }
                 else
                 {
                     len = elConfiguration.Length - i;
-                    // The top bit marks the final chunk; a configuration of exact multiples of
-                    // maxLen ends on a full chunk without this bit.
+                    // The top bit marks the final chunk, including a final chunk of full
+                    // maxLen size.
                     offset |= 0x8000;
                 }
 
