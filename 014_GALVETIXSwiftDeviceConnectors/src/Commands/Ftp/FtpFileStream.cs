@@ -67,7 +67,7 @@ namespace GALVETIX.Swift.DeviceConnectors.Commands.Ftp
           m_position += offset;
           break;
         case SeekOrigin.End:
-          m_position = m_file.Size - offset;
+          m_position = m_file.Size + offset;
           break;
         default:
           throw new ArgumentOutOfRangeException(nameof(origin), origin, null);
@@ -106,6 +106,7 @@ namespace GALVETIX.Swift.DeviceConnectors.Commands.Ftp
     }
     public int Read([NotNull] byte[] buffer, int offset, int count, SwiftProgress progress)
     {
+      int start = offset;
       while (count > 0)
       {
         if (progress != null)
@@ -122,7 +123,7 @@ namespace GALVETIX.Swift.DeviceConnectors.Commands.Ftp
         count -= size;
         m_position += size;
       }
-      return offset;
+      return offset - start;
     }
 
     public override void Write(byte[] buffer, int offset, int count)
@@ -148,9 +149,9 @@ namespace GALVETIX.Swift.DeviceConnectors.Commands.Ftp
         throw new ObjectDisposedException(ToString());
 
       byte[] buffer = m_client.ReadBlock(m_filePath, (uint)m_position, (uint)m_msgSize);
-      // Every block must be exactly the message size. A shorter reply raises
-      // SwiftDeviceIoException.
-      if (buffer.Length != m_msgSize)
+      // Every block must be exactly the message size, except a non-empty last block that ends at
+      // the end of the file. Any other shorter reply raises SwiftDeviceIoException.
+      if (buffer.Length != m_msgSize && (buffer.Length == 0 || m_position + buffer.Length != m_file.Size))
         throw new SwiftDeviceIoException(this);
 
       m_buffer = new DataBlock((int)m_position, buffer);
