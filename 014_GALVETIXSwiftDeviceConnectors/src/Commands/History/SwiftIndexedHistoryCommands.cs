@@ -12,8 +12,8 @@ namespace GALVETIX.Swift.DeviceConnectors.Commands.History
     public SwiftIndexedHistoryCommands(SwiftClient swiftClient) : base(swiftClient) { }
 
     /// <summary>
-    /// Reads the session index page by page. The loop stops when the parsed page says completed, or
-    /// when a page is empty.
+    /// Reads the session index page by page. The loop stops when the parsed page says completed,
+    /// when a page is empty, or when the last session of a page has no date.
     /// </summary>
     public List<SwiftGpsSessionImpl> ReadDeviceHistoryIndex(DateTime startTime, DateTime endTime, SwiftProgress progress)
     {
@@ -47,6 +47,7 @@ namespace GALVETIX.Swift.DeviceConnectors.Commands.History
         if (nd != null)
          startTime = nd.Value + TimeSpan.FromSeconds(l[l.Count - 1].Span + 1);
         list.AddRange(l);
+        if (nd == null) break;
       } while (!completed);
       return list;
     }
