@@ -117,8 +117,8 @@ namespace GALVETIX.Swift.DeviceConnectors.Commands
             // ends the loop.
             var size = countBytes;
 
-            // Every request asks for a full block, so a countBytes that is not a multiple of
-            // blockSize makes the last copy run past the end of data and throw.
+            // Every request asks for a full block; the last copy keeps only the bytes that fit
+            // in data.
             for (uint i = 0; i < size; i += blockSize)
             {
                 // Read the data
@@ -145,7 +145,7 @@ namespace GALVETIX.Swift.DeviceConnectors.Commands
                 uint offset = 0;
                 // Each block goes to its own address in data, which the signature search below
                 // relies on.
-                Buffer.BlockCopy(reply.UserDataSector, (int)offset, data, (int)i, (int)(reply.UserDataSector.Length - offset));
+                Buffer.BlockCopy(reply.UserDataSector, (int)offset, data, (int)i, (int)Math.Min(reply.UserDataSector.Length - offset, countBytes - i));
                
                 // report the progress
                 if (progress != null)
@@ -161,7 +161,7 @@ namespace GALVETIX.Swift.DeviceConnectors.Commands
                 offset = (uint)((i > eOcDr.Length) ? (i - eOcDr.Length) : 0);
 
                 // Iterate
-                for (var searchIndex = offset; searchIndex < (offset + blockSize) - eOcDr.Length; searchIndex++)
+                for (var searchIndex = offset; searchIndex < (i + blockSize) - eOcDr.Length; searchIndex++)
                 {                    
                     // Searching from 4 bytes before this block lets the search find a signature
                     // that is split across two blocks.
