@@ -39,8 +39,8 @@ namespace GALVETIX.Swift.DeviceConnectors.Commands
             var maxRead = client.CalculateMessagePayloadSize();
 
 
-            // Requests always ask for maxRead bytes, so countBytes should be a multiple of it;
-            // otherwise the last copy runs past the buffer end.
+            // Requests always ask for maxRead bytes; the last copy is trimmed to the bytes
+            // still missing from the buffer.
             for (var offset = startAddress; offset < (countBytes + startAddress); offset += maxRead)
             {
                 //Build the read request
@@ -55,7 +55,8 @@ namespace GALVETIX.Swift.DeviceConnectors.Commands
 					throw new SwiftDeviceErrorReplyException("Device return invalid data size", request, response, client);
                 }
 
-                Buffer.BlockCopy(response.ExtMemSector, 0, rawBuffer, (Int32)(offset - startAddress), response.ExtMemSector.Length);
+                var copyBytes = (Int32)Math.Min((UInt32)response.ExtMemSector.Length, countBytes + startAddress - offset);
+                Buffer.BlockCopy(response.ExtMemSector, 0, rawBuffer, (Int32)(offset - startAddress), copyBytes);
 
                 if (progress != null)
                 {
