@@ -368,9 +368,8 @@ namespace GALVETIX.Swift.DeviceConnectors.Commands
             UInt32 offset = 0;
             while (true)
             {
-                // Chunks here use MaxMessageSize as they are, not the payload size worked out in
-                // the other store methods.
-                var buffer = new byte[client.MaxMessageSize];
+                // Chunks here use the payload size worked out as in the other store methods.
+                var buffer = new byte[client.CalculateMessagePayloadSize()];
                 int bytesReaded = stream.Read(buffer, 0, buffer.Length);
                 if (bytesReaded == 0)
                 {
