@@ -10,6 +10,7 @@ using GALVETIX.Swift.DeviceConnectors.Exceptions;
 using GALVETIX.Swift.Messages.SwiftV2.Messages.DeviceOperatios.PlayAudio;
 using GALVETIX.Swift.DeviceConnectors.Helpers;
 using System.Diagnostics;
+using System.Runtime.ExceptionServices;
 using GALVETIX.Swift.Messages.SwiftV2.Messages.DeviceOperatios;
 
 namespace GALVETIX.Swift.DeviceConnectors.Commands
@@ -124,6 +125,7 @@ namespace GALVETIX.Swift.DeviceConnectors.Commands
 			using (var audioStream = new AsyncStream())
 		    {
 		        var send = true;
+		        Exception workerError = null;
                 // The worker downloads every index file into one pipe while this thread parses it,
                 // so parsing starts before all data has arrived.
                 var thread = new Thread(
@@ -138,9 +140,10 @@ namespace GALVETIX.Swift.DeviceConnectors.Commands
                             }
                             catch (Exception exception)
                             {
-                                // Download errors are only traced; the parser then sees the stream
-                                // end early and keeps what it already parsed.
+                                // Download errors are traced and kept; the parser then sees the stream
+                                // end early and the error is raised once parsing is over.
                                 Trace.TraceError(exception.ToString());
+                                workerError = exception;
                             }
                             finally
                             {
@@ -150,6 +153,11 @@ namespace GALVETIX.Swift.DeviceConnectors.Commands
                         });
                 thread.Start(audioStream);
 		        SwiftSdAudioCall.ParseIndex(audioStream, sessions, statTick, endTick, gpsSessions);
+		        thread.Join();
+		        if (workerError != null)
+		        {
+		            ExceptionDispatchInfo.Capture(workerError).Throw();
+		        }
 			}
 		}
 
@@ -173,12 +181,12 @@ namespace GALVETIX.Swift.DeviceConnectors.Commands
 				{
 					// The listing is taken to be in ascending order; the first folder past the end
 					// tick stops the scan.
-					if ((folderDate << 24) > (endTick & 0xFF000000))
+					if (((UInt32)folderDate << 24) > (endTick & 0xFF000000))
 					{
 						break;
 					}
 
-					if ((folderDate << 24) >= (statTick & 0xFF000000))
+					if (((UInt32)folderDate << 24) >= (statTick & 0xFF000000))
 					{
 						string folderPath = "\\CI\\" + name + "\\";
 						foreach (SwiftFileInfo file in client.FtpListOperation(folderPath))
@@ -191,12 +199,12 @@ namespace GALVETIX.Swift.DeviceConnectors.Commands
 							{
 								// Folder 0x12 and file 0x34 give 0x12340000, compared with the end
 								// tick masked to the same two bytes.
-								if (((folderDate << 24) | (fileDate << 16)) > (endTick & 0xFFFF0000))
+								if ((((UInt32)folderDate << 24) | ((UInt32)fileDate << 16)) > (endTick & 0xFFFF0000))
 								{
 									break;
 								}
 
-								if (((folderDate << 24) | (fileDate << 16)) >= (statTick & 0xFFFF0000))
+								if ((((UInt32)folderDate << 24) | ((UInt32)fileDate << 16)) >= (statTick & 0xFFFF0000))
 								{
 									listFiles.Add(folderPath + file.Name);
 								}
