@@ -1279,12 +1279,12 @@ namespace GALVETIX.Swift.DeviceConnectors.Commands.UserData
                 var zipEndSignature = new byte[] {0x50, 0x4B, 0x05, 0x06};
                 // The search starts 4 bytes before this chunk so that a signature split across two
                 // chunks is still found. For position 124 and payload 62, the scan covers 120 to
-                // 177.
+                // 182.
                 var searchStart = position > zipEndSignature.Length
                     ? position - (uint) zipEndSignature.Length
                     : 0u;
                 for (var index = searchStart;
-                    index < (long) (searchStart + messagePayloadSize) - zipEndSignature.Length;
+                    index <= (long) (position + messagePayloadSize) - zipEndSignature.Length;
                     index++)
                 {
                     if (udData.Skip((int) index).Take(zipEndSignature.Length).SequenceEqual(zipEndSignature))
