@@ -234,10 +234,10 @@ namespace GALVETIX.Swift.DeviceConnectors.Core.Native.SetupApi
 					case REG_DTADT_TYPES.REG_SZ:
 					case REG_DTADT_TYPES.REG_EXPAND_SZ:
 					case REG_DTADT_TYPES.REG_LINK:
-						return System.Text.Encoding.Unicode.GetString(propertyBuffer);
+						return System.Text.Encoding.Unicode.GetString(propertyBuffer).TrimEnd('\0');
 
 					case REG_DTADT_TYPES.REG_MULTI_SZ:
-						return System.Text.Encoding.ASCII.GetString(propertyBuffer);
+						return System.Text.Encoding.Unicode.GetString(propertyBuffer);
 
 					case REG_DTADT_TYPES.REG_DWORD:
 						return GALVETIX.Swift.Backbone.SwiftFormatter.ReadLeUInt32(propertyBuffer, 0);
