@@ -121,8 +121,8 @@ namespace GALVETIX.Swift.DeviceConnectors.Core
             {
                 throw new IOException($"Unable to create file for '{portName}'.");
             }
-            // Any exception below is traced and the object is disposed instead of rethrown, so the
-            // constructor can return a disposed instance.
+            // Any exception below is traced, the object is disposed, and the exception is rethrown
+            // to the caller.
             try
             {
 
@@ -194,8 +194,10 @@ namespace GALVETIX.Swift.DeviceConnectors.Core
                 var thEvents = new System.Threading.Thread(EventsThread) {IsBackground = true};
                 thEvents.Start();
 
-                // Must exist before RxThread starts, since that thread reads through it.
-                m_oFile = new FileStream(m_handle, FileAccess.ReadWrite, BufferSize, true);
+                // Must exist before RxThread starts, since that thread reads through it. A buffer
+                // size of 1 leaves the stream unbuffered, so writes go straight to the device and
+                // share no buffer with the reader thread.
+                m_oFile = new FileStream(m_handle, FileAccess.ReadWrite, 1, true);
 
                 var thRead = new System.Threading.Thread(RxThread) { IsBackground = true };
                 thRead.Start();
@@ -204,6 +206,7 @@ namespace GALVETIX.Swift.DeviceConnectors.Core
             {
                 System.Diagnostics.Trace.TraceError(e.ToString());
                 Dispose();
+                throw;
             }
         }
 
@@ -219,8 +222,8 @@ namespace GALVETIX.Swift.DeviceConnectors.Core
             if (m_disposed) 
                 return;
             m_disposed = true;
-            m_handle?.Dispose();
             m_oFile?.Dispose();
+            m_handle?.Dispose();
         }
 
         public override string ToString()
