@@ -149,8 +149,14 @@ namespace GALVETIX.Swift.DeviceConnectors.Core
                     EndPoint endpoint = new IPEndPoint(IPAddress.Any, 0);
 
                     // A zero-byte read means the peer shut down cleanly. Here it raises no event,
-                    // and the loop continues until Connected becomes false.
+                    // and the socket is closed so the loop exits.
                     int sz = sock.ReceiveFrom(buff, ref endpoint);
+
+                    if (sz == 0)
+                    {
+                        sock.Close();
+                        break;
+                    }
 
                     if (sz > 0)
                     {
