@@ -108,7 +108,10 @@ namespace GALVETIX.Swift.DeviceConnectors.DeviceWatcher
             }
 
             // Devices appear in completion order, not interface order.
-            return deviceInfoList;
+            lock (deviceInfoList)
+            {
+                return new List<ConnectedDeviceInfo>(deviceInfoList);
+            }
         }
 
         /// <summary>
@@ -148,10 +151,14 @@ namespace GALVETIX.Swift.DeviceConnectors.DeviceWatcher
                                 }
                             }
                         }
+                        catch (Exception ex)
+                        {
+                            Trace.TraceError("SwiftDeviceWatcher, Exception ocurred: " + ex);
+                        }
                         finally
                         {
-                            // An exception here is not caught inside the task. It ends the loop
-                            // for the remaining clients and faults the task.
+                            // An exception here is traced, and the loop goes on with the
+                            // remaining clients.
                             client.Close();
                         }
 
