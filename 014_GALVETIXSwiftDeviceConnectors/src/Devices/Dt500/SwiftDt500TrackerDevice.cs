@@ -117,8 +117,8 @@ namespace GALVETIX.Swift.DeviceConnectors.Devices.Dt500
                 connection = new SwiftCaiConnection(
                     connection.ConnectOver, new SwiftIpRemoteConnection(connection.Target.Address, DefaultCaiPort));
 
-            // Uses MaxMessageSize (512) rather than MaxCaiMessageSize (400) for this CAI client.
-            return new SwiftRoIpClient(ref connection, MaxMessageSize, MaxTimeOut);
+            // Uses MaxCaiMessageSize (400) for this CAI client.
+            return new SwiftRoIpClient(ref connection, MaxCaiMessageSize, MaxTimeOut);
         }
 
         protected override SwiftClient GetClient(ref SwiftRalrenexConnection connection)
