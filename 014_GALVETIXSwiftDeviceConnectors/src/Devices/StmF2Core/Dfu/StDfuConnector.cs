@@ -221,19 +221,32 @@ namespace GALVETIX.Swift.DeviceConnectors.Devices.StmF2Core.Dfu
             }
 
         /// <summary>
-        /// Loops with no timeout and ignores return codes: a device that never reaches DFU idle
-        /// keeps this thread spinning on clear-status and get-status forever.
+        /// Loops with no timeout until DFU idle; a failing clear-status or get-status call throws
+        /// SwiftDeviceIoException instead of looping.
         /// </summary>
         private void WaitDeviceReady()
             {
             var dfuStatus = new DfuStatus {bStatus = 0, bState = 0, iString = 0, bwPollTimeout = null};
 
-            STDFU_GetStatus(ref DeviceHandle, ref dfuStatus);
+            var errorCode = (StDfuErrorCodes) STDFU_GetStatus(ref DeviceHandle, ref dfuStatus);
+            if (errorCode != StDfuErrorCodes.NoError)
+                {
+                throw new SwiftDeviceIoException($"STDFU_Getstatus returned {errorCode}", this);
+                }
 
             while (dfuStatus.bState != STATE_DFU_IDLE)
                 {
-                STDFU_ClrStatus(ref DeviceHandle);
-                STDFU_GetStatus(ref DeviceHandle, ref dfuStatus);
+                errorCode = (StDfuErrorCodes) STDFU_ClrStatus(ref DeviceHandle);
+                if (errorCode != StDfuErrorCodes.NoError)
+                    {
+                    throw new SwiftDeviceIoException($"STDFU_Clrstatus returned {errorCode}", this);
+                    }
+
+                errorCode = (StDfuErrorCodes) STDFU_GetStatus(ref DeviceHandle, ref dfuStatus);
+                if (errorCode != StDfuErrorCodes.NoError)
+                    {
+                    throw new SwiftDeviceIoException($"STDFU_Getstatus returned {errorCode}", this);
+                    }
                 }
             }
 
