@@ -80,12 +80,12 @@ namespace GALVETIX.Swift.DeviceConnectors.Devices.StmF2Core.IpGate.A200.R2.Usb
         }
 
         /// <summary>
-        /// Only firmware major version 3 gives a known device class. Everything else becomes
+        /// Only firmware major versions 3 and 4 give a known device class. Everything else becomes
         /// SwiftUnknownDevice.
         /// </summary>
         public static SwiftDevice CreateIpGate(SwiftDeviceInfo deviceInfo)
         {
-            if (deviceInfo.FirmwareId.Version == 3)
+            if (deviceInfo.FirmwareId.Version == 3 || deviceInfo.FirmwareId.Version == 4)
             {
                 if (deviceInfo.FirmwareId >= SwiftA200R2UsbDeviceV040610.V040610)
                     return new SwiftA200R2UsbDeviceV040610 { DeviceInfo = deviceInfo };
