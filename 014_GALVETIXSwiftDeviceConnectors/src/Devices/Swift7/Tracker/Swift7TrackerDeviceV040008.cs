@@ -30,6 +30,7 @@ namespace GALVETIX.Swift.DeviceConnectors.Devices.Swift7.Tracker
         }
 
         private SwiftTickIndexedHistoryCommands m_history;
+        private object m_historyClient;
 
         /// <summary>
         /// Supports history
@@ -38,10 +39,13 @@ namespace GALVETIX.Swift.DeviceConnectors.Devices.Swift7.Tracker
         {
             get
             {
-                // Unlike V040003, this cache is not checked against the current Client, so it
-                // keeps the client it was first made with until Disconnect.
-                if (m_history == null)
+                // The cache is checked against the current Client and rebuilt when it changes.
+                if (m_history == null || !ReferenceEquals(m_historyClient, Client))
+                {
+                    m_history?.Dispose();
+                    m_historyClient = Client;
                     m_history = new SwiftTickIndexedHistoryCommands(Client);
+                }
                 return m_history;
             }
         }
