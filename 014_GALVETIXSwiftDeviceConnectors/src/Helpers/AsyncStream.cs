@@ -58,7 +58,7 @@ namespace GALVETIX.Swift.DeviceConnectors.Helpers
 
         public override int ReadByte()
         {
-            return m_pendingSegments.Dequeue();
+            return Dequeue();
         }
 
         /// <summary>
@@ -69,7 +69,7 @@ namespace GALVETIX.Swift.DeviceConnectors.Helpers
             int i = 0;
             for (; i < count; i++)
             {
-                buffer[offset + i] = m_pendingSegments.Dequeue();
+                buffer[offset + i] = Dequeue();
             }
           
             return i;
@@ -104,11 +104,23 @@ namespace GALVETIX.Swift.DeviceConnectors.Helpers
         }
 
         /// <summary>
-        /// Close only marks the stream as disposed; blocked readers are woken only by Dispose.
+        /// Close marks the stream as disposed. Bytes still queued stay readable; the stream is
+        /// released, which wakes blocked readers, once none are left.
         /// </summary>
         public override void Close()
         {
             m_disposed = true;
+            if (m_pendingSegments.Count == 0)
+                base.Close();
+        }
+
+        private byte Dequeue()
+        {
+            // Once closed and read to the end, the queue is released, so a read past the end
+            // throws instead of blocking.
+            if (m_disposed && m_pendingSegments.Count == 0)
+                m_pendingSegments.Dispose();
+            return m_pendingSegments.Dequeue();
         }
 
         protected override void Dispose(bool disposing)
