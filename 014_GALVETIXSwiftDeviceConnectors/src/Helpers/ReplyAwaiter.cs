@@ -11,6 +11,7 @@ namespace GALVETIX.Swift.DeviceConnectors.Helpers
     /// Auto-reset, so one successful WaitOne consumes the signal.
     /// </summary>
     private readonly AutoResetEvent m_waitEvent = new AutoResetEvent(false);
+    private readonly object m_lock = new object();
     private T m_reply;
 
     public ReplyAwaiter(string name)
@@ -29,7 +30,7 @@ namespace GALVETIX.Swift.DeviceConnectors.Helpers
         m_reply = value;
         // The reply is stored even after disposal, but no signal is sent because the handle is
         // closed.
-        if (!m_disposedValue) m_waitEvent.Set();
+        lock (m_lock) if (!m_disposedValue) m_waitEvent.Set();
       }
     }
 
@@ -49,7 +50,7 @@ namespace GALVETIX.Swift.DeviceConnectors.Helpers
     // This code added to correctly implement the disposable pattern.
     protected virtual void Dispose(bool disposing)
     {
-      if (!m_disposedValue)
+      lock (m_lock) if (!m_disposedValue)
       {
         if (disposing)
         {
