@@ -42,18 +42,17 @@ namespace GALVETIX.Swift.DeviceConnectors.Helpers
     public bool SetWait(Guid waitId, TM expected)
     {
       TO asyncState;
-      // Only the lookup is locked. The reply and callback run outside the lock, so a callback may
+      // The lookup and the reply are set under the lock. The callback runs outside the lock, so a callback may
       // call back into this processor without deadlocking.
-      lock (m_requests) { if(!m_requests.ContainsKey(waitId)) return false; asyncState = m_requests[waitId]; }
       // Only the first reply is accepted; later ones for the same id return false and do not run
       // the callback.
-      if (asyncState.Reply == null)
+      lock (m_requests)
       {
+        if (!m_requests.TryGetValue(waitId, out asyncState) || asyncState.Reply != null) return false;
         asyncState.Reply = expected;
-        asyncState.Callback.Invoke(asyncState);
-        return true;
       }
-      return false;
+      asyncState.Callback.Invoke(asyncState);
+      return true;
     }
 
     public void StopWait(Guid waitId)
@@ -100,12 +99,20 @@ namespace GALVETIX.Swift.DeviceConnectors.Helpers
       while (count > 0)
       {
         TO next;
-        lock (m_requests) next = m_requests.FirstOrDefault(r => r.Value.IsTimeout).Value;
-        if (next != null)
+        bool expired = false;
+        lock (m_requests)
         {
-          // RequestId must equal the key given to StartWait. The entry is removed before the
-          // callback runs, so a late reply finds nothing.
-          StopWait(next.RequestId);
+          next = m_requests.FirstOrDefault(r => r.Value.IsTimeout).Value;
+          if (next != null)
+          {
+            // RequestId must equal the key given to StartWait. The entry is removed before the
+            // callback runs, so a late reply finds nothing.
+            StopWait(next.RequestId);
+            expired = next.Reply == null;
+          }
+        }
+        if (expired)
+        {
           next.Callback.Invoke(next);
         }
         lock (m_requests) count = m_requests.Count(r => r.Value.IsTimeout);
