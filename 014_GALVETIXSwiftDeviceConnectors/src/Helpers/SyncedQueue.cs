@@ -18,6 +18,8 @@ namespace GALVETIX.Swift.DeviceConnectors.Helpers
 
         private EventWaitHandle m_continueHanlerThread;
 
+        private bool m_disposed;
+
         public int Count
         {
             get
@@ -48,17 +50,25 @@ namespace GALVETIX.Swift.DeviceConnectors.Helpers
 
         public T Dequeue()
         {
-            m_continueHanlerThread.WaitOne();
-
-            lock (m_locker)
+            while (true)
             {
-                // Resetting when the queue holds exactly one item means the event goes unsignaled
-                // just as the last item is taken.
-                if (m_innnerQueue.Count == 1)
+                m_continueHanlerThread.WaitOne();
+
+                lock (m_locker)
                 {
-                    m_continueHanlerThread.Reset();
+                    if (m_innnerQueue.Count == 0 && !m_disposed)
+                    {
+                        m_continueHanlerThread.Reset();
+                        continue;
+                    }
+                    // Resetting when the queue holds exactly one item means the event goes unsignaled
+                    // just as the last item is taken.
+                    if (m_innnerQueue.Count == 1)
+                    {
+                        m_continueHanlerThread.Reset();
+                    }
+                    return m_innnerQueue.Dequeue();
                 }
-                return m_innnerQueue.Dequeue();
             }
         }
 
@@ -85,6 +95,7 @@ namespace GALVETIX.Swift.DeviceConnectors.Helpers
             lock (m_locker)
             {
                 m_innnerQueue.Clear();
+                m_continueHanlerThread.Reset();
             }
         }
 
@@ -95,6 +106,7 @@ namespace GALVETIX.Swift.DeviceConnectors.Helpers
         {
             lock (m_locker)
             {
+                m_disposed = true;
                 m_innnerQueue.Clear();
             }
             m_continueHanlerThread.Set();
