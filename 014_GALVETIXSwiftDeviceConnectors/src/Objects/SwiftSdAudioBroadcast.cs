@@ -70,7 +70,7 @@ namespace GALVETIX.Swift.DeviceConnectors.Objects
                     break;
                 case XcmpAddressTypes.IpV4Address:
                     var iv4 = stream.ReadBeUInt32();
-                    IpAddress = new IPAddress(iv4);
+                    IpAddress = new IPAddress(new[] { (byte)(iv4 >> 24), (byte)(iv4 >> 16), (byte)(iv4 >> 8), (byte)iv4 });
                     break;
                 case XcmpAddressTypes.PhoneNumber:
                     {
