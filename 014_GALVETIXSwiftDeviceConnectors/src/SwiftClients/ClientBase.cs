@@ -154,16 +154,18 @@ namespace GALVETIX.Swift.DeviceConnectors.SwiftClients
         /// </summary>
         public bool TryOpen(CancellationToken ct)
         {
-            // If cancelled, the connector is force-disposed. A cancellation that arrives after
-            // Open succeeded still makes this return false.
-            ct.Register(() => Connector.ForcedDisposing(ProcessDataReceived));
-            if (!Open())
+            // If cancelled before this method returns, the connector is force-disposed. A cancellation
+            // that arrives after Open succeeded still makes this return false.
+            using (ct.Register(() => Connector.ForcedDisposing(ProcessDataReceived)))
             {
-                // A failed Open leaves handlers attached, so the connector is force-disposed here.
-                Connector.ForcedDisposing(ProcessDataReceived);
-                return false;
+                if (!Open())
+                {
+                    // A failed Open leaves handlers attached, so the connector is force-disposed here.
+                    Connector.ForcedDisposing(ProcessDataReceived);
+                    return false;
+                }
+                return !ct.IsCancellationRequested;
             }
-            return !ct.IsCancellationRequested;
         }
 
         /// <summary>
