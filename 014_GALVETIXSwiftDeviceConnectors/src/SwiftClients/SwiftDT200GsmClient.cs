@@ -59,7 +59,10 @@ namespace GALVETIX.Swift.DeviceConnectors.SwiftClients
 
         public override void FtpStoreOperation(string pathname, byte[] payload, IProgress<SwiftProgressEventArgs> progress)
         {
-            SwiftFtpCommands.FtpStoreOperation(this, pathname, payload, progress);
+            if (!SwiftFtpCommands.FtpStoreOperation(this, pathname, payload, progress))
+            {
+                throw new IOException("Storing the file '" + pathname + "' on the device failed.");
+            }
         }
 
         public override void FtpStoreOperation(Stream stream, string pathname)
