@@ -162,7 +162,7 @@ namespace GALVETIX.Swift.DeviceConnectors.SwiftClients
                 // returns false without waiting.
                 if (socket.Send(data) == data.Length)
                 {
-                    socket.Receive(data);
+                    socket.Receive(new byte[ushort.MaxValue]);
                     return true;
                 }
             }
