@@ -142,10 +142,14 @@ namespace GALVETIX.Swift.DeviceConnectors.SwiftClients
         {
             var gpsData = SwiftGpsEmulationCommands.GpsToRadio(gps, dateTime);
 
+            var accessoryRoute = XcmpConnector.GetRoute(XnlDeviceTypes.Accessories);
+            if (accessoryRoute == null)
+                throw new InvalidOperationException(String.Format("Device {0} was not found", XnlDeviceTypes.Accessories));
+
             var gpsDataRequest = new DataSessionRequestMessage(XnlProtocolTypes.DataRead)
             {
                 Data = gpsData,
-                DestAddress = XcmpConnector.GetRoute(XnlDeviceTypes.Accessories).XnlEndPoint,
+                DestAddress = accessoryRoute.XnlEndPoint,
                 DataProtocol = DataProtocol.Undefined,
                 AddressType = XcmpAddressTypes.NmeaUdp,
                 Address = System.Net.IPAddress.Any,
