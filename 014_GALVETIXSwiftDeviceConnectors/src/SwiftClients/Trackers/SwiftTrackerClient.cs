@@ -161,7 +161,11 @@ namespace GALVETIX.Swift.DeviceConnectors.SwiftClients.Trackers
 				// A chunk starting with eight 0xFF bytes is taken as erased flash, meaning there
 				// is no more data.
 				if (response.UserDataSector.Take(magic.Length).SequenceEqual(magic))
+				{
+					if (userDataSize == с_cTrackerUserDataSize)
+						userDataSize = i;
 					break;
+				}
 				uint destinationIndex = 0;
 				Buffer.BlockCopy(response.UserDataSector, (int)destinationIndex, userDataBytes, (int)i, response.UserDataSector.Length - (int)destinationIndex);
 
