@@ -100,12 +100,15 @@ namespace GALVETIX.Swift.DeviceConnectors
                             // State is Connecting during Open; a derived Open sets Working on
                             // success.
                             ConnectorState = (int)ConnectorStates.Connecting;
-                            // When Open fails the handler is not added and the state stays
-                            // Connecting, so a later subscriber skips Open and is added without a
-                            // connection.
+                            // When Open fails the handler is not added and the connector is
+                            // closed, so a later subscriber tries Open again.
                             if (Open())
                             {
                                 e_dataReceived += value;
+                            }
+                            else
+                            {
+                                Close(CloseReason.NoSubscribers);
                             }
                             break;
                         default:
