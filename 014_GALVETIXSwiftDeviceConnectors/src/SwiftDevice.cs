@@ -303,6 +303,8 @@ namespace GALVETIX.Swift.DeviceConnectors
 				// rejects.
 				if (client == null)
 					throw new SwiftDeviceUnsupportedConnectionException(this, connection);
+				if (m_client != null && !ReferenceEquals(m_client, client))
+					Disconnect();
 				m_connection = connection;
 				m_client = client;
 			}
