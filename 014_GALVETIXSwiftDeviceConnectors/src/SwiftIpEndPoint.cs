@@ -58,7 +58,15 @@ namespace GALVETIX.Swift.DeviceConnectors
 				return false;
 			}
 
-			ep = new SwiftIpEndPoint(ip, port);
+			try
+			{
+				ep = new SwiftIpEndPoint(ip, port);
+			}
+			catch (ArgumentOutOfRangeException)
+			{
+				Trace.TraceError("Incorrect ip address.");
+				return false;
+			}
 			return true;
 		}
 	}
