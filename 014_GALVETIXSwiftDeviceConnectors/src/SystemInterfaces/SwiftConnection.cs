@@ -1014,9 +1014,9 @@ namespace GALVETIX.Swift.DeviceConnectors.SystemInterfaces
 
 		public SwiftRalrenexConnection Clone(ushort port)
 		{
-			// The clone carries over Reuse and CaiTimeOut and keeps the same Target instance; only
+			// The clone carries over Reuse, Password and CaiTimeOut and keeps the same Target instance; only
 			// the relay port changes.
-			return new SwiftRalrenexConnection(new SwiftIpRemoteConnection(Address, port), Target) { Reuse = Reuse, CaiTimeOut = CaiTimeOut };
+			return new SwiftRalrenexConnection(new SwiftIpRemoteConnection(Address, port), Target) { Reuse = Reuse, Password = Password, CaiTimeOut = CaiTimeOut };
 		}
 
 		public override bool Equals(SwiftConnection other)
