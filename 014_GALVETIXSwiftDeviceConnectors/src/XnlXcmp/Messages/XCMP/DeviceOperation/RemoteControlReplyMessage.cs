@@ -25,8 +25,8 @@ namespace GALVETIX.Swift.DeviceConnectors.XnlXcmp.Messages.XCMP.DeviceOperation
         ControlOperation = (RemoteControlOperations) data[19];
 
         XcmpAddressTypes addrType = (XcmpAddressTypes)data[20];
-        // The address is read starting at offset 20, the same offset as the type byte.
-        int pos = 20;
+        // The address is read starting at offset 22, after the type byte and the size byte.
+        int pos = 22;
         switch (addrType)
         {
           case XcmpAddressTypes.Local:
