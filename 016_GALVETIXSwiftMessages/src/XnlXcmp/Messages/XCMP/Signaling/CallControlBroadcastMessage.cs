@@ -34,7 +34,7 @@ namespace GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP.Signaling
 				// follow.
 				case XcmpAddressTypes.IpV4Address:
 					var ipAddress = SwiftFormatter.ReadBeUInt32(data, ref offset);
-					IpAddress = new IPAddress(ipAddress);
+					IpAddress = new IPAddress(new[] { (byte)(ipAddress >> 24), (byte)(ipAddress >> 16), (byte)(ipAddress >> 8), (byte)ipAddress });
 					break;
 				case XcmpAddressTypes.PhoneNumber:
 					PhoneNumber = MotoRALNENEXHelper.ReadPhoneNumber(data, offset, addressDataLength);
