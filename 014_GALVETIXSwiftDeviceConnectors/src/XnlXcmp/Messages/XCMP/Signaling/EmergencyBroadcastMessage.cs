@@ -29,6 +29,8 @@ namespace GALVETIX.Swift.DeviceConnectors.XnlXcmp.Messages.XCMP.Signaling
                     DeviceId = data.ReadBeUInt24(ref offset);
                     break;
                 case XcmpAddressTypes.MdcId:
+                    DeviceId = (uint)((data[offset] << 8) | data[offset + 1]);
+                    break;
                 case XcmpAddressTypes.IpV4Address:
                     DeviceId = data.ReadBeUInt32(ref offset);
                     break;
