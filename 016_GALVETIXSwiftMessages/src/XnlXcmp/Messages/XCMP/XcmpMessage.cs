@@ -61,6 +61,8 @@ namespace GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP
                     return new Signaling.EmergencyControlReplyMessage(data);
                 case XcmpOperations.Callctrlrep:
                     return new Signaling.CallControlReplyMessage(data);
+                case XcmpOperations.Callctrlbrdcst:
+                    return new Signaling.CallControlBroadcastMessage(data);
                 case XcmpOperations.Chznselreq:
                     return new DeviceOperation.ChannelZoneSelectRequestMessage(data);
                 case XcmpOperations.Chznselrep:
