@@ -32,6 +32,7 @@ namespace GALVETIX.Swift.EL.Functions.FuncWControlAndValue
             // The mask variant shares m_nControl with the base class but interprets it as
             // TOutputPinsControl. Its default is toggle.
             Control = TOutputPinsControl.ToggleOutputPins;
+            ResetProperty("Pins", this);
         }
 
         /// <summary>
