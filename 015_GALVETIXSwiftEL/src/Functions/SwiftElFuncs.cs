@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Net;
+using System.Net.Sockets;
 using System.Xml.Serialization;
 using GALVETIX.Swift.EL.Attributes;
 using GALVETIX.Swift.EL.Attributes.References;
@@ -110,7 +111,7 @@ namespace GALVETIX.Swift.EL.Functions
         }
 
         /// <summary>
-        /// Assignment re-parses immediately. An invalid string leaves m_ip set by TryParse to null.
+        /// Assignment re-parses immediately. An invalid or non-IPv4 string leaves m_ip null.
         /// </summary>
         [XmlAttribute("IP")]
         public String Ip
@@ -140,7 +141,9 @@ namespace GALVETIX.Swift.EL.Functions
         /// </summary>
         private ValidationInfo ValidateIp()
         {
-            return IPAddress.TryParse(m_ipString, out m_ip)
+            IPAddress ip;
+            m_ip = IPAddress.TryParse(m_ipString, out ip) && ip.AddressFamily == AddressFamily.InterNetwork ? ip : null;
+            return m_ip != null
                 ? new ValidationPropertyInfo("Ip", ValidationResults.Success)
                 : new ValidationPropertyInfo("Ip", ValidationResults.Invalid, "Properties.Resources.Validation_WrongIP");
         }
@@ -154,6 +157,10 @@ namespace GALVETIX.Swift.EL.Functions
 
         public override void RenderParameters(Stream stream)
         {
+            if (m_ip == null)
+            {
+                throw new InvalidPropertyRenderException(this, "Ip", "IP address '" + m_ipString + "' is not a valid IPv4 address.");
+            }
             // The function ID sits in the low five bits and 7 in bits 5–7, so IDs must fit below
             // 32.
             stream.WriteByte((byte)((int)FunID | 7 << 5));
