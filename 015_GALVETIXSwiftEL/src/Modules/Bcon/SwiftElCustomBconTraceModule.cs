@@ -75,14 +75,14 @@ namespace GALVETIX.Swift.EL.Modules.Bcon {
         }
 
         /// <summary>
-        /// Loop body run while counter is at most Count, writing one id/RSSI pair per pass; the
+        /// Loop body run while counter is below Count, writing one id/RSSI pair per pass; the
         /// caller must reset counter first.
         /// </summary>
         private SwiftElHandler pack_data(SwiftElConfiguration cfg, BeaconsList beacons, TGlobalRWVariable counter, TGlobalRWVariable temp) {
             var thr = new SwiftElHandler {
                 Name = CreateStrongName("pack_data"),
                 SwiftConditions = {
-                    counter.ElConLessOrEqual(beacons.Count)
+                    counter.ElConLess(beacons.Count)
                 },
                 SwiftFuns = {
                     beacons.Ids.ElFunGet(temp, counter),
@@ -213,10 +213,10 @@ namespace GALVETIX.Swift.EL.Modules.Bcon {
                 if (m_cfg.SwiftHandlersPool.IndexOf(str) != -1) return m_cfg.SwiftHandlersPool[str];
 
                 // Appends at index Count and stores Count+1, using UserVariable4 as scratch; the
-                // condition keeps Count below MaxLength - 1.
+                // condition keeps Count at most MaxLength.
                 var set = new SwiftElHandler {
                     Name = str,
-                    SwiftConditions = { Count.ElConLess(MaxLength - 1u) },
+                    SwiftConditions = { Count.ElConLess(MaxLength) },
                     SwiftFuns = {
                         Count.ElFunGet(TGlobalRWVariable.UserVariable4),
                         Ids.ElFunSet(id, TGlobalRWVariable.UserVariable4),
@@ -257,7 +257,7 @@ namespace GALVETIX.Swift.EL.Modules.Bcon {
                 if (m_cfg.SwiftHandlersPool.IndexOf(str) == -1) {
                     var clear_1 = new SwiftElHandler {
                         Name = str + ".Clear",
-                        SwiftConditions = { TGlobalRWVariable.UserVariable1.ElConLessOrEqual(MaxLength) },
+                        SwiftConditions = { TGlobalRWVariable.UserVariable1.ElConLess(MaxLength) },
                         SwiftFuns = {
                             Ids.ElFunSet(0u, TGlobalRWVariable.UserVariable1),
                             Rssis.ElFunSet(0u, TGlobalRWVariable.UserVariable1),
@@ -281,7 +281,7 @@ namespace GALVETIX.Swift.EL.Modules.Bcon {
             }
 
             /// <summary>
-            /// Loop over indexes up to Count, keeping the smallest RSSI in minRssi and its index in
+            /// Loop over indexes below Count, keeping the smallest RSSI in minRssi and its index in
             /// resIdxReg; the caller must preset index and minRssi.
             /// </summary>
             internal SwiftElFunction IndexOfMinRssi(
@@ -303,9 +303,9 @@ namespace GALVETIX.Swift.EL.Modules.Bcon {
 
                     var getMinimum = new SwiftElHandler {
                         Name = str,
-                        SwiftConditions = { index.ElConLessOrEqual(Count) },
+                        SwiftConditions = { index.ElConLess(Count) },
                         SwiftFuns = {
-                            Rssis.ElFunGet(crntRssi),
+                            Rssis.ElFunGet(crntRssi, index),
                             compareMinIdx.ElFunExecute(PrerequisiteToContinue.Any),
                             index.ElFunInc()
                         }
