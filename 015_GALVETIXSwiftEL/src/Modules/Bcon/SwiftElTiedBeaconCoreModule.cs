@@ -235,8 +235,8 @@ namespace GALVETIX.Swift.EL.Modules.Bcon
                 SwiftConditions =
                 {
                     state.ElConEqual(3),
-                    bconMajor.ElConEqual(TGlobalRWVariable.UserVariable5),
-                    bconMinor.ElConEqual(TGlobalRWVariable.UserVariable6),
+                    bconMajor.ElConEqual(TGlobalRWVariable.UserVariable2),
+                    bconMinor.ElConEqual(TGlobalRWVariable.UserVariable3),
                     TGlobalVariable.BconRssi.ElConGreaterOrEqual(m_beaconRssi)
                 },
                 SwiftFuns =
