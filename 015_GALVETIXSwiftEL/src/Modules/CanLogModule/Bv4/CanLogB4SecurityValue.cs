@@ -167,8 +167,8 @@ namespace GALVETIX.Swift.EL.Modules.CanLogModule.Bv4
         {
             resultReg = TGlobalRWVariable.UserVariable1;
             // This handler is shared by every enabled flag. Its conditions look at bits 0 and 1 of
-            // the current field in UserVariable2, and when both pass it ORs RxValue5 into the
-            // result register.
+            // the current field in UserVariable2, and when both pass it ORs into the
+            // result register the flag value held in UserVariable3.
             var check = new SwiftElHandler
             {
                 Name = Owner.CreateStrongName("checkValue"),
@@ -179,7 +179,7 @@ namespace GALVETIX.Swift.EL.Modules.CanLogModule.Bv4
                 },
                 SwiftFuns =
                 {
-                    resultReg.ElFunOr(TGlobalRWVariable.RxValue5)
+                    resultReg.ElFunOr(TGlobalRWVariable.UserVariable3)
                 }
             };
 
