@@ -170,6 +170,8 @@ namespace GALVETIX.Swift.EL.Modules.CanLogModule
             var usedValues = UsedValues.Where(v => v.CanLogEventType != CanLogEventTypes.ExtendedValue);
             // Each mask variable is a 32-bit big-endian global, one bit per value event type; the
             // first is read and cleared on every received frame.
+            Memory.Clear();
+            HandlersPool.Clear();
             foreach (string maskVariabl in MaskVariables)
             {
                 Memory.Add(new SwiftElGlobalVariable
