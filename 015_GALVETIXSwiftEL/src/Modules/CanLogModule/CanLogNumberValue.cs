@@ -88,9 +88,8 @@ namespace GALVETIX.Swift.EL.Modules.CanLogModule
 
 
         /// <summary>
-        /// Keeps the stored flag nibble and puts the new reading in the low bits. UserVariable1 is
-        /// written back to the slot, so the flags stay only if the reading does not use the top
-        /// four bits.
+        /// Keeps the stored flag nibble and puts the new reading in the low bits. UserVariable3,
+        /// holding the stored flags combined with the reading, is written back to the slot.
         /// </summary>
         protected override void RenewSavedValue(SwiftElHandler handler)
         {
@@ -132,7 +131,7 @@ namespace GALVETIX.Swift.EL.Modules.CanLogModule
                 Variable = CanLogModule.c_memValuesArrayName,
                 Value = new SwiftElParam
                 {
-                    Variable = GlobalVariable.TGlobalVariable.UserVariable1
+                    Variable = GlobalVariable.TGlobalVariable.UserVariable3
                 },
                 Index = VariableIndex
             });
