@@ -292,10 +292,13 @@ namespace GALVETIX.Swift.EL.Modules.CanLogModule
 
             if (Trigger.HasFlag(SendTrigger.ByValueThreshold))
             {
-                var handlerName = CanLogEventType + "Threshold";
+                var handlerName = (CanLogEventType == CanLogEventTypes.ExtendedValue
+                                       ? CanLogExtededEventType.ToString()
+                                       : CanLogEventType.ToString()) + "Threshold";
 
-                // The threshold handler is named per event type and created only once per pool. A
-                // later value of the same type reuses the first one's condition and threshold.
+                // The threshold handler is named per event type, or per extended type for extended
+                // values, and created only once per pool. A later value of the same type reuses the
+                // first one's condition and threshold.
                 if (!Owner.HandlersPool.Any(x => x.Name.SequenceEqual(handlerName)))
                 {
 
