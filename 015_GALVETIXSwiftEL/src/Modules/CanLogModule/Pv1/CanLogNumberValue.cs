@@ -93,7 +93,7 @@ namespace GALVETIX.Swift.EL.Modules.CanLogModule.Pv1
         /// <summary>
         /// Keeps the old flag bits and swaps in the new value: UserVariable3 takes the stored
         /// word's flags, and UserVariable2 is cut to its low 28 bits. Then UserVariable1 (the new
-        /// value) is ORed into UserVariable3. The word written back is UserVariable1 itself.
+        /// value) is ORed into UserVariable3. The word written back is UserVariable3.
         /// </summary>
         protected override void RenewSavedValue(SwiftElHandler handler)
         {
@@ -102,7 +102,7 @@ namespace GALVETIX.Swift.EL.Modules.CanLogModule.Pv1
             handler.SwiftFuns.Add(new SwiftElFuncArithmeticWConst { Variable = GlobalVariable.TGlobalRWVariable.UserVariable3, Action = SwiftElFuncArithmeticWConst.TArithmeticWConst.LogicalAnd, Param = с_valueFlagsMask });
             handler.SwiftFuns.Add(new SwiftElFuncArithmeticWConst { Variable = GlobalVariable.TGlobalRWVariable.UserVariable2, Action = SwiftElFuncArithmeticWConst.TArithmeticWConst.LogicalAnd, Param = с_valueMask });
             handler.SwiftFuns.Add(new SwiftElFuncArithmeticWVariable { Variable = GlobalVariable.TGlobalRWVariable.UserVariable3, Action = SwiftElFuncArithmeticWVariable.TArithmeticWVariable.LogicalOr, Param = GlobalVariable.TGlobalVariable.UserVariable1 });
-            handler.SwiftFuns.Add(new SwiftElExtFuncWriteArray { Variable = "CanLogValues", Value = new SwiftElParam { Variable = GlobalVariable.TGlobalVariable.UserVariable1 }, Index = VariableIndex });
+            handler.SwiftFuns.Add(new SwiftElExtFuncWriteArray { Variable = "CanLogValues", Value = new SwiftElParam { Variable = GlobalVariable.TGlobalVariable.UserVariable3 }, Index = VariableIndex });
         }
 
         protected override void AddReader(SwiftElHandler handler, TPackAlgorithm readAlgorithm)
