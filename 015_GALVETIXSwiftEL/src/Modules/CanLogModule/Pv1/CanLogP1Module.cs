@@ -158,6 +158,8 @@ namespace GALVETIX.Swift.EL.Modules.CanLogModule.Pv1
 
             // Both mask variables and the values array are queued in m_memory first and only added
             // to config after the size check passes.
+            m_memory.Clear();
+            HandlersPool.Clear();
             foreach (string maskVariable in MaskVariables)
                 m_memory.Add(new SwiftElGlobalVariable { Name = maskVariable, VariableType = TPackAlgorithm.BeUInt32 });
 
@@ -168,6 +170,12 @@ namespace GALVETIX.Swift.EL.Modules.CanLogModule.Pv1
                 Lenth = (ushort)UsedValues.Count
             };
             m_memory.Add(valuesArray);
+
+            // Example: two mask variables plus an array of three BeUInt32 values take 20 bytes if
+            // each element is 4 bytes; the total with memory already used must stay at or under
+            // 1024.
+            if (m_memory.Sum(m => m.GetValueSize()) + config.GlobalVariables.UsedMemorySize > 1024)
+                return null;
 
             // Debug makes the final trace event also transmit the report instead of only adding
             // it.
@@ -218,12 +226,6 @@ namespace GALVETIX.Swift.EL.Modules.CanLogModule.Pv1
             // here on.
             dataHandler.SwiftFuns.Add(new SwiftElExtFuncSetVariable { Value = 0u, Variable = MaskVariables[0] });
             dataHandler.SwiftFuns.Add(new SwiftElExtFuncSetVariable { Value = 0u, Variable = MaskVariables[1] });
-
-            // Example: two mask variables plus an array of three BeUInt32 values take 20 bytes if
-            // each element is 4 bytes; the total with memory already used must stay at or under
-            // 1024.
-            if (m_memory.Sum(m => m.GetValueSize()) + config.GlobalVariables.UsedMemorySize > 1024)
-                return null;
 
             foreach (SwiftElGlobalVariable variable in m_memory)
                 config.GlobalVariables.Add(variable);
