@@ -41,6 +41,7 @@ namespace GALVETIX.Swift.EL.Modules.CanLogModule.Pv1.CanLogValues
         internal override void Add(SwiftElHandler dataHandler, System.Collections.Generic.ICollection<SwiftElContainer> collection)
         {
             var dataMainStateHandler = new SwiftElHandler { Name = "SpecialMachineryMainStateHandler" };
+            collection.Add(dataMainStateHandler);
             // Parses the " WA" field as eight hex characters.
             AddParser(dataHandler, dataMainStateHandler, " WA", TPackAlgorithm.Hex_8Char);
         }
