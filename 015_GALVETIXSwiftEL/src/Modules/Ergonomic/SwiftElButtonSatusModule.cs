@@ -112,8 +112,8 @@ namespace GALVETIX.Swift.EL.Modules.Ergonomic
                 //обработчик нажатия
                 string buttonPressedHandlerName = string.Format("{0}.{1}.Pressed", NodeTypeModule.ButtonStatus, m_button);
                 var buttonPressedHandler =
-                      (SwiftElHandler)cfg.SwiftHandlersPool.FirstOrDefault(
-                          h => h.Name.Equals(buttonPressedHandlerName));
+                      (SwiftElHandler)cfg.SwiftPhysicalUserInputHandlers.FirstOrDefault(
+                          h => buttonPressedHandlerName.Equals(h.Name));
                 if (buttonPressedHandler == null)
                 {
                     // On press, a deferred run of the detector is scheduled LongPressTimeout ms
@@ -142,8 +142,8 @@ namespace GALVETIX.Swift.EL.Modules.Ergonomic
                 //обработчик отжатия кнопки (нужен всегда для детекта короткого нажатия — сброс дяефферед таймера)
                 string buttonReleaseDetectHandlerName = string.Format("{0}.{1}.ReleaseDetect", NodeTypeModule.ButtonStatus, m_button);
                 var buttonReleaseDetectHandler =
-                                (SwiftElHandler)cfg.SwiftHandlersPool.FirstOrDefault(
-                          h => h.Name.Equals(buttonReleaseDetectHandlerName));
+                                (SwiftElHandler)cfg.SwiftPhysicalUserInputHandlers.FirstOrDefault(
+                          h => buttonReleaseDetectHandlerName.Equals(h.Name));
                 if (buttonReleaseDetectHandler == null)
                 {
                     // On release, the pending detector is cancelled. If the button was released
