@@ -29,8 +29,8 @@ namespace GALVETIX.Swift.EL.Modules
     [Flags]
     public enum HiddenTransmtPlaybackTypes
     {
-        Tone,
-        Vibro
+        Tone = 0x02,
+        Vibro = 0x01
     }
 
     #endregion
