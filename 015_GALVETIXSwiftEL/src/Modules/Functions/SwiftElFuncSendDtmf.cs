@@ -97,7 +97,7 @@ namespace GALVETIX.Swift.EL.Modules.Functions
 
         /// <summary>
         /// The setter only filters non-null strings, so a null Sequence makes the loop throw on
-        /// Length. An empty Sequence yields a start handler that presses PTT and is never released.
+        /// Length. An empty Sequence yields a start handler that presses PTT and then releases it.
         /// </summary>
         internal override SwiftElFunction ElFunExecute(SwiftElConfiguration cfg)
         {
@@ -163,6 +163,15 @@ namespace GALVETIX.Swift.EL.Modules.Functions
 
                 // The next press is chained onto this release, so key presses never overlap.
                 prevHandler = sequenceRelease;
+            }
+
+            if (m_sequence.Length == 0)
+            {
+                sequenceStart.SwiftFuns.Add(new SwiftElFuncSendPui
+                {
+                    Button = ButtonControlOpcode.BttnPTT,
+                    State = PuiState.Release
+                });
             }
 
             return sequenceStart.ElFunExecute(PrerequisiteToContinue.Any);
