@@ -144,6 +144,7 @@ namespace GALVETIX.Swift.EL.Modules.GeoRoaming
         {
             handler.SwiftConditions.Add(TGlobalVariable.UserVariable1.ElConEqual(UnknownRegionId));
             handler.SwiftConditions.Add(TGlobalVariable.UserVariable2.ElConNotEqual(UnknownRegionId));
+            handler.SwiftConditions.Add(TGlobalVariable.UserVariable2.ElConNotEqual(UInt16.MaxValue));
 
             m_timer.SwiftFuns.Insert(c_timeirHandlerFunOffset, handler.ElFunExecute());
         }
