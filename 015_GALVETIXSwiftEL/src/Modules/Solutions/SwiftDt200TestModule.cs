@@ -107,8 +107,8 @@ namespace GALVETIX.Swift.EL.Modules.Solutions
 
   internal override SwiftElConfiguration IncludeInternal( SwiftElConfiguration cfg )
   {
-   // Matches received data that contains c_data. Other handlers check only whether it has
-   // executed, and it is never started directly here.
+   // Matches received data that contains c_data. Each receive handler executes it before
+   // checkData, which checks only whether it has executed.
    var checkString = new SwiftElHandler(){
     Name = CreateStrongName("checkString"),
     SwiftConditions = {  new SwiftElConditionRxDataHasString(){ Data = c_data } }
@@ -198,8 +198,9 @@ namespace GALVETIX.Swift.EL.Modules.Solutions
       master.ElConNotExecuted()
      }
     };
-    // The handler restarts itself every 1000 while master has not run. This keeps polling until
-    // master's conditions hold, e.g. when the radio gets a nonzero MainRadioID.
+    // The handler tries master and restarts itself every 1000 while master has not run. This keeps
+    // polling until master's conditions hold, e.g. when the radio gets a nonzero MainRadioID.
+    waitRadio.SwiftFuns.Add(master.ElFunExecute(PrerequisiteToContinue.Any));
     waitRadio.SwiftFuns.Add(waitRadio.ElFunStart(1000u));
     cfg.SwiftHandlersPool.Add(waitRadio);
     // The first start is queued at startup. Without it the polling loop above would never begin.
@@ -250,6 +251,8 @@ namespace GALVETIX.Swift.EL.Modules.Solutions
 
       // If handler execution was not done -> display OK
       radio.ElFunExecute(requirement),
+
+      checkString.ElFunExecute(PrerequisiteToContinue.Any),
 
       checkData.ElFunExecute(PrerequisiteToContinue.HandlerHasNotExecuted),
 
@@ -330,6 +333,7 @@ namespace GALVETIX.Swift.EL.Modules.Solutions
       TGlobalRWVariable.UserVariable2.ElFunDisplay(TDisplayTextRegion.Region3, 0, "Lan: %d"),
 
       lancount.ElFunExecute(requirement),
+      checkString.ElFunExecute(PrerequisiteToContinue.Any),
       checkData.ElFunExecute(PrerequisiteToContinue.HandlerHasNotExecuted),
 
       continueLan.ElFunStart(700u)
@@ -370,6 +374,8 @@ namespace GALVETIX.Swift.EL.Modules.Solutions
 
       // If handler execution was not done -> display OK
       serial.ElFunExecute(requirement),
+
+      checkString.ElFunExecute(PrerequisiteToContinue.Any),
 
       //Check if string was recieved before
       checkData.ElFunExecute(PrerequisiteToContinue.HandlerHasNotExecuted),
