@@ -238,6 +238,7 @@ namespace GALVETIX.Swift.EL.Modules.Solutions
                     Name = CreateStrongName(@"waitRadio"),
                     SwiftConditions = { masterBlock.ElConNotExecuted()}
                 };
+                waitRadio.SwiftFuns.Add(masterBlock.ElFunExecute(PrerequisiteToContinue.HandlerHasNotExecuted));
                 waitRadio.SwiftFuns.Add(waitRadio.ElFunStart(1000));
                 cfg.SwiftHandlersPool.Add(waitRadio);
                 cfg.SwiftStartHandlers.Add(waitRadio.ElFunStart(10000));
@@ -276,6 +277,7 @@ namespace GALVETIX.Swift.EL.Modules.Solutions
                         GlobalRWVariable.UserVariable1.ElFunInc(),
                         GlobalRWVariable.UserVariable1.ElFunDisplay(TDisplayTextRegion.Region1, 0, "RADIO: %d"),
                         radioCount.ElFunExecute(prereq),
+                        commonCheckString.ElFunExecute(PrerequisiteToContinue.Any),
                         commonCheckErrors.ElFunExecute(PrerequisiteToContinue.HandlerHasNotExecuted),
                         new SwiftElFuncAllocAndCopyStringToTxDataBuf{Data = c_data},
                         new SwiftElFuncSendTxBufToRadio
@@ -335,6 +337,7 @@ namespace GALVETIX.Swift.EL.Modules.Solutions
                         GlobalRWVariable.UserVariable2.ElFunInc(),
                         GlobalRWVariable.UserVariable2.ElFunDisplay(TDisplayTextRegion.Region2, 0, "Lan: %d"),
                         lanCount.ElFunExecute(prereq),
+                        commonCheckString.ElFunExecute(PrerequisiteToContinue.Any),
                         commonCheckErrors.ElFunExecute(PrerequisiteToContinue.HandlerHasNotExecuted),
                         postMessage.ElFunStart(600)
                     }
@@ -369,6 +372,7 @@ namespace GALVETIX.Swift.EL.Modules.Solutions
                         GlobalRWVariable.UserVariable3.ElFunInc(),
                         GlobalRWVariable.UserVariable3.ElFunDisplay(TDisplayTextRegion.Region3, 0, "RS232: %d"),
                         serial232Count.ElFunExecute(prereq),
+                        commonCheckString.ElFunExecute(PrerequisiteToContinue.Any),
                         commonCheckErrors.ElFunExecute(PrerequisiteToContinue.HandlerHasNotExecuted),
                         new SwiftElFuncAllocAndCopyStringToTxDataBuf{Data = c_data},
                         new SwiftElFuncSendSerialData
@@ -498,6 +502,7 @@ namespace GALVETIX.Swift.EL.Modules.Solutions
                         GlobalRWVariable.UserVariable4.ElFunInc(),
                         GlobalRWVariable.UserVariable4.ElFunDisplay(TDisplayTextRegion.Region4, 0, "RS485: %d"),
                         serial485Count.ElFunExecute(prereq),
+                        commonCheckString.ElFunExecute(PrerequisiteToContinue.Any),
                         commonCheckErrors.ElFunExecute(PrerequisiteToContinue.HandlerHasNotExecuted),
                         post485Message.ElFunStart(300)
                     }
