@@ -299,9 +299,9 @@ namespace GALVETIX.Swift.EL.Modules
                     break;
 
                 case RegionEvents.Leaving:
-                    Action.Start(handlerOut, m_guardInterval);
+                    Action.Start(handlerIn, m_guardInterval);
 
-                    IncludeConditions(cfg, handlerOut);
+                    IncludeConditions(cfg, handlerIn);
                     break;
             }
 
