@@ -80,6 +80,8 @@ namespace GALVETIX.Swift.EL.Modules
 
                 foreach (SwiftElTimeStepMoule item in e.OldItems)
                     item.PropertyChanged -= ItemOnPropertyChanged;
+
+                RenameSteps();
             }
 
             if (e.Action == NotifyCollectionChangedAction.Move)
