@@ -36,7 +36,8 @@ namespace GALVETIX.Swift.EL.Objects.CustomDataStructures.EventCollections
         protected override void SetItem(int index, SwiftElConfigurationModule item)
         {
             item.Configuration = Configuration;
-            CheckItemName(item);
+            if (this[index].StrongName != item.StrongName)
+                CheckItemName(item);
             base.SetItem(index, item);
         }
 
