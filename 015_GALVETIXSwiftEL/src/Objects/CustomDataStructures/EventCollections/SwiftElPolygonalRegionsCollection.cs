@@ -34,7 +34,7 @@ namespace GALVETIX.Swift.EL.Objects.CustomDataStructures.EventCollections
 
         /// <summary>
         /// Rejects a blank or whitespace name and any name already in the collection; the replaced
-        /// slot's own name counts too, so putting back an item with the same name throws.
+        /// slot's own name is not counted, so putting back an item with the same name is allowed.
         /// </summary>
         protected override void SetItem(int index, SwiftElPolygonalRegion item)
         {
@@ -42,7 +42,7 @@ namespace GALVETIX.Swift.EL.Objects.CustomDataStructures.EventCollections
                 throw new InvalidOperationException("Region 'name' can not be empty.");
 
             // Case-sensitive ordinal match; a stored item with a null Name would throw here.
-            if (this.Count(m => m.Name.Equals(item.Name)) > 0)
+            if (this.Where((m, i) => i != index).Count(m => m.Name.Equals(item.Name)) > 0)
                 throw new DuplicateObjectRenderException(this, item.Name);
 
             // Moves the Name watcher from the outgoing item to the incoming one so the old item no
