@@ -34,7 +34,7 @@ namespace GALVETIX.Swift.EL.Objects.CustomDataStructures.EventCollections
 
         /// <summary>
         /// Same rules as polygonal regions: blank names and any existing name are rejected,
-        /// including the name held by the slot being replaced.
+        /// except the name held by the slot being replaced.
         /// </summary>
         protected override void SetItem(int index, SwiftElRadialRegion item)
         {
@@ -42,7 +42,7 @@ namespace GALVETIX.Swift.EL.Objects.CustomDataStructures.EventCollections
                 throw new InvalidOperationException("Region 'name' can not be empty.");
 
             // Case-sensitive ordinal match; a stored item with a null Name would throw here.
-            if (this.Count(m => m.Name.Equals(item.Name)) > 0)
+            if (this.Where((m, i) => i != index).Count(m => m.Name.Equals(item.Name)) > 0)
                 throw new DuplicateObjectRenderException(this, item.Name);
 
             // Moves the Name watcher from the outgoing item to the incoming one.
