@@ -31,7 +31,32 @@ namespace GALVETIX.Swift.EL.Objects.CustomDataStructures
         public T this[int index]
         {
             get { return _innerCollection[index]; }
-            set { _innerCollection[index] = value; }
+            set
+            {
+                if (value is SwiftElCondition)
+                {
+                    var cond = value as SwiftElCondition;
+                    if (!IsAllowToAddCondition(cond))
+                    {
+                        throw new NotAllowedToAddSwiftConditionException(
+                            string.Format("Swift Condition of type {0} not allowed to add to {1}.",
+                                cond, _parentContainer.GetParent().GetType()));
+                    }
+                }
+
+                var oldItem = _innerCollection[index];
+                _innerCollection[index] = value;
+                if (oldItem != null)
+                {
+                    oldItem.PropertyChanged -= swiftElItem_PropertyChanged;
+                }
+                if (value != null)
+                {
+                    value.PropertyChanged += swiftElItem_PropertyChanged;
+                }
+                OnCollectionChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Replace,
+                    value, oldItem, index));
+            }
         }
 
         public int Count
