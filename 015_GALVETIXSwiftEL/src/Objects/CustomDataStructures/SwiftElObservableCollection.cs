@@ -41,7 +41,22 @@ namespace GALVETIX.Swift.EL.Objects.CustomDataStructures
         {
             // The getter casts to T. Add accepts only T, so the cast matches whatever Add put in.
             get { return (T)_innerCollection[index]; }
-            set { _innerCollection[index] = value; }
+            set
+            {
+                if (!(value is T))
+                {
+                    throw new InvalidCastException(string.Format("Can`t cast object of type {0} to {1}.",
+                        value.GetType(), typeof(T)));
+                }
+                var oldContainer = _innerCollection[index];
+                value.SetParent(this);
+                _innerCollection[index] = value;
+                oldContainer.SwiftElContainerChanged -= ContainerSwiftElContainerChanged;
+                oldContainer.SwiftElItemChanged -= container_SwiftElItemChanged;
+                value.SwiftElContainerChanged += ContainerSwiftElContainerChanged;
+                value.SwiftElItemChanged += container_SwiftElItemChanged;
+                OnCollectionChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Replace, value, oldContainer, index));
+            }
         }
 
         public int Count
@@ -113,7 +128,7 @@ namespace GALVETIX.Swift.EL.Objects.CustomDataStructures
 
             var type = array.GetType().GetElementType();
 
-            if (type != typeof(T))
+            if (_innerCollection.Any(item => !type.IsInstanceOfType(item)))
             {
                 throw new InvalidCastException(string.Format("Can`t cast object of type {0} to {1}.", type, typeof(T)));
             }
