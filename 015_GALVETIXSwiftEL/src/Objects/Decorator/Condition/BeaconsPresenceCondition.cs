@@ -101,8 +101,13 @@ namespace GALVETIX.Swift.EL.Objects.Decorator.Condition
 
         public override object Clone()
         {
-            // The clone is shallow, so the copies share one logic object.
-            return this.MemberwiseClone();
+            // Each copy gets its own logic object.
+            var clone = (BeaconsPresenceCondition)this.MemberwiseClone();
+            clone.logic = new SwiftElConditionLogical();
+            clone.logic.FirstOperand = logic.FirstOperand;
+            clone.logic.Operation = logic.Operation;
+            clone.logic.SecondOperand = logic.SecondOperand;
+            return clone;
         }
 
         #region IModels
