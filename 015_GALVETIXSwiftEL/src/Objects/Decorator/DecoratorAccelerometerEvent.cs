@@ -79,6 +79,7 @@ namespace GALVETIX.Swift.EL.Objects.Decorator
                 if (value != (Int32)logicalTilt.Tilt)
                 {
                     logicalTilt.Tilt = (UInt32)value;
+                    tilt.Tilt = (UInt32)value;
                     // Raises the change under "ActiveAngle", not "Angle".
                     OnPropertyChanged("ActiveAngle");
                 }
@@ -112,7 +113,7 @@ namespace GALVETIX.Swift.EL.Objects.Decorator
             _asyncTasksStopped = new SwiftElConditionAsyncTasksStopped();
 
             // This is the return condition, at or below the threshold. It copies the threshold
-            // only here, so a later change to Angle does not reach it.
+            // here, and the Angle setter keeps it in step afterwards.
             tilt = new SwiftElConditionLogicalTilt();
             tilt.Tilt = logicalTilt.Tilt;
             tilt.Axis = SwiftElConditionLogicalTilt.TAxis.X;
