@@ -101,6 +101,8 @@ namespace GALVETIX.Swift.EL.Objects.Decorator
 		/// </summary>
 		public bool DeleteAction()
 		{
+			var removed = false;
+
 			if (GetObject() != null)
 			{
 				var mass = GetObject();
@@ -113,14 +115,13 @@ namespace GALVETIX.Swift.EL.Objects.Decorator
 					{
 						o.SwiftFuns.Remove(mass[i]);
 
-						// Only the first function whose parent is a handler gets removed, and the
-						// method returns right after it.
-						return true;
+						// Every function whose parent is a handler gets removed.
+						removed = true;
 					}
 				}
 			}
 
-			return false;
+			return removed;
 		}
 
 	}
