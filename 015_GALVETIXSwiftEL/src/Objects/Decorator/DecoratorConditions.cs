@@ -43,6 +43,7 @@ namespace GALVETIX.Swift.EL.Objects.Decorator
        }
        public bool DeleteAction()
        {
+           bool removed = false;
            if (GetObject() != null)
                foreach (SwiftElCondition itm in GetObject())
                {
@@ -50,12 +51,11 @@ namespace GALVETIX.Swift.EL.Objects.Decorator
                    if (parent != null)
                    {
                        parent.SwiftConditions.Remove(itm);
-                       // Stops after the first condition whose parent is a handler, so only that
-                       // one is removed.
-                       return true;
+                       // Every condition whose parent is a handler is removed.
+                       removed = true;
                    }
                }
-           return false;
+           return removed;
        }
        public virtual object Clone()
        {
