@@ -127,9 +127,8 @@ namespace GALVETIX.Swift.EL.Objects.Decorator
                         }
                         var MultyTasks = new SwiftElMultiTask() { Name = "UserMultiTask" + config.SwiftMultiTasks.Count.ToString() };
                         config.SwiftMultiTasks.Add( MultyTasks );
-                        // Called with no collection name while the new multi-task exists, so this
-                        // always builds steps in it.
-                        err = AddActions( config, functions, null );
+                        // Builds the steps in the new multi-task, which is now the last one.
+                        err = CreateMuklyTask( config, ref countPause, functions );
                     }
                     catch ( Exception er )
                     {
@@ -261,8 +260,7 @@ namespace GALVETIX.Swift.EL.Objects.Decorator
                                     var timer2 = new SwiftElFuncSetMultiTaskRestartTimer();
                                     timer2.TaskName = MultyTasks.Name;
                                     timer2.SecondsTimeout = functions[ countFunc + 1 ] is DecoratorTextDisplayAction ? ( (DecoratorTextDisplayAction)functions[ countFunc + 1 ] ).TimedDisplayAction : 1;
-                                    if ( countPause > 2 )
-                                        OpenStep = new SwiftElHandler() { SwiftFuns = { timer2 } };
+                                    OpenStep = new SwiftElHandler() { SwiftFuns = { timer2 } };
 
                                     AddStepMultyTask( MultyTasks, muchAction, countPause, OpenStep, actionTimerOut, actionNextStep );
 
