@@ -9,7 +9,7 @@ namespace GALVETIX.Swift.EL.Objects.Decorator.Helpers
         private static readonly object Locker = new object();
         /// <summary>
         /// The path is built once, on first use of the class, from the executable's folder; the Log
-        /// folder is not created here, so a missing folder makes writing throw.
+        /// folder is created when the log file is first created, if it is missing.
         /// </summary>
         private static readonly string LOG_FILENAME = Path.GetDirectoryName(Process.GetCurrentProcess().MainModule.FileName)+"\\Log\\"+"\\Service.log";
         public static void Error(string message, string module)
@@ -36,6 +36,7 @@ namespace GALVETIX.Swift.EL.Objects.Decorator.Helpers
                 }
                 else
                 {
+                    Directory.CreateDirectory(Path.GetDirectoryName(LOG_FILENAME));
                     FileStream _f = new FileStream(LOG_FILENAME, FileMode.Create, FileAccess.ReadWrite, FileShare.None);
                     _f.Close();
                     if (File.Exists(LOG_FILENAME))
