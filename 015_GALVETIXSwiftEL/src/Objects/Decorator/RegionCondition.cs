@@ -110,12 +110,15 @@ namespace GALVETIX.Swift.EL.Objects.Decorator
         #region ICloneable
 
         /// <summary>
-        /// A memberwise clone shares the Regions collection and both inner conditions with the
-        /// source.
+        /// The clone gets its own Regions collection and its own inner conditions.
         /// </summary>
         public override object Clone()
         {
-            return this.MemberwiseClone();
+            RegionCondition copy = (RegionCondition)this.MemberwiseClone();
+            copy._regions = new ObservableCollection<string>(_regions);
+            copy.puiCond = new SwiftElConditionInRegions();
+            copy.outregion = new SwiftElConditionOutRegions();
+            return copy;
         }
 
         #endregion
