@@ -190,7 +190,7 @@ namespace GALVETIX.Swift.EL.Objects.ElContainers
             byte flagCloseStep = 0;
             // The first four bytes are reserved for the flags, which are known only after all
             // handlers are written.
-            data.Seek(4, System.IO.SeekOrigin.Begin);
+            data.Write(new byte[4], 0, 4);
 
             // ElHandler StopTask
             for (int i = 0; i < MultiTaskSteps.Count; i++)
@@ -240,8 +240,8 @@ namespace GALVETIX.Swift.EL.Objects.ElContainers
                 }
             }
 
-            // ToArray is at least four bytes long because of the Seek above, even when no handler
-            // is present, so the flag writes cannot go out of range.
+            // ToArray is at least four bytes long because of the reserved bytes written above,
+            // even when no handler is present, so the flag writes cannot go out of range.
             header.Data = data.ToArray();
             header.Data[0] = flagStopTask;
             header.Data[1] = flagTimeOutTask;
