@@ -114,10 +114,10 @@ namespace GALVETIX.Swift.EL.Objects.ElContainers
             {
                 int lon = RegionLon(GeoPoints[i].Longitude);
                 int lat = RegionLat(GeoPoints[i].Latitude);
-                // Differences are taken on the full-precision values and then shifted, so rounding
+                // Values are shifted first and then differenced, so rounding
                 // does not build up from point to point.
-                SwiftFormatter.PackS32var(stream, (lon - lonPrev) >> 8);
-                SwiftFormatter.PackS32var(stream, (lat - latPrev) >> 8);
+                SwiftFormatter.PackS32var(stream, (lon >> 8) - (lonPrev >> 8));
+                SwiftFormatter.PackS32var(stream, (lat >> 8) - (latPrev >> 8));
 
                 lonPrev = lon;
                 latPrev = lat;
