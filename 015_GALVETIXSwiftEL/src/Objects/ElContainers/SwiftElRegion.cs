@@ -173,10 +173,10 @@ namespace GALVETIX.Swift.EL.Objects.ElContainers
                 var l = RegionLon(GeoPoints[i].Longitude);
                 var t = RegionLat(GeoPoints[i].Latitude);
 
-                // The difference is computed on the unshifted values and then shifted, so rounding
+                // Both values are shifted before the difference is taken, so rounding
                 // does not build up along the polygon.
-                SwiftFormatter.PackS32var(stream, (l - lon) >> 8);
-                SwiftFormatter.PackS32var(stream, (t - lat) >> 8);
+                SwiftFormatter.PackS32var(stream, (l >> 8) - (lon >> 8));
+                SwiftFormatter.PackS32var(stream, (t >> 8) - (lat >> 8));
 
                 lon = l;
                 lat = t;
