@@ -249,8 +249,8 @@ namespace GALVETIX.Swift.EL.Objects.Modules.CanLogModule
             byte asyncTaskId = 0;
             if (isAnyTimer)
             {
-                // Scans timer conditions already in the configuration and takes the highest task
-                // id found; that id is then used as this module's task id. If no timers exist the
+                // Scans timer conditions already in the configuration and takes the id one above
+                // the highest task id found as this module's task id. If no timers exist the
                 // id stays 0.
                 foreach (SwiftElHandler handlers in config.SwiftAsyncTaskHandlers)
                 {
@@ -261,9 +261,9 @@ namespace GALVETIX.Swift.EL.Objects.Modules.CanLogModule
                         {
                             foreach (var t in conds.Timers)
                             {
-                                if (asyncTaskId < t)
+                                if (asyncTaskId <= t)
                                 {
-                                    asyncTaskId = (byte)t;
+                                    asyncTaskId = (byte)(t + 1);
                                 }
                             }
                         }
