@@ -50,14 +50,14 @@ namespace GALVETIX.Swift.EL.Objects.Modules.CanLogModule
                 Action = SwiftElFuncArithmeticWConst.TArithmeticWConst.LogicalAnd,
                 Param = m_threshold,
             });
-            // Writes UserVariable2 back to this value's slot; the comparer runs after this.
+            // Writes the masked UserVariable1 to this value's slot; the comparer runs after this.
             handler.SwiftFuns.Add(new SwiftElExtFuncWriteArray
             {
                 Variable = CanLog.c_memValuesArrayName,
                 Value =
                     new SwiftElParam
                     {
-                        Variable = TGlobalVariable.UserVariable2
+                        Variable = TGlobalVariable.UserVariable1
                     },
                 Index = VariableIndex
             });
