@@ -219,9 +219,9 @@ namespace GALVETIX.Swift.EL.Objects.Modules.CanLogModule
         protected virtual void RenewSavedValue(SwiftElHandler handler)
         {
             // The saved value is read into UserVariable2 before it is overwritten; the stored word
-            // is the content of UserVariable3.
+            // is the content of UserVariable1.
             handler.SwiftFuns.Add(new SwiftElExtFuncReadArray() { Variable = "CanLogValues", Register = TGlobalRWVariable.UserVariable2, Index = VariableIndex });
-            handler.SwiftFuns.Add(new SwiftElExtFuncWriteArray { Variable = "CanLogValues", Value = new SwiftElParam() { Variable = TGlobalVariable.UserVariable3 }, Index = VariableIndex });
+            handler.SwiftFuns.Add(new SwiftElExtFuncWriteArray { Variable = "CanLogValues", Value = new SwiftElParam() { Variable = TGlobalVariable.UserVariable1 }, Index = VariableIndex });
         }
 
         /// <summary>
