@@ -59,12 +59,13 @@ namespace GALVETIX.Swift.EL.Objects.Modules.CanLogModule.CanLogValues
         }
 
         /// <summary>
-        /// Unlike the other values, this handler is not added to the collection; only the returned
-        /// instance carries the parser.
+        /// Like the other values, this handler is added to the collection and the same instance,
+        /// which carries the parser, is returned.
         /// </summary>
         internal override SwiftElHandler Add(ICollection<SwiftElContainer> collection)
         {
             SwiftElHandler container = new SwiftElHandler() { Name = "SpecialMachineryMainStateHandler" };
+            collection.Add(container);
             // The " WA" code is two letters long and is parsed as eight hex characters.
             AddParser(container, " WA", Enums.TPackAlgorithm.Hex_8Char);
             return container;
