@@ -305,7 +305,7 @@ namespace GALVETIX.Swift.EL.Objects
                     {
                         // Unnamed containers are exempt from the uniqueness rule. Named ones throw
                         // on the first clash, leaving the partially merged result unused.
-                        if (!string.IsNullOrEmpty(container.Name) && destination.Count(c => c.Name.Equals(container.Name)) > 0)
+                        if (!string.IsNullOrEmpty(container.Name) && destination.Count(c => container.Name.Equals(c.Name)) > 0)
                             throw new Exceptions.RenderExceptions.DuplicateObjectRenderException(this, container.Name);
 
                         destination.Add(container);
