@@ -77,8 +77,7 @@ namespace GALVETIX.Swift.EL.Objects
 		{
 			m_min = min;
 			m_max = max;
-			// Custom bounds redefine what "Any" means; Clone does not carry them over, and
-			// restores the type's full limits.
+			// Custom bounds redefine what "Any" means; Clone carries them over.
 			c_minimum = minimum;
 			c_maximum = maximum;
 		}
@@ -473,8 +472,8 @@ namespace GALVETIX.Swift.EL.Objects
 		/// </summary>
 		public SwiftElRange<T> Clone()
 		{
-			// Copies the values only; the parent, handlers and custom bounds are not copied.
-			return new SwiftElRange<T>(m_min, m_max);
+			// Copies the values and bounds; the parent and handlers are not copied.
+			return new SwiftElRange<T>(m_min, m_max, c_minimum, c_maximum);
 		}
 	}
 }
