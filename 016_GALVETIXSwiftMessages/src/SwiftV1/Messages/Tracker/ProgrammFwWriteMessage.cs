@@ -40,9 +40,10 @@ namespace GALVETIX.Swift.Messages.SwiftV1.Messages.Tracker
             SwiftFormatter.WriteLeUInt16(stream, (ushort)( Offset >> 8));
             // The CRC is taken over the plain fragment before it is encoded with the key.
             SwiftFormatter.WriteLeUInt16(stream, (ushort)SwiftFormatter.calc_crc16(m_pUpdateFragment));
-            // The fragment is encoded in place, so rendering twice encodes it twice.
-            SwiftFormatter.Coder(ref m_pUpdateFragment, Key);
-            stream.Write(m_pUpdateFragment, 0, m_pUpdateFragment.Length);
+            // A copy of the fragment is encoded, so the plain fragment stays intact for later renders.
+            byte[] encodedFragment = (byte[])m_pUpdateFragment.Clone();
+            SwiftFormatter.Coder(ref encodedFragment, Key);
+            stream.Write(encodedFragment, 0, encodedFragment.Length);
         }
 
         protected override void DumpAppend(StringBuilder sb)
