@@ -48,8 +48,13 @@ namespace GALVETIX.Swift.Messages.SwiftV2.Messages
         bitsFlag = 0;
         if (unpuckGpsData)
         {
-          currentGpsData = UnPuckFirstPointGpsData(data, ref offset, ref latitude, ref longitude);
-          firstPoint = true;
+          if (firstPoint)
+            currentGpsData = UnPuckNextPointGpsData(data, ref offset, ref latitude, ref longitude);
+          else
+          {
+            currentGpsData = UnPuckFirstPointGpsData(data, ref offset, ref latitude, ref longitude);
+            firstPoint = true;
+          }
         }
         if (puckEvent)
         {
