@@ -7,7 +7,7 @@ namespace GALVETIX.Swift.Messages.XnlXcmp.Messages.NSCP
         /// Replies set the high bit of the request code, and broadcasts use 0xB in the top nibble,
         /// for example 0x0439, 0x8439 and 0xB439.
         /// </summary>
-        DeviceParamsReply = 0x1001,
+        DeviceParamsReply = 0x8001,
         DeviceWideParameterRequest = 0x04fb,
         DeviceWideParameterReply = 0x84fb,
         PinControlRequest = 0x0439,
