@@ -14,7 +14,12 @@ namespace GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP.DeviceManagement
 			: base(data)
 		{
 			// The fields are read whatever the result code, at bytes 17–20. Data shorter than 21
-			// bytes throws.
+			// bytes leaves them at their defaults.
+			if (data.Length < 21)
+			{
+				return;
+			}
+
 			Function = (DeviceManagementFunctions)data[17];
 			DeviceType = (XnlDeviceTypes)data[18];
 			DeviceId = data[19];
