@@ -24,16 +24,16 @@ namespace GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP.Menu
             m_function = ( MenuNavigationFunctions ) data[ 17 ];
             m_displayMode = ( MenuDisplayModes ) data[ 18 ];
 
-            // Only the enter functions carry an item count at byte 19.
+            // The enter functions and the list query carry an item count at byte 19.
             switch ( m_function )
             {
+                case MenuNavigationFunctions.QueryListOfItems:
                 case MenuNavigationFunctions.EnterMenuOrList:
                     m_numberOfItems = SwiftFormatter.ReadBeUInt16( data, 19 );
                     break;
             }
 
-            // Items are read only for QueryListOfItems. That function never sets the count, so the
-            // loop runs zero times.
+            // Items are read only for QueryListOfItems, using the count read above.
             if ( m_function == MenuNavigationFunctions.QueryListOfItems )
             {
                 int offset = 21;
