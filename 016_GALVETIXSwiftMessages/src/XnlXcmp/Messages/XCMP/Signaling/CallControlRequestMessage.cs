@@ -165,11 +165,19 @@ namespace GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP.Signaling
             {
                 SwiftFormatter.WriteBeUInt16(stream, ( ushort ) DisabledCallTypes);
             }
+            else if (hasStatus || hasPriority)
+            {
+                SwiftFormatter.WriteBeUInt16(stream, ( ushort ) 0);
+            }
 
             // Status contact request sub-parameters
             if (hasStatus)
             {
                 SwiftFormatter.WriteBeUInt16(stream, StatusCode);
+            }
+            else if (hasPriority)
+            {
+                SwiftFormatter.WriteBeUInt16(stream, ( ushort ) 0);
             }
 
             // Priority call sub-parameters
