@@ -303,10 +303,12 @@ namespace GALVETIX.Swift.CPS.CommonUI
 						IntPtr windowHandle = new System.Windows.Interop.WindowInteropHelper(this).Handle;
 						var currentScreen = System.Windows.Forms.Screen.FromHandle(windowHandle);
 
-						result = isEqualDouble(Left, currentScreen.WorkingArea.Left) &&
-								isEqualDouble(Top, currentScreen.WorkingArea.Top) &&
-								isEqualDouble(Width, currentScreen.WorkingArea.Width) &&
-								isEqualDouble(Height, currentScreen.WorkingArea.Height);
+						System.Windows.Rect workingArea = getWorkingAreaInDips(currentScreen);
+
+						result = isEqualDouble(Left, workingArea.Left) &&
+								isEqualDouble(Top, workingArea.Top) &&
+								isEqualDouble(Width, workingArea.Width) &&
+								isEqualDouble(Height, workingArea.Height);
 					}
 				}
 				catch 
@@ -360,6 +362,22 @@ namespace GALVETIX.Swift.CPS.CommonUI
 			return value1 > (value2 - epsilon) && value1 < (value2 + epsilon);
 		}
 
+		/// <summary>
+		/// Converts the screen's working area from physical pixels to device-independent units.
+		/// </summary>
+		private System.Windows.Rect getWorkingAreaInDips(System.Windows.Forms.Screen screen)
+		{
+			System.Drawing.Rectangle area = screen.WorkingArea;
+			PresentationSource source = PresentationSource.FromVisual(this);
+			if (source == null || source.CompositionTarget == null)
+				return new System.Windows.Rect(area.Left, area.Top, area.Width, area.Height);
+
+			System.Windows.Media.Matrix transform = source.CompositionTarget.TransformFromDevice;
+			System.Windows.Point topLeft = transform.Transform(new System.Windows.Point(area.Left, area.Top));
+			System.Windows.Point bottomRight = transform.Transform(new System.Windows.Point(area.Right, area.Bottom));
+			return new System.Windows.Rect(topLeft, bottomRight);
+		}
+
 		private void closeMethod()
 		{
 			Close();
@@ -393,10 +411,11 @@ namespace GALVETIX.Swift.CPS.CommonUI
 
 					// Without Manual, SizeToContent would override the Width and Height set below.
 					this.SizeToContent = SizeToContent.Manual;
-					this.Left = currentScreen.WorkingArea.Left;
-					this.Top = currentScreen.WorkingArea.Top;
-					this.Width = currentScreen.WorkingArea.Width;
-					this.Height = currentScreen.WorkingArea.Height;
+					System.Windows.Rect workingArea = getWorkingAreaInDips(currentScreen);
+					this.Left = workingArea.Left;
+					this.Top = workingArea.Top;
+					this.Width = workingArea.Width;
+					this.Height = workingArea.Height;
 				}
 				finally
 				{
