@@ -251,10 +251,16 @@ namespace GALVETIX.Swift.CPS.CommonUI.ExtensionMethods
 
             double parentWindowX = calcCenter(okWindow.Left, okWindow.Width);
             double parentWindowY = calcCenter(okWindow.Top, okWindow.Height);
+            PresentationSource source = PresentationSource.FromVisual(okWindow);
+            System.Windows.Media.Matrix fromDevice = (source != null && source.CompositionTarget != null)
+                ? source.CompositionTarget.TransformFromDevice
+                : System.Windows.Media.Matrix.Identity;
+            Point areaTopLeft = fromDevice.Transform(new Point(myScreen.WorkingArea.Left, myScreen.WorkingArea.Top));
+            Point areaBottomRight = fromDevice.Transform(new Point(myScreen.WorkingArea.Right, myScreen.WorkingArea.Bottom));
             if (okWindow.WindowState == WindowState.Maximized)
             {
-                parentWindowX = calcCenter(myScreen.WorkingArea.Left, myScreen.WorkingArea.Width);
-                parentWindowY = calcCenter(myScreen.WorkingArea.Top, myScreen.WorkingArea.Height);
+                parentWindowX = calcCenter(areaTopLeft.X, areaBottomRight.X - areaTopLeft.X);
+                parentWindowY = calcCenter(areaTopLeft.Y, areaBottomRight.Y - areaTopLeft.Y);
             }
 
             //base location
@@ -273,16 +279,16 @@ namespace GALVETIX.Swift.CPS.CommonUI.ExtensionMethods
 
 
             //Back to the screen visible area 
-            if (okWindow.Left >= myScreen.WorkingArea.Left) //share my screen with parent window
+            if (okWindow.Left >= areaTopLeft.X) //share my screen with parent window
             {
-                if (window.Left < myScreen.WorkingArea.Left)
-                    window.Left = myScreen.WorkingArea.Left;
+                if (window.Left < areaTopLeft.X)
+                    window.Left = areaTopLeft.X;
             }
 
-            if (okWindow.Top >= myScreen.WorkingArea.Top) //share my screen with parent window
+            if (okWindow.Top >= areaTopLeft.Y) //share my screen with parent window
             {
-                if (window.Top < myScreen.WorkingArea.Top)
-                    window.Top = myScreen.WorkingArea.Top;
+                if (window.Top < areaTopLeft.Y)
+                    window.Top = areaTopLeft.Y;
             }
         }
 
