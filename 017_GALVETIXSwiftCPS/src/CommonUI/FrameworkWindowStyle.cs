@@ -230,7 +230,7 @@ namespace GALVETIX.Swift.CPS.CommonUI
         /// </summary>
         private static void element_MouseUp(object sender, MouseButtonEventArgs e)
         {
-            if (e.ChangedButton != MouseButton.Left && e.ClickCount != 2)
+            if (e.ChangedButton != MouseButton.Left || e.ClickCount != 2)
                 return;
 
             if (GetMouseStateOnEnter(sender as UIElement) == MouseButtonState.Pressed)
