@@ -256,7 +256,7 @@ namespace GALVETIX.Swift.CPS.Controls
 
 		private static IPAddress readIP(string ipText)
 		{
-			if (IPAddress.TryParse(ipText, out IPAddress result))
+			if (testIPString(ipText) && IPAddress.TryParse(ipText, out IPAddress result))
 			{
 				return result;
 			}
