@@ -356,7 +356,10 @@ namespace GALVETIX.Swift.CPS.Controls
 				m_dataSourceIPList.CollectionChanged -= collection_CollectionChanged;
 			}
 			m_dataSourceIPList = IPValues;
-			m_dataSourceIPList.CollectionChanged += collection_CollectionChanged;
+			if (m_dataSourceIPList != null)
+			{
+				m_dataSourceIPList.CollectionChanged += collection_CollectionChanged;
+			}
 			setupItems();
 		}
 
@@ -367,7 +370,7 @@ namespace GALVETIX.Swift.CPS.Controls
 			string ipStr = comboIpAddress.Text;
 			comboIpAddress.Items.Clear();
 			m_realItems.Clear();
-			foreach (IPAddress iPValue in IPValues)
+			foreach (IPAddress iPValue in IPValues ?? new ObservableCollection<IPAddress>())
 			{
 				string text = iPValue.ToString();
 				if (!string.IsNullOrWhiteSpace(text))
