@@ -81,9 +81,9 @@ namespace GALVETIX.Swift.CPS.Controls
                 {
                     // Matches never overlap, because each pass cuts the text after the end of the
                     // match it just found.
-                    while (txt.Contains(FindText))
+                    while (txt.Contains(FindText.ToLower()))
                     {
-                        var index = txt.IndexOf(FindText);
+                        var index = txt.IndexOf(FindText.ToLower());
                         txt = txt.Substring(index + FindText.Length);
                         // Positions are found in the shortened remainder, so each one is rebased
                         // onto the previous match's end. For example, with text "abxab" and term
