@@ -46,8 +46,8 @@ namespace GALVETIX.Swift.CPS.Controls
         /// </summary>
         private static void OnEnableChange(DependencyObject obj, DependencyPropertyChangedEventArgs args)
         {
-            var value = args.NewValue.ToString();
-            if (!string.IsNullOrEmpty(value) && value != args.OldValue.ToString())
+            var value = args.NewValue as string;
+            if (!string.IsNullOrEmpty(value) && value != args.OldValue as string)
             {
                 (obj as TextBoxButtons).textBox.Text = value;
             }
