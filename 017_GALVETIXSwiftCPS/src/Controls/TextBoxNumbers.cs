@@ -11,6 +11,8 @@ namespace GALVETIX.Swift.CPS.Controls
         {
             // Only the last character of the composed text is checked.
             NewTextIsOk = char.IsNumber(e.Text.ToCharArray().Last()) ? true : false;
+            if (!NewTextIsOk)
+                e.Handled = true;
             base.OnPreviewTextInput(e);
         }
         protected override void OnPreviewKeyDown(KeyEventArgs e)
