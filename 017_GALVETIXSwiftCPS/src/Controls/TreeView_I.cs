@@ -48,6 +48,14 @@ namespace GALVETIX.Swift.CPS.Controls
             // if the style was specified, then set it here
             MyTreeViewItem item = new MyTreeViewItem();
 
+            Binding bindingingIsExpanded = new Binding("IsExpanded");
+            bindingingIsExpanded.Mode = BindingMode.TwoWay;
+            item.SetBinding(TreeViewItem.IsExpandedProperty, bindingingIsExpanded);
+
+            var b2 = new Binding("IsSelected");
+            b2.Mode = BindingMode.TwoWay;
+            item.SetBinding(TreeViewItem.IsSelectedProperty, b2);
+
             // Containers made here bypass the usual style application, so the container style is
             // copied on by hand.
             if (ItemContainerStyle != null)
