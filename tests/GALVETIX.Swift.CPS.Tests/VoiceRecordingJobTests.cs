@@ -110,6 +110,9 @@ namespace GALVETIX.Swift.CPS.Tests
                     var saved = Path.Combine(m_folder, "Audio.tna");
                     AudioHelper.SaveTnaAudio(records, saved);
                     Assert.Equal(first.Concat(second).Concat(first), File.ReadAllBytes(saved));
+                    // Saved again over that longer file, with the first call alone.
+                    AudioHelper.SaveTnaAudio(records.Take(1).ToList(), saved);
+                    Assert.Equal(first, File.ReadAllBytes(saved));
 
                     // The play button hands the file to the player of the user settings (here one
                     // that only touches it).
