@@ -94,16 +94,16 @@ namespace GALVETIX.Swift.ExternalMemory.Tests
         }
 
         [Fact]
-        public void A_truncated_dump_is_padded_with_zeros_that_report_as_null_blocks()
+        public void A_truncated_dump_is_padded_with_erased_blocks_that_are_skipped()
         {
             var dump = Dump().Take(0x20).ToArray();
 
             var lines = Report(dump, ParseModes.EventsAndGps, SwiftEventTypes.TimeCorrection);
 
             Assert.Contains("[00000010] " + Day1.AddMinutes(1) + "\tEvent: TimeCorrection\t" + Day1.AddHours(2) + "\tState2: 7\tPriority: 2", lines);
-            // Every block from 0x20 to the end of the memory size is zero: event 0, outside the filter.
-            Assert.Equal((ExtMemEntryV1.MaxMemSize - 15 - 0x20) / 16, lines.Count(l => l.EndsWith("!null returned at offset: ")));
-            Assert.Contains("[00000020] !null returned at offset: ", lines);
+            // Every block from 0x20 to the end of the memory size is erased (0xFF) and skipped.
+            Assert.Equal(0, lines.Count(l => l.EndsWith("!null returned at offset: ")));
+            Assert.DoesNotContain("[00000020] !null returned at offset: ", lines);
         }
     }
 }
