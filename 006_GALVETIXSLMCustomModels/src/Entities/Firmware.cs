@@ -1,6 +1,7 @@
 using System;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
+using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Runtime.Serialization;
 using GALVETIX.SLM.CustomModels.Annotations;
@@ -60,14 +61,19 @@ namespace GALVETIX.SLM.CustomModels.Entities
         }
 
         /// <summary>
-        /// Equality is decided only by comparing GetHashCode results.
+        /// Equality is decided by comparing GetHashCode results and then the fields themselves.
         /// </summary>
         public bool Equals(Firmware otherFirmware)
         {
             if (otherFirmware == null)
                 return false;
 
-            return GetHashCode() == otherFirmware.GetHashCode();
+            return GetHashCode() == otherFirmware.GetHashCode()
+                && FirmwareId == otherFirmware.FirmwareId
+                && FirmwareName.Trim() == otherFirmware.FirmwareName.Trim()
+                && CreationDate == otherFirmware.CreationDate
+                && Comment.Trim() == otherFirmware.Comment.Trim()
+                && _firmwareProducts.SequenceEqual(otherFirmware._firmwareProducts);
         }
 
         public override int GetHashCode()
