@@ -1,6 +1,7 @@
 using System;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
+using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Runtime.Serialization;
 using GALVETIX.SLM.CustomModels.Annotations;
@@ -77,7 +78,14 @@ namespace GALVETIX.SLM.CustomModels.Entities
             if (otherLicense == null)
                 return false;
 
-            return GetHashCode() == otherLicense.GetHashCode();
+            return GetHashCode() == otherLicense.GetHashCode()
+                && LicenseId == otherLicense.LicenseId
+                && OwnerClient.Trim() == otherLicense.OwnerClient.Trim()
+                && LicenseKey == otherLicense.LicenseKey
+                && Status == otherLicense.Status
+                && CreationDate == otherLicense.CreationDate
+                && LastEditDate == otherLicense.LastEditDate
+                && _products.SequenceEqual(otherLicense._products);
         }
 
         public override int GetHashCode()
