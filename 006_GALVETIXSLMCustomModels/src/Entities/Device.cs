@@ -1,6 +1,7 @@
 using System;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
+using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Runtime.Serialization;
 using GALVETIX.SLM.CustomModels.AdditionalModels;
@@ -122,7 +123,14 @@ namespace GALVETIX.SLM.CustomModels.Entities
             if (otherDevice == null)
                 return false;
 
-            return GetHashCode() == otherDevice.GetHashCode();
+            return GetHashCode() == otherDevice.GetHashCode()
+                && DeviceUniqueId == otherDevice.DeviceUniqueId
+                && DeviceName.Trim() == otherDevice.DeviceName.Trim()
+                && DeviceCode.Trim() == otherDevice.DeviceCode.Trim()
+                && Status == otherDevice.Status
+                && Description.Trim() == otherDevice.Description.Trim()
+                && DeviceConnectionTypes.ConnectionTypes.SequenceEqual(otherDevice.DeviceConnectionTypes.ConnectionTypes)
+                && DeviceFirmwares.SequenceEqual(otherDevice.DeviceFirmwares);
         }
 
         public override int GetHashCode()
