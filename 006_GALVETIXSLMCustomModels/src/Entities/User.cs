@@ -86,7 +86,13 @@ namespace GALVETIX.SLM.CustomModels.Entities
             if (otherProduct == null)
                 return false;
 
-            return GetHashCode() == otherProduct.GetHashCode();
+            return GetHashCode() == otherProduct.GetHashCode()
+                && UserId == otherProduct.UserId
+                && UserName.Trim() == otherProduct.UserName.Trim()
+                && Password.Trim() == otherProduct.Password.Trim()
+                && Role == otherProduct.Role
+                && Status == otherProduct.Status
+                && Comment.Trim() == otherProduct.Comment.Trim();
         }
 
         public override int GetHashCode()
