@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Runtime.Serialization;
 
 namespace GALVETIX.SLM.CustomModels.Entities
@@ -22,15 +23,20 @@ namespace GALVETIX.SLM.CustomModels.Entities
         public DateTime ActivationDate { get; set; }
 
         /// <summary>
-        /// Equality is decided only by comparing the hash codes below, which cover all five data
-        /// members.
+        /// Equality is decided by comparing the hash codes below, which cover all five data
+        /// members, and then the members themselves.
         /// </summary>
         public bool Equals(Activation otherActivation)
         {
             if (otherActivation == null)
                 return false;
 
-            return GetHashCode() == otherActivation.GetHashCode();
+            return GetHashCode() == otherActivation.GetHashCode()
+                && ActivationId == otherActivation.ActivationId
+                && SerialNumber.SequenceEqual(otherActivation.SerialNumber)
+                && LicenseKey == otherActivation.LicenseKey
+                && ProductUniqueId == otherActivation.ProductUniqueId
+                && ActivationDate == otherActivation.ActivationDate;
         }
 
         /// <summary>
