@@ -47,14 +47,17 @@ namespace GALVETIX.SLM.CustomModels.Entities
         }
 
         /// <summary>
-        /// Overload for the derived type; equality still rests on the hash below.
+        /// Overload for the derived type; equality rests on the hash below and then the fields.
         /// </summary>
         public bool Equals(ProductInLicense otherProduct)
         {
             if (otherProduct == null)
                 return false;
 
-            return GetHashCode() == otherProduct.GetHashCode();
+            return GetHashCode() == otherProduct.GetHashCode()
+                && Equals((Product)otherProduct)
+                && ProductCount == otherProduct.ProductCount
+                && ProductInLicenseStatus == otherProduct.ProductInLicenseStatus;
         }
 
         /// <summary>
