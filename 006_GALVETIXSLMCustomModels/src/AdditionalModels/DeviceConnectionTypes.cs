@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace GALVETIX.SLM.CustomModels.AdditionalModels
 {
@@ -90,7 +91,8 @@ namespace GALVETIX.SLM.CustomModels.AdditionalModels
             if (other == null)
                 return false;
 
-            return GetHashCode() == other.GetHashCode();
+            return GetHashCode() == other.GetHashCode()
+                && _connectionTypes.SequenceEqual(other._connectionTypes);
         }
 
         #endregion
