@@ -142,6 +142,25 @@ namespace GALVETIX.Swift.ExternalMemory.Tests
             Assert.Contains("\t[00000020,     7] Tick: 0x0000005a, Latitude: 45.0000053, Longitude: 45.0000106, Direction: 0, Speed: 0.0 , Error: invalid tick", lines);
         }
 
+        // An open fragment (length never written) whose call fills page 0 to its last byte; page 1
+        // holds the next fragment.
+        [Fact]
+        public void An_open_fragment_that_fills_its_page_ends_at_the_page_boundary()
+        {
+            var dump = new GobDump(2);
+            var end = dump.Fragment(0, 1000, uint.MaxValue, SessionFragmentTypes.NotClosedFragment, UnixTime,
+                Entry(1000, (byte)SessionEntryTypes.PrivateCall, Call(100, 200, Page - 18 - 7 - 6)));
+            Assert.Equal(Page, end);
+            dump.Fragment(Page, 2000, 2000, SessionFragmentTypes.LastFragment, UnixTime + 1000,
+                Entry(2000, 0x20, Gps(0x400000, 0x200000, 0, 0)));
+
+            var data = Parse(dump.Data).GetData().ToList();
+
+            var open = Assert.IsType<SessionFragment>(data[0]);
+            Assert.IsType<AudioCallEntry>(Assert.Single(open.Entries));
+            Assert.Equal(2000u, Assert.IsType<SessionFragment>(data[1]).Tick);
+        }
+
         [Fact]
         public void An_empty_or_truncated_dump_gives_the_error_of_the_read_past_its_end()
         {
