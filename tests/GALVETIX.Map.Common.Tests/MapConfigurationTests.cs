@@ -83,5 +83,26 @@ namespace GALVETIX.Map.Common.Tests
             copy.TileSource = TileSourceEnum.THUNDERFOREST_PIONEER;
             Assert.Equal(string.Empty, copy.Key);
         }
+
+        // The old layout keeps Bing area tiles in folder 64 and hybrid tiles in folder 128.
+        [Fact]
+        public void An_old_hybrid_cache_moves_into_the_hybrid_cache_and_the_area_cache_stays()
+        {
+            using (var temp = new TempDirectory())
+            {
+                string area = Path.Combine(temp.Path, "WebMap", "1", "64", "cache");
+                string hybrid = Path.Combine(temp.Path, "WebMap", "1", "128", "cache");
+                Directory.CreateDirectory(area);
+                Directory.CreateDirectory(hybrid);
+                File.WriteAllText(Path.Combine(hybrid, "tile.png"), "hybrid");
+
+                Assert.Equal(string.Empty, OldMapOptionsConverter.ConvertCacheFormatOldToNew(temp.Path, TileSourceEnum.BING_HYBRID));
+
+                string target = new MapOptions { TileSource = TileSourceEnum.BING_HYBRID, RootCacheDirectory = temp.Path }.FullCacheDirectory;
+                Assert.Equal("hybrid", File.ReadAllText(Path.Combine(target, "tile.png")));
+                Assert.True(Directory.Exists(area));
+                Assert.Equal(TileSourceEnum.BING_HYBRID, OldMapOptionsConverter.GetTileSourceEnum(OldMapOptionsConverter.OldTileSourceEnum.BING_HYBRID));
+            }
+        }
     }
 }
