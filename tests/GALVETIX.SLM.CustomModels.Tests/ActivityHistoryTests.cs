@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using GALVETIX.SLM.CustomModels;
+using GALVETIX.SLM.CustomModels.AdditionalModels;
 using GALVETIX.SLM.CustomModels.Entities;
 using ActivatingProductHistory = GALVETIX.SLM.CustomModels.HystoryModels.ActivationServiceHistory.ActivatingProductHistory;
 using GALVETIX.SLM.CustomModels.HystoryModels.LicenseServiceHistory;
@@ -28,6 +29,20 @@ namespace GALVETIX.SLM.CustomModels.Tests
             Assert.Equal(key, editRead.LicenseKey);
             Assert.Equal("new owner", editRead.NewLicenseOwner);
             Assert.Equal((int)LicenseServiceActivity.EditingLicense, editRead.ActivityId);
+        }
+
+        // A device edit read back from its XML, where only the name changed.
+        [Fact]
+        public void A_device_edit_lists_only_what_changed()
+        {
+            var types = new DeviceConnectionTypes();
+            types.Add(ConnectionType.LAN);
+            var edit = new EditingDeviceHistory(1, 1, "Radio", "Radio 2", "R-1", "R-1", true, true, "", "",
+                types, types, new List<Firmware> { new Firmware { FirmwareName = "1.0" } }, new List<Firmware> { new Firmware { FirmwareName = "1.0" } });
+            var read = new EditingDeviceHistory();
+            read.Deserialize(edit.Serialize());
+
+            Assert.Equal("Отредактировано устройство Radio. Обновленные данные:\nИмя устройства изменилось на: Radio 2", read.ToString());
         }
     }
 }
