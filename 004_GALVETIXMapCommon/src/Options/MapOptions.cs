@@ -767,6 +767,8 @@ namespace GALVETIX.Map.Common.Options
             // Trailing backslashes would make GetFileName return an empty string and hide the
             // cache folder name. Only '\' is trimmed, not '/'.
             baseDir = baseDir.TrimEnd('\\');
+            if (baseDir.EndsWith(":"))
+            { baseDir += "\\"; }
             var directoryInfo = Path.GetFileName(baseDir);
             if (directoryInfo.Equals(MapOptions.C_CacheDirectoryName,
                                      StringComparison.InvariantCultureIgnoreCase))
