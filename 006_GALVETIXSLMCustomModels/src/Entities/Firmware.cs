@@ -27,8 +27,7 @@ namespace GALVETIX.SLM.CustomModels.Entities
             get { return _firmwareName; }
             set
             {
-                // Null is ignored and the old value kept, so the string stays non-null for the
-                // Trim in GetHashCode.
+                // Null is ignored and the old value kept.
                 if (value == null) return;
 
                 _firmwareName = value;
@@ -70,9 +69,9 @@ namespace GALVETIX.SLM.CustomModels.Entities
 
             return GetHashCode() == otherFirmware.GetHashCode()
                 && FirmwareId == otherFirmware.FirmwareId
-                && FirmwareName.Trim() == otherFirmware.FirmwareName.Trim()
+                && (FirmwareName ?? string.Empty).Trim() == (otherFirmware.FirmwareName ?? string.Empty).Trim()
                 && CreationDate == otherFirmware.CreationDate
-                && Comment.Trim() == otherFirmware.Comment.Trim()
+                && (Comment ?? string.Empty).Trim() == (otherFirmware.Comment ?? string.Empty).Trim()
                 && _firmwareProducts.SequenceEqual(otherFirmware._firmwareProducts);
         }
 
@@ -85,9 +84,9 @@ namespace GALVETIX.SLM.CustomModels.Entities
             // name's hash, so field order matters.
             hash = hash + ((hash * 7) + FirmwareId.GetHashCode());
             // Trimmed, so names differing only in surrounding whitespace hash alike.
-            hash = hash + ((hash * 7) + FirmwareName.Trim().GetHashCode());
+            hash = hash + ((hash * 7) + (FirmwareName ?? string.Empty).Trim().GetHashCode());
             hash = hash + ((hash * 7) + CreationDate.GetHashCode());
-            hash = hash + ((hash * 7) + Comment.Trim().GetHashCode());
+            hash = hash + ((hash * 7) + (Comment ?? string.Empty).Trim().GetHashCode());
 
             // Product order counts: the same products in another order give a different hash.
             foreach (var product in _firmwareProducts)
