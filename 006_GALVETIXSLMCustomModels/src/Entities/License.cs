@@ -29,8 +29,7 @@ namespace GALVETIX.SLM.CustomModels.Entities
             get { return _ownerClient; }
             set
             {
-                // Null keeps the previous value, so OwnerClient stays non-null for the Trim in
-                // GetHashCode.
+                // Null keeps the previous value.
                 if (value == null) return;
 
                 _ownerClient = value;
@@ -80,7 +79,7 @@ namespace GALVETIX.SLM.CustomModels.Entities
 
             return GetHashCode() == otherLicense.GetHashCode()
                 && LicenseId == otherLicense.LicenseId
-                && OwnerClient.Trim() == otherLicense.OwnerClient.Trim()
+                && (OwnerClient ?? string.Empty).Trim() == (otherLicense.OwnerClient ?? string.Empty).Trim()
                 && LicenseKey == otherLicense.LicenseKey
                 && Status == otherLicense.Status
                 && CreationDate == otherLicense.CreationDate
@@ -94,7 +93,7 @@ namespace GALVETIX.SLM.CustomModels.Entities
 
             hash = hash + ((hash * 7) + LicenseId.GetHashCode());
             // Trimmed, so owners differing only in leading or trailing spaces hash alike.
-            hash = hash + ((hash * 7) + OwnerClient.Trim().GetHashCode());
+            hash = hash + ((hash * 7) + (OwnerClient ?? string.Empty).Trim().GetHashCode());
             hash = hash + ((hash * 7) + LicenseKey.GetHashCode());
             // A bool hashes as 1 for true and 0 for false, so toggling Status changes the result.
             hash = hash + ((hash * 7) + Status.GetHashCode());
