@@ -34,8 +34,7 @@ namespace GALVETIX.SLM.CustomModels.Entities
             get { return _deviceName; }
             set
             {
-                // Null assignments are dropped, so every string stays non-null for the Trim calls
-                // in GetHashCode.
+                // Null assignments are dropped.
                 if (value == null) return;
 
                 _deviceName = value;
@@ -125,10 +124,10 @@ namespace GALVETIX.SLM.CustomModels.Entities
 
             return GetHashCode() == otherDevice.GetHashCode()
                 && DeviceUniqueId == otherDevice.DeviceUniqueId
-                && DeviceName.Trim() == otherDevice.DeviceName.Trim()
-                && DeviceCode.Trim() == otherDevice.DeviceCode.Trim()
+                && (DeviceName ?? string.Empty).Trim() == (otherDevice.DeviceName ?? string.Empty).Trim()
+                && (DeviceCode ?? string.Empty).Trim() == (otherDevice.DeviceCode ?? string.Empty).Trim()
                 && Status == otherDevice.Status
-                && Description.Trim() == otherDevice.Description.Trim()
+                && (Description ?? string.Empty).Trim() == (otherDevice.Description ?? string.Empty).Trim()
                 && DeviceConnectionTypes.ConnectionTypes.SequenceEqual(otherDevice.DeviceConnectionTypes.ConnectionTypes)
                 && DeviceFirmwares.SequenceEqual(otherDevice.DeviceFirmwares);
         }
@@ -138,10 +137,10 @@ namespace GALVETIX.SLM.CustomModels.Entities
             var hash = 0;
 
             hash = hash + ((hash * 7) + DeviceUniqueId.GetHashCode());
-            hash = hash + ((hash * 7) + DeviceName.Trim().GetHashCode());
-            hash = hash + ((hash * 7) + DeviceCode.Trim().GetHashCode());
+            hash = hash + ((hash * 7) + (DeviceName ?? string.Empty).Trim().GetHashCode());
+            hash = hash + ((hash * 7) + (DeviceCode ?? string.Empty).Trim().GetHashCode());
             hash = hash + ((hash * 7) + Status.GetHashCode());
-            hash = hash + ((hash * 7) + Description.Trim().GetHashCode());
+            hash = hash + ((hash * 7) + (Description ?? string.Empty).Trim().GetHashCode());
 
             // DeviceConnectionTypes is enumerated through its public GetEnumerator. Items arrive
             // as boxed enums, whose hash is the numeric value (LAN 1, USB_Serial 2).
