@@ -29,7 +29,7 @@ namespace GALVETIX.SLM.CustomModels.Entities
             get { return _userName; }
             set
             {
-                // Null is ignored, so the strings stay non-null for Trim in GetHashCode.
+                // Null is ignored.
                 if (value == null) return;
 
                 _userName = value;
@@ -88,11 +88,11 @@ namespace GALVETIX.SLM.CustomModels.Entities
 
             return GetHashCode() == otherProduct.GetHashCode()
                 && UserId == otherProduct.UserId
-                && UserName.Trim() == otherProduct.UserName.Trim()
-                && Password.Trim() == otherProduct.Password.Trim()
+                && (UserName ?? string.Empty).Trim() == (otherProduct.UserName ?? string.Empty).Trim()
+                && (Password ?? string.Empty).Trim() == (otherProduct.Password ?? string.Empty).Trim()
                 && Role == otherProduct.Role
                 && Status == otherProduct.Status
-                && Comment.Trim() == otherProduct.Comment.Trim();
+                && (Comment ?? string.Empty).Trim() == (otherProduct.Comment ?? string.Empty).Trim();
         }
 
         public override int GetHashCode()
@@ -100,15 +100,15 @@ namespace GALVETIX.SLM.CustomModels.Entities
             var hash = 0;
 
             hash = hash + ((hash * 7) + UserId.GetHashCode());
-            hash = hash + ((hash * 7) + UserName.Trim().GetHashCode());
+            hash = hash + ((hash * 7) + (UserName ?? string.Empty).Trim().GetHashCode());
             // Password is trimmed like the other strings, so surrounding whitespace does not
             // affect equality.
-            hash = hash + ((hash * 7) + Password.Trim().GetHashCode());
+            hash = hash + ((hash * 7) + (Password ?? string.Empty).Trim().GetHashCode());
             // The enum hashes as its numeric value (Administrator 1, RegularUser 3), so
             // renumbering UserRole changes user hashes.
             hash = hash + ((hash * 7) + Role.GetHashCode());
             hash = hash + ((hash * 7) + Status.GetHashCode());
-            hash = hash + ((hash * 7) + Comment.Trim().GetHashCode());
+            hash = hash + ((hash * 7) + (Comment ?? string.Empty).Trim().GetHashCode());
 
             return hash;
         }
