@@ -119,5 +119,26 @@ namespace GALVETIX.Swift.CPS.Rules.Tests
             HelperRegions.AllRegions.Add(new SwiftElRegion { Name = "North" });
             Assert.Equal(ErrorStatus.None, rule.IsErrorStatus());
         }
+
+        private class StoredLimits
+        {
+            public int Count { get; set; }
+            public int? Limit { get; set; }
+        }
+
+        private class EditedLimits
+        {
+            public int? Count { get; set; }
+            public int? Limit { get; set; }
+        }
+
+        [Fact]
+        public void ConvertToFillsNullableProperties()
+        {
+            var edited = new StoredLimits { Count = 5 }.ConvertTo<EditedLimits>();
+
+            Assert.Equal(5, edited.Count);
+            Assert.Null(edited.Limit);
+        }
     }
 }
