@@ -106,10 +106,12 @@ namespace GALVETIX.Swift.CPS.Rules.View
             if (enableTextbox != null)
             {
                 // Enable is kept within 1..36000, so "50000" becomes "36000" and "0" becomes "1";
-                // non-numeric text makes int.Parse throw.
-                if (int.Parse(enableTextbox.Enable) > 36000)
+                // non-numeric text becomes "1".
+                int value;
+                int.TryParse(enableTextbox.Enable, out value);
+                if (value > 36000)
                     enableTextbox.Enable = "36000";
-                else if (int.Parse(enableTextbox.Enable) < 1)
+                else if (value < 1)
                 {
                     enableTextbox.Enable = "1";
                 }
