@@ -89,17 +89,19 @@ namespace GALVETIX.Swift.CPS.Rules
         }
 
         /// <summary>
-        /// Time value is clamped to 1..36000, e.g. "40000" becomes "36000". int.Parse throws on
-        /// non-numeric text.
+        /// Time value is clamped to 1..36000, e.g. "40000" becomes "36000". Non-numeric text
+        /// becomes "1".
         /// </summary>
         private void TextBoxButtons_OpenNoteBook(object sender, RoutedEventArgs e)
         {
             var toggle = sender as TextBoxButtons;
             if (toggle != null)
             {
-                if (int.Parse(toggle.Enable) > 36000)
+                int value;
+                int.TryParse(toggle.Enable, out value);
+                if (value > 36000)
                     toggle.Enable = "36000";
-                else if (int.Parse(toggle.Enable) < 1)
+                else if (value < 1)
                     toggle.Enable = "1";
             }
         }
