@@ -119,17 +119,19 @@ namespace GALVETIX.Swift.CPS.Rules
         }
 
         /// <summary>
-        /// Channel is clamped to 1..160, e.g. "200" becomes "160" and "0" becomes "1". int.Parse
-        /// throws on non-numeric text.
+        /// Channel is clamped to 1..160, e.g. "200" becomes "160" and "0" becomes "1". Non-numeric
+        /// text becomes "1".
         /// </summary>
         private void Channel_OpenNoteBook(object sender, RoutedEventArgs e)
         {
             var toggle = sender as TextBoxButtons;
             if (toggle != null)
             {
-                if (int.Parse(toggle.Enable) > 160)
+                int value;
+                int.TryParse(toggle.Enable, out value);
+                if (value > 160)
                     toggle.Enable = "160";
-                else if (int.Parse(toggle.Enable) < 1)
+                else if (value < 1)
                     toggle.Enable = "1";
             }
         }
@@ -142,9 +144,11 @@ namespace GALVETIX.Swift.CPS.Rules
             var toggle = sender as TextBoxButtons;
             if (toggle != null)
             {
-                if (int.Parse(toggle.Enable) > 250)
+                int value;
+                int.TryParse(toggle.Enable, out value);
+                if (value > 250)
                     toggle.Enable = "250";
-                else if (int.Parse(toggle.Enable) < 1)
+                else if (value < 1)
                     toggle.Enable = "1";
             }
         }
