@@ -130,9 +130,11 @@ namespace GALVETIX.Swift.CPS.Rules
             var toggle = sender as TextBoxButtons;
             if (toggle != null)
             {
-                if (int.Parse(toggle.Enable) > 127)
+                int value;
+                int.TryParse(toggle.Enable, out value);
+                if (value > 127)
                     toggle.Enable = "127";
-                else if (int.Parse(toggle.Enable) < -127)
+                else if (value < -127)
                     toggle.Enable = "-127";
             }
         }
@@ -145,9 +147,11 @@ namespace GALVETIX.Swift.CPS.Rules
             var toggle = sender as TextBoxButtons;
             if (toggle != null)
             {
-                if (int.Parse(toggle.Enable) > 3600)
+                int value;
+                int.TryParse(toggle.Enable, out value);
+                if (value > 3600)
                     toggle.Enable = "3600";
-                else if (int.Parse(toggle.Enable) < 1)
+                else if (value < 1)
                     toggle.Enable = "1";
             }
         }
