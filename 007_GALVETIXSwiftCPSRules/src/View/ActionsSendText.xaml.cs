@@ -84,19 +84,21 @@ namespace GALVETIX.Swift.CPS.Rules.View
 
         /// <summary>
         /// Clamps the App ID/channel to the range 1..16776415, so "20000000" becomes "16776415" and
-        /// "0" becomes "1". int.Parse reads the raw text, so empty or non-numeric text throws, and
-        /// values outside the Int32 range throw rather than being clamped.
+        /// "0" becomes "1". Empty or non-numeric text, and values outside the Int32 range, become
+        /// "1".
         /// </summary>
         private void TextBoxButtons_TextChangedControl(object sender, RoutedEventArgs e)
         {
             var textBoxButton = sender as TextBoxButtons;
             if (textBoxButton != null)
             {
-                if (int.Parse(textBoxButton.Enable) > 16776415)
+                int value;
+                int.TryParse(textBoxButton.Enable, out value);
+                if (value > 16776415)
                 {
                     textBoxButton.Enable = "16776415";
                 }
-                else if (int.Parse(textBoxButton.Enable) < 1)
+                else if (value < 1)
                 {
                     textBoxButton.Enable = "1";
                 }
