@@ -26,6 +26,8 @@ namespace GALVETIX.Swift.CPS.Rules.Controls
         protected override void OnPreviewTextInput(TextCompositionEventArgs e)
         {
             NewTextIsOk = char.IsNumber(e.Text.ToCharArray().Last()) ? true : false;
+            if (!NewTextIsOk)
+                e.Handled = true;
             base.OnPreviewTextInput(e);
         }
 
