@@ -64,6 +64,9 @@ namespace TestRegion
         protected override DependencyObject GetContainerForItemOverride()
         {
             var itm = new MyTreeViewItem();
+            System.Windows.Data.Binding b = new System.Windows.Data.Binding("IsExpanded");
+            b.Mode = System.Windows.Data.BindingMode.TwoWay;
+            itm.SetBinding(TreeViewItem.IsExpandedProperty, b);
 
             if (this.ItemContainerStyle != null)
             {
