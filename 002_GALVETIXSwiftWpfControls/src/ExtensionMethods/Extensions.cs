@@ -304,12 +304,18 @@ namespace GALVETIX.Swift.WpfControls.ExtensionMethods
 
                 double parentLeftCenter = calcCenter(pWindow.Left, pWindow.Width);
                 double parentTopCenter = calcCenter(pWindow.Top, pWindow.Height);
+                PresentationSource source = PresentationSource.FromVisual(pWindow);
+                System.Windows.Media.Matrix fromDevice = (source != null && source.CompositionTarget != null)
+                    ? source.CompositionTarget.TransformFromDevice
+                    : System.Windows.Media.Matrix.Identity;
+                System.Windows.Point areaTopLeft = fromDevice.Transform(new System.Windows.Point(screen.WorkingArea.Left, screen.WorkingArea.Top));
+                System.Windows.Point areaBottomRight = fromDevice.Transform(new System.Windows.Point(screen.WorkingArea.Right, screen.WorkingArea.Bottom));
                 // For a maximized parent, center on the screen's working area instead of the
                 // parent's Left/Top/Width/Height.
                 if (pWindow.WindowState == WindowState.Maximized)
                 {
-                    parentLeftCenter = calcCenter(screen.WorkingArea.Left, screen.WorkingArea.Width);
-                    parentTopCenter = calcCenter(screen.WorkingArea.Top, screen.WorkingArea.Height);
+                    parentLeftCenter = calcCenter(areaTopLeft.X, areaBottomRight.X - areaTopLeft.X);
+                    parentTopCenter = calcCenter(areaTopLeft.Y, areaBottomRight.Y - areaTopLeft.Y);
                 }
 
                 // Move the window so its center matches the parent's center, then shift it 10 px
@@ -322,18 +328,18 @@ namespace GALVETIX.Swift.WpfControls.ExtensionMethods
                 window.Top = window.Top - offset;
                 window.Top = window.Top + 10;
                 //корректировка позиции, если она после первого вычисления оказалась не в рабочей зоне
-                if (pWindow.Left >= screen.WorkingArea.Left)
+                if (pWindow.Left >= areaTopLeft.X)
                 {
-                    if (window.Left < screen.WorkingArea.Left)
+                    if (window.Left < areaTopLeft.X)
                     {
-                        window.Left = screen.WorkingArea.Left;
+                        window.Left = areaTopLeft.X;
                     }
                 }
-                if (pWindow.Top >= screen.WorkingArea.Top)
+                if (pWindow.Top >= areaTopLeft.Y)
                 {
-                    if (window.Top < screen.WorkingArea.Top)
+                    if (window.Top < areaTopLeft.Y)
                     {
-                        window.Top = screen.WorkingArea.Top;
+                        window.Top = areaTopLeft.Y;
                     }
                 }
             }
