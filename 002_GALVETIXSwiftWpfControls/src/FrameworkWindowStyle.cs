@@ -194,8 +194,8 @@ namespace GALVETIX.Swift.WpfControls
 
 		static void element_MouseUp(object sender, MouseButtonEventArgs e)
 		{
-			// Continues for any left-button release and for any release whose ClickCount is 2.
-			if (e.ChangedButton != MouseButton.Left && e.ClickCount != 2)
+			// Continues only for a left-button release whose ClickCount is 2.
+			if (e.ChangedButton != MouseButton.Left || e.ClickCount != 2)
 				return;
 			if (GetMouseStateOnEnter(sender as UIElement) == MouseButtonState.Pressed)
 				return;
