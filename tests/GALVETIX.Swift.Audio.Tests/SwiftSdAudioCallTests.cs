@@ -103,10 +103,8 @@ namespace GALVETIX.Swift.Audio.Tests
 
             Assert.Equal(stream.Length, stream.Position);
             Assert.Equal(0x1234, mdc.ActualCallerId);
-            // The code reads the four bytes as a big-endian number and hands it to
-            // IPAddress(long), which takes the number in little-endian order: the
-            // address comes out with its bytes reversed. That is what the code does.
-            Assert.Equal(new IPAddress(new byte[] { 3, 2, 1, 10 }), ip.ActualCallerId);
+            // The four address bytes are in network order, first octet first.
+            Assert.Equal(new IPAddress(new byte[] { 10, 1, 2, 3 }), ip.ActualCallerId);
             Assert.Equal("555", phone.ActualCallerId);
             Assert.Equal(0x010203, phone.GroupId);
             Assert.Equal(3u, phone.TickNumber);
