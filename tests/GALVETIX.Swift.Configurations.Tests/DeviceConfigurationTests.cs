@@ -116,6 +116,19 @@ namespace GALVETIX.Swift.Configurations.Tests
         }
 
         [Fact]
+        public void A_password_that_fills_the_whole_field_is_kept()
+        {
+            var settings = Images.Dt200V6Settings("0123456789abcdef",
+                Images.Network("192.168.1.1", "255.255.255.0", "00:11:22:33:44:55", "192.168.1.10"),
+                Images.DigitalGatePins(Images.InputPin, Images.OutputPin), Images.Serial115200Enabled);
+
+            var config = DeviceConfiguration.Parse(Images.Image(SwiftDeviceID.stm32IpUsbGate, 6, settings), 0);
+
+            Assert.Equal("0123456789abcdef", config.SecuritySettings.Password);
+            Assert.Equal(settings, Render(config).Skip(Images.HeaderLength));
+        }
+
+        [Fact]
         public void Render_refuses_a_gateway_outside_the_local_network()
         {
             var config = DeviceConfiguration.Parse(Images.Image(SwiftDeviceID.stm32IpUsbGate, 6, Dt200Settings), 0);
