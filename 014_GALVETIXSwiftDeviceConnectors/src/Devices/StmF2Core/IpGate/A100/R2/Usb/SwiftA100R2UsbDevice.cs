@@ -126,11 +126,11 @@ namespace GALVETIX.Swift.DeviceConnectors.Devices.StmF2Core.IpGate.A100.R2.Usb
         #endregion
 
         /// <summary>
-        /// Only major version 3 is recognized. Every other major version gives SwiftUnknownDevice.
+        /// Only major versions 3 and 4 are recognized. Every other major version gives SwiftUnknownDevice.
         /// </summary>
         public static SwiftDevice CreateIpGate(SwiftDeviceInfo deviceInfo)
         {
-            if (deviceInfo.FirmwareId.Version == 3)
+            if (deviceInfo.FirmwareId.Version == 3 || deviceInfo.FirmwareId.Version == 4)
             {
                 if (deviceInfo.FirmwareId >= SwiftA100R2UsbDeviceV040610.V040610)
                 {
