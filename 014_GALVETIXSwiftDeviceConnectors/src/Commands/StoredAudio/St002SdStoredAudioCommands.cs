@@ -95,7 +95,7 @@ namespace GALVETIX.Swift.DeviceConnectors.Commands.StoredAudio
                 {
                     if (byte.TryParse(dirName, NumberStyles.HexNumber, null, out var l1))
                     {
-                        var l1Tick = l1 << 24;
+                        var l1Tick = (uint)l1 << 24;
                         // Listings are taken to be sorted ascending, so the first directory past
                         // the end tick's top byte ends the search.
                         if (l1Tick > (endTick & 0xFF000000))
@@ -119,7 +119,7 @@ namespace GALVETIX.Swift.DeviceConnectors.Commands.StoredAudio
 
                                 if (byte.TryParse(dir, NumberStyles.HexNumber, null, out var l2))
                                 {
-                                    var l2Tick = l1Tick | (l2 << 16);
+                                    var l2Tick = l1Tick | ((uint)l2 << 16);
                                     if (l2Tick > (endTick & 0xFFFF0000))
                                     {
                                         break;
