@@ -38,6 +38,12 @@ namespace GALVETIX.Swift.DeviceConnectors.Tests
                     Assert.Equal(new[] { 0x0000, 0x0001, 0x8002 }, chunks.Select(c => c[0] | c[1] << 8).ToArray());
                     Assert.Equal(new[] { 256, 256, 188 }, chunks.Select(c => c.Length - 2).ToArray());
                     Assert.Equal(configuration, chunks.SelectMany(c => c.Skip(2)).ToArray());
+
+                    // A binary of whole chunks marks its last chunk, a full one, as well.
+                    eventLogic.WriteEventLogic(configuration.Take(512).ToArray(), new byte[0], null);
+
+                    chunks = responder.Requests.Where(r => r[3] == (byte)SwiftOpcodes.WriteElConfiguration).Skip(3).Select(r => r.Skip(5).ToArray()).ToList();
+                    Assert.Equal(new[] { 0x0000, 0x8001 }, chunks.Select(c => c[0] | c[1] << 8).ToArray());
                 }
                 finally
                 {
