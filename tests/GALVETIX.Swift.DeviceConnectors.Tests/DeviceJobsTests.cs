@@ -7,6 +7,7 @@ using GALVETIX.Swift.Backbone.Devices;
 using GALVETIX.Swift.Configurations.Configurations.StmF2Core.Splc1000;
 using GALVETIX.Swift.Configurations.Firmware;
 using GALVETIX.Swift.Configurations.Models;
+using GALVETIX.Swift.DeviceConnectors.Commands.Ftp;
 using GALVETIX.Swift.DeviceConnectors.Devices;
 using GALVETIX.Swift.DeviceConnectors.Devices.Splc1000;
 using GALVETIX.Swift.DeviceConnectors.Exceptions;
@@ -194,6 +195,31 @@ namespace GALVETIX.Swift.DeviceConnectors.Tests
                 Assert.Throws<SwiftDeviceErrorReplyException>(() => device.SupportSecurity.UnlockDevice("wrong"));
 
                 device.SupportSecurity.UnlockDevice(StandInDevice.DefaultPassword);
+            }
+        }
+
+        [Fact]
+        public void A_file_on_the_card_is_read_to_its_end_and_from_a_position_counted_back_from_it()
+        {
+            using (var session = StandInSession.Start(inProcess: true))
+            using (var device = session.Connect())
+            {
+                // Two and a half blocks: the last block the device sends is a short one.
+                var blockSize = (int)device.Client.CalculateMessagePayloadSize();
+                var data = Enumerable.Range(0, blockSize * 5 / 2).Select(i => (byte)(i * 3)).ToArray();
+                session.StandIn.Device.Files["voice.dat"] = data;
+
+                using (var file = new FtpFileStream(new SwiftFtpCommands(device.Client), Path.Combine(@"\", "voice.dat")))
+                {
+                    var read = new byte[data.Length];
+                    Assert.Equal(data.Length, file.Read(read, 0, read.Length));
+                    Assert.Equal(data, read);
+
+                    Assert.Equal(data.Length - 4, file.Seek(-4, SeekOrigin.End));
+                    var tail = new byte[4];
+                    Assert.Equal(4, file.Read(tail, 0, 4));
+                    Assert.Equal(data.Skip(data.Length - 4), tail);
+                }
             }
         }
 
