@@ -223,6 +223,15 @@ namespace GALVETIX.Swift.DeviceConnectors.Tests
             }
         }
 
+        [Fact]
+        public void An_R2_USB_gate_of_firmware_4_is_created_as_its_device()
+        {
+            Assert.IsType<Devices.StmF2Core.IpGate.A200.R2.Usb.SwiftA200R2UsbDeviceV040610>(SwiftDevice.Create(
+                new SwiftDeviceInfo { DeviceUid = SwiftDeviceID.SWIFT_A200_R2_USB, FirmwareId = new SwiftVersion(4, 6, 10) }));
+            Assert.IsType<Devices.StmF2Core.IpGate.A100.R2.Usb.SwiftA100R2UsbDevice>(SwiftDevice.Create(
+                new SwiftDeviceInfo { DeviceUid = SwiftDeviceID.SWIFT_A100_R2_USB, FirmwareId = new SwiftVersion(4, 5, 0) }));
+        }
+
         private static SwiftFirmware Firmware(SwiftVersion version, int codeLength)
         {
             using (var image = new MemoryStream())
