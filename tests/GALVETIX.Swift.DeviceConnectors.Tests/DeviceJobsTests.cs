@@ -1,6 +1,7 @@
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using GALVETIX.Swift.Backbone.Devices;
@@ -182,6 +183,29 @@ namespace GALVETIX.Swift.DeviceConnectors.Tests
                         Assert.True(device.Reconnect());
                         device.GetDeviceInfo();
                     }
+                }
+            }
+        }
+
+        [Fact]
+        public void A_connect_that_found_no_device_succeeds_once_the_device_answers()
+        {
+            var free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            var port = ((IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            var connection = new SwiftTcpConnection(IPAddress.Loopback, (ushort)port);
+            var deviceInStandIn = new StandInDevice();
+            using (var device = SwiftDevice.Create(deviceInStandIn.DeviceInfo))
+            {
+                Assert.False(device.Connect(connection));
+
+                using (var standIn = new SwiftDeviceStandIn(IPAddress.Loopback, deviceInStandIn))
+                {
+                    standIn.Start(port);
+                    Assert.True(device.Connect(connection));
+                    device.GetDeviceInfo();
+                    Assert.Equal(StandInDevice.DefaultSerialNumber, device.SerialNumber);
                 }
             }
         }
