@@ -20,8 +20,8 @@ namespace GALVETIX.Swift.DeviceConnectors.XnlXcmp.Messages.XCMP.DeviceOperation
       m_controlStatus = (RemoteControlResponceStatus)data[17];
       XcmpAddressTypes addrType = (XcmpAddressTypes)data[18];
       int pos = 20;
-      // A Mototrbo id is 24 bits, other listed address types are read as 32 bits, and Local gives
-      // id 0. An unlisted type leaves the id at 0.
+      // A Mototrbo id is 24 bits, an MDC id 16 bits, other listed address types are read as 32
+      // bits, and Local gives id 0. An unlisted type leaves the id at 0.
       switch (addrType)
       {
         case XcmpAddressTypes.Local:
@@ -30,10 +30,12 @@ namespace GALVETIX.Swift.DeviceConnectors.XnlXcmp.Messages.XCMP.DeviceOperation
         case XcmpAddressTypes.MototrboId:
           m_deviceId = (int)SwiftFormatter.ReadBeUInt24(data, ref pos);
           break;
+        case XcmpAddressTypes.MdcId:
+          m_deviceId = SwiftFormatter.ReadBeUInt16(data, ref pos);
+          break;
         case XcmpAddressTypes.IpV4Address:
         case XcmpAddressTypes.MotoRalnenexIpV6:
         case XcmpAddressTypes.E164:
-        case XcmpAddressTypes.MdcId:
         case XcmpAddressTypes.DSatPriDeviceId:
         case XcmpAddressTypes.PhoneNumber:
         case XcmpAddressTypes.Villa:
