@@ -43,10 +43,12 @@ namespace GALVETIX.Swift.DeviceConnectors.XnlXcmp.Messages.XCMP.DeviceOperation
         case XcmpAddressTypes.MototrboId:
           m_deviceId = (int)SwiftFormatter.ReadBeUInt24(data, ref pos);
           break;
+        case XcmpAddressTypes.MdcId:
+          m_deviceId = SwiftFormatter.ReadBeUInt16(data, ref pos);
+          break;
         case XcmpAddressTypes.IpV4Address:
         case XcmpAddressTypes.MotoRalnenexIpV6:
         case XcmpAddressTypes.E164:
-        case XcmpAddressTypes.MdcId:
         case XcmpAddressTypes.DSatPriDeviceId:
         case XcmpAddressTypes.PhoneNumber:
         case XcmpAddressTypes.Villa:
