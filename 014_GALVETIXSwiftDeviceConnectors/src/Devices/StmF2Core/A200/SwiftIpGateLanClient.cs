@@ -105,7 +105,7 @@ namespace GALVETIX.Swift.DeviceConnectors.Devices.StmF2Core.A200
                 socket.Connect(connection.EndPoint);
                 if (socket.Send(buf) == buf.Length)
                 {
-                  socket.Receive(buf);
+                  socket.Receive(new byte[ushort.MaxValue]);
                   return IPStatus.Success;
                 }
                 // A short send returns Unknown rather than Success.
