@@ -43,11 +43,12 @@ namespace GALVETIX.Swift.EL.Modules.CanLogModule.CanLogValues
         }
 
         /// <summary>
-        /// Builds the handler and returns it; this method itself does not add it to the collection.
+        /// Builds the handler, adds it to the collection and returns it.
         /// </summary>
         internal override SwiftElHandler Add(ICollection<SwiftElContainer> collection)
         {
             var specialMachineryMainStateHndlr = new SwiftElHandler() { Name = "SpecialMachineryMainStateHandler" };
+            collection.Add(specialMachineryMainStateHndlr);
             // The main state is parsed from the " WA" field as eight hex characters.
             AddParser(specialMachineryMainStateHndlr, " WA", TPackAlgorithm.Hex_8Char);
             return specialMachineryMainStateHndlr;
