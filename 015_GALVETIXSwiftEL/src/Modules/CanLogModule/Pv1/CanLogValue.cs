@@ -211,9 +211,9 @@ namespace GALVETIX.Swift.EL.Modules.CanLogModule.Pv1
             handler.SwiftFuns.Add(TGlobalRWVariable.UserVariable3.ElFunReset());
             if (m_trigger.HasFlag(SendTrigger.ByValueThreshold))
             {
-                var handlerName = $"{CanLogEventType}Threshold";
-                // The pool keeps one threshold handler per name, so values with the same
-                // CanLogEventType share whichever threshold and condition were added first.
+                var handlerName = $"{(CanLogEventType == CanLogEventTypes.ExtendedValue ? CanLogExtendedEventType.ToString() : CanLogEventType.ToString())}Threshold";
+                // The pool keeps one threshold handler per name, so values with the same event type,
+                // or extended type, share whichever threshold and condition were added first.
                 if (!Owner.HandlersPool.Any(x => x.Name.SequenceEqual(handlerName)))
                 {
                     var f = new SwiftElHandler
