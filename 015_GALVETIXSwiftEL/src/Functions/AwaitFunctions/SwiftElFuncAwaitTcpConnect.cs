@@ -56,7 +56,7 @@ namespace GALVETIX.Swift.EL.Functions.AwaitFunctions
 
         private ValidationInfo ValidateIp()
         {
-            if (IPAddress.TryParse(m_ipString, out m_ipAddress))
+            if (IPAddress.TryParse(m_ipString, out m_ipAddress) && m_ipAddress.GetAddressBytes().Length == 4)
             {
                 var bytes = m_ipAddress.GetAddressBytes();
                 Params[IpAddressParamIdx].ParamValue = (UInt32)bytes[0] << 24
