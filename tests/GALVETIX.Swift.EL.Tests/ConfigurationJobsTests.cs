@@ -4,6 +4,8 @@ using System.Text;
 using GALVETIX.Swift.Backbone;
 using GALVETIX.Swift.EL.Conditions.RegionConditions;
 using GALVETIX.Swift.EL.Functions;
+using GALVETIX.Swift.EL.Modules.CanLogModule;
+using GALVETIX.Swift.EL.Modules.CanLogModule.CanLogValues;
 using GALVETIX.Swift.EL.Objects;
 using GALVETIX.Swift.EL.Objects.ElContainers;
 using GALVETIX.Swift.EL.Objects.Geo;
@@ -115,6 +117,20 @@ namespace GALVETIX.Swift.EL.Tests
             Assert.Equal(typeof(SwiftElConfiguration).Assembly.GetName().Name, configuratorInfo.ApplicationName);
             Assert.Empty(report);
             Assert.Equal(Save(cfg), Save(loaded));
+        }
+
+        [Fact]
+        public void Including_a_CanLog_module_again_compiles_to_the_same_message()
+        {
+            var canLog = new CanLogModule();
+            canLog.UsedValues.Add(new RpmCanLogValue());
+
+            var first = canLog.Include(new SwiftElConfiguration()).ToMessage(4096, out var info);
+            Assert.True(info.IsValidly, info.GetActualValidationMessage()?.ToString());
+            var second = canLog.Include(new SwiftElConfiguration()).ToMessage(4096, out info);
+
+            Assert.True(info.IsValidly, info.GetActualValidationMessage()?.ToString());
+            Assert.Equal(first, second);
         }
 
         internal static string Save(SwiftElConfiguration cfg)
