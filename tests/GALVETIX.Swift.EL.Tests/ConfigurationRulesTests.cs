@@ -4,9 +4,11 @@ using System.Text;
 using GALVETIX.Swift.Backbone;
 using GALVETIX.Swift.EL.Conditions.RegionConditions;
 using GALVETIX.Swift.EL.Functions;
+using GALVETIX.Swift.EL.Modules;
 using GALVETIX.Swift.EL.Modules.Transport;
 using GALVETIX.Swift.EL.Objects;
 using GALVETIX.Swift.EL.Objects.ElContainers;
+using GALVETIX.Swift.EL.Objects.Exceptions.RenderExceptions;
 using GALVETIX.Swift.EL.Objects.Validation;
 using Xunit;
 
@@ -92,6 +94,36 @@ namespace GALVETIX.Swift.EL.Tests
             // The default profile is applied at start: the start handlers' slot is set.
             var count = SwiftFormatter.UnPackU32var(bytes, 4, out _);
             Assert.Equal(1u << (int)ConfigHeaderAddressFlag.StartHandlerOffset, count);
+        }
+
+        [Fact]
+        public void The_radioserver_address_takes_only_IPv4_and_a_wrong_one_fails_as_a_render_error()
+        {
+            var function = new SwiftElFuncSetIpTransportParams { Ip = "10.1.2.3" };
+            Assert.True(function.Validate().IsValidly);
+
+            // The device reads four address bytes, so an IPv6 address cannot be sent.
+            function.Ip = "2001:db8::1";
+            Assert.False(function.Validate().IsValidly);
+
+            function.Ip = "not an address";
+            Assert.ThrowsAny<RenderException>(() => function.RenderParameters(new MemoryStream()));
+        }
+
+        [Fact]
+        public void A_step_added_after_a_removal_gets_a_name_no_other_step_has()
+        {
+            var cfg = new SwiftElConfiguration();
+            var timeline = new SwiftElTimelineModule { Name = "Siren" };
+            cfg.Modules.Add(timeline);
+            timeline.TimeSteps.Add(new SwiftElTimeStepMoule());
+            timeline.TimeSteps.Add(new SwiftElTimeStepMoule());
+
+            timeline.TimeSteps.RemoveAt(0);
+            timeline.TimeSteps.Add(new SwiftElTimeStepMoule());
+
+            var names = timeline.TimeSteps.Select(step => step.Name).ToList();
+            Assert.Equal(names.Count, names.Distinct().Count());
         }
 
         [Fact]
