@@ -130,12 +130,16 @@ namespace GALVETIX.Swift.EL.Objects.Decorator.Condition
         }
 
         /// <summary>
-        /// The clone is shallow and shares the same logic object, so editing the clone also changes
-        /// the original.
+        /// Each copy gets its own logic object.
         /// </summary>
         public override object Clone()
         {
-            return this.MemberwiseClone();
+            var clone = (BeaconsCondition)this.MemberwiseClone();
+            clone.logic = new SwiftElConditionLogical();
+            clone.logic.FirstOperand = logic.FirstOperand;
+            clone.logic.Operation = logic.Operation;
+            clone.logic.SecondOperand = logic.SecondOperand;
+            return clone;
         }
 
         #region IModels
