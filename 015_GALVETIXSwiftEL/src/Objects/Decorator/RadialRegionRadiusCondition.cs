@@ -102,12 +102,15 @@ namespace GALVETIX.Swift.EL.Objects.Decorator
         #region ICloneable
 
         /// <summary>
-        /// A memberwise clone shares the inner condition objects and the region with the source, so
-        /// a later GetObject on either copy changes what both hand out.
+        /// A memberwise clone shares the region with the source; the clone gets its own inner
+        /// conditions.
         /// </summary>
         public override object Clone()
         {
-            return this.MemberwiseClone();
+            RadialRegionRadiusCondition copy = (RadialRegionRadiusCondition)this.MemberwiseClone();
+            copy.puiCond = new SwiftElConditionInRadius();
+            copy.outregion = new SwiftElConditionOutRadius();
+            return copy;
         }
 
         #endregion
