@@ -37,9 +37,9 @@ namespace GALVETIX.Swift.EL.Objects.CustomDataStructures.EventCollections
             {
                 item.Name = CreateUniqueName(item);
             }
-            // Adding a module whose StrongName is already present throws
+            // Adding a module whose StrongName is already present in another slot throws
             // DuplicateObjectRenderException.
-            if (this.Count(m => m.StrongName.Equals(item.StrongName)) > 0)
+            if (this.Where((m, i) => i != index).Count(m => m.StrongName.Equals(item.StrongName)) > 0)
             {
                 throw new DuplicateObjectRenderException(this, item.StrongName);
             }
