@@ -3,12 +3,17 @@ using System.Linq;
 using System.Text;
 using GALVETIX.Swift.Backbone;
 using GALVETIX.Swift.EL.Conditions.RegionConditions;
+using GALVETIX.Swift.EL.Enums.GlobalVariable;
+using GALVETIX.Swift.EL.Extentions.UserDataManagement;
 using GALVETIX.Swift.EL.Functions;
 using GALVETIX.Swift.EL.Modules;
 using GALVETIX.Swift.EL.Modules.Transport;
 using GALVETIX.Swift.EL.Objects;
 using GALVETIX.Swift.EL.Objects.ElContainers;
 using GALVETIX.Swift.EL.Objects.Exceptions.RenderExceptions;
+using GALVETIX.Swift.EL.Objects.Geo;
+using GALVETIX.Swift.EL.Objects.Modules.CanLogModule;
+using GALVETIX.Swift.EL.Objects.Modules.CanLogModule.CanLogValues;
 using GALVETIX.Swift.EL.Objects.Validation;
 using Xunit;
 
@@ -124,6 +129,62 @@ namespace GALVETIX.Swift.EL.Tests
 
             var names = timeline.TimeSteps.Select(step => step.Name).ToList();
             Assert.Equal(names.Count, names.Distinct().Count());
+        }
+
+        [Fact]
+        public void A_region_renders_its_points_so_the_summed_deltas_give_each_point_s_own_shifted_value()
+        {
+            var points = new[] { new SwiftGeoPoint(55.75, 37.61), new SwiftGeoPoint(55.7503, 37.6104), new SwiftGeoPoint(55.7507, 37.6109), new SwiftGeoPoint(55.7512, 37.6103) };
+            var region = new SwiftElRegion();
+            var polygonal = new SwiftElPolygonalRegion();
+            foreach (var point in points)
+            {
+                region.GeoPoints.Add(point);
+                polygonal.GeoPoints.Add(point);
+            }
+
+            // The device adds each delta to the point before it: every point must come out as its
+            // own value shifted right by 8, with no rounding carried from one point to the next.
+            var regionBytes = new MemoryStream();
+            region.Render(regionBytes);
+            Assert.Equal(points.Select(p => SwiftElRegion.RegionLon(p.Longitude) >> 8), Decode(regionBytes.ToArray(), points.Length, 0));
+            Assert.Equal(points.Select(p => SwiftElRegion.RegionLat(p.Latitude) >> 8), Decode(regionBytes.ToArray(), points.Length, 1));
+            var polygonalBytes = new MemoryStream();
+            polygonal.Render(polygonalBytes);
+            Assert.Equal(points.Select(p => SwiftElPolygonalRegion.RegionLon(p.Longitude) >> 8), Decode(polygonalBytes.ToArray(), points.Length, 0));
+            Assert.Equal(points.Select(p => SwiftElPolygonalRegion.RegionLat(p.Latitude) >> 8), Decode(polygonalBytes.ToArray(), points.Length, 1));
+        }
+
+        /// <summary>The running sums of one coordinate (0 longitude, 1 latitude) of a rendered region.</summary>
+        private static int[] Decode(byte[] bytes, int count, int coordinate)
+        {
+            var result = new int[count];
+            var index = 0;
+            for (var i = 0; i < count * 2; i++)
+            {
+                var value = SwiftFormatter.UnPackS32var(bytes, index, out var len);
+                index += len;
+                if (i % 2 == coordinate)
+                    result[i / 2] = i < 2 ? value : result[i / 2 - 1] + value;
+            }
+            return result;
+        }
+
+        [Fact]
+        public void A_can_log_enumerable_value_is_parsed_by_its_pool_handler_which_stores_the_new_masked_value()
+        {
+            var cfg = new SwiftElConfiguration();
+            var canLog = new CanLog();
+            canLog.UsedValues.Add(new SpecialMachineryMainStateCanLogValue());
+
+            canLog.Use(cfg);
+
+            // The received-data handler runs the value's handler by name, so it must be in the pool.
+            var handler = (SwiftElHandler)Assert.Single(cfg.SwiftHandlersPool, h => h.Name == "SpecialMachineryMainStateHandler");
+            // The slot gets the value just read and masked (UserVariable1); UserVariable2 holds the
+            // old one for the comparer, so writing it back would keep the slot unchanged forever.
+            var write = Assert.Single(handler.SwiftFuns.OfType<SwiftElExtFuncWriteArray>());
+            Assert.Equal(TGlobalVariable.UserVariable1, write.Value.Variable);
         }
 
         [Fact]
