@@ -1,3 +1,4 @@
+using System.Collections.ObjectModel;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -9,6 +10,8 @@ using GALVETIX.Swift.EL.Functions;
 using GALVETIX.Swift.EL.Modules;
 using GALVETIX.Swift.EL.Modules.Transport;
 using GALVETIX.Swift.EL.Objects;
+using GALVETIX.Swift.EL.Objects.Decorator;
+using GALVETIX.Swift.EL.Objects.Decorator.Actions;
 using GALVETIX.Swift.EL.Objects.ElContainers;
 using GALVETIX.Swift.EL.Objects.Exceptions.RenderExceptions;
 using GALVETIX.Swift.EL.Objects.Geo;
@@ -185,6 +188,22 @@ namespace GALVETIX.Swift.EL.Tests
             // old one for the comparer, so writing it back would keep the slot unchanged forever.
             var write = Assert.Single(handler.SwiftFuns.OfType<SwiftElExtFuncWriteArray>());
             Assert.Equal(TGlobalVariable.UserVariable1, write.Value.Variable);
+        }
+
+        [Fact]
+        public void A_rule_s_action_after_a_pause_opens_only_its_own_step()
+        {
+            var cfg = new SwiftElConfiguration();
+            var after = new DecoratorAddToReportAction();
+            var actions = new ObservableCollection<DecoratorActions> { new DecoratorAddToReportAction(), new DecoratorPauseAction { Time = 5 }, after };
+
+            Assert.Equal(ErrorStatus.None, new DecoratorAccelerometerEvent().Create(cfg, actions, new ObservableCollection<DecoratorConditions>()));
+
+            // Each step opens with a handler of its own; the pause's step only restarts the timer,
+            // and the action after it runs when the next step opens.
+            var opens = cfg.SwiftMultiTasks.OfType<SwiftElMultiTask>().SelectMany(t => t.MultiTaskSteps).Select(s => s.OpenStepElHandler).ToList();
+            Assert.Equal(opens.Count, opens.Distinct().Count());
+            Assert.Single(opens, h => h.SwiftFuns.Contains(after.GetObject().Single()));
         }
 
         [Fact]
