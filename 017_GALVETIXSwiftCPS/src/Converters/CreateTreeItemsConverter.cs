@@ -198,16 +198,16 @@ namespace GALVETIX.Swift.CPS.Converters
         /// <returns></returns>
         private static bool isInteger(Object val)
         {
-            // Unboxing only succeeds for the exact boxed type, so only a boxed long or ulong
-            // passes these casts; int, short and the like fall through. The try/catch keeps failed
-            // casts out of the result.
+            // The type code covers every whole-number type from sbyte to ulong, and an enum
+            // reports the code of its underlying type. The try/catch keeps failed casts out of
+            // the result.
             bool ret = false;
 
-            // try signed integer
+            // try any integer type code
             try
             {
-                long v = (long)val;
-                ret = true;
+                TypeCode code = Type.GetTypeCode(val.GetType());
+                ret = code >= TypeCode.SByte && code <= TypeCode.UInt64;
             }
             catch { }
 
