@@ -33,7 +33,11 @@ namespace GALVETIX.Swift.CPS.Converters
                 char[] ipCharsArray = value.ToString().ToCharArray();
                 for (int i = 0; i < ipCharsArray.Length; i += 2)
                 {
-                    if (i + 2 == ipCharsArray.Length)
+                    if (i + 1 == ipCharsArray.Length)
+                    {
+                        ip = ip + ipCharsArray[i];
+                    }
+                    else if (i + 2 == ipCharsArray.Length)
                     {
                         ip = ip + ipCharsArray[i] + ipCharsArray[i + 1];
                     }
