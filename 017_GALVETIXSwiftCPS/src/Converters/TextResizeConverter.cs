@@ -24,7 +24,7 @@ namespace GALVETIX.Swift.CPS.Converters
                     // Example: 40 characters need 215 pixels; at width 100 the text is cut to
                     // 100/5-5 = 15 characters plus " ...".
                     if (strlen * 5 + 15 > width)
-                        return values[0].ToString().Substring(0, width / 5 - 5) + " ...";
+                        return values[0].ToString().Substring(0, Math.Max(0, width / 5 - 5)) + " ...";
                     else
                         return values[0].ToString();
                 }
