@@ -99,6 +99,9 @@ namespace GALVETIX.Swift.CPS.Helpers
                     controls.Add(NetworkSettingsView.GeTreeViewItem());
             }
 
+            if (device.SupportStoredAudio != null)
+                controls.Add(VoiceRecordingCtrl.GetTreeViewItem());
+
             controls.Add(ServiceCtrl.GeTreeViewItem());
 
             return controls;
