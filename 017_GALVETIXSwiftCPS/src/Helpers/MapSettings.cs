@@ -80,7 +80,7 @@ namespace GALVETIX.Swift.CPS.Helpers
             Xml_Helper.AddValue(xRoot, "IpFilterLan", IpFilterLan);
             Xml_Helper.AddValue(xRoot, "IpFilterOtap", IpFilterOtap);
             Xml_Helper.AddListOfObjects(xRoot, "ConnectionDataList", ConnectionDataList);
-            // LastOtapConnectionGate is not written here, so it does not survive a save and load.
+            Xml_Helper.AddValue(xRoot, "LastOtapConnectionGate", LastOtapConnectionGate);
             Xml_Helper.AddValue(xRoot, "LastOtapConnectionRalrenex", LastOtapConnectionRalrenex);
             Xml_Helper.AddValue(xRoot, "LastLanConnection", LastLanConnection);
 
@@ -105,7 +105,7 @@ namespace GALVETIX.Swift.CPS.Helpers
                 ConnectionDataList.Add(new ConnectionDataRecord(item));
             }
 
-            // Like serialization, loading leaves LastOtapConnectionGate unchanged.
+            LastOtapConnectionGate = new ConnectionDataRecord(Xml_Helper.GetXmlObject(root, "LastOtapConnectionGate"));
             LastOtapConnectionRalrenex = new ConnectionDataRecord(Xml_Helper.GetXmlObject(root, "LastOtapConnectionRalrenex"));
             LastLanConnection = new ConnectionDataRecord(Xml_Helper.GetXmlObject(root, "LastLanConnection"));
         }
