@@ -21,10 +21,10 @@ namespace GALVETIX.Swift.CPS.Models
             // copy.
             set
             {
-                if (UserSettings.Port != value)
+                if (UserSettings.Port != value && value >= ushort.MinValue && value <= ushort.MaxValue)
                 {
-                    // The cast to ushort wraps values outside 0–65535; for example, 65536 becomes
-                    // 0.
+                    // The cast to ushort would wrap values outside 0–65535, so only values in that
+                    // range are stored.
                     UserSettings.Port = (ushort)value;
                     RaisePropertyChanged("Port");
                 }
