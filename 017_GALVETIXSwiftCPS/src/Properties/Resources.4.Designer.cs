@@ -29,7 +29,7 @@ namespace GALVETIX.Swift.CPS.Properties {
                 }
                 var result = Reader.GetLocalizationString("GALVETIX.Swift.CPS.Properties.Resources." + name);
                 if (result == null) {
-                    result = base.GetString(name, culture);
+                    return base.GetObject(name, culture);
                 }
                 return result;
             }
