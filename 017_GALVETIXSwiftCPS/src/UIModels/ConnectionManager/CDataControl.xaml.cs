@@ -258,7 +258,7 @@ namespace GALVETIX.Swift.CPS.UIModels.ConnectionManager
                 {
                     // Keeps the LastUse of the latest record with the current connection type.
                     // With no such record, dtTimeMax stays at DateTime's default value.
-                    if (ipRecItem.LastUse >= selItem.LastUse && ipRecItem.ConnectionType==myConnEnum)
+                    if (ipRecItem.LastUse >= dtTimeMax && ipRecItem.ConnectionType==myConnEnum)
                     {
                         dtTimeMax = ipRecItem.LastUse;
                     }
@@ -297,6 +297,7 @@ namespace GALVETIX.Swift.CPS.UIModels.ConnectionManager
             }
             // The button is only ever turned on here, and only when a saved record of the current
             // type exists.
+            if (UserSettings.Current.ConnectionDataList != null)
             foreach (IpRecord ipRecItem in UserSettings.Current.ConnectionDataList)
             {
                 if (ipRecItem.ConnectionType == myConnEnum)
