@@ -807,12 +807,12 @@ namespace GALVETIX.Swift.CPS.UIModels.ConnectionManager
             // callback runs only when the value differs. The open step loads the saved templates
             // into the filter properties and the close step writes them back and clears them, so
             // the panel ends hidden, the templates are kept and HotList is unfiltered.
-            if (UserSettings.Current.IpFilterLan.IsUsed) IC = true;
+            if (UserSettings.Current.IpFilterLan.IsUsed) { IC = true; commonMethod(); }
             else { IC = true; IC = false; }
           }
           else
           {
-            if (UserSettings.Current.IpFilterOtap.IsUsed) IC = true;
+            if (UserSettings.Current.IpFilterOtap.IsUsed) { IC = true; commonMethod(); }
             else { IC = true; IC = false; }
           }
         }
