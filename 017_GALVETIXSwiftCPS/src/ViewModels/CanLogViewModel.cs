@@ -266,12 +266,10 @@ namespace GALVETIX.Swift.CPS.ViewModels
 							{
 								foreach (var enumItem in Enum.GetValues(classTypePartOFcurClass))
 								{
-									// The [count] index picks among members named after the enum
-									// value; count is the property's position in the type, so the
-									// lookup only works when the enum value name resolves to at
-									// least count+1 members. Each enum member must carry a
+									// The first member named after the enum value is used. Each
+									// enum member must carry a
 									// LocalizByResourceAttribute, otherwise [0] throws.
-									var localizBy = classTypePartOFcurClass.GetMember(enumItem.ToString())[count].GetCustomAttributes(typeof(LocalizByResourceAttribute), false)[0];
+									var localizBy = classTypePartOFcurClass.GetMember(enumItem.ToString())[0].GetCustomAttributes(typeof(LocalizByResourceAttribute), false)[0];
 									string nameFile = ((LocalizByResourceAttribute)localizBy).ParamResourceFile;
 									// These two flags get fixed Russian text when the UI language
 									// contains "ru" instead of the resource binding.
