@@ -14,8 +14,8 @@ namespace GALVETIX.Swift.CPS.ViewModels.ConfigurationViewModels
         private readonly AudioSettingsBase m_configuration;
 
         /// <summary>
-        /// These hold the slider positions, not the stored gains. They start at 0 whatever the
-        /// configuration already holds.
+        /// These hold the slider positions, not the stored gains. They start at the stored gain
+        /// plus 10, or at 0 when the configuration holds no gain.
         /// </summary>
         private int m_adcGain2;
         private int m_dacGain2;
@@ -23,6 +23,14 @@ namespace GALVETIX.Swift.CPS.ViewModels.ConfigurationViewModels
         public AudioSettingsViewModel(AudioSettingsBase audioSettings)
         {
             m_configuration = audioSettings;
+            if (m_configuration.AdcGain.HasValue)
+            {
+                m_adcGain2 = m_configuration.AdcGain.Value + 10;
+            }
+            if (m_configuration.DacGain.HasValue)
+            {
+                m_dacGain2 = m_configuration.DacGain.Value + 10;
+            }
         }
 
         /// <summary>
