@@ -42,14 +42,33 @@ namespace GALVETIX.Swift.CPS.ViewModels.ConfigurationViewModels
         /// <returns>Хэш</returns>
         public int GetConfigurationHash()
         {
-            // Channels adds the list's reference hash, so editing its contents does not change the
+            // Channels adds a hash of the list's contents, so editing its contents changes the
             // total.
-            return 0
-                   + (Channels == null ? 0 : Channels.GetHashCode())
+            return unchecked(0
+                   + GetChannelsHash(Channels)
                    + (DataTransferRate == null ? 0 : DataTransferRate.GetHashCode())
                    + (Channel == null ? 0 : Channel.GetHashCode())
                    + (PowerLevel == null ? 0 : PowerLevel.GetHashCode())
-                   + (ReceiverSensitivity == null ? 0 : ReceiverSensitivity.GetHashCode());
+                   + (ReceiverSensitivity == null ? 0 : ReceiverSensitivity.GetHashCode())
+                   + (AddressModel == null ? 0 : AddressModel.GetHashCode())
+                   + (AddressFieldWidth == null ? 0 : AddressFieldWidth.GetHashCode()));
+        }
+
+        private static int GetChannelsHash(List<byte> channels)
+        {
+            if (channels == null)
+            {
+                return 0;
+            }
+            unchecked
+            {
+                var hash = 17;
+                foreach (var channel in channels)
+                {
+                    hash = hash * 31 + channel;
+                }
+                return hash;
+            }
         }
         /// <summary>
         /// Каналы
