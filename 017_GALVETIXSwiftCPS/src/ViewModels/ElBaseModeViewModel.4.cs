@@ -1,3 +1,4 @@
+using GALVETIX.Swift.CPS.Helpers;
 using GALVETIX.Swift.CPS.Models;
 using GALVETIX.Swift.CPS.Rules;
 using GALVETIX.Swift.CPS.UIModels;
@@ -6,6 +7,7 @@ using GALVETIX.Swift.EL.Objects.Modules.CanLogModule;
 using System;
 using System.Linq;
 using System.Reflection;
+using System.Xml.Serialization;
 
 namespace GALVETIX.Swift.CPS.ViewModels
 {
@@ -60,7 +62,11 @@ namespace GALVETIX.Swift.CPS.ViewModels
                                 }
                                 else
                                 {
-                                    value = Activator.CreateInstance(clasType) as CanLogValue;
+                                    // A copy of the value model of the same type keeps its settings
+                                    // and leaves the flags out of the saved model.
+                                    CanLogValue model = ItemsCanLog.OfType<CanLogModelResult>().Select(x => x.Model).FirstOrDefault(x => x != null && x.GetType() == clasType);
+                                    value = model == null ? Activator.CreateInstance(clasType) as CanLogValue
+                                        : (CanLogValue)new XmlSerializer(typeof(CanLogValue)).Deserialize(model.ToXElement<CanLogValue>().CreateReader());
                                     canLog.UsedValues.Add(value);
                                 }
 
@@ -98,8 +104,8 @@ namespace GALVETIX.Swift.CPS.ViewModels
                         // Models
                         foreach (CanLogModelResult item in ItemsCanLog.Where(x => x is CanLogModelResult))
                         {
-                            // A class already created for flags wins, so a value model of the same
-                            // type is dropped and its settings are not used.
+                            // A class already created for flags started from the value model of the
+                            // same type, so that model is not added a second time.
                             if (!canLog.UsedValues.Any(x => x.GetType() == item.Model.GetType()))
                             {
                                 canLog.UsedValues.Add(item.Model);
