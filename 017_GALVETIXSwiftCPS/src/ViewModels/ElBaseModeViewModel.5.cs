@@ -279,7 +279,7 @@ namespace GALVETIX.Swift.CPS.ViewModels
                 HandlerName = "odometerSender"
             });
 
-            MyConfig.SwiftHandlersPool.Add (sh5d);
+            cfg.SwiftHandlersPool.Add (sh5d);
 
 
 
@@ -310,7 +310,7 @@ namespace GALVETIX.Swift.CPS.ViewModels
             });
 
 
-            MyConfig.SwiftHandlersPool.Add (sh6s);
+            cfg.SwiftHandlersPool.Add (sh6s);
 
 
 
@@ -632,7 +632,7 @@ namespace GALVETIX.Swift.CPS.ViewModels
 
             // This handler is the only entry point for received data. Every pool handler above is
             // reached only through it, directly or by name.
-            MyConfig.SwiftReceivedDataHandlers.Add (sh10);
+            cfg.SwiftReceivedDataHandlers.Add (sh10);
 
 
         }
