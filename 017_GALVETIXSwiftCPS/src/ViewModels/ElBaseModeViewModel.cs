@@ -368,9 +368,13 @@ namespace GALVETIX.Swift.CPS.ViewModels
                     if (!canLogView.IsActive)
                     {
                         // With fewer than two entries, CAN-LOG cannot stay in use, so None is
-                        // marked Default. Other entries keep their flags here.
+                        // marked Default. All other entries are cleared here.
                         if (canLogView.ItemsCanLog.Count < 2)
                         {
+                            foreach (var port in DataPortModels)
+                            {
+                                port.Default = false;
+                            }
                             DataPortModels.FirstOrDefault(x => x.Name.Equals("None")).Default = true;
                         }
                         ItemsCanLog = canLogView.ItemsCanLog;
@@ -388,9 +392,14 @@ namespace GALVETIX.Swift.CPS.ViewModels
         {
             if (param != null && !string.IsNullOrEmpty(param.Name))
             {
-                // First throws when no profile in Gps has this name. Other profiles keep their
-                // Default flag here.
-                Gps.First(x => x.Name.Equals(param.Name)).Default = true;
+                // First throws when no profile in Gps has this name. Other profiles have their
+                // Default flag cleared here.
+                ItemGPS selected = Gps.First(x => x.Name.Equals(param.Name));
+                foreach (var item in Gps)
+                {
+                    item.Default = false;
+                }
+                selected.Default = true;
             }
         }
         public void AddWindowRuleSetting(ItemGPS param)
@@ -606,6 +615,10 @@ namespace GALVETIX.Swift.CPS.ViewModels
                 if ((data.Equals("CAN-LOG") && ItemsCanLog.Count < 2) ||
                     (data.Equals("CANLOG") && ItemsCanLog.Count < 2))
                 {
+                    foreach (var port in DataPortModels)
+                    {
+                        port.Default = false;
+                    }
                     DataPortModels.FirstOrDefault(x => x.Name.Equals("None")).Default = true;
                     return;
                 }
