@@ -221,7 +221,7 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
         private void DeleteAll_Click(object sender, RoutedEventArgs e)
         {
             // The list is cleared only when it holds two or more entries.
-            if (lstCars.ItemsSource != null && ((ObservableCollection<ListMatchBorder>)lstCars.ItemsSource).Count >
+            if (lstCars.ItemsSource != null && lstCars.Items.Count >
                                            1)
             {
                 CanLogViewModel model = DataContext as CanLogViewModel;
@@ -244,6 +244,7 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
                     // NS.Swift.EL.Objects.Modules.CanLogModule.CanLogValues.X.
                     string showVehSetting = "NS.Swift.EL.Objects.Modules.CanLogModule.CanLogValues." + contact.Name;
                     Type classType = typeof(CanLog).Assembly.GetType(showVehSetting);
+                    int countBefore = col2.Count;
 
                     if (
                         !col2.Any(
@@ -282,9 +283,10 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
                                 lstCars.ItemsSource = col2;
                             }
                         }
-                        // The view model receives the node name paired with the newest entry in
-                        // col2.
-                        model?.DeleteItem(contact.Name, col2.Last());
+                        // When an entry was added, the view model receives the node name paired
+                        // with it, the newest entry in col2.
+                        if (col2.Count > countBefore)
+                            model?.DeleteItem(contact.Name, col2.Last());
                     }
                 }
                 else
@@ -294,6 +296,7 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
                     // flag entry does not require TypeMain.
                     string showVehSetting = "NS.Swift.EL.Objects.Modules.CanLogModule.CanLogValues." + model2.Name;
                     Type classType = typeof(CanLog).Assembly.GetType(showVehSetting);
+                    int countBefore = col2.Count;
 
                     if (
                         !col2.Any(
@@ -327,7 +330,8 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
                                 lstCars.ItemsSource = col2;
                             }
                         }
-                        model.DeleteItem(model2.Name, col2.Last());
+                        if (col2.Count > countBefore)
+                            model.DeleteItem(model2.Name, col2.Last());
                     }
                 }
 
