@@ -859,7 +859,7 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
                     m_copyItem = null;
 
                     // The root cannot be cut because it has no parent to detach it from.
-                    if (CurrentItemData != null && CurrentItemData.IsRoot)
+                    if (CurrentItemData == null || CurrentItemData.IsRoot)
                         return;
                     m_cutItem = CurrentItemData.MenuItem;
                     return;
@@ -875,7 +875,7 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
                     // A snapshot is taken at Ctrl+C, so later edits to the source do not reach the
                     // clipboard. Each paste copies again, so pasting twice gives two independent
                     // items.
-                    m_copyItem = createCopy(CurrentItemData.MenuItem);
+                    m_copyItem = createCopy(CurrentItemData?.MenuItem);
                     return;
                 }
             }
@@ -934,7 +934,7 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
                 // becomes the first child.
                 if (treeData.IsScenario)
                 {
-                    treeData.ParentMenuItem.Items.Insert(treeData.ItemIndex + 1, m_cutItem);
+                    treeData.ParentMenuItem.Items.Insert(treeData.ParentMenuItem.Items.IndexOf(treeData.MenuItem) + 1, m_cutItem);
                 }
                 else
                 {
