@@ -91,6 +91,12 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
                 return;
             }
 
+            foreach (var item in gps.ItemsGps)
+            {
+                item.Use = false;
+                item.UseActions.Clear();
+            }
+
             for (var i = 0; i < newVal.Length; i++)
             {
                 // Each entry is split on ';'. The first field names the rule, and every later
@@ -182,6 +188,7 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
         private readonly GPSNoSend _gpsBindingAdd = new GPSNoSend();
         private readonly GPSSend _gpsBindingAdd2 = new GPSSend();
         private readonly GPSSendRevert _gpsBindingAdd3 = new GPSSendRevert();
+        private ListBox _usedRulesList;
 
         public GPS()
         {
@@ -380,10 +387,16 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
                         VerticalAlignment = VerticalAlignment.Center
                     };
                     res.SelectionChanged += List_SelectionChanged;
-                    // The list spans all four rows of RootMain, so it covers the whole view. A new
-                    // list is added on every click.
+                    // The list spans all four rows of RootMain, so it covers the whole view. Any
+                    // earlier list is removed before a new one is added.
                     Grid.SetRowSpan(res, 4);
 
+                    if (_usedRulesList != null)
+                    {
+                        _usedRulesList.SelectionChanged -= List_SelectionChanged;
+                        RootMain.Children.Remove(_usedRulesList);
+                    }
+                    _usedRulesList = res;
                     RootMain.Children.Add(res);
                 }
             }
@@ -397,6 +410,9 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
                 // OpenRule is set before the event is raised, so handlers see the selected rule
                 // name.
                 OpenRule = l.SelectedValue.ToString();
+                l.SelectionChanged -= List_SelectionChanged;
+                RootMain.Children.Remove(l);
+                if (_usedRulesList == l) _usedRulesList = null;
                 RaiseRoutedEvent(OpenUsedRuleEvent);
             }
         }
