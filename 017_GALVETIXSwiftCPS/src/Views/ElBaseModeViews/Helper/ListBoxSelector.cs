@@ -125,10 +125,8 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews.Helper
 
                         }
                         StartTemplate += "</StackPanel></DataTemplate>";
-                        // The loaded template is discarded and null is returned, so this branch
-                        // leaves the default presentation.
-                        XamlReader.Load(XmlReader.Create(new System.IO.StringReader(StartTemplate)));
-                        return null;
+                        // The loaded template is returned for this item.
+                        return XamlReader.Load(XmlReader.Create(new System.IO.StringReader(StartTemplate))) as DataTemplate;
                     }
                 }
                 else if (item is CanLogFlagsResult)
