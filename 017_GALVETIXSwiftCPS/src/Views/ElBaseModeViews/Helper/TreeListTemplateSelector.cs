@@ -25,8 +25,8 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews.Helper
                "" +
                "<StackPanel Orientation=\"Horizontal\"><TextBlock Text=\"\" FontSize=\"13\" Width=\"Auto\" Height=\"24\" Margin=\"15,2,2,2\" VerticalAlignment=\"Center\" /></StackPanel>" +
                "</HierarchicalDataTemplate>";
-            // The reader wraps Level1, so Create always returns the Level1 template whatever the
-            // type, and StartTemplate is built but never loaded.
+            // The reader wraps Level1, which is returned when Mode is set; otherwise the
+            // StartTemplate built for the given type is loaded.
             System.IO.StringReader stringReader = new System.IO.StringReader(Level1);
             string StartTemplate = "<HierarchicalDataTemplate";
             string Namespaces = " xmlns=\"http://schemas.microsoft.com/winfx/2006/xaml/presentation\" xmlns:x=\"http://schemas.microsoft.com/winfx/2006/xaml\"";
@@ -52,7 +52,7 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews.Helper
                "</HierarchicalDataTemplate>";
             }
 
-            return XamlReader.Load(XmlReader.Create(stringReader)) as DataTemplate;
+            return XamlReader.Load(XmlReader.Create(Mode ? stringReader : new System.IO.StringReader(StartTemplate))) as DataTemplate;
             
         }
 
@@ -100,8 +100,11 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews.Helper
                     return hData;
 
                 }
-                else if (!Mode && item is DataCity && null == Application.Current.MainWindow.TryFindResource("Level2") as DataTemplate)
+                else if (!Mode && item is DataCity)
                 {
+                    var dData = Application.Current.MainWindow.TryFindResource("Level2") as DataTemplate;
+                    if (dData != null)
+                        return dData;
                     foreach (var window in Application.Current.Windows)
                     {
                         if ((window as System.Windows.Window).IsActive)
