@@ -24,8 +24,8 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
 
         private static void OnValueChanged(DependencyObject obj, DependencyPropertyChangedEventArgs e)
         {
-            string oldValue = e.OldValue.ToString();
-            string newValue = e.NewValue.ToString();
+            string oldValue = e.OldValue as string;
+            string newValue = e.NewValue as string;
             // WPF raises this callback only when the value actually changes. Sending the same
             // status line twice in a row therefore appends it once.
             if (oldValue != newValue)
