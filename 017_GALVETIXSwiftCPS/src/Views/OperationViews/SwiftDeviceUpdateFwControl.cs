@@ -210,10 +210,10 @@ namespace GALVETIX.Swift.CPS.Views.OperationViews
 
             #region Check ElVersion
 
-            var elInfoDevice = device.SupportEventLogic;
+            var elInfoDevice = fwDevice.SupportEventLogic;
             var elInfoCurrent = device.SupportEventLogic;
-            // && binds tighter than ||, so each device info is checked on its own; both read
-            // device.SupportEventLogic.
+            // && binds tighter than ||, so each device info is checked on its own; one reads
+            // fwDevice.SupportEventLogic, the other device.SupportEventLogic.
             if (elInfoDevice != null && !SwiftElConfiguration.IsSupportedVersion(elInfoDevice.ElVersion) ||
                 elInfoCurrent != null && !SwiftElConfiguration.IsSupportedVersion(elInfoCurrent.ElVersion))
             {
