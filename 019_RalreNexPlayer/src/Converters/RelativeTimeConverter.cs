@@ -59,7 +59,11 @@ namespace RalreNex.Player.Converters
 
             if (value is string)
             {
-                return TimeSpan.Parse((string)value);
+                string text = (string)value;
+                // Text in "minutes : seconds" form gets a zero hours part before parsing.
+                if (text.Split(':').Length == 2)
+                    text = "0:" + text;
+                return TimeSpan.Parse(text);
             }
 
             // Other input types leave the source unchanged.
