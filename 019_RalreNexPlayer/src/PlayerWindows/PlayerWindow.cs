@@ -250,9 +250,10 @@ namespace RalreNex.Player.PlayerWindows
                 if (longLiveProcess.Id != curr.Id &&
                     longLiveProcess.MainWindowHandle == IntPtr.Zero)
                 {
-                    // The loop has no timeout; if that process never creates a main window, this
-                    // never returns.
-                    while (longLiveProcess.MainWindowHandle == IntPtr.Zero)
+                    // The loop gives up after a bounded wait if that process never creates a main
+                    // window.
+                    var waitTimer = Stopwatch.StartNew();
+                    while (longLiveProcess.MainWindowHandle == IntPtr.Zero && waitTimer.ElapsedMilliseconds < 10000)
                         Thread.Sleep(30);
 
                     //if the window is just now opened, then give it some delay
