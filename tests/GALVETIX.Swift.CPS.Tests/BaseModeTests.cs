@@ -6,6 +6,7 @@ using GALVETIX.Swift.CPS.Models;
 using GALVETIX.Swift.CPS.UIModels;
 using GALVETIX.Swift.CPS.ViewModels;
 using GALVETIX.Swift.EL.Functions;
+using GALVETIX.Swift.EL.Functions.ArithmeticFunctions;
 using GALVETIX.Swift.EL.Functions.Mototrbo;
 using GALVETIX.Swift.EL.Objects;
 using GALVETIX.Swift.EL.Objects.Decorator;
@@ -169,6 +170,14 @@ namespace GALVETIX.Swift.CPS.Tests
             var cfg = build(model);
             compile(cfg);
             Assert.Contains(cfg.SwiftHandlersPool, h => h.Name == "securityFlagsHandler");
+
+            // A value model of the flag's class keeps its own threshold, and that model gets no flag.
+            var security = new SecurityCanLogValue { Threshold = CanLogSequrityStates.HoodOpen };
+            model.ItemsCanLog.Add(new CanLogModelResult { Name = "Security", Model = security });
+            cfg = build(model);
+            var mask = ((SwiftElHandler)cfg.SwiftHandlersPool.Single(h => h.Name == "securityFlagsHandler")).SwiftFuns.OfType<SwiftElFuncArithmeticWConst>().First(f => f.Action == SwiftElFuncArithmeticWConst.TArithmeticWConst.LogicalAnd);
+            Assert.Equal((uint)(CanLogSequrityStates.HoodOpen | CanLogSequrityStates.LockedRemote), mask.Param);
+            Assert.Equal(CanLogSequrityStates.HoodOpen, security.Threshold);
 
             flag.ClassContainedFlag = "NoSuchValue";
             Assert.Null(build(model));
