@@ -151,7 +151,8 @@ namespace GALVETIX.Swift.CPS.Tests
         public void CanLogPortBuildsFromItsSettingsAndFailsOnAnUnknownFlag()
         {
             var model = baseMode();
-            // Without at least two settings the CAN-LOG port falls back to None.
+            // Without at least two settings the CAN-LOG port falls back to None, and only None.
+            model.WriteCanLog("RFID");
             model.WriteCanLog("CAN-LOG");
             Assert.Equal("None", model.DataPortModels.Single(x => x.Default).Name);
 
