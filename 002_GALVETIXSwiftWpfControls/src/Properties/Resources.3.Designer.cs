@@ -24,7 +24,7 @@ namespace GALVETIX.Swift.WpfControls.Properties {
 
                 if(result == null)
                 {
-                    result = base.GetString(name, culture);
+                    return base.GetObject(name, culture);
                 }
 
                 return result;
