@@ -7,6 +7,7 @@ using GALVETIX.Swift.Backbone;
 using GALVETIX.Swift.Backbone.Devices;
 using GALVETIX.Swift.Configurations;
 using GALVETIX.Swift.Configurations.Models;
+using GALVETIX.Swift.Configurations.Models.Audio;
 using GALVETIX.Swift.Configurations.Models.Nrf;
 using GALVETIX.Swift.Configurations.Models.RS232;
 using GALVETIX.Swift.CPS.ViewModels.ConfigurationViewModels;
@@ -96,6 +97,11 @@ namespace GALVETIX.Swift.CPS.Tests
             Assert.Equal((byte)125, written.NrfSettings.Channel);
             Assert.Equal(RS232BaudRate._115200, written.RS232Settings.BaudRate);
             Assert.Equal(new[] { "+200", "+201", "+300", "+203" }, written.GSMSettings.VoiceConnPhoneNumbers);
+
+            // The audio page's sliders start at the stored gains, 10 up.
+            var audio = new AudioSettingsViewModel(new A100AudioSettings { AdcGain = 5, DacGain = -3 });
+            Assert.Equal(15, audio.AdcGain);
+            Assert.Equal(7, audio.DacGain);
         }
 
         [Fact]
