@@ -33,16 +33,7 @@ namespace GALVETIX.Swift.EL.Objects.CustomDataStructures
             get { return _innerCollection[index]; }
             set
             {
-                if (value is SwiftElCondition)
-                {
-                    var cond = value as SwiftElCondition;
-                    if (!IsAllowToAddCondition(cond))
-                    {
-                        throw new NotAllowedToAddSwiftConditionException(
-                            string.Format("Swift Condition of type {0} not allowed to add to {1}.",
-                                cond, _parentContainer.GetParent().GetType()));
-                    }
-                }
+                checkAllowed(value);
 
                 var oldItem = _innerCollection[index];
                 _innerCollection[index] = value;
@@ -90,6 +81,19 @@ namespace GALVETIX.Swift.EL.Objects.CustomDataStructures
                 throw new ArgumentNullException("item");
             }
 
+            checkAllowed(item);
+
+            _innerCollection.Add(item);
+            // The handler is subscribed only after the insert succeeds, so an item that is
+            // rejected is never subscribed.
+            item.PropertyChanged += swiftElItem_PropertyChanged;
+            // Count - 1 is the index of the item just appended. For example, after the third Add
+            // it is 2.
+            OnCollectionChanged(NotifyCollectionChangedAction.Add, item, _innerCollection.Count - 1);
+        }
+
+        private void checkAllowed(T item)
+        {
             // Only conditions are checked. Any other item type is added with no placement rule.
             if (item is SwiftElCondition)
             {
@@ -104,14 +108,6 @@ namespace GALVETIX.Swift.EL.Objects.CustomDataStructures
                             cond, _parentContainer.GetParent().GetType()));
                 }
             }
-
-            _innerCollection.Add(item);
-            // The handler is subscribed only after the insert succeeds, so an item that is
-            // rejected is never subscribed.
-            item.PropertyChanged += swiftElItem_PropertyChanged;
-            // Count - 1 is the index of the item just appended. For example, after the third Add
-            // it is 2.
-            OnCollectionChanged(NotifyCollectionChangedAction.Add, item, _innerCollection.Count - 1);
         }
 
         public void Insert(int index, T item)
@@ -121,16 +117,7 @@ namespace GALVETIX.Swift.EL.Objects.CustomDataStructures
                 throw new ArgumentNullException("item");
             }
 
-            if (item is SwiftElCondition)
-            {
-                var cond = item as SwiftElCondition;
-                if (!IsAllowToAddCondition(cond))
-                {
-                    throw new NotAllowedToAddSwiftConditionException(
-                        string.Format("Swift Condition of type {0} not allowed to add to {1}.",
-                            cond, _parentContainer.GetParent().GetType()));
-                }
-            }
+            checkAllowed(item);
 
             _innerCollection.Insert(index, item);
             item.PropertyChanged += swiftElItem_PropertyChanged;
