@@ -13,9 +13,15 @@ namespace GALVETIX.Swift.Configurations.Tests
 {
     public class DeviceConfigurationTests
     {
-        private static readonly byte[] Dt200Settings = Images.Dt200V6Settings("secret",
-            Images.Network("192.168.1.1", "255.255.255.0", "00:11:22:33:44:55", "192.168.1.10"),
-            Images.DigitalGatePins(Images.InputPin, Images.OutputPin), Images.Serial115200Enabled);
+        private static readonly byte[] Dt200Settings = dt200Settings("secret");
+
+        /// <summary>A DT200 block with a network, a digital input and output pin and a 115200 bps serial port.</summary>
+        private static byte[] dt200Settings(string password)
+        {
+            return Images.Dt200V6Settings(password,
+                Images.Network("192.168.1.1", "255.255.255.0", "00:11:22:33:44:55", "192.168.1.10"),
+                Images.DigitalGatePins(Images.InputPin, Images.OutputPin), Images.Serial115200Enabled);
+        }
 
         // Network, then the radio block: channel 17, power/gain/rate flags, 5-byte width, address.
         private static readonly byte[] NrfGateSettings =
@@ -97,9 +103,7 @@ namespace GALVETIX.Swift.Configurations.Tests
         [Fact]
         public void A_configuration_saved_as_xml_loads_back_as_the_same_configuration()
         {
-            var settings = Images.Dt200V6Settings("",
-                Images.Network("192.168.1.1", "255.255.255.0", "00:11:22:33:44:55", "192.168.1.10"),
-                Images.DigitalGatePins(Images.InputPin, Images.OutputPin), Images.Serial115200Enabled);
+            var settings = dt200Settings("");
             var config = DeviceConfiguration.Parse(Images.Image(SwiftDeviceID.stm32IpUsbGate, 6, settings), 0);
             var serializer = new XmlSerializer(typeof(DeviceConfiguration));
             var xml = new StringWriter();
@@ -118,9 +122,7 @@ namespace GALVETIX.Swift.Configurations.Tests
         [Fact]
         public void A_password_that_fills_the_whole_field_is_kept()
         {
-            var settings = Images.Dt200V6Settings("0123456789abcdef",
-                Images.Network("192.168.1.1", "255.255.255.0", "00:11:22:33:44:55", "192.168.1.10"),
-                Images.DigitalGatePins(Images.InputPin, Images.OutputPin), Images.Serial115200Enabled);
+            var settings = dt200Settings("0123456789abcdef");
 
             var config = DeviceConfiguration.Parse(Images.Image(SwiftDeviceID.stm32IpUsbGate, 6, settings), 0);
 
