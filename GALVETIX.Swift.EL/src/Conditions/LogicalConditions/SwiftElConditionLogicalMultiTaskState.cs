@@ -149,7 +149,7 @@ namespace GALVETIX.Swift.EL.Conditions.LogicalConditions
 			if (id == -1)
 				throw new Objects.Exceptions.RenderExceptions.WrongReferenceRenderException();
 
-			int task_step = ((SwiftElMultiTask)conf.SwiftMultiTasks.GetContainer(MultiTaskID)).IndexOfStep(_stepName);
+			int task_step = conf.SwiftMultiTasks.GetContainer(MultiTaskID).IndexOfStep(_stepName);
 			if (task_step == -1)
 				throw new Objects.Exceptions.RenderExceptions.WrongReferenceRenderException();
 

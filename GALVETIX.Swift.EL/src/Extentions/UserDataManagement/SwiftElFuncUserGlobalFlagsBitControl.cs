@@ -59,7 +59,7 @@ namespace GALVETIX.Swift.EL.Extentions.UserDataManagement
             var sef2 = new SwiftElFuncBitArithmeticWConst { Variable = TGlobalRWVariable.UserVariable4, Action = m_action, Bit = m_param };
             sef2.SetParent(GetParent());
             sef2.RenderParameters(stream);
-            var sef3 = gv.ElFunSet((TGlobalRWVariable)TGlobalRWVariable.UserVariable4);
+            var sef3 = gv.ElFunSet(TGlobalRWVariable.UserVariable4);
             sef3.SetParent(GetParent());
             sef3.RenderParameters(stream);
             new SwiftElFuncStoreUserData().RenderParameters(stream);

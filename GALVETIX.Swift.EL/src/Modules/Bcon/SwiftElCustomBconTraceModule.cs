@@ -52,7 +52,7 @@ namespace GALVETIX.Swift.EL.Modules.Bcon {
                 Name = CreateStrongName("timer"),
                 SwiftFuns = {
                     beacons.Count.ElFunGet(TGlobalRWVariable.UserVariable2),
-                    TGlobalRWVariable.UserVariable2.ElFunMult((uint)beacons.Ids.GetElementSize() + (uint)beacons.Rssis.GetElementSize()),
+                    TGlobalRWVariable.UserVariable2.ElFunMult(beacons.Ids.GetElementSize() + beacons.Rssis.GetElementSize()),
                     TGlobalRWVariable.UserVariable2.ElFunAdd(3u),
                     SwiftElTxBuffer.ElFunAllocate(TGlobalRWVariable.UserVariable2),
                     SwiftElTxBuffer.ElFunWriteStream(76u, TPackAlgorithm.Byte),

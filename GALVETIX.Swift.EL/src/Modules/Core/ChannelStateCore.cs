@@ -62,7 +62,7 @@ namespace GALVETIX.Swift.EL.Modules.Core
                 IncludeInternal(cfg);
             }
 
-            ((Objects.ElContainers.SwiftElHandler)cfg.RadioStatusBrdcstHandlers.GetContainer(m_handlerName)).SwiftFuns.Add(handler.ElFunExecute());
+            cfg.RadioStatusBrdcstHandlers.GetContainer(m_handlerName).SwiftFuns.Add(handler.ElFunExecute());
         }
 
         /// <summary>

@@ -204,7 +204,7 @@ namespace GALVETIX.Swift.EL.Modules.GeoRoaming
             // The check leaves 65535 unused; the start value of 65535 is outside the range of any
             // region number.
             if (index >= UInt16.MaxValue)
-                throw new RenderException(this, $"Exceed maximum regions count {(ushort)UInt16.MaxValue}");
+                throw new RenderException(this, $"Exceed maximum regions count {UInt16.MaxValue}");
 
             return (ushort)(index + 1);
         }

@@ -143,7 +143,7 @@ namespace GALVETIX.Swift.EL.Modules.Safety
             var ifDelta = new SwiftElTimeStepMoule();
             Action.TimeSteps.Insert(0, ifDelta);
 
-            ((SwiftElTimeStepMoule) Action.TimeSteps[1]).TimePoint = m_controlTime;
+            Action.TimeSteps[1].TimePoint = m_controlTime;
 
             // Debug text goes into the inserted first step, so it shows when the accident is
             // confirmed.

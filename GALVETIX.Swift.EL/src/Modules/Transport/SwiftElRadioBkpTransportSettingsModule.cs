@@ -126,7 +126,7 @@ namespace GALVETIX.Swift.EL.Modules.Transport
 
       // Arms the backup one second before the next report is due; ReportPeriod 30 gives a 29000 ms
       // delay. A ReportPeriod of 0 wraps to a very large uint before the multiply.
-      gpsHandler.SwiftFuns.Add( backupIpHandler.ElFunStart( (uint)( Settings.ReportPeriod - 1 ) * 1000 ) );
+      gpsHandler.SwiftFuns.Add( backupIpHandler.ElFunStart( ( Settings.ReportPeriod - 1 ) * 1000 ) );
       cfg.SwiftHandlersPool.Add( gpsHandler );
 
       var timeHandler = new SwiftElHandler()

@@ -284,8 +284,8 @@ namespace GALVETIX.Swift.EL.Objects.Decorator
                                     OpenStep = new SwiftElHandler();
 
                                 var createSteps = AddStepMultyTask( MultyTasks, muchAction, countPause, OpenStep , actionTimerOut, actionNextStep );
-                                ( (SwiftMultiTaskStep)MultyTasks.MultiTaskSteps.Last() ).CloseStepElHandler = CloseStep;
-                                ( (SwiftMultiTaskStep)MultyTasks.MultiTaskSteps.Last() ).StopTaskElHandler = StopStep;
+                                MultyTasks.MultiTaskSteps.Last().CloseStepElHandler = CloseStep;
+                                MultyTasks.MultiTaskSteps.Last().StopTaskElHandler = StopStep;
 
                                 func.GetAction( OpenStep );
                                 if ( createSteps != null )

@@ -16,7 +16,7 @@ namespace GALVETIX.Swift.EL.Objects.CustomDataStructures.EventCollections
 
         public SwiftElHandler this[string index]
         {
-            get { return (SwiftElHandler) GetContainer(index); }
+            get { return GetContainer(index); }
         }
 
         /// <summary>
@@ -24,7 +24,7 @@ namespace GALVETIX.Swift.EL.Objects.CustomDataStructures.EventCollections
         /// </summary>
         public int MemOffsetOf(string containerName)
         {
-            var container = (SwiftElHandler) GetContainer(containerName);
+            var container = GetContainer(containerName);
             container.ReferenceCount++;
             return container.Offset;
         }

@@ -63,7 +63,7 @@ namespace GALVETIX.Swift.EL.Objects.Decorator.Condition
             }
             set
             {
-                if ((int)value != (int)logic.SecondOperand)
+                if (value != (int)logic.SecondOperand)
                 {
                     logic.SecondOperand = (UInt32)value;
 

@@ -70,7 +70,7 @@ namespace GALVETIX.Swift.EL.Objects.Decorator.Condition
             {
                 // A negative Value wraps to a large UInt32 when stored and comes back negative
                 // when read.
-                if ((int)value != (int)logic.SecondOperand)
+                if (value != (int)logic.SecondOperand)
                 {
                     logic.SecondOperand = (UInt32)value;
 

@@ -355,7 +355,7 @@ namespace GALVETIX.Swift.EL.Objects.Modules.CanLogModule
                 // Вставляем расширение
                 foreach (SwiftElFunction function in new SwiftElFunction[] { 
                 new SwiftElExtFuncGetVariable() { Variable = Owner.MaskVariables[0], Register = TGlobalRWVariable.UserVariable2 },
-			            new SwiftElFuncArithmeticWConst() { Variable = TGlobalRWVariable.UserVariable2, Action = SwiftElFuncArithmeticWConst.TArithmeticWConst.LogicalOr, Param = (UInt32) (1u << 31) }, // Устанавливает старший бит
+			            new SwiftElFuncArithmeticWConst() { Variable = TGlobalRWVariable.UserVariable2, Action = SwiftElFuncArithmeticWConst.TArithmeticWConst.LogicalOr, Param = 1u << 31 }, // Устанавливает старший бит
 			            new SwiftElExtFuncSetVariable() { Variable = Owner.MaskVariables[0], Value = new SwiftElParam() { Variable = TGlobalVariable.UserVariable2 }}
                                                  })
                     handler.SwiftFuns.Add(function);
