@@ -168,14 +168,13 @@ namespace GALVETIX.Swift.EL.Modules.Bcon {
         }
 
         private SwiftElHandler add_new_bcon(SwiftElGlobalVariable bconIdx, BeaconsList beacons) {
-            var thr = new SwiftElHandler {
+            return new SwiftElHandler {
                 Name = CreateStrongName("add_new_bcon"),
                 SwiftConditions = { bconIdx.ElConLess(beacons.MaxLength) },
                 SwiftFuns = {
                     beacons.Add(TGlobalVariable.BconId, TGlobalVariable.BconRssi).ElFunExecute(PrerequisiteToContinue.Any)
                 }
             };
-            return thr;
         }
 
         /// <summary>

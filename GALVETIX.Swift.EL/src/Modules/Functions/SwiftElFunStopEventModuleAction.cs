@@ -62,8 +62,7 @@ namespace GALVETIX.Swift.EL.Modules.Functions
 		{
 			// Looks up the event by name again at render time. This relies on the name still being
 			// present in Events.
-			var r = this.GetConfiguration().Events[m_moduleName].Action.ElFunStop();
-			return r;
+			return this.GetConfiguration().Events[m_moduleName].Action.ElFunStop();
 		}
 	}
 }
