@@ -52,16 +52,16 @@ namespace GALVETIX.Swift.EL.Extentions.UserDataManagement
         /// </summary>
         public override void RenderParameters(Stream stream)
         {
-            var gv = GetVariable(this.GetConfiguration());
-            var sef1 = gv.ElFunGet(TGlobalRWVariable.UserVariable4);
-            sef1.SetParent(GetParent());
-            sef1.RenderParameters(stream);
-            var sef2 = new SwiftElFuncBitArithmeticWConst { Variable = TGlobalRWVariable.UserVariable4, Action = m_action, Bit = m_param };
-            sef2.SetParent(GetParent());
-            sef2.RenderParameters(stream);
-            var sef3 = gv.ElFunSet(TGlobalRWVariable.UserVariable4);
-            sef3.SetParent(GetParent());
-            sef3.RenderParameters(stream);
+            var flagsVariable = GetVariable(this.GetConfiguration());
+            var loadFlags = flagsVariable.ElFunGet(TGlobalRWVariable.UserVariable4);
+            loadFlags.SetParent(GetParent());
+            loadFlags.RenderParameters(stream);
+            var changeBit = new SwiftElFuncBitArithmeticWConst { Variable = TGlobalRWVariable.UserVariable4, Action = m_action, Bit = m_param };
+            changeBit.SetParent(GetParent());
+            changeBit.RenderParameters(stream);
+            var storeFlags = flagsVariable.ElFunSet(TGlobalRWVariable.UserVariable4);
+            storeFlags.SetParent(GetParent());
+            storeFlags.RenderParameters(stream);
             new SwiftElFuncStoreUserData().RenderParameters(stream);
         }
 
