@@ -386,7 +386,7 @@ namespace GALVETIX.Swift.EL.Objects.Decorator
             
             if ( config.SwiftAsyncTaskHandlers.Any() && string.IsNullOrEmpty( BaseNameCollectionEvent ) )
             {
-                var ll = new List<string>();
+                var buildLog = new List<string>();
                 SwiftElHandler asyncTaskbase = (SwiftElHandler)config.SwiftAsyncTaskHandlers.Last();
 
                 // Timer ids start at the number of handlers already present, so new ids follow the
@@ -399,15 +399,15 @@ namespace GALVETIX.Swift.EL.Objects.Decorator
                     {
                         ( (DecoratorPauseAction) func ).Id = countPause;
                         asyncTaskbase = AddNewTask(asyncTaskbase, func, config, ref countPause);
-                        ll.Add("DecoratorPauseAction - Собран корректно");
+                        buildLog.Add("DecoratorPauseAction - Собран корректно");
                     }
                     else if ( func is DecoratorToneAction )
                     {
-                        var var = (DecoratorToneAction)func;
+                        var toneAction = (DecoratorToneAction)func;
                         var actionAsynctask = new SwiftElFuncSetAsyncTask();
                         actionAsynctask.TaskId = (byte)countPause;
-                        actionAsynctask.SecondsTimeout = var.TimeDecoratorToneAction;
-                        var.MultyTask = false;
+                        actionAsynctask.SecondsTimeout = toneAction.TimeDecoratorToneAction;
+                        toneAction.MultyTask = false;
                         asyncTaskbase.SwiftFuns.Add( actionAsynctask );
                         asyncTaskbase = AddNewTask(asyncTaskbase, func, config, ref countPause);
                         
