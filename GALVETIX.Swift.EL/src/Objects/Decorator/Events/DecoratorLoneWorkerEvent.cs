@@ -266,20 +266,20 @@ namespace GALVETIX.Swift.EL.Objects.Decorator.Events
                     // Each region or radius condition is turned into a matching pair: its own
                     // sense starts the task and the opposite sense stops it. For example, "In"
                     // region A gives start = in A and stop = out of A. Pin conditions add nothing.
-                    foreach (var t in conditions)
+                    foreach (var condition in conditions)
                     {
-                        if (t is RegionCondition)
+                        if (condition is RegionCondition)
                         {
-                            RegionCondition one = t as RegionCondition;
+                            RegionCondition regionCondition = condition as RegionCondition;
 
-                            if (one.Condition == EnumRegionCondition.Input)
+                            if (regionCondition.Condition == EnumRegionCondition.Input)
                             {
                                 SwiftElConditionInRegions inregion = new SwiftElConditionInRegions();
                                 SwiftElConditionOutRegions outregion = new SwiftElConditionOutRegions();
-                                foreach (var t1 in one.Regions)
+                                foreach (var region in regionCondition.Regions)
                                 {
-                                    inregion.Regions.Add(t1);
-                                    outregion.Regions.Add(t1);
+                                    inregion.Regions.Add(region);
+                                    outregion.Regions.Add(region);
                                 }
 
                                 startConds.Add(inregion);
@@ -289,22 +289,22 @@ namespace GALVETIX.Swift.EL.Objects.Decorator.Events
                             {
                                 SwiftElConditionOutRegions outregion = new SwiftElConditionOutRegions();
                                 SwiftElConditionInRegions inregion = new SwiftElConditionInRegions();
-                                foreach (var t1 in one.Regions)
+                                foreach (var region in regionCondition.Regions)
                                 {
-                                    outregion.Regions.Add(t1);
-                                    inregion.Regions.Add(t1);
+                                    outregion.Regions.Add(region);
+                                    inregion.Regions.Add(region);
                                 }
                                 startConds.Add(outregion);
                                 stopConditions.Add(inregion);
                             }
                         }
-                        else if (t is PinsCondition)
+                        else if (condition is PinsCondition)
                         {
                             
                         }
-                        else if (t is RadialRegionRadiusCondition)
+                        else if (condition is RadialRegionRadiusCondition)
                         {
-                            RadialRegionRadiusCondition radius = t as RadialRegionRadiusCondition;
+                            RadialRegionRadiusCondition radius = condition as RadialRegionRadiusCondition;
 
                             if (radius.Condition == EnumRegionCondition.Input)
                             {
