@@ -170,16 +170,16 @@ namespace GALVETIX.Swift.EL.Objects.ElContainers
 
             for (var i = 1; i < GeoPoints.Count; i++)
             {
-                var l = RegionLon(GeoPoints[i].Longitude);
-                var t = RegionLat(GeoPoints[i].Latitude);
+                var nextLon = RegionLon(GeoPoints[i].Longitude);
+                var nextLat = RegionLat(GeoPoints[i].Latitude);
 
                 // Both values are shifted before the difference is taken, so rounding
                 // does not build up along the polygon.
-                SwiftFormatter.PackS32var(stream, (l >> 8) - (lon >> 8));
-                SwiftFormatter.PackS32var(stream, (t >> 8) - (lat >> 8));
+                SwiftFormatter.PackS32var(stream, (nextLon >> 8) - (lon >> 8));
+                SwiftFormatter.PackS32var(stream, (nextLat >> 8) - (lat >> 8));
 
-                lon = l;
-                lat = t;
+                lon = nextLon;
+                lat = nextLat;
             }
         }
 
