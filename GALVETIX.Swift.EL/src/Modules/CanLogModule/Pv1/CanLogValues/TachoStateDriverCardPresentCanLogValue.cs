@@ -17,7 +17,7 @@ namespace GALVETIX.Swift.EL.Modules.CanLogModule.Pv1.CanLogValues
 
         internal override CanLogEventExtendedTypes CanLogExtendedEventType
         {
-            get { return (CanLogEventExtendedTypes)0; }
+            get { return CanLogEventExtendedTypes.None; }
         }
 
         public override string DividerDescription
