@@ -157,9 +157,9 @@ namespace GALVETIX.Swift.EL.Functions.PackDataFunctions.PackDataUdVarFunctions
 
             //WConst 'User data buffer' <= Variable.Address
             stream.WriteByte((byte)((byte)FunID | 0x20));
-            // 24 is the operand byte the arithmetic function expects for this set operation; the
+            // The operand byte is UserDataBufOffset with the Set action (0) in the top 3 bits; the
             // 0x20 flag on the id marks the constant form.
-            stream.WriteByte((byte)24);
+            stream.WriteByte((byte)TGlobalRWVariable.UserDataBufOffset);
             // Address is truncated to 16 bits before packing as a variable length uint.
             Backbone.SwiftFormatter.PackU32var(stream, (uint)(UInt16)variable.Address);
         }
