@@ -68,10 +68,10 @@ namespace GALVETIX.Swift.EL.Objects.ElContainers
         /// Scales degrees by 2^32/360, so 180 degrees maps to about 2^31; casting to int handles
         /// the sign normally.
         /// </summary>
-        public static int RegionLon(double l)
+        public static int RegionLon(double lon)
         {
             double Mlon = 11930464.711111111;
-            return (int)(l * Mlon);
+            return (int)(lon * Mlon);
         }
 
         /// <summary>
@@ -79,19 +79,19 @@ namespace GALVETIX.Swift.EL.Objects.ElContainers
         /// magnitude: the top bit is the sign and the rest is the absolute value, e.g. -1 degree
         /// gives 0x80000000 | 23860929.
         /// </summary>
-        public static int RegionLat(double l)
+        public static int RegionLat(double lat)
         {
             double Mlat = 23860929.422222222;
-            uint l1;
-            if (l >= 0.0)
-                l1 = (uint)(l * Mlat);
+            uint latInt;
+            if (lat >= 0.0)
+                latInt = (uint)(lat * Mlat);
             else
             {
-                l1 = (uint)(-l * Mlat);
-                l1 |= 0x80000000;
+                latInt = (uint)(-lat * Mlat);
+                latInt |= 0x80000000;
             }
 
-            return (int)l1;
+            return (int)latInt;
         }
         /// <summary>
         /// The first point is written in absolute form and each later point as the difference from
