@@ -58,13 +58,13 @@ namespace GALVETIX.Swift.EL.Objects.Decorator
 		{
 			if (handler != null)
 			{
-				var mass = GetObject();
+				var functions = GetObject();
 
-				if (mass != null)
+				if (functions != null)
 				{
-					for (int i = 0; i < mass.Length; i++)
+					for (int i = 0; i < functions.Length; i++)
 					{
-						handler.SwiftFuns.Add(mass[i]);
+						handler.SwiftFuns.Add(functions[i]);
 					}
 				}
 			}
@@ -79,13 +79,13 @@ namespace GALVETIX.Swift.EL.Objects.Decorator
 		{
 			if (handler != null)
 			{
-				var mass = GetObjectStop();
+				var functions = GetObjectStop();
 
-				if (mass != null)
+				if (functions != null)
 				{
-					for (int i = 0; i < mass.Length; i++)
+					for (int i = 0; i < functions.Length; i++)
 					{
-						handler.SwiftFuns.Add(mass[i]);
+						handler.SwiftFuns.Add(functions[i]);
 					}
 
 					return true;
@@ -105,15 +105,15 @@ namespace GALVETIX.Swift.EL.Objects.Decorator
 
 			if (GetObject() != null)
 			{
-				var mass = GetObject();
+				var functions = GetObject();
 
-				for (int i = 0; i < mass.Length; i++)
+				for (int i = 0; i < functions.Length; i++)
 				{
-					var o = mass[i].GetParent() as SwiftElHandler;
+					var handler = functions[i].GetParent() as SwiftElHandler;
 
-					if (o != null)
+					if (handler != null)
 					{
-						o.SwiftFuns.Remove(mass[i]);
+						handler.SwiftFuns.Remove(functions[i]);
 
 						// Every function whose parent is a handler gets removed.
 						removed = true;
