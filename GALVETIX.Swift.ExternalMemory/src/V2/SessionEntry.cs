@@ -12,7 +12,7 @@ namespace GALVETIX.Swift.ExternalMemory.V2
   /// </summary>
   public class SessionEntry
   {
-    private const int с_gpsDataLen = 8;
+    private const int c_gpsDataLen = 8;
     private byte m_flags;
     protected byte[] Data;
     public uint NTime = 0xFFFFFFFF;
