@@ -78,7 +78,7 @@ namespace GALVETIX.Swift.ExternalMemory.V2
       if ((sessionEntry.m_flags & 0x20) == 0)
       {
         sessionEntry.GpsPoint = UnPuckGpsData(sessionEntry.Data, tmpOffset);
-        tmpOffset += 8;
+        tmpOffset += c_gpsDataLen;
       }
       else
       {
@@ -144,7 +144,7 @@ namespace GALVETIX.Swift.ExternalMemory.V2
       if ((sessionEntry.m_flags & 0x20) == 0)
       {
         sessionEntry.GpsPoint = UnPuckGpsData(sessionEntry.Data, tmpOffset);
-        tmpOffset += 8;
+        tmpOffset += c_gpsDataLen;
       }
       else
       {
