@@ -72,13 +72,13 @@ namespace GALVETIX.Swift.ExternalMemory.V2
       Array.Copy(data, offset + 8, sessionEntry.Data, 0, len);
       offset += 8 + len;
 
-      int tmpOffset = 0;
+      int payloadOffset = 0;
       // In this format a clear 0x20 bit means a GPS point is present and takes the first 8 bytes
       // of the payload.
       if ((sessionEntry.m_flags & 0x20) == 0)
       {
-        sessionEntry.GpsPoint = UnPuckGpsData(sessionEntry.Data, tmpOffset);
-        tmpOffset += c_gpsDataLen;
+        sessionEntry.GpsPoint = UnPuckGpsData(sessionEntry.Data, payloadOffset);
+        payloadOffset += c_gpsDataLen;
       }
       else
       {
@@ -87,13 +87,13 @@ namespace GALVETIX.Swift.ExternalMemory.V2
       if ((sessionEntry.m_flags & 0x40) == 0)
       {
         sessionEntry.ListEvents = new List<SwiftEvent>();
-        while (tmpOffset < len)
+        while (payloadOffset < len)
         {
           // A failing event is dropped without a message; if Parse throws before advancing
-          // tmpOffset, this loop does not end.
+          // payloadOffset, this loop does not end.
           try
           {
-            var evt = SwiftEvent.Parse(sessionEntry.Data, ref tmpOffset);
+            var evt = SwiftEvent.Parse(sessionEntry.Data, ref payloadOffset);
             sessionEntry.ListEvents.Add(evt);
           }
           catch (Exception)
@@ -140,11 +140,11 @@ namespace GALVETIX.Swift.ExternalMemory.V2
       Array.Copy(data, offset + 8, sessionEntry.Data, 0, len);
       offset += 8 + len;
 
-      int tmpOffset = 0;
+      int payloadOffset = 0;
       if ((sessionEntry.m_flags & 0x20) == 0)
       {
-        sessionEntry.GpsPoint = UnPuckGpsData(sessionEntry.Data, tmpOffset);
-        tmpOffset += c_gpsDataLen;
+        sessionEntry.GpsPoint = UnPuckGpsData(sessionEntry.Data, payloadOffset);
+        payloadOffset += c_gpsDataLen;
       }
       else
       {
@@ -153,9 +153,9 @@ namespace GALVETIX.Swift.ExternalMemory.V2
       if ((sessionEntry.m_flags & 0x40) == 0)
       {
         sessionEntry.ListEvents = new List<SwiftEvent>();
-        while (tmpOffset < len)
+        while (payloadOffset < len)
         {
-          sessionEntry.ListEvents.Add(SwiftEvent.Parse(sessionEntry.Data, ref tmpOffset));
+          sessionEntry.ListEvents.Add(SwiftEvent.Parse(sessionEntry.Data, ref payloadOffset));
         }
       }
       return sessionEntry;
