@@ -19,10 +19,10 @@ namespace GALVETIX.Swift.ExternalMemory.V1
       // Only the coordinates get a fixed seven-decimal format.
       return string.Format("{0}\tLatitude: {1:0.0000000}\tLongitude: {2:0.0000000}\tSpeed: {3}\tDirection: {4}\tGPS level: {5}"
         , DatetimeInfo
-        , Convert.ToDouble(LatitudeElement)
+        , LatitudeElement
         , LongitudeElement
-        , Convert.ToDouble(SpeedHor)
-        , Convert.ToDouble(Direction)
+        , SpeedHor
+        , Direction
         , CRmc);
     }
 
@@ -30,10 +30,10 @@ namespace GALVETIX.Swift.ExternalMemory.V1
     {
       var sb = new StringBuilder();
       sb.AppendLine(GetType().Name);
-      sb.AppendLine(string.Format("Latitude: {0}", Convert.ToDouble(LatitudeElement)));
-      sb.AppendLine(string.Format("Longitude: {0}", Convert.ToDouble(LongitudeElement)));
-      sb.AppendLine(string.Format("Speed: {0}", Convert.ToDouble(SpeedHor)));
-      sb.AppendLine(string.Format("Direction: {0}", Convert.ToDouble(Direction)));
+      sb.AppendLine(string.Format("Latitude: {0}", LatitudeElement));
+      sb.AppendLine(string.Format("Longitude: {0}", LongitudeElement));
+      sb.AppendLine(string.Format("Speed: {0}", SpeedHor));
+      sb.AppendLine(string.Format("Direction: {0}", Direction));
 
       return sb.ToString();
     }
