@@ -132,7 +132,7 @@ namespace GALVETIX.Swift.ExternalMemory.V4.GOB
       //Statisitc report
       ulong countEntries = 0, countAudio = 0;
       TimeSpan countAudioTime = TimeSpan.Zero;
-      ulong countAudioNull = 0;
+      ulong countInvalid = 0;
       ulong countLocation = 0;
       Dictionary<SwiftEventType, ulong> listEvents = new Dictionary<SwiftEventType, ulong>();
       ulong countEventsNull = 0;
@@ -175,7 +175,7 @@ namespace GALVETIX.Swift.ExternalMemory.V4.GOB
 
               default:
                 // An entry type not listed here is counted as invalid.
-                countAudioNull++;
+                countInvalid++;
                 break;
             }
 
@@ -183,7 +183,7 @@ namespace GALVETIX.Swift.ExternalMemory.V4.GOB
         }
       }
       sb.WriteLine(string.Format("Entries:\t\t {0}", countEntries));
-      sb.WriteLine(string.Format("\tInvalid: \t {0}", countAudioNull));
+      sb.WriteLine(string.Format("\tInvalid: \t {0}", countInvalid));
       sb.WriteLine(string.Format("\tAudio:\t\t {0} : {1}", countAudio, countAudioTime));
       sb.WriteLine(string.Format("\tLocation: \t {0}", countLocation));
       foreach (var listEvent in listEvents)
