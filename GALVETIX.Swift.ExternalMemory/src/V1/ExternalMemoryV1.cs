@@ -25,7 +25,7 @@ namespace GALVETIX.Swift.ExternalMemory.V1
     public override void TxtDump(ParseModes mode, List<SwiftEventTypes> eventFilter, Action<int> progress, StreamWriter sb)
     {
       int offset = 0;
-      UInt32 fi = 0; //Free Info
+      UInt32 emptyBlocks = 0;
       DateTime lastDate = DateTime.MinValue;
       // The buffer is padded or cut to the full memory size; new bytes are set to 0xFF.
       int oldLength = m_dataBytes.Length;
@@ -42,16 +42,16 @@ namespace GALVETIX.Swift.ExternalMemory.V1
         if (m_dataBytes[offset] == 255)
         {
           offset += ExtMemEntryV1.DataBlockSize;
-          fi++;
+          emptyBlocks++;
           continue;
         }
 
         var offsetStr = string.Format("[{0:X8}] ", offset);
-        if (fi>0)
+        if (emptyBlocks>0)
         {
           // The skip count is shown in units of 16 blocks (256 bytes).
-          lines.Add(string.Format("}}\r\n/**********************\t{0}Skipped {1} blocks\t**********************/\r\n{{", offsetStr, fi/16));
-          fi=0;
+          lines.Add(string.Format("}}\r\n/**********************\t{0}Skipped {1} blocks\t**********************/\r\n{{", offsetStr, emptyBlocks/16));
+          emptyBlocks=0;
         }
 
         ExtMemEntryV1 eme = ExtMemEntryV1.Create(m_dataBytes, ref offset, mode, eventFilter);
