@@ -12,10 +12,10 @@ namespace GALVETIX.Swift.ExternalMemory.Objects
         /// user.
         /// </summary>
         public static LocationPoint EquatorM0 = new LocationPoint(0, 0);
-        public static LocationPoint North = new LocationPoint(85, 0);
-        public static LocationPoint South = new LocationPoint(-85, 0);
-        public static LocationPoint East = new LocationPoint(0, 180);
-        public static LocationPoint West = new LocationPoint(0, -180);
+        public static LocationPoint North = new LocationPoint(MaxLatitude, 0);
+        public static LocationPoint South = new LocationPoint(-MaxLatitude, 0);
+        public static LocationPoint East = new LocationPoint(0, MaxLongitude);
+        public static LocationPoint West = new LocationPoint(0, -MaxLongitude);
 
         /// <summary>
         /// The latitude limit is 85, not 90, and NormalizeLatitude clamps to it.
