@@ -12,10 +12,10 @@ namespace GALVETIX.Swift.Proto
 {
     public class MixedDataReport : SwiftMessage
     {
-        const byte F_HAVE_GPS = (Byte)32;              // GPS - блок
-        const byte F_HAVE_EVENTS = (Byte)64;           // Блок события
+        const byte F_HAVE_GPS = 32;                    // GPS - блок
+        const byte F_HAVE_EVENTS = 64;                 // Блок события
 
-        const byte F_TIME_VALID = (byte)128;           // Время действительно
+        const byte F_TIME_VALID = 128;                 // Время действительно
 
 
         public uint SessionStartTick;         // Тик начала сессии
@@ -163,7 +163,7 @@ namespace GALVETIX.Swift.Proto
                 haveEventsBlock = !((flags & F_HAVE_EVENTS) == 0);
             }
 
-            report._mixedDataCollection.Add((MixedData) new MixedDataV2(tick, sessionStartTime.AddSeconds(tick - report.SessionStartTick), gPSData, _events));
+            report._mixedDataCollection.Add(new MixedDataV2(tick, sessionStartTime.AddSeconds(tick - report.SessionStartTick), gPSData, _events));
             while (offset + 2 <= data.Length)
             {
                 // new message (date time and gpselements in data first)
@@ -203,7 +203,7 @@ namespace GALVETIX.Swift.Proto
                     haveEventsBlock = !((flags & F_HAVE_EVENTS) == 0);
                 }
 
-                report._mixedDataCollection.Add((MixedData)new MixedDataV2(tick, sessionStartTime.AddSeconds(tick - report.SessionStartTick), gPSData, _events));
+                report._mixedDataCollection.Add(new MixedDataV2(tick, sessionStartTime.AddSeconds(tick - report.SessionStartTick), gPSData, _events));
             }
 
             return report;

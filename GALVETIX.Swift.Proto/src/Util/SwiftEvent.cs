@@ -48,7 +48,7 @@ namespace GALVETIX.Swift.Proto.Util
             {
                 // The first parameter is always present for codes at or above 0x80. Some types
                 // then read further data after it.
-                uint param = (uint)SwiftFormatter.UnPackU32var(data, ref offset);
+                uint param = SwiftFormatter.UnPackU32var(data, ref offset);
 
                 switch (code)
                 {
