@@ -15,11 +15,11 @@ namespace GALVETIX.Swift.Proto.Util
 
         public SwiftFormItem(byte[] data, ref int offset)
         {
-            int l;
+            int length;
             // The id comes from the low 6 bits of the first byte plus any following groups. Bit
             // 0x40 is the editor flag and is cleared in data.
-            m_id = SwiftFormatter.UnPackU32varWflags(data, offset, 0x3F, out l);
-            offset += l;
+            m_id = SwiftFormatter.UnPackU32varWflags(data, offset, 0x3F, out length);
+            offset += length;
         }
 
         private UInt32 m_id;
