@@ -181,16 +181,16 @@ namespace GALVETIX.Swift.Messages.XnlXcmp
         /// </summary>
         protected XnlMessage(byte[] data)
         {
-            int c = 2;
-            m_messageType = (XnlMessageTypes) data.ReadBeUInt16(ref c);
-            // Protocol byte and flags byte are read by fixed index, then c skips past them to the
-            // destination address at 6.
+            int offset = 2;
+            m_messageType = (XnlMessageTypes) data.ReadBeUInt16(ref offset);
+            // Protocol byte and flags byte are read by fixed index, then offset skips past them to
+            // the destination address at 6.
             m_protocolType = (XnlProtocolTypes)data[4];
             m_rolloverCounter = (byte) (data[5] & 0x07);
-            c += 2;
-            m_destAddress = data.ReadBeUInt16(ref c);
-            m_sourceAddress = data.ReadBeUInt16(ref c);
-            m_transactionId = data.ReadBeUInt16(ref c);
+            offset += 2;
+            m_destAddress = data.ReadBeUInt16(ref offset);
+            m_sourceAddress = data.ReadBeUInt16(ref offset);
+            m_transactionId = data.ReadBeUInt16(ref offset);
         }
 
         protected XnlMessage(XnlMessageTypes type, XnlProtocolTypes protocolType)
