@@ -268,28 +268,28 @@ namespace GALVETIX.Swift.Messages.XnlXcmp
         /// </summary>
         public override byte[] Render()
         {
-            byte[] mp = RenderPayload();
+            byte[] payload = RenderPayload();
             
             // The length field counts everything after itself: 12 header bytes plus the payload,
             // so a 3-byte payload gives 15 and a 17-byte buffer.
-            var msgLngth = (UInt16) (mp.Length + 12);
+            var msgLngth = (UInt16) (payload.Length + 12);
             var ms = new MemoryStream(new byte[msgLngth + 2]);
             ms.WriteBeUInt16(msgLngth);
             ms.WriteBeUInt16((UInt16)m_messageType);
             ms.WriteByte((byte)m_protocolType);
             // The flags byte carries only the rollover counter in its low three bits; the other
             // bits are written as zero.
-            var reserved = (byte)(m_rolloverCounter & 0x07);
-            ms.WriteByte(reserved);
+            var flags = (byte)(m_rolloverCounter & 0x07);
+            ms.WriteByte(flags);
             ms.WriteBeUInt16(m_destAddress);
             ms.WriteBeUInt16(m_sourceAddress);
             ms.WriteBeUInt16(m_transactionId);
             // Payload length is written even when zero, so empty messages still occupy the full
             // 14-byte header.
-            ms.WriteBeUInt16((UInt16)mp.Length);
-            if (mp.Length > 0)
+            ms.WriteBeUInt16((UInt16)payload.Length);
+            if (payload.Length > 0)
             {
-                ms.Write(mp, 0, mp.Length);
+                ms.Write(payload, 0, payload.Length);
             }
             
 
