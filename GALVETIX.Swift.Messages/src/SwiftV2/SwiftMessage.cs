@@ -84,10 +84,10 @@ namespace GALVETIX.Swift.Messages.SwiftV2
 
       int offset = 1;
 
-      ushort calcCrc16 = SwiftFormatter.ReadLeUInt16(msg, ref offset);
-      ushort crc16 = (ushort)SwiftFormatter.calc_crc16(msg, HeaderLength, msg.Length - HeaderLength);
+      ushort storedCrc16 = SwiftFormatter.ReadLeUInt16(msg, ref offset);
+      ushort calcCrc16 = (ushort)SwiftFormatter.calc_crc16(msg, HeaderLength, msg.Length - HeaderLength);
 
-      return (calcCrc16 == crc16);
+      return (storedCrc16 == calcCrc16);
     }
 
     /// <summary>
