@@ -10,11 +10,7 @@ namespace GALVETIX.Swift.Messages.XnlXcmp
     public enum XnlDeviceStatuses : short
     {
         PowerUpSuccess = 0,
-        /// <summary>
-        /// The unchecked cast is needed because the value is written as a hex constant in a short
-        /// enum.
-        /// </summary>
-        FatalError = unchecked((short)0x80),
+        FatalError = 0x80,
 
         /// <summary>
         /// The names the device connectors use for these values.

@@ -39,8 +39,8 @@ namespace GALVETIX.Swift.Messages.Mototrbo.Location
             SwiftFormatter.WriteBeUInt32(stream, (uint)Lat(this.Latitude));
             SwiftFormatter.WriteBeUInt32(stream, (uint)Lon(this.Longitude));
 
-            stream.WriteByte((byte)0);
-            stream.WriteByte((byte)0);
+            stream.WriteByte(0);
+            stream.WriteByte(0);
 
             if (this.SpeedHor.HasValue)
             {

@@ -196,9 +196,9 @@ namespace GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP.DeviceDiscovery
 			// Two pairs, family and display, both 0, make 4 bytes.
 			stream.WriteByte(4);
 			stream.WriteByte((byte)DeviceInfoAttrs.XcmpDeviceFamily);
-			stream.WriteByte((byte)0);
+			stream.WriteByte(0);
 			stream.WriteByte((byte)DeviceInfoAttrs.XcmpDeviceDisplay);
-			stream.WriteByte((byte)0);
+			stream.WriteByte(0);
 		}
 		
 		public string Dump()

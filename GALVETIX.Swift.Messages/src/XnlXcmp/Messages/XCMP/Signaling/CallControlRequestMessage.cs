@@ -220,7 +220,7 @@ namespace GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP.Signaling
                 }
                 else
                 {
-                    stream.WriteByte((byte)0xFF);
+                    stream.WriteByte(0xFF);
                 }
             }
         }
