@@ -102,8 +102,7 @@ namespace GALVETIX.Swift.Messages.Mototrbo.Location
         {
             // Two's complement with 180 degrees scaled to 2^31; 90 gives 0x40000000 and -90 gives
             // 0xC0000000.
-            int result = (int)(longitude * (0x80000000 / 180.0));
-            return result;
+            return (int)(longitude * (0x80000000 / 180.0));
         }
 
         public override string ToString()

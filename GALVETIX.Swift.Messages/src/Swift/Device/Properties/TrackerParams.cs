@@ -168,7 +168,6 @@ namespace GALVETIX.Swift.Messages.Swift.Device.Properties
     {
       get
       {
-        string result = null;
         switch (columnName)
         {
           case "TargetGsmIp":
@@ -193,7 +192,7 @@ namespace GALVETIX.Swift.Messages.Swift.Device.Properties
               return "The value should be in the range: 1 - 65535";
             break;
         }
-        return result;
+        return null;
       }
     }
     #endregion
