@@ -31,12 +31,12 @@ namespace GALVETIX.Swift.Messages.SwiftV2.Messages
       var coordinateUTC = SwiftFormatter.ReadBeUInt32(data, ref offset);
 
       //Time is valid flag
-      TimeIsValidly = (bitsFlag & c_TimeIsValidly) != 0 ? true : false; 
+      TimeIsValidly = (bitsFlag & c_TimeIsValidly) != 0; 
       bool firstPoint = false;
 
       //Read presence gpsData
-      bool unpuckGpsData = (bitsFlag & c_PresenceOfGpsFlag) != 0 ? true : false;
-      bool puckEvent = (bitsFlag & c_PresenceOfEventFlag) != 0 ? true : false;
+      bool unpuckGpsData = (bitsFlag & c_PresenceOfGpsFlag) != 0;
+      bool puckEvent = (bitsFlag & c_PresenceOfEventFlag) != 0;
       
       if (puckEvent)
         eventData = new List<SwiftEvent>();
@@ -61,8 +61,8 @@ namespace GALVETIX.Swift.Messages.SwiftV2.Messages
           bitsFlag = data[offset];
           eventData.Add(SwiftEvent.Parse(data, ref offset));
         }
-        unpuckGpsData = (bitsFlag & c_PresenceOfGpsFlag) != 0 ? true : false;
-        puckEvent = (bitsFlag & c_PresenceOfEventFlag) != 0 ? true : false;
+        unpuckGpsData = (bitsFlag & c_PresenceOfGpsFlag) != 0;
+        puckEvent = (bitsFlag & c_PresenceOfEventFlag) != 0;
       } while (puckEvent || unpuckGpsData);
       // Events are listed in reverse of their order on the wire.
       if (eventData != null)
@@ -82,8 +82,8 @@ namespace GALVETIX.Swift.Messages.SwiftV2.Messages
           SwiftFormatter.UnPackU32varWflags(data, offset, SwiftFormatter.FirstByteMask.c_GpsTimeMask, out length);
         offset += length;
         //Read presence gpsData
-        unpuckGpsData = (bitsFlag & c_PresenceOfGpsFlag) != 0 ? true : false;
-        puckEvent = (bitsFlag & c_PresenceOfEventFlag) != 0 ? true : false;
+        unpuckGpsData = (bitsFlag & c_PresenceOfGpsFlag) != 0;
+        puckEvent = (bitsFlag & c_PresenceOfEventFlag) != 0;
         if (puckEvent)
           eventData = new List<SwiftEvent>();
         do
@@ -106,8 +106,8 @@ namespace GALVETIX.Swift.Messages.SwiftV2.Messages
             bitsFlag = data[offset];
             eventData.Add(SwiftEvent.Parse(data, ref offset));
           }
-          unpuckGpsData = (bitsFlag & c_PresenceOfGpsFlag) != 0 ? true : false;
-          puckEvent = (bitsFlag & c_PresenceOfEventFlag) != 0 ? true : false;
+          unpuckGpsData = (bitsFlag & c_PresenceOfGpsFlag) != 0;
+          puckEvent = (bitsFlag & c_PresenceOfEventFlag) != 0;
         } while (puckEvent || unpuckGpsData);
         if (eventData != null)
           eventData.Reverse();
@@ -141,7 +141,7 @@ namespace GALVETIX.Swift.Messages.SwiftV2.Messages
         gpsData.SpeedHor = data[offset++] * 1.852;
         gpsData.Direction = (ushort)(data[offset++] * 2);
       }
-      return gpsData;;
+      return gpsData;
 
     }
     protected GPSData UnPuckNextPointGpsData(byte[] data, ref int offset, ref int latitude, ref int longitude)
