@@ -35,10 +35,10 @@ namespace GALVETIX.Swift.Messages.SwiftV2.Messages
       bool firstPoint = false;
 
       //Read presence gpsData
-      bool unpuckGpsData = (bitsFlag & c_PresenceOfGpsFlag) != 0;
-      bool puckEvent = (bitsFlag & c_PresenceOfEventFlag) != 0;
+      bool hasGpsData = (bitsFlag & c_PresenceOfGpsFlag) != 0;
+      bool hasEvent = (bitsFlag & c_PresenceOfEventFlag) != 0;
       
-      if (puckEvent)
+      if (hasEvent)
         eventData = new List<SwiftEvent>();
 
       // Each event's own first byte says whether another GPS block or event follows, so the loop
@@ -46,7 +46,7 @@ namespace GALVETIX.Swift.Messages.SwiftV2.Messages
       do
       {
         bitsFlag = 0;
-        if (unpuckGpsData)
+        if (hasGpsData)
         {
           if (firstPoint)
             currentGpsData = UnPuckNextPointGpsData(data, ref offset, ref latitude, ref longitude);
@@ -56,14 +56,14 @@ namespace GALVETIX.Swift.Messages.SwiftV2.Messages
             firstPoint = true;
           }
         }
-        if (puckEvent)
+        if (hasEvent)
         {
           bitsFlag = data[offset];
           eventData.Add(SwiftEvent.Parse(data, ref offset));
         }
-        unpuckGpsData = (bitsFlag & c_PresenceOfGpsFlag) != 0;
-        puckEvent = (bitsFlag & c_PresenceOfEventFlag) != 0;
-      } while (puckEvent || unpuckGpsData);
+        hasGpsData = (bitsFlag & c_PresenceOfGpsFlag) != 0;
+        hasEvent = (bitsFlag & c_PresenceOfEventFlag) != 0;
+      } while (hasEvent || hasGpsData);
       // Events are listed in reverse of their order on the wire.
       if (eventData != null)
         eventData.Reverse();
@@ -82,14 +82,14 @@ namespace GALVETIX.Swift.Messages.SwiftV2.Messages
           SwiftFormatter.UnPackU32varWflags(data, offset, SwiftFormatter.FirstByteMask.c_GpsTimeMask, out length);
         offset += length;
         //Read presence gpsData
-        unpuckGpsData = (bitsFlag & c_PresenceOfGpsFlag) != 0;
-        puckEvent = (bitsFlag & c_PresenceOfEventFlag) != 0;
-        if (puckEvent)
+        hasGpsData = (bitsFlag & c_PresenceOfGpsFlag) != 0;
+        hasEvent = (bitsFlag & c_PresenceOfEventFlag) != 0;
+        if (hasEvent)
           eventData = new List<SwiftEvent>();
         do
         {
           bitsFlag = 0;
-          if (unpuckGpsData)
+          if (hasGpsData)
           {
             // Deltas need an absolute base point, so the first GPS block in the whole message is
             // read in full, even if it is in a later record.
@@ -101,14 +101,14 @@ namespace GALVETIX.Swift.Messages.SwiftV2.Messages
               firstPoint = true;
             }
           }
-          if (puckEvent)
+          if (hasEvent)
           {
             bitsFlag = data[offset];
             eventData.Add(SwiftEvent.Parse(data, ref offset));
           }
-          unpuckGpsData = (bitsFlag & c_PresenceOfGpsFlag) != 0;
-          puckEvent = (bitsFlag & c_PresenceOfEventFlag) != 0;
-        } while (puckEvent || unpuckGpsData);
+          hasGpsData = (bitsFlag & c_PresenceOfGpsFlag) != 0;
+          hasEvent = (bitsFlag & c_PresenceOfEventFlag) != 0;
+        } while (hasEvent || hasGpsData);
         if (eventData != null)
           eventData.Reverse();
         ListData.Add(new MixedData(SwiftFormatter.IntToDateTime(coordinateUTC), currentGpsData, eventData));
