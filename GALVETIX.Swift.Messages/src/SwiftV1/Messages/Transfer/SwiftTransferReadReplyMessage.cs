@@ -1,6 +1,5 @@
 using System;
 using System.Text;
-using System.Text;
 using GALVETIX.Swift.Messages.Mototrbo.Location;
 
 namespace GALVETIX.Swift.Messages.SwiftV1.Messages.Transfer
