@@ -174,15 +174,15 @@ namespace GALVETIX.Swift.Messages.XnlXcmp.Messages.XCMP.DeviceDiscovery
 			stream.WriteByte((byte)DeviceInfoAttrs.XcmpDeviceRfBand);
 			stream.WriteByte((byte)m_deviceRfBand);
 			stream.WriteByte((byte)DeviceInfoAttrs.XcmpDeviceGpioCtrl);
-			stream.WriteByte((byte)m_deviceGpioCcontrols);
+			stream.WriteByte(m_deviceGpioCcontrols);
 			stream.WriteByte((byte)DeviceInfoAttrs.XcmpDeviceRadioType);
 			stream.WriteByte((byte)m_deviceRadioType);
 			stream.WriteByte((byte)DeviceInfoAttrs.XcmpDeviceKeypad);
 			stream.WriteByte((byte)m_deviceKeypad);
 			stream.WriteByte((byte)DeviceInfoAttrs.XcmpDeviceChannelKnob);
-			stream.WriteByte((byte)m_deviceChannelKnob);
+			stream.WriteByte(m_deviceChannelKnob);
 			stream.WriteByte((byte)DeviceInfoAttrs.XcmpDeviceVirtualPersonalitySupport);
-			stream.WriteByte((byte)m_devicePersonalitySupport);
+			stream.WriteByte(m_devicePersonalitySupport);
 			stream.WriteByte((byte)DeviceInfoAttrs.XcmpDeviceBluetoothType);
 			stream.WriteByte((byte)m_deviceBluetoothType);
 			stream.WriteByte((byte)DeviceInfoAttrs.XcmpDeviceAccelerometerType);
