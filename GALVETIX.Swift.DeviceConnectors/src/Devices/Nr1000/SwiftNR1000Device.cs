@@ -37,7 +37,7 @@ namespace GALVETIX.Swift.DeviceConnectors.Devices.Nr1000
                 throw new Exceptions.SwiftDeviceNotConnectedException(this);
                 }
 
-            return new SwiftConfigurationCommands((SwiftClient) Client);
+            return new SwiftConfigurationCommands(Client);
             }
 
         protected override SwiftClient GetClient(SwiftHidConnection connection) =>

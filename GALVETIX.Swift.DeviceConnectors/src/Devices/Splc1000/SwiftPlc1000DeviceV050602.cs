@@ -25,7 +25,7 @@ namespace GALVETIX.Swift.DeviceConnectors.Devices.Splc1000
         /// and clears it so the next connection builds a fresh one.
         /// </summary>
         public override SwiftSecurityCommands SupportSecurity => 
-            m_supportSecurity ?? (m_supportSecurity = new SwiftSecurityCommands((SwiftClient) Client));
+            m_supportSecurity ?? (m_supportSecurity = new SwiftSecurityCommands(Client));
 
         public override SwiftMemberInfo SupportRealTime => new SwiftMemberInfo(typeof(SwiftRealTimeClock));
 
@@ -36,7 +36,7 @@ namespace GALVETIX.Swift.DeviceConnectors.Devices.Splc1000
                 throw new Exceptions.SwiftDeviceNotConnectedException(this);
                 }
 
-            return new SwiftRealTimeClock((SwiftClient) Client);
+            return new SwiftRealTimeClock(Client);
             }
 
         protected override SwiftClient GetClient(SwiftTcpConnection connection) =>

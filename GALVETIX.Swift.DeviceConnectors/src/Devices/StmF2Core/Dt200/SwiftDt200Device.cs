@@ -133,7 +133,7 @@ namespace GALVETIX.Swift.DeviceConnectors.Devices.StmF2Core.Dt200
             // client uses a message size of 400, not MaxMessageSize.
             if (connection.Target.Port == 0)
             {
-                connection = new SwiftCaiConnection(connection.ConnectOver, new SwiftIpRemoteConnection(connection.Target.Address, (ushort)DefaultPort));
+                connection = new SwiftCaiConnection(connection.ConnectOver, new SwiftIpRemoteConnection(connection.Target.Address, DefaultPort));
             }
             return new SwiftRoIpClient(ref connection, 400, Timeout);
         }
@@ -144,7 +144,7 @@ namespace GALVETIX.Swift.DeviceConnectors.Devices.StmF2Core.Dt200
             {
                 // Rebuilds the connection so the target port is DefaultPort, keeping the outer
                 // address and port. The client gets a message size of 500.
-                connection = new SwiftRalrenexConnection(new SwiftIpRemoteConnection (connection.Address, connection.Port), new SwiftIpRemoteConnection(connection.Target.Address, (ushort)DefaultPort));
+                connection = new SwiftRalrenexConnection(new SwiftIpRemoteConnection (connection.Address, connection.Port), new SwiftIpRemoteConnection(connection.Target.Address, DefaultPort));
             }
             return new SwiftRalrenexClient(ref connection, 500);
         }
