@@ -19,15 +19,13 @@ namespace GALVETIX.Swift.DeviceConnectors.Exceptions
         public static HidDeviceException GenerateWithWinError( string strMessage )
         {
             string strError = string.Format( "Msg:{0} WinEr:{1:X8}", strMessage, Marshal.GetLastWin32Error() );
-            HidDeviceException ex = new HidDeviceException( strError );
-            return ex;
+            return new HidDeviceException( strError );
         }
 
         public static HidDeviceException GenerateError( string strMessage )
         {
             string strError = string.Format( "Msg:{0}", strMessage );
-            HidDeviceException ex = new HidDeviceException( strError );
-            return ex;
+            return new HidDeviceException( strError );
         }
     }
 }

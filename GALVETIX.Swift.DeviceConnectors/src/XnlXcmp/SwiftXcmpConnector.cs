@@ -163,8 +163,7 @@ namespace GALVETIX.Swift.DeviceConnectors.XnlXcmp
                 throw new SwiftDeviceConnectorNotOpenedException(this);
             // No result code check here, unlike the XCMP and NSCP overloads; the reply is returned
             // as received.
-            var response = (XnlDataMessage)XnlConnector.Request(request);
-            return response;
+            return (XnlDataMessage)XnlConnector.Request(request);
         }
 
         /// <summary>
