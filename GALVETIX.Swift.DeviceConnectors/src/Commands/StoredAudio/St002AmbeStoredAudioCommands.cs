@@ -127,20 +127,20 @@ namespace GALVETIX.Swift.DeviceConnectors.Commands.StoredAudio
 
             var list = m_ftpClient.FtpListOperation(c_rootDir);
 
-            var f1 = list.Find(f => f.Name.Equals(m_sessIdxFile));
-            if (f1 == null)
+            var sessionIndexFile = list.Find(f => f.Name.Equals(m_sessIdxFile));
+            if (sessionIndexFile == null)
             {
                 throw new SwiftFtpDeviceFileNotFoundException(this, m_sessIdxFile);
             }
 
-            var f2 = list.Find(f => f.Name.Equals(m_voiceIdxFile));
-            if (f2 == null)
+            var voiceIndexFile = list.Find(f => f.Name.Equals(m_voiceIdxFile));
+            if (voiceIndexFile == null)
             {
                 throw new SwiftFtpDeviceFileNotFoundException(this, m_voiceIdxFile);
             }
 
-            var f3 = list.Find(f => f.Name.Equals(m_voiceDataFile));
-            if (f3 == null)
+            var voiceDataFile = list.Find(f => f.Name.Equals(m_voiceDataFile));
+            if (voiceDataFile == null)
             {
                 throw new SwiftFtpDeviceFileNotFoundException(this, m_voiceDataFile);
             }
@@ -148,26 +148,26 @@ namespace GALVETIX.Swift.DeviceConnectors.Commands.StoredAudio
             // Sizes are registered up front so progress can show totals before the first transfer.
             if (progress != null)
             {
-                progress.Add(f1.Name, f1.Size);
-                progress.Add(f2.Name, f2.Size);
-                progress.Add(f3.Name, f3.Size);
+                progress.Add(sessionIndexFile.Name, sessionIndexFile.Size);
+                progress.Add(voiceIndexFile.Name, voiceIndexFile.Size);
+                progress.Add(voiceDataFile.Name, voiceDataFile.Size);
             }
 
             using (var reader = new SwiftFtpFileReader(m_ftpClient))
             {
-                using (var fs = new FileStream(Path.Combine(destinationPath, f1.Name), FileMode.Create))
+                using (var fs = new FileStream(Path.Combine(destinationPath, sessionIndexFile.Name), FileMode.Create))
                 {
-                    reader.ReadFile(fs, Path.Combine(c_rootDir, f1.Name), f1.Size, progress?.Start(f1.Name));
+                    reader.ReadFile(fs, Path.Combine(c_rootDir, sessionIndexFile.Name), sessionIndexFile.Size, progress?.Start(sessionIndexFile.Name));
                 }
 
-                using (var fs = new FileStream(Path.Combine(destinationPath, f2.Name), FileMode.Create))
+                using (var fs = new FileStream(Path.Combine(destinationPath, voiceIndexFile.Name), FileMode.Create))
                 {
-                    reader.ReadFile(fs, Path.Combine(c_rootDir, f2.Name), f2.Size, progress?.Start(f2.Name));
+                    reader.ReadFile(fs, Path.Combine(c_rootDir, voiceIndexFile.Name), voiceIndexFile.Size, progress?.Start(voiceIndexFile.Name));
                 }
 
-                using (var fs = new FileStream(Path.Combine(destinationPath, f3.Name), FileMode.Create))
+                using (var fs = new FileStream(Path.Combine(destinationPath, voiceDataFile.Name), FileMode.Create))
                 {
-                    reader.ReadFile(fs, Path.Combine(c_rootDir, f3.Name), f3.Size, progress?.Start(f3.Name));
+                    reader.ReadFile(fs, Path.Combine(c_rootDir, voiceDataFile.Name), voiceDataFile.Size, progress?.Start(voiceDataFile.Name));
                 }
             }
         }
