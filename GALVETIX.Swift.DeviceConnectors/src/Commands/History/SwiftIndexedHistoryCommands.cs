@@ -30,24 +30,24 @@ namespace GALVETIX.Swift.DeviceConnectors.Commands.History
       bool completed;
       do
       {
-        var reader = new DeviceSessionsRequest(Client.MaxMessageSize)
+        var request = new DeviceSessionsRequest(Client.MaxMessageSize)
                       {
                         StartTime = startTime,
                         Interval = endTime - startTime
                       };
-        var reply = (DeviceSessionsReply)Client.Request(reader);
+        var reply = (DeviceSessionsReply)Client.Request(request);
         if (progress != null) progress.Report(new SwiftProgressEventArgs(total, (long)(endTime - startTime).TotalSeconds));
 
-        List<SwiftGpsSessionImpl> l = SwiftGpsSessionImpl.ParseIndex(reply.Payload, out completed);
+        List<SwiftGpsSessionImpl> page = SwiftGpsSessionImpl.ParseIndex(reply.Payload, out completed);
         // An empty page ends the loop even when completed is false.
-        if (l.Count == 0) break;
+        if (page.Count == 0) break;
 
         // startTime moves only when the last session of the page has a date.
-        DateTime? nd = l[l.Count - 1].DateTimeValue;
-        if (nd != null)
-         startTime = nd.Value + TimeSpan.FromSeconds(l[l.Count - 1].Span + 1);
-        list.AddRange(l);
-        if (nd == null) break;
+        DateTime? lastDate = page[page.Count - 1].DateTimeValue;
+        if (lastDate != null)
+         startTime = lastDate.Value + TimeSpan.FromSeconds(page[page.Count - 1].Span + 1);
+        list.AddRange(page);
+        if (lastDate == null) break;
       } while (!completed);
       return list;
     }

@@ -30,11 +30,11 @@ namespace GALVETIX.Swift.DeviceConnectors.Commands.History
       bool completed;
       do
       {
-        var reader = new SwiftDeviceHistoryByTickRequest((ushort)Client.MaxMessageSize) {
+        var request = new SwiftDeviceHistoryByTickRequest((ushort)Client.MaxMessageSize) {
                                                            StartTick = startTick,
                                                            Interval = TimeSpan.FromSeconds(endTick - startTick)
                                                          };
-        var reply = (SwiftDeviceHistoryByTickReply)Client.Request(reader);
+        var reply = (SwiftDeviceHistoryByTickReply)Client.Request(request);
         int pos = 0;
         // The leading byte count is skipped. The loop relies on the payload length instead.
         SwiftFormatter.UnPackU32var(reply.Payload, ref pos); // byte count 
@@ -46,7 +46,7 @@ namespace GALVETIX.Swift.DeviceConnectors.Commands.History
         // left is the final page.
         while (pos < reply.Payload.Length - 1)
         {
-          byte f1 = reply.Payload[pos];
+          byte recordFlags = reply.Payload[pos];
           // Ticks are delta-coded. baseTick restarts at 0 in every reply, and each record adds its
           // delta.
           uint tickDeltaValue = SwiftFormatter.UnPackU32varWflags(reply.Payload, ref pos, SwiftFormatter.FirstByteMask.Tick);
@@ -57,21 +57,21 @@ namespace GALVETIX.Swift.DeviceConnectors.Commands.History
 
           // The record's first byte is read before it is consumed. Bit 0x20 marks GPS data and bit
           // 0x40 marks events.
-          if ((f1 & 0x20) != 0)
+          if ((recordFlags & 0x20) != 0)
             gpsData = SwiftDeviceHistoryReply.UnPuckGpsData(reply.Payload, ref pos, ref lastGps, ref lastGpsPos, true);
-          if ((f1 & 0x40) != 0)
+          if ((recordFlags & 0x40) != 0)
           {
-            byte f;
+            byte eventFlags;
             do
             {
-              f = reply.Payload[pos];
+              eventFlags = reply.Payload[pos];
               var swiftEvent = SwiftEvent.Parse(reply.Payload, ref pos);
               events.Add(swiftEvent);
             }
-            while ((f & 0x40) != 0);
+            while ((eventFlags & 0x40) != 0);
           }
-          DateTime? date0 = gpsSessions.GetDate(baseTick);
-          result.Add(new MixedDataV2(baseTick, date0 ?? DateTime.MinValue, gpsData, new ObservableCollection<SwiftEvent>(events)));
+          DateTime? date = gpsSessions.GetDate(baseTick);
+          result.Add(new MixedDataV2(baseTick, date ?? DateTime.MinValue, gpsData, new ObservableCollection<SwiftEvent>(events)));
         }
         // The next request continues from the last tick reached.
         startTick = baseTick;
