@@ -58,11 +58,11 @@ namespace GALVETIX.Swift.DeviceConnectors
 			}
 
 			// Only the first segment starting with "VID_" is examined.
-			var myStr = strEndpoint.Split('#').FirstOrDefault(s => s.StartsWith("VID_", true, CultureInfo.InvariantCulture));
-			if (!string.IsNullOrEmpty(myStr))
+			var vidPidSegment = strEndpoint.Split('#').FirstOrDefault(s => s.StartsWith("VID_", true, CultureInfo.InvariantCulture));
+			if (!string.IsNullOrEmpty(vidPidSegment))
 			{
-				var vid = myStr.Split('&').FirstOrDefault(v => v.StartsWith("VID_", true, CultureInfo.InvariantCulture));
-				var pid = myStr.Split('&').FirstOrDefault(v => v.StartsWith("PID_", true, CultureInfo.InvariantCulture));
+				var vid = vidPidSegment.Split('&').FirstOrDefault(v => v.StartsWith("VID_", true, CultureInfo.InvariantCulture));
+				var pid = vidPidSegment.Split('&').FirstOrDefault(v => v.StartsWith("PID_", true, CultureInfo.InvariantCulture));
 
 				if (!string.IsNullOrEmpty(vid) && !string.IsNullOrEmpty(pid))
 				{
