@@ -122,12 +122,12 @@ namespace GALVETIX.Swift.Audio.Calls
         {
             // Tick 0x12345678 maps to \WA\12\34\5678.WA_: top byte, next byte, then the low 16
             // bits, all hex.
-            var tickNumber3 = (byte)(tickNumber >> 24);
-            var tickNumber2 = (byte)((tickNumber >> 16) & 0xFF);
+            var topByte = (byte)(tickNumber >> 24);
+            var secondByte = (byte)((tickNumber >> 16) & 0xFF);
 
-            ushort tickNumber1 = (ushort)(tickNumber & 0xFFFF);
+            ushort lowWord = (ushort)(tickNumber & 0xFFFF);
 
-            return $@"{AudioStorageRoot}{tickNumber3:X2}\{tickNumber2:X2}\{tickNumber1:X4}.WA_";
+            return $@"{AudioStorageRoot}{topByte:X2}\{secondByte:X2}\{lowWord:X4}.WA_";
         }
 
         /// <summary>
@@ -155,19 +155,19 @@ namespace GALVETIX.Swift.Audio.Calls
                 // this entry starts the next one.
                 if (entry.CallState == CallControlStates.InProgress && currentCallBroadcasts.Any(b => b.CallState == CallControlStates.InProgress))
                 {
-                    var calls = new SwiftSdAudioCall(currentCallBroadcasts);
+                    var call = new SwiftSdAudioCall(currentCallBroadcasts);
 
                     // Range is inclusive at both ends and checked against the call's start tick,
                     // not its end.
-                    if (calls.TickNumber >= statTick && calls.TickNumber <= endTick)
+                    if (call.TickNumber >= statTick && call.TickNumber <= endTick)
                     {
                         // Without activity sessions the call keeps no date.
                         if (activitySessions != null)
                         {
-                            calls.CallDateTime = activitySessions.GetDate(calls.TickNumber);
+                            call.CallDateTime = activitySessions.GetDate(call.TickNumber);
                         }
 
-                        sessions.Add(calls);
+                        sessions.Add(call);
                     }
                     currentCallBroadcasts = new List<SwiftSdAudioBroadcast>();
                 }
@@ -177,16 +177,16 @@ namespace GALVETIX.Swift.Audio.Calls
                 // InProgress are dropped.
                 if (entry.CallState == CallControlStates.Ended)
                 {
-                    var calls = new SwiftSdAudioCall(currentCallBroadcasts);
+                    var call = new SwiftSdAudioCall(currentCallBroadcasts);
 
-                    if (calls.TickNumber >= statTick && calls.TickNumber <= endTick)
+                    if (call.TickNumber >= statTick && call.TickNumber <= endTick)
                     {
                         if (activitySessions != null)
                         {
-                            calls.CallDateTime = activitySessions.GetDate(calls.TickNumber);
+                            call.CallDateTime = activitySessions.GetDate(call.TickNumber);
                         }
 
-                        sessions.Add(calls);
+                        sessions.Add(call);
                     }
                     currentCallBroadcasts = new List<SwiftSdAudioBroadcast>();
                 }
