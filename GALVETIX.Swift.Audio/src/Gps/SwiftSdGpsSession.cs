@@ -66,9 +66,9 @@ namespace GALVETIX.Swift.Audio.Gps
         public static string TickToGpsDataFilePath(uint tickNumber)
         {
             // For example, tick 0x1234ABCD maps to \EL\12\34.DT1.
-            var s1 = (byte) (tickNumber >> 24);
-            var s2 = (byte) ((tickNumber >> 16) & 0xFF);
-            return $"{GpsIndexRoot}{s1:X2}\\{s2:X2}.DT1";
+            var topByte = (byte) (tickNumber >> 24);
+            var secondByte = (byte) ((tickNumber >> 16) & 0xFF);
+            return $"{GpsIndexRoot}{topByte:X2}\\{secondByte:X2}.DT1";
         }
     }
 }
