@@ -75,8 +75,8 @@ namespace GALVETIX.Swift.DeviceConnectors.Commands.Logging
                     {
                         // Reports bytes done including this sector, e.g. 1024 after the second
                         // sector.
-                        var progress1 = (int) blockOffset + 512;
-                        progresEvent.Report(new SwiftProgressEventArgs(m_logSize, progress1));
+                        var bytesDone = (int) blockOffset + 512;
+                        progresEvent.Report(new SwiftProgressEventArgs(m_logSize, bytesDone));
                     }
 
                     blockOffset += 512;

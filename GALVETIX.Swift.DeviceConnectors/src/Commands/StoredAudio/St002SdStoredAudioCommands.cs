@@ -85,9 +85,9 @@ namespace GALVETIX.Swift.DeviceConnectors.Commands.StoredAudio
         {
             var list = new List<string>();
 
-            var caudioDirectories = m_ftpClient.FtpListOperation(@"\CI\");
+            var audioDirectories = m_ftpClient.FtpListOperation(@"\CI\");
 
-            foreach (var directory in caudioDirectories)
+            foreach (var directory in audioDirectories)
             {
                 var dirName = directory.Name;
 

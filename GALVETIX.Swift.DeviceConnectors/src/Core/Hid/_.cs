@@ -71,11 +71,11 @@ namespace GALVETIX.Swift.DeviceConnectors.Core.Hid
             {
                 // Frames go out in order, because the receiver places Middle and Last payloads by
                 // the offset in each frame's header.
-                var hidS = Write(dataPart.Render());
+                var writeResult = Write(dataPart.Render());
                 // A negative Write result is returned at once. Frames written before it have
                 // already gone to the device, and the rest are never sent.
-                if (hidS < 0)
-                    return hidS;
+                if (writeResult < 0)
+                    return writeResult;
                 sentBytes += dataPart.Payload.Length;
             }
             return sentBytes;
@@ -332,9 +332,9 @@ namespace GALVETIX.Swift.DeviceConnectors.Core.Hid.Messages
         {
             // This allocates the full-message buffer and fills only its first 62 bytes. Middle and
             // Last fragments fill in the rest.
-            var fbempty = new byte[FullDataLength];
-            Array.Copy(Payload, fbempty, Payload.Length);
-            return fbempty;
+            var buffer = new byte[FullDataLength];
+            Array.Copy(Payload, buffer, Payload.Length);
+            return buffer;
         }
     }
 }
@@ -667,9 +667,9 @@ namespace GALVETIX.Swift.DeviceConnectors.Core.Hid.Messages
         public byte[] FillData()
         {
             // Only the first PayloadLen bytes are returned, which drops the frame padding.
-            var fbempty = new byte[PayloadLen];
-            Array.Copy(Payload, fbempty, PayloadLen);
-            return fbempty;
+            var buffer = new byte[PayloadLen];
+            Array.Copy(Payload, buffer, PayloadLen);
+            return buffer;
         }
     }
 }
