@@ -147,7 +147,7 @@ namespace GALVETIX.Swift.DeviceConnectors.Core.Hid
             catch (IOException ex)
             {
                 // HACK: Ignore ERROR_DEVICE_NOT_CONNECTED
-                if (Marshal.GetHRForException(ex) != unchecked((int)0x8007048F))
+                if (Marshal.GetHRForException(ex) != unchecked((int)ERROR_DEVICE_NOT_CONNECTED))
                     Trace.TraceError(ex.ToString());
 
                 // An I/O error ends the read loop and counts as removal. The not-connected result
