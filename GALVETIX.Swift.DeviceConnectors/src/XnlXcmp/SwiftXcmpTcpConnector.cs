@@ -205,13 +205,13 @@ namespace GALVETIX.Swift.DeviceConnectors.XnlXcmp
                 connection = connection.Clone(XcmpDefaultPort);
             lock (AllocatedConnectors)
             {
-                var con = (SwiftXcmpTcpConnector)LookupConnecotr(connection);
-                if (con == null)
+                var connector = (SwiftXcmpTcpConnector)LookupConnecotr(connection);
+                if (connector == null)
                 {
-                    con = new SwiftXcmpTcpConnector(connection);
-                    AllocatedConnectors.Add(con);
+                    connector = new SwiftXcmpTcpConnector(connection);
+                    AllocatedConnectors.Add(connector);
                 }
-                return con;
+                return connector;
             }
         }
     }

@@ -170,9 +170,9 @@ namespace GALVETIX.Swift.DeviceConnectors.Devices.Dt500
                     actualSize = chunkSize;
                 else
                     actualSize = (UInt32)rawData.Length - ind;
-                var tempChunk = new byte[actualSize];
-                Buffer.BlockCopy(rawData, (int)ind, tempChunk, 0, (int)actualSize);
-                Client.Request(new SwiftDeviceWriteFirmwareRequest(tempChunk, ind));
+                var chunk = new byte[actualSize];
+                Buffer.BlockCopy(rawData, (int)ind, chunk, 0, (int)actualSize);
+                Client.Request(new SwiftDeviceWriteFirmwareRequest(chunk, ind));
                 // Progress reports the offset of the chunk just sent, so it never reaches the full
                 // length inside the loop.
                 if (progress != null)

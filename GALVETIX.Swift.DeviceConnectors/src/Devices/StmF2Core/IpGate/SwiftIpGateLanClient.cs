@@ -129,9 +129,9 @@ namespace GALVETIX.Swift.DeviceConnectors.Devices.StmF2Core.IpGate
 				{
 					remaining = (uint)dataBytes.Length - index;
 				}
-				byte[] tmpArray = new byte[remaining];
-				Buffer.BlockCopy(dataBytes, (int)index, tmpArray, 0, (int)remaining);
-				LocalSend(tmpArray);
+				byte[] chunk = new byte[remaining];
+				Buffer.BlockCopy(dataBytes, (int)index, chunk, 0, (int)remaining);
+				LocalSend(chunk);
 
 				// Progress reports the offset of the chunk just sent, so the final report is below
 				// the total length.
