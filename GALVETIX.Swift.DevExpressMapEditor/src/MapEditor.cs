@@ -958,40 +958,40 @@ namespace GALVETIX.Swift.DevExpressMapEditor
                                 // gives its width, for example -10..30 gives 40.
                                 if (list.Last() == obj)
                                 {
-                                    var chislo = polygon.Points.Min(x => x.GetX());
-                                    var chislo2 = polygon.Points.Max(x => x.GetX());
-                                    var chislo3 = 0.0;
-                                    if (chislo < 0 && chislo2 > 0)
+                                    var minX = polygon.Points.Min(x => x.GetX());
+                                    var maxX = polygon.Points.Max(x => x.GetX());
+                                    var spanX = 0.0;
+                                    if (minX < 0 && maxX > 0)
                                     {
-                                        chislo3 = Math.Abs(chislo) + chislo2;
+                                        spanX = Math.Abs(minX) + maxX;
                                     }
                                     else
                                     {
-                                        chislo3 = chislo + chislo2;
+                                        spanX = minX + maxX;
                                     }
-                                    var chislo1 = polygon.Points.Min(x => x.GetY());
-                                    var chislo12 = polygon.Points.Max(x => x.GetY());
-                                    var chislo13 = 0.0;
-                                    if (chislo1 < 0 && chislo12 > 0)
+                                    var minY = polygon.Points.Min(x => x.GetY());
+                                    var maxY = polygon.Points.Max(x => x.GetY());
+                                    var spanY = 0.0;
+                                    if (minY < 0 && maxY > 0)
                                     {
-                                        chislo13 = Math.Abs(chislo1) + chislo12;
+                                        spanY = Math.Abs(minY) + maxY;
                                     }
                                     else
                                     {
-                                        chislo13 = chislo1 + chislo12;
+                                        spanY = minY + maxY;
                                     }
-                                    var a = objHeight - chislo13;
-                                    var a2 = objWidth - chislo3;
+                                    var heightScore = objHeight - spanY;
+                                    var widthScore = objWidth - spanX;
                                     // Scores are dictionary keys, so two candidates with the exact
                                     // same score keep only the first; hidden regions are never
                                     // scored.
-                                    if (!mdX.ContainsKey(a) && polygon.Visible)
+                                    if (!mdX.ContainsKey(heightScore) && polygon.Visible)
                                     {
-                                        mdX.Add(a, polygon);
+                                        mdX.Add(heightScore, polygon);
                                     }
-                                    if (!mdY.ContainsKey(a2) && polygon.Visible)
+                                    if (!mdY.ContainsKey(widthScore) && polygon.Visible)
                                     {
-                                        mdY.Add(a2, polygon);
+                                        mdY.Add(widthScore, polygon);
                                     }
                                 }
                                 else
