@@ -410,8 +410,8 @@ namespace GALVETIX.Swift.DevExpressMapEditor
                         var elli = _listOfRadialRegions.SelectedItem as EditableEllipse;
                         // elli is used before the null check, so a non-ellipse selection throws
                         // here.
-                        var round = Math.Round((res - (double) elli.Width), MidpointRounding.ToEven);
-                        if (elli != null && Math.Round((res - (double) elli.Width), MidpointRounding.ToEven) != 0)
+                        var round = Math.Round((res - elli.Width), MidpointRounding.ToEven);
+                        if (elli != null && Math.Round((res - elli.Width), MidpointRounding.ToEven) != 0)
                         {
                             elli.IsEditing = false;
                             var ellif = EditableEllipses.First(x => x.Name.Equals(elli.Name));
@@ -458,7 +458,7 @@ namespace GALVETIX.Swift.DevExpressMapEditor
                     }
 
                     // Width holds the diameter in kilometres; the box shows the radius.
-                    _RadialRegionRadiusName.Text = (((double) item.Width/2)).ToString("0.000") + " km";
+                    _RadialRegionRadiusName.Text = ((item.Width/2)).ToString("0.000") + " km";
                     var iss = EditableEllipses.Where(x => x.Name == item.Name).FirstOrDefault();
                     if (iss != null)
                     {
@@ -1126,7 +1126,7 @@ namespace GALVETIX.Swift.DevExpressMapEditor
                 {
                     if (radialRegion.IsEditing)
                     {
-                        _RadialRegionRadiusName.Text = (((double) radialRegion.Width/2)).ToString("0.000") + " km";
+                        _RadialRegionRadiusName.Text = ((radialRegion.Width/2)).ToString("0.000") + " km";
                         ClearTemporaryShapes();
                         // The bound region is found by Name; if none matches, FirstOrDefault
                         // returns null and this line throws.
