@@ -401,8 +401,8 @@ namespace GALVETIX.Swift.DevExpressMapEditor
             double res = 0;
             if (!string.IsNullOrEmpty(_RadialRegionRadiusName.Text))
             {
-                string[] ReleNames = _RadialRegionRadiusName.Text.Split(' ');
-                if (ReleNames.Length > 1 && double.TryParse(ReleNames[0].Trim(), out res))
+                string[] radiusTextParts = _RadialRegionRadiusName.Text.Split(' ');
+                if (radiusTextParts.Length > 1 && double.TryParse(radiusTextParts[0].Trim(), out res))
                 {
                     res *= 2;
                     if (_listOfRadialRegions != null)
@@ -503,10 +503,10 @@ namespace GALVETIX.Swift.DevExpressMapEditor
 
         private void _RegionsName_LostFocus(object sender, RoutedEventArgs e)
         {
-            var temp = sender as TextBox;
-            if (temp != null && string.IsNullOrEmpty(temp.Text))
+            var textBox = sender as TextBox;
+            if (textBox != null && string.IsNullOrEmpty(textBox.Text))
             {
-                temp.Text = GetDefaultNameHidden();
+                textBox.Text = GetDefaultNameHidden();
             }
         }
 
