@@ -62,7 +62,7 @@ namespace GALVETIX.Map.Wpf.Properties {
             get {
                 // A one-time read: it does not follow later language changes. Never null, since
                 // the manager substitutes a placeholder.
-                return (string)Resources.ResourceManager.GetString(
+                return Resources.ResourceManager.GetString(
                     ResourceKey, Resources.Culture);
             }
         }
