@@ -28,8 +28,8 @@ namespace GALVETIX.Map.Wpf
         /// Accumulated horizontal and vertical offsets of the root canvas, returned by
         /// GetCoefTranslate.
         /// </summary>
-        private double resTranslate;
-        private double resTranslate2;
+        private double resTranslateX;
+        private double resTranslateY;
         private Point StartPoint;
 
         private enum MouseMoveMode : int
@@ -258,30 +258,30 @@ namespace GALVETIX.Map.Wpf
                 TransformGroup transformGroup = new TransformGroup();
                 if (start.X > finish.X)
                 {
-                    resTranslate -= (start.X - finish.X);
+                    resTranslateX -= (start.X - finish.X);
                     if (start.Y > finish.Y)
                     {
-                        resTranslate2 -= (start.Y - finish.Y);
-                        transformGroup.Children.Add(new TranslateTransform((resTranslate), (resTranslate2)));
+                        resTranslateY -= (start.Y - finish.Y);
+                        transformGroup.Children.Add(new TranslateTransform((resTranslateX), (resTranslateY)));
                     }
                     else
                     {
-                        resTranslate2 += (finish.Y - start.Y);
-                        transformGroup.Children.Add(new TranslateTransform((resTranslate), (resTranslate2)));
+                        resTranslateY += (finish.Y - start.Y);
+                        transformGroup.Children.Add(new TranslateTransform((resTranslateX), (resTranslateY)));
                     }
                 }
                 else
                 {
-                    resTranslate += (finish.X - start.X);
+                    resTranslateX += (finish.X - start.X);
                     if (start.Y > finish.Y)
                     {
-                        resTranslate2 -= (start.Y - finish.Y);
-                        transformGroup.Children.Add(new TranslateTransform((resTranslate), (resTranslate2)));
+                        resTranslateY -= (start.Y - finish.Y);
+                        transformGroup.Children.Add(new TranslateTransform((resTranslateX), (resTranslateY)));
                     }
                     else
                     {
-                        resTranslate2 += (finish.Y - start.Y);
-                        transformGroup.Children.Add(new TranslateTransform((resTranslate), (resTranslate2)));
+                        resTranslateY += (finish.Y - start.Y);
+                        transformGroup.Children.Add(new TranslateTransform((resTranslateX), (resTranslateY)));
                     }
                 }
                 root.RenderTransform = transformGroup;
@@ -327,7 +327,7 @@ namespace GALVETIX.Map.Wpf
 
         public double[] GetCoefTranslate()
         {
-            return new double[2] { resTranslate, resTranslate2 };
+            return new double[2] { resTranslateX, resTranslateY };
         }
 
         /// <summary>
