@@ -168,15 +168,15 @@ namespace GALVETIX.Map.Wpf.UI.Download
 				return;
 			}
 
-			int v;
-			Int32.TryParse(m_boxExpireTilesDays.Text, out v);
-			if (v < 1)
+			int expireDays;
+			Int32.TryParse(m_boxExpireTilesDays.Text, out expireDays);
+			if (expireDays < 1)
 			{
 				m_boxExpireTilesDays.Text = "1";
 				return;
 			}
 
-			if (v > 3650)
+			if (expireDays > 3650)
 			{
 				m_boxExpireTilesDays.Text = "3650";
 				return;
@@ -268,13 +268,13 @@ namespace GALVETIX.Map.Wpf.UI.Download
 				// The manager gets a copy, so m_task, which the overlays draw, is not the object
 				// being downloaded. Redownload is set only when ticked; otherwise it keeps the
 				// copied value.
-				var task1 = new BulkDownloadsTask(m_task);
+				var downloadTask = new BulkDownloadsTask(m_task);
 				if (m_chkRedownloadAllTiles.IsChecked != null && m_chkRedownloadAllTiles.IsChecked == true)
 				{
-					task1.Redownload = (bool)m_chkRedownloadAllTiles.IsChecked;
+					downloadTask.Redownload = (bool)m_chkRedownloadAllTiles.IsChecked;
 				}
-				task1.Environment.UpdateMapOptions(m_mapOptions);
-				if (BulkDownloadsManager.Start(task1, 0, (int)m_sldZoom.Value))
+				downloadTask.Environment.UpdateMapOptions(m_mapOptions);
+				if (BulkDownloadsManager.Start(downloadTask, 0, (int)m_sldZoom.Value))
 				{
 					// The progress bar maximum is taken from the manager only after Start returns
 					// true.
