@@ -112,10 +112,10 @@ namespace GALVETIX.Map.Wpf.UI
 					bool bDone = false;
 					IntPtr ptr = (IntPtr)ParentUIObject;
 					screen = Screen.FromHandle(ptr);
-					System.Windows.Forms.Control form0 = System.Windows.Forms.Control.FromHandle(ptr);
-					if (form0 != null)
+					System.Windows.Forms.Control control = System.Windows.Forms.Control.FromHandle(ptr);
+					if (control != null)
 					{
-						Form form = form0.FindForm();
+						Form form = control.FindForm();
 
 						if (form != null)
 						{
@@ -194,13 +194,13 @@ namespace GALVETIX.Map.Wpf.UI
 				double yTo = calcCenter(this.Top, this.Height);
 
 				// Example: Left 100 and Width 400 give a centre of 300. With a target centre of
-				// 960, xx is -660, so Left becomes 760 and then 770.
-				double xx = xTo - centreX;
-				this.Left -= xx;
+				// 960, offsetX is -660, so Left becomes 760 and then 770.
+				double offsetX = xTo - centreX;
+				this.Left -= offsetX;
 				this.Left += 10;
 
-				double yy = yTo - centreY;
-				this.Top -= yy;
+				double offsetY = yTo - centreY;
+				this.Top -= offsetY;
 				this.Top += 10;
 
 				if (this.Left < screen.WorkingArea.Left)
