@@ -74,7 +74,7 @@ namespace GALVETIX.Map.Common.Options
 
     public String GetLatitudeText(double latitude)
     {
-      String la = String.Empty;
+      String hemisphere = String.Empty;
 
       if (this.NSEW)
       {
@@ -82,15 +82,15 @@ namespace GALVETIX.Map.Common.Options
         // dropped only when NSEW is on; otherwise the text keeps the minus.
         if (latitude > 0 && latitude < 90)
         {
-          la = "N";
+          hemisphere = "N";
         }
         else if (latitude < 0 && latitude > -90)
         {
-          la = "S";
+          hemisphere = "S";
         }
         else
         {
-          la = " ";
+          hemisphere = " ";
         }
 
         latitude = Math.Abs(latitude);
@@ -98,27 +98,27 @@ namespace GALVETIX.Map.Common.Options
 
       var latitudeStr = this.getStringValue(latitude, "00");
 
-      return this.getNSEWText(la, latitudeStr);
+      return this.getNSEWText(hemisphere, latitudeStr);
     }
 
     public String GetLongitudeText(double longitude)
     {
-      String la = String.Empty;
+      String hemisphere = String.Empty;
 
       if (this.NSEW)
       {
         // Same rule with a ±180 bound: 0, ±180 and beyond get a space.
         if (longitude > 0 && longitude < 180)
         {
-          la = "E";
+          hemisphere = "E";
         }
         else if (longitude < 0 && longitude > -180)
         {
-          la = "W";
+          hemisphere = "W";
         }
         else
         {
-          la = " ";
+          hemisphere = " ";
         }
 
         longitude = Math.Abs(longitude);
@@ -126,7 +126,7 @@ namespace GALVETIX.Map.Common.Options
 
       var lngStr = this.getStringValue(longitude, "000");
 
-      return this.getNSEWText(la, lngStr);
+      return this.getNSEWText(hemisphere, lngStr);
     }
 
     private String getStringValue(double value, String degreesForm)
@@ -184,7 +184,7 @@ namespace GALVETIX.Map.Common.Options
       }
     }
 
-    private String getNSEWText(String la, String latitude)
+    private String getNSEWText(String hemisphere, String latitude)
     {
       if (!this.NSEW)
       {
@@ -193,11 +193,11 @@ namespace GALVETIX.Map.Common.Options
 
       if (this.NSEWFirst)
       {
-        return String.Format("{0}{1}", la, latitude);
+        return String.Format("{0}{1}", hemisphere, latitude);
       }
       else
       {
-        return String.Format("{0}{1}", latitude, la);
+        return String.Format("{0}{1}", latitude, hemisphere);
       }
     }
 
