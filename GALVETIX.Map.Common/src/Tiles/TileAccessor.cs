@@ -103,8 +103,8 @@ namespace GALVETIX.Map.Common.Tiles
                 DateTime begin = DateTime.Now;
                 while (true)
                 {
-                    double ms = (fastCheckInternet()) ? 15 : 0.15;  
-                    if (DateHelper.TimeExpired(begin, ms, DateInterval.Seconds))
+                    double timeoutSeconds = (fastCheckInternet()) ? 15 : 0.15;  
+                    if (DateHelper.TimeExpired(begin, timeoutSeconds, DateInterval.Seconds))
                     {
                         break;
                     }
