@@ -94,8 +94,7 @@ namespace GALVETIX.Map.Common.Options
             // One wrapper per enum member, ordered by underlying value.
             foreach (YandexLocaleEnum item in Enum.GetValues(typeof(YandexLocaleEnum)))
             {
-                YandexLocaleWrapper item2 = new YandexLocaleWrapper(item);
-                list.Add(item2);
+                list.Add(new YandexLocaleWrapper(item));
             }
 
             return list.ToArray();

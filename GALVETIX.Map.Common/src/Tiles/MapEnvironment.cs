@@ -406,8 +406,7 @@ namespace GALVETIX.Map.Common.Tiles
         
         private double convertLatToMeters(double lat)
         {
-            double north = (20037508.34 * Math.Log(Math.Tan((90 + lat) * Math.PI / 360)) / (Math.PI / 180)) / 180;
-            return north;
+            return (20037508.34 * Math.Log(Math.Tan((90 + lat) * Math.PI / 360)) / (Math.PI / 180)) / 180;
         }
 
         /// <summary>
