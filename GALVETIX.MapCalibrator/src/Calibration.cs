@@ -259,8 +259,7 @@ namespace GALVETIX.MapCalibrator
 			double _x = -((KoefPixelToGeo.a2 * KoefPixelToGeo.b0 - KoefPixelToGeo.a0 * KoefPixelToGeo.b2 + KoefPixelToGeo.b2 * lon - KoefPixelToGeo.a2 * lat) / (KoefPixelToGeo.a2 * KoefPixelToGeo.b1 - KoefPixelToGeo.a1 * KoefPixelToGeo.b2));
 			double _y = -((-(KoefPixelToGeo.a1 * KoefPixelToGeo.b0) + KoefPixelToGeo.a0 * KoefPixelToGeo.b1 - KoefPixelToGeo.b1 * lon + KoefPixelToGeo.a1 * lat) / (KoefPixelToGeo.a2 * KoefPixelToGeo.b1 - KoefPixelToGeo.a1 * KoefPixelToGeo.b2));
 			// The (int) cast truncates toward zero, so 12.9 becomes 12 and -0.7 becomes 0.
-			var p = new System.Drawing.Point() { X = (int)_x, Y = (int)_y };
-			return p;
+			return new System.Drawing.Point() { X = (int)_x, Y = (int)_y };
 		}
 
 		#region Serialization
