@@ -39,9 +39,9 @@ namespace GALVETIX.MapCalibrator.Forms
             this.m_btnOpenMap = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
             this.m_btnExit = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItem2 = new System.Windows.Forms.ToolStripMenuItem();
+            this.optionsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.m_barChkShowPointsForm = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
+            this.helpToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.m_btnAbout = new System.Windows.Forms.ToolStripMenuItem();
             this.m_tabControl = new System.Windows.Forms.TabControl();
             this.m_tabImage = new System.Windows.Forms.TabPage();
@@ -82,8 +82,8 @@ namespace GALVETIX.MapCalibrator.Forms
             // 
             this.m_menu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.fileToolStripMenuItem,
-            this.toolStripMenuItem2,
-            this.toolStripMenuItem1});
+            this.optionsToolStripMenuItem,
+            this.helpToolStripMenuItem});
             this.m_menu.Location = new System.Drawing.Point(0, 0);
             this.m_menu.Name = "m_menu";
             this.m_menu.Size = new System.Drawing.Size(1194, 24);
@@ -127,13 +127,13 @@ namespace GALVETIX.MapCalibrator.Forms
             this.m_btnExit.Text = "Exit";
             this.m_btnExit.Click += new System.EventHandler(this.m_btnExit_Click);
             // 
-            // toolStripMenuItem2
+            // optionsToolStripMenuItem
             // 
-            this.toolStripMenuItem2.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.optionsToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.m_barChkShowPointsForm});
-            this.toolStripMenuItem2.Name = "toolStripMenuItem2";
-            this.toolStripMenuItem2.Size = new System.Drawing.Size(61, 20);
-            this.toolStripMenuItem2.Text = "Options";
+            this.optionsToolStripMenuItem.Name = "optionsToolStripMenuItem";
+            this.optionsToolStripMenuItem.Size = new System.Drawing.Size(61, 20);
+            this.optionsToolStripMenuItem.Text = "Options";
             // 
             // m_barChkShowPointsForm
             // 
@@ -143,13 +143,13 @@ namespace GALVETIX.MapCalibrator.Forms
             this.m_barChkShowPointsForm.Text = "Show Points Form";
             this.m_barChkShowPointsForm.CheckedChanged += new System.EventHandler(this.m_barChkShowPointsForm_CheckedChanged);
             // 
-            // toolStripMenuItem1
+            // helpToolStripMenuItem
             // 
-            this.toolStripMenuItem1.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.helpToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.m_btnAbout});
-            this.toolStripMenuItem1.Name = "toolStripMenuItem1";
-            this.toolStripMenuItem1.Size = new System.Drawing.Size(24, 20);
-            this.toolStripMenuItem1.Text = "?";
+            this.helpToolStripMenuItem.Name = "helpToolStripMenuItem";
+            this.helpToolStripMenuItem.Size = new System.Drawing.Size(24, 20);
+            this.helpToolStripMenuItem.Text = "?";
             // 
             // m_btnAbout
             // 
@@ -314,11 +314,11 @@ namespace GALVETIX.MapCalibrator.Forms
         private System.Windows.Forms.ToolStripMenuItem m_btnOpenMap;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
         private System.Windows.Forms.ToolStripMenuItem m_btnExit;
-        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem1;
+        private System.Windows.Forms.ToolStripMenuItem helpToolStripMenuItem;
         private System.Windows.Forms.TabControl m_tabControl;
         private System.Windows.Forms.TabPage m_tabImage;
         private System.Windows.Forms.TabPage m_tabMap;
-        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem2;
+        private System.Windows.Forms.ToolStripMenuItem optionsToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem m_barChkShowPointsForm;
         private System.Windows.Forms.ToolStrip toolStrip1;
         private System.Windows.Forms.ToolStripButton m_barBtnOverview;
