@@ -17,12 +17,12 @@ namespace GALVETIX.MapCalibrator
         private IContainer components = null;
         private Button m_btnOK;
         private Button m_btnCancel;
-        private GroupBox groupBox1;
+        private GroupBox pixelLocationGroupBox;
         private Label label3;
         private Label label2;
         private NumericUpDown m_pY;
         private NumericUpDown m_pX;
-        private GroupBox groupBox2;
+        private GroupBox geoLocationGroupBox;
         private Converter_DD m_geoDD;
         private RadioButton m_rbDMS;
         private RadioButton m_rbDD;
@@ -151,20 +151,20 @@ namespace GALVETIX.MapCalibrator
         {
             this.m_btnOK = new Button();
             this.m_btnCancel = new Button();
-            this.groupBox1 = new GroupBox();
+            this.pixelLocationGroupBox = new GroupBox();
             this.label3 = new Label();
             this.label2 = new Label();
             this.m_pY = new NumericUpDown();
             this.m_pX = new NumericUpDown();
-            this.groupBox2 = new GroupBox();
+            this.geoLocationGroupBox = new GroupBox();
             this.m_rbDMS = new RadioButton();
             this.m_rbDD = new RadioButton();
             this.m_geoDD = new Converter_DD();
             this.m_geoDMS = new Converter_DMS();
-            this.groupBox1.SuspendLayout();
+            this.pixelLocationGroupBox.SuspendLayout();
             ((ISupportInitialize)(this.m_pY)).BeginInit();
             ((ISupportInitialize)(this.m_pX)).BeginInit();
-            this.groupBox2.SuspendLayout();
+            this.geoLocationGroupBox.SuspendLayout();
             this.SuspendLayout();
             // 
             // m_btnOK
@@ -188,18 +188,18 @@ namespace GALVETIX.MapCalibrator
             this.m_btnCancel.UseVisualStyleBackColor = true;
             this.m_btnCancel.Click += new EventHandler(this.m_btnCancel_Click);
             // 
-            // groupBox1
+            // pixelLocationGroupBox
             // 
-            this.groupBox1.Controls.Add(this.label3);
-            this.groupBox1.Controls.Add(this.label2);
-            this.groupBox1.Controls.Add(this.m_pY);
-            this.groupBox1.Controls.Add(this.m_pX);
-            this.groupBox1.Location = new Point(12, 12);
-            this.groupBox1.Name = "groupBox1";
-            this.groupBox1.Size = new Size(180, 100);
-            this.groupBox1.TabIndex = 2;
-            this.groupBox1.TabStop = false;
-            this.groupBox1.Text = "Pixel location";
+            this.pixelLocationGroupBox.Controls.Add(this.label3);
+            this.pixelLocationGroupBox.Controls.Add(this.label2);
+            this.pixelLocationGroupBox.Controls.Add(this.m_pY);
+            this.pixelLocationGroupBox.Controls.Add(this.m_pX);
+            this.pixelLocationGroupBox.Location = new Point(12, 12);
+            this.pixelLocationGroupBox.Name = "pixelLocationGroupBox";
+            this.pixelLocationGroupBox.Size = new Size(180, 100);
+            this.pixelLocationGroupBox.TabIndex = 2;
+            this.pixelLocationGroupBox.TabStop = false;
+            this.pixelLocationGroupBox.Text = "Pixel location";
             // 
             // label3
             // 
@@ -235,18 +235,18 @@ namespace GALVETIX.MapCalibrator
             this.m_pX.Size = new Size(84, 20);
             this.m_pX.TabIndex = 0;
             // 
-            // groupBox2
+            // geoLocationGroupBox
             // 
-            this.groupBox2.Controls.Add(this.m_rbDMS);
-            this.groupBox2.Controls.Add(this.m_rbDD);
-            this.groupBox2.Controls.Add(this.m_geoDD);
-            this.groupBox2.Controls.Add(this.m_geoDMS);
-            this.groupBox2.Location = new Point(198, 12);
-            this.groupBox2.Name = "groupBox2";
-            this.groupBox2.Size = new Size(262, 100);
-            this.groupBox2.TabIndex = 3;
-            this.groupBox2.TabStop = false;
-            this.groupBox2.Text = "Geo location";
+            this.geoLocationGroupBox.Controls.Add(this.m_rbDMS);
+            this.geoLocationGroupBox.Controls.Add(this.m_rbDD);
+            this.geoLocationGroupBox.Controls.Add(this.m_geoDD);
+            this.geoLocationGroupBox.Controls.Add(this.m_geoDMS);
+            this.geoLocationGroupBox.Location = new Point(198, 12);
+            this.geoLocationGroupBox.Name = "geoLocationGroupBox";
+            this.geoLocationGroupBox.Size = new Size(262, 100);
+            this.geoLocationGroupBox.TabIndex = 3;
+            this.geoLocationGroupBox.TabStop = false;
+            this.geoLocationGroupBox.Text = "Geo location";
             // 
             // m_rbDMS
             // 
@@ -292,20 +292,20 @@ namespace GALVETIX.MapCalibrator
             this.AutoScaleMode = AutoScaleMode.Font;
             this.CancelButton = this.m_btnCancel;
             this.ClientSize = new Size(472, 159);
-            this.Controls.Add(this.groupBox2);
-            this.Controls.Add(this.groupBox1);
+            this.Controls.Add(this.geoLocationGroupBox);
+            this.Controls.Add(this.pixelLocationGroupBox);
             this.Controls.Add(this.m_btnCancel);
             this.Controls.Add(this.m_btnOK);
             this.FormBorderStyle = FormBorderStyle.FixedToolWindow;
             this.Name = "EnterCoordinatesForm";
             this.StartPosition = FormStartPosition.CenterParent;
             this.Text = "Calibration Points";
-            this.groupBox1.ResumeLayout(false);
-            this.groupBox1.PerformLayout();
+            this.pixelLocationGroupBox.ResumeLayout(false);
+            this.pixelLocationGroupBox.PerformLayout();
             ((ISupportInitialize)(this.m_pY)).EndInit();
             ((ISupportInitialize)(this.m_pX)).EndInit();
-            this.groupBox2.ResumeLayout(false);
-            this.groupBox2.PerformLayout();
+            this.geoLocationGroupBox.ResumeLayout(false);
+            this.geoLocationGroupBox.PerformLayout();
             this.ResumeLayout(false);
         }
     }
