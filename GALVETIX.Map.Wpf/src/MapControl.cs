@@ -182,7 +182,7 @@ namespace GALVETIX.Map.Wpf
                     {
                         DrawingVisual drawingVisual = new DrawingVisual();
                         Point startPoint, endPoint;
-                        using (var drawingContext1 = drawingVisual.RenderOpen())
+                        using (var printContext = drawingVisual.RenderOpen())
                         {                           
                             var screen = Capture(new Rect(PointToScreen(new Point(0, 0)), PointToScreen(new Point(ActualWidth, ActualHeight))));
                             CalculateStartAndEndPoint(out startPoint, out endPoint, dialog.PrintableAreaWidth, dialog.PrintableAreaHeight);
@@ -190,10 +190,10 @@ namespace GALVETIX.Map.Wpf
                             // Transforms pushed later apply first. The 90-degree rotation turns
                             // the image clockwise about the origin, moving it to negative x, and
                             // the shift by the printable width brings it back onto the page.
-                            drawingContext1.PushTransform(new TranslateTransform(startPoint.X, startPoint.Y));
-                            drawingContext1.PushTransform(new RotateTransform(90));
+                            printContext.PushTransform(new TranslateTransform(startPoint.X, startPoint.Y));
+                            printContext.PushTransform(new RotateTransform(90));
                             
-                            drawingContext1.DrawImage(screen, new Rect { Width = screen.Width, Height = screen.Height });
+                            printContext.DrawImage(screen, new Rect { Width = screen.Width, Height = screen.Height });
                         }
                         dialog.PrintVisual(drawingVisual, "My Image");
                     }
