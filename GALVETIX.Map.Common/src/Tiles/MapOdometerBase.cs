@@ -62,11 +62,11 @@ namespace GALVETIX.Map.Common.Tiles
             double sum = 0;
             for (int i = 1; i < m_points.Count; i++)
             {
-                GeoPoint points0 = m_points[i - 1];
-                GeoPoint points1 = m_points[i];
+                GeoPoint previousPoint = m_points[i - 1];
+                GeoPoint point = m_points[i];
 
-                sum += TilesCalculator.CalculateDistance(points0.Latitude, points0.Longitude,
-                                                        points1.Latitude, points1.Longitude);
+                sum += TilesCalculator.CalculateDistance(previousPoint.Latitude, previousPoint.Longitude,
+                                                        point.Latitude, point.Longitude);
             }
             Distance = sum;
 
