@@ -463,7 +463,7 @@ namespace GALVETIX.Swift.WpfControls.Controls
                 }
                 else if (increment != null || decrement != null)
                 {
-                    var subEditor = RuleHelper.GetFunctionEditControl(Details.ElFunction, Details.ElConfig) as Swift.WpfControls.Rule.Actions.ChangeRadioChannelFunctionСontrol;
+                    var subEditor = RuleHelper.GetFunctionEditControl(Details.ElFunction, Details.ElConfig) as Swift.WpfControls.Rule.Actions.ChangeRadioChannelFunctionControl;
 
                     if (subEditor.ShowFunctionEditor(Details.ElFunction, this, Details.ElConfig))
                     {

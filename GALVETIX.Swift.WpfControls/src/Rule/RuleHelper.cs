@@ -280,11 +280,11 @@ namespace GALVETIX.Swift.WpfControls.Rule
             else if (function is SwiftElFuncIncrementChannel)
             {
                 // Increment and decrement channel functions share one editor control.
-                return new ChangeRadioChannelFunctionСontrol();
+                return new ChangeRadioChannelFunctionControl();
             }
             else if (function is SwiftElFuncDecrementChannel)
             {
-                return new ChangeRadioChannelFunctionСontrol();
+                return new ChangeRadioChannelFunctionControl();
             }
             else if (function is SwiftElFuncSendDtmf)
             {

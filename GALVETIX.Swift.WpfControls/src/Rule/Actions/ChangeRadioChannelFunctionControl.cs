@@ -3,7 +3,7 @@ namespace GALVETIX.Swift.WpfControls.Rule.Actions
     /// <summary>
     /// Editor of the increment and decrement channel functions, built from its settings.
     /// </summary>
-    public class ChangeRadioChannelFunctionСontrol : FunctionPropertiesEditor
+    public class ChangeRadioChannelFunctionControl : FunctionPropertiesEditor
     {
     }
 }
