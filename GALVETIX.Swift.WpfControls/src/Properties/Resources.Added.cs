@@ -1,7 +1,7 @@
 namespace GALVETIX.Swift.WpfControls.Properties
 {
     /// <summary>
-    /// The texts that the markup extensions of Bindings.2.cs name (a static property read through
+    /// The texts that the markup extensions of Bindings.Internal.cs name (a static property read through
     /// ResourceManager and its copy on Instance, as in the other parts), and those that
     /// CpsMap.xaml reads statically.
     /// </summary>
