@@ -134,11 +134,11 @@ namespace GALVETIX.Swift.MessageBox
         {
             // Starting as true hides the 'SHOW AGAIN' checkbox, and the window never writes back
             // to a true flag, so this local stays true and is discarded.
-            var tmp = true;
+            var doNotShowAgain = true;
             // With all three results Undefined, the Enter button becomes Undefined as well, so no
             // button is marked default; Escape falls back to the result derived from the button
             // set.
-            return SwiftMessageBoxWindow.Show(text, messageBoxType, title, buttons, owner, messageBoxCulture, ref tmp,
+            return SwiftMessageBoxWindow.Show(text, messageBoxType, title, buttons, owner, messageBoxCulture, ref doNotShowAgain,
                 SwiftMessageBoxResult.Undefined, SwiftMessageBoxResult.Undefined, SwiftMessageBoxResult.Undefined, additionalContent);
         }
 
