@@ -191,9 +191,8 @@ namespace GALVETIX.Swift.MessageBox
                 return defaultResult;
             // The window sets the flag only when the user confirms with OK or Yes, so a checked
             // box followed by No or Cancel is not remembered.
-            var result = SwiftMessageBoxWindow.Show(text, messageBoxType, title, buttons, owner,
+            return SwiftMessageBoxWindow.Show(text, messageBoxType, title, buttons, owner,
                 messageBoxCulture, ref doNotShowAgain, defaultResult, enterButton, escapeResult);
-            return result;
         }
 
         #endregion
