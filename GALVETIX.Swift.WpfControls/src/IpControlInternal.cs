@@ -881,10 +881,10 @@ namespace GALVETIX.Swift.WpfControls
         /// </summary>
         private void KeyDownMethod(object txbx)
         {
-            m_allowShift = (Boolean)ExtentionProperty.GetIsShiftOn((DependencyObject)txbx);
-            m_allowCtrl = (Boolean)ExtentionProperty.GetIsCtrlOn((DependencyObject)txbx);
+            m_allowShift = ExtentionProperty.GetIsShiftOn((DependencyObject)txbx);
+            m_allowCtrl = ExtentionProperty.GetIsCtrlOn((DependencyObject)txbx);
 
-            Key keyVar = (Key)ExtentionProperty.GetLastKeyDown((DependencyObject)txbx);
+            Key keyVar = ExtentionProperty.GetLastKeyDown((DependencyObject)txbx);
 
             TextBoxInternal textBox = (TextBoxInternal)txbx;
 
@@ -1521,8 +1521,8 @@ namespace GALVETIX.Swift.WpfControls
 
         public void KeyUpMethod(object txtbp)
         {
-            m_allowShift = (Boolean)ExtentionProperty.GetIsShiftOn((DependencyObject)txtbp);
-            Key keyVar = (Key)ExtentionProperty.GetLastKeyUp((DependencyObject)txtbp);
+            m_allowShift = ExtentionProperty.GetIsShiftOn((DependencyObject)txtbp);
+            Key keyVar = ExtentionProperty.GetLastKeyUp((DependencyObject)txtbp);
         }
 
         /// <summary>
@@ -1577,9 +1577,9 @@ namespace GALVETIX.Swift.WpfControls
             // Writing true first makes the write of false a real change, so IsShiftOn ends up
             // false on entry.
             ExtentionProperty.SetIsShiftOn((DependencyObject)smender, true);
-            m_allowShift = (Boolean)ExtentionProperty.GetIsShiftOn((DependencyObject)smender);
+            m_allowShift = ExtentionProperty.GetIsShiftOn((DependencyObject)smender);
             ExtentionProperty.SetIsShiftOn((DependencyObject)smender, false);
-            m_allowShift = (Boolean)ExtentionProperty.GetIsShiftOn((DependencyObject)smender);
+            m_allowShift = ExtentionProperty.GetIsShiftOn((DependencyObject)smender);
             for (int i = 0; i < textBox.Text.Length; i++)
             {
                 if (textBox.Text.Substring(i, 1) == ".")

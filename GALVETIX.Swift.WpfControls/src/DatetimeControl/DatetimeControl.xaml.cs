@@ -190,7 +190,7 @@ namespace GALVETIX.Swift.WpfControls.DatetimeControl
         /// </summary>
         public object CalendarButton
         {
-            get { return (object)GetValue(CalendarButtonProperty); }
+            get { return GetValue(CalendarButtonProperty); }
             set
             {
                 SetValue(CalendarButtonProperty, value);

@@ -269,7 +269,7 @@ namespace GALVETIX.Swift.WpfControls.Helpers
                         // call start times.
                         while (date < stopDate)
                         {
-                            AudioFrameInfo audioFrame = new AudioFrameInfo(audioSession, time, new TimeSpan(0, 0, 0, 0, (int)audioSession.FrameSizeMs));
+                            AudioFrameInfo audioFrame = new AudioFrameInfo(audioSession, time, new TimeSpan(0, 0, 0, 0, audioSession.FrameSizeMs));
 
                             List<AudioFrameDataInfo> audioFrameData = new List<AudioFrameDataInfo>();
 
@@ -286,7 +286,7 @@ namespace GALVETIX.Swift.WpfControls.Helpers
 
                                     AudioCodecInfo codec = channel.ChannelInfo == null ? AudioCodecInfo.GetCodec(channel.CodecId) : channel.ChannelInfo.Codec;
 
-                                    int framelen = codec.GetFrameSize((int)audioSession.FrameSizeMs);
+                                    int framelen = codec.GetFrameSize(audioSession.FrameSizeMs);
 
                                     List<byte> audioBytes = readBytes(channel.OriginalFSForRead, framelen);
                                     // When the file runs out before the recorded duration ends,
@@ -386,7 +386,7 @@ namespace GALVETIX.Swift.WpfControls.Helpers
                                 
                             }
 
-                            time = time.Add(new TimeSpan(0, 0, 0, 0, (int)audioSession.FrameSizeMs));
+                            time = time.Add(new TimeSpan(0, 0, 0, 0, audioSession.FrameSizeMs));
                             date = date.AddMilliseconds(audioSession.FrameSizeMs);
                         }
                     }

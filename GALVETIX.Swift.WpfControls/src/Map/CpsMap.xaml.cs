@@ -2292,7 +2292,7 @@ namespace GALVETIX.Swift.WpfControls.Map
         private static int calcCentre(int val1, int val2)
         {
             // Integer division truncates. Example: 3 and 6 give 4.
-            return (int)((val1 + val2) / 2);
+            return (val1 + val2) / 2;
         }
 
         /// <summary>

@@ -368,7 +368,7 @@ DependencyProperty.Register("UseMouseWheel", typeof(bool), typeof(NumericFloatSl
         public object Convert(object[] values, Type targetType, object parameter, CultureInfo culture)
         {
             NumericFloatSliderControl controller = ((NumericFloatSliderControl)values[0]);
-            return (double)controller.ConvertValue(controller.BaseUnit, controller.CurrentUnit, (double)values[1]);
+            return controller.ConvertValue(controller.BaseUnit, controller.CurrentUnit, (double)values[1]);
     }
 
         public object[] ConvertBack(object value, Type[] targetTypes, object parameter, CultureInfo culture)

@@ -113,7 +113,7 @@ namespace GALVETIX.Swift.WpfControls.NumericControl
             }
             // The slider is synced here explicitly because the assignment above is skipped when
             // ValueInt is already nonzero.
-            ValueSlider = (long) ConvertValue(BaseUnit, CurrentUnit, ValueInt);
+            ValueSlider = ConvertValue(BaseUnit, CurrentUnit, ValueInt);
         }
 
         private static void onValueIntChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
@@ -136,7 +136,7 @@ namespace GALVETIX.Swift.WpfControls.NumericControl
 
         private void outChanges()
         {
-            ValueSlider = (long) ConvertValue(BaseUnit, CurrentUnit, ValueInt);
+            ValueSlider = ConvertValue(BaseUnit, CurrentUnit, ValueInt);
         }
 
         private static void onValueSliderChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
@@ -157,7 +157,7 @@ namespace GALVETIX.Swift.WpfControls.NumericControl
 
         private void inChanges()
         {
-            ValueInt = (long) ConvertValue(CurrentUnit, BaseUnit, ValueSlider);
+            ValueInt = ConvertValue(CurrentUnit, BaseUnit, ValueSlider);
         }
 
         public long ConvertValue(Enum baseUnit, Enum targetUnit, long value)
@@ -219,7 +219,7 @@ namespace GALVETIX.Swift.WpfControls.NumericControl
             {
                 e.Handled = true;
                 long tempSliderValue = ValueSlider + 1;
-                ValueSlider = (long) ConvertValue(BaseUnit, CurrentUnit,
+                ValueSlider = ConvertValue(BaseUnit, CurrentUnit,
                         getCorrectValueInBaseUnits(tempSliderValue, false));
             }
             else if (e.Key == Key.Down || e.Key == Key.Left)
@@ -227,7 +227,7 @@ namespace GALVETIX.Swift.WpfControls.NumericControl
                 e.Handled = true;
 
                 long tempSliderValue = ValueSlider - 1;
-                ValueSlider = (long) ConvertValue(BaseUnit, CurrentUnit,
+                ValueSlider = ConvertValue(BaseUnit, CurrentUnit,
                         getCorrectValueInBaseUnits(tempSliderValue, false));
             }
         }
@@ -249,7 +249,7 @@ namespace GALVETIX.Swift.WpfControls.NumericControl
         private void increment()
         {
             long secondValue = ValueSlider + 1;
-            ValueSlider = (long) ConvertValue(BaseUnit, CurrentUnit, 
+            ValueSlider = ConvertValue(BaseUnit, CurrentUnit, 
                 getCorrectValueInBaseUnits(secondValue, false));
         }
 
@@ -266,7 +266,7 @@ namespace GALVETIX.Swift.WpfControls.NumericControl
         private void decrement()
         {
             long secondValue = ValueSlider - 1;
-            ValueSlider = (long)ConvertValue(BaseUnit, CurrentUnit, 
+            ValueSlider = ConvertValue(BaseUnit, CurrentUnit, 
                 getCorrectValueInBaseUnits(secondValue, false));
         }
 
@@ -277,7 +277,7 @@ namespace GALVETIX.Swift.WpfControls.NumericControl
         private long getCorrectValueInBaseUnits(long value, bool isValueInBaseUnit)
         {
             if (!isValueInBaseUnit)
-                value = (long)ConvertValue(CurrentUnit, BaseUnit, value);
+                value = ConvertValue(CurrentUnit, BaseUnit, value);
             if (value <= MaxValue)
             {
                 if (value >= MinValue)
