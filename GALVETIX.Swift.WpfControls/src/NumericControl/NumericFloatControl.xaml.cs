@@ -547,21 +547,21 @@ namespace GALVETIX.Swift.WpfControls.NumericControl
                 borderCtrl = this.floatControlTBox;
             }
 
-            System.Windows.Data.Binding b1 = new System.Windows.Data.Binding();
-            b1.Source = borderCtrl;
-            b1.Path = new PropertyPath("BorderBrush");
-            b1.Mode = BindingMode.OneWay; ;
+            System.Windows.Data.Binding borderBrushBinding = new System.Windows.Data.Binding();
+            borderBrushBinding.Source = borderCtrl;
+            borderBrushBinding.Path = new PropertyPath("BorderBrush");
+            borderBrushBinding.Mode = BindingMode.OneWay; ;
 
-            this.brdr.SetBinding(Border.BorderBrushProperty, b1);
+            this.brdr.SetBinding(Border.BorderBrushProperty, borderBrushBinding);
 
-            System.Windows.Data.Binding b2 = new System.Windows.Data.Binding();
+            System.Windows.Data.Binding borderThicknessBinding = new System.Windows.Data.Binding();
             LeftThicknessConverter lTHConv = new LeftThicknessConverter();
-            b2.Source = borderCtrl;
-            b2.Path = new PropertyPath("BorderThickness");
-            b2.Mode = BindingMode.OneWay;
-            b2.Converter = lTHConv;
+            borderThicknessBinding.Source = borderCtrl;
+            borderThicknessBinding.Path = new PropertyPath("BorderThickness");
+            borderThicknessBinding.Mode = BindingMode.OneWay;
+            borderThicknessBinding.Converter = lTHConv;
 
-            this.brdr.SetBinding(Border.BorderThicknessProperty, b2);
+            this.brdr.SetBinding(Border.BorderThicknessProperty, borderThicknessBinding);
 
 
             upDownCtrl.SnapsToDevicePixels = this.SnapsToDevicePixels;
