@@ -1229,16 +1229,16 @@ namespace GALVETIX.Swift.WpfControls.Map
                     if (p2.IsDefined == false)
                     {
                         TilePointInt tp = lastMapRender.GeoToPoint(p2.Latitude, p2.Longitude);
-                        Ellipse t2 = new Ellipse();
-                        t2.Width = 12;
-                        t2.Height = 12;
-                        t2.Fill = Brushes.White;
-                        t2.Name = "Ellipse" + i.ToString();
+                        Ellipse handle = new Ellipse();
+                        handle.Width = 12;
+                        handle.Height = 12;
+                        handle.Fill = Brushes.White;
+                        handle.Name = "Ellipse" + i.ToString();
                         // The tag is the vertex index in the full point list, counting points with
                         // IsDefined set. Ellipse2_MouseRightButtonDown and Root_MouseMove pass
                         // this tag straight to RemovePoint and SetPoint.
-                        t2.Tag = i;
-                        t2.Stroke = baseColor;
+                        handle.Tag = i;
+                        handle.Stroke = baseColor;
                         // Takes a neighbouring vertex to decide the handle offset. The last vertex
                         // looks back one, vertex 0 compares with itself, and every other vertex
                         // looks forward. Because index 0 compares with itself, its latitudes
@@ -1260,21 +1260,21 @@ namespace GALVETIX.Swift.WpfControls.Map
                             tp.X -= 5;
                             tp.Y -= 5;
                         }
-                        Canvas.SetTop(t2, tp.Y);
+                        Canvas.SetTop(handle, tp.Y);
                         if (i == 0)
                         {
-                            Canvas.SetLeft(t2, tp.X - 5);
+                            Canvas.SetLeft(handle, tp.X - 5);
                         }
                         else
                         {
-                            Canvas.SetLeft(t2, tp.X);
+                            Canvas.SetLeft(handle, tp.X);
                         }
-                        t2.MouseLeftButtonDown += Ellipse2_MouseLeftButtonDown;
-                        t2.MouseRightButtonDown += Ellipse2_MouseRightButtonDown;
-                        t2.MouseEnter += Ellipse2_MouseEnter;
-                        t2.MouseLeave += Ellipse2_MouseLeave;
-                        root.Children.Add(t2);
-                        t2.Visibility = Visibility.Visible;
+                        handle.MouseLeftButtonDown += Ellipse2_MouseLeftButtonDown;
+                        handle.MouseRightButtonDown += Ellipse2_MouseRightButtonDown;
+                        handle.MouseEnter += Ellipse2_MouseEnter;
+                        handle.MouseLeave += Ellipse2_MouseLeave;
+                        root.Children.Add(handle);
+                        handle.Visibility = Visibility.Visible;
                     }
                     i++;
                 }
@@ -1285,19 +1285,19 @@ namespace GALVETIX.Swift.WpfControls.Map
                 // A circle stores its centre first and its rim point last, so only the rim is
                 // draggable, and dragging it changes the radius.
                 TilePointInt tp = lastMapRender.GeoToPoint(points.Last().Latitude, points.Last().Longitude);
-                Ellipse t2 = new Ellipse();
-                t2.Width = 12;
-                t2.Height = 12;
-                t2.Name = "Ellipse" + 0.ToString();
-                t2.Fill = Brushes.White;
-                t2.Stroke = baseColor;
+                Ellipse handle = new Ellipse();
+                handle.Width = 12;
+                handle.Height = 12;
+                handle.Name = "Ellipse" + 0.ToString();
+                handle.Fill = Brushes.White;
+                handle.Stroke = baseColor;
                 tp.X -= 5;
                 tp.Y -= 5;
-                Canvas.SetTop(t2, tp.Y);
-                Canvas.SetLeft(t2, tp.X);
-                t2.MouseLeftButtonDown += Ellipse2_MouseLeftButtonDown;
-                root.Children.Add(t2);
-                t2.Visibility = Visibility.Visible;
+                Canvas.SetTop(handle, tp.Y);
+                Canvas.SetLeft(handle, tp.X);
+                handle.MouseLeftButtonDown += Ellipse2_MouseLeftButtonDown;
+                root.Children.Add(handle);
+                handle.Visibility = Visibility.Visible;
             }
         }
         private void AddPointsMiddleRealse()
@@ -1350,22 +1350,22 @@ namespace GALVETIX.Swift.WpfControls.Map
                 root.Children.RemoveRange(resIndex, root.Children.Count - resIndex);
             }
 
-            Ellipse t2 = new Ellipse();
-            t2.Width = 12;
-            t2.Height = 12;
-            t2.Fill = Brushes.White;
-            t2.Name = "Ellipse" + index.ToString();
-            t2.Tag = index;
-            t2.Stroke = baseColor;
+            Ellipse handle = new Ellipse();
+            handle.Width = 12;
+            handle.Height = 12;
+            handle.Fill = Brushes.White;
+            handle.Name = "Ellipse" + index.ToString();
+            handle.Tag = index;
+            handle.Stroke = baseColor;
 
-            Canvas.SetLeft(t2, left);
-            Canvas.SetTop(t2, top);
-            t2.MouseLeftButtonDown += Ellipse2_MouseLeftButtonDown;
-            t2.MouseRightButtonDown += Ellipse2_MouseRightButtonDown;
-            t2.MouseEnter += Ellipse2_MouseEnter;
-            t2.MouseLeave += Ellipse2_MouseLeave;
-            root.Children.Add(t2);
-            t2.Visibility = Visibility.Visible;
+            Canvas.SetLeft(handle, left);
+            Canvas.SetTop(handle, top);
+            handle.MouseLeftButtonDown += Ellipse2_MouseLeftButtonDown;
+            handle.MouseRightButtonDown += Ellipse2_MouseRightButtonDown;
+            handle.MouseEnter += Ellipse2_MouseEnter;
+            handle.MouseLeave += Ellipse2_MouseLeave;
+            root.Children.Add(handle);
+            handle.Visibility = Visibility.Visible;
             AddMiddlePoints();
         }
         /// <summary>
@@ -1412,27 +1412,27 @@ namespace GALVETIX.Swift.WpfControls.Map
                 // back to first never gets one.
                 if (Ellipses.Count() - 1 > i && Ellipses[i].Name.Contains("Ellipse"))
                 {
-                    Ellipse t2 = new Ellipse();
-                    t2.Width = 10;
-                    t2.Height = 10;
-                    t2.Fill = Brushes.White;
-                    t2.Tag = i;
+                    Ellipse handle = new Ellipse();
+                    handle.Width = 10;
+                    handle.Height = 10;
+                    handle.Fill = Brushes.White;
+                    handle.Tag = i;
                     // The name records the two neighbouring corner indices. Root_MouseMove later
                     // parses the third part as the insert position, so "Middle_2_3" inserts a new
                     // corner at index 3.
-                    t2.Name = "Middle" + "_" + i.ToString() + "_" + (i + 1).ToString();
-                    t2.Stroke = baseColor;
+                    handle.Name = "Middle" + "_" + i.ToString() + "_" + (i + 1).ToString();
+                    handle.Stroke = baseColor;
                     // Places the midpoint halfway between the canvas positions of the two handles.
                     // For example, lefts 100 and 140 give 120.
                     double left = (Canvas.GetLeft(Ellipses[i]) + Canvas.GetLeft(Ellipses[i + 1])) / 2;
                     double top = (Canvas.GetTop(Ellipses[i]) + Canvas.GetTop(Ellipses[i + 1])) / 2;
-                    Canvas.SetLeft(t2, left);
-                    Canvas.SetTop(t2, top);
-                    t2.MouseLeftButtonDown += Ellipse2_MouseLeftButtonDown;
-                    t2.MouseEnter += Ellipse2_MouseEnter;
-                    t2.MouseLeave += Ellipse2_MouseLeave;
-                    root.Children.Add(t2);
-                    t2.Visibility = Visibility.Visible;
+                    Canvas.SetLeft(handle, left);
+                    Canvas.SetTop(handle, top);
+                    handle.MouseLeftButtonDown += Ellipse2_MouseLeftButtonDown;
+                    handle.MouseEnter += Ellipse2_MouseEnter;
+                    handle.MouseLeave += Ellipse2_MouseLeave;
+                    root.Children.Add(handle);
+                    handle.Visibility = Visibility.Visible;
                 }
             }
         }
@@ -1581,42 +1581,42 @@ namespace GALVETIX.Swift.WpfControls.Map
 
                 TilePointInt tp = lastMapRender.GeoToPoint(latmax, lonmax);
 
-                Ellipse t2 = new Ellipse();
-                t2.Width = 12;
-                t2.Height = 12;
-                t2.Fill = Brushes.White;
-                t2.Name = "Select";
-                t2.Tag = "Region";
-                t2.Stroke = baseColor;
+                Ellipse handle = new Ellipse();
+                handle.Width = 12;
+                handle.Height = 12;
+                handle.Fill = Brushes.White;
+                handle.Name = "Select";
+                handle.Tag = "Region";
+                handle.Stroke = baseColor;
                 tp.X -= 5;
                 tp.Y -= 5;
-                Canvas.SetTop(t2, tp.Y);
-                Canvas.SetLeft(t2, tp.X);
-                t2.MouseEnter += Ellipse2_MouseEnter2;
-                t2.MouseLeave += Ellipse2_MouseLeave2;
-                t2.MouseLeftButtonDown += EllipseSelect_MouseLeftButtonDown;
-                root.Children.Add(t2);
-                t2.Visibility = Visibility.Visible;
+                Canvas.SetTop(handle, tp.Y);
+                Canvas.SetLeft(handle, tp.X);
+                handle.MouseEnter += Ellipse2_MouseEnter2;
+                handle.MouseLeave += Ellipse2_MouseLeave2;
+                handle.MouseLeftButtonDown += EllipseSelect_MouseLeftButtonDown;
+                root.Children.Add(handle);
+                handle.Visibility = Visibility.Visible;
 
             }
             else
             {
                 TilePointInt tp = lastMapRender.GeoToPoint(points.First().Latitude, points.First().Longitude);
 
-                Ellipse t2 = new Ellipse();
-                t2.Width = 12;
-                t2.Height = 12;
-                t2.Name = "Select";
-                t2.Tag = "Radial";
-                t2.Fill = Brushes.White;
-                t2.Stroke = baseColor;
+                Ellipse handle = new Ellipse();
+                handle.Width = 12;
+                handle.Height = 12;
+                handle.Name = "Select";
+                handle.Tag = "Radial";
+                handle.Fill = Brushes.White;
+                handle.Stroke = baseColor;
                 tp.X -= 5;
                 tp.Y -= 5;
-                Canvas.SetTop(t2, tp.Y);
-                Canvas.SetLeft(t2, tp.X);
-                t2.MouseLeftButtonDown += EllipseSelect_MouseLeftButtonDown;
-                root.Children.Add(t2);
-                t2.Visibility = Visibility.Visible;
+                Canvas.SetTop(handle, tp.Y);
+                Canvas.SetLeft(handle, tp.X);
+                handle.MouseLeftButtonDown += EllipseSelect_MouseLeftButtonDown;
+                root.Children.Add(handle);
+                handle.Visibility = Visibility.Visible;
             }
         }
         private void Ellipse2_MouseLeave2(object sender, MouseEventArgs e)
