@@ -381,8 +381,7 @@ namespace GALVETIX.Swift.WpfControls.Controls
             if(string.IsNullOrWhiteSpace(imageName))
                 return null;
 
-            var retVal = TryFindResource(imageName) as ControlTemplate;
-            return retVal;
+            return TryFindResource(imageName) as ControlTemplate;
         }
 
 

@@ -430,8 +430,7 @@ namespace GALVETIX.Swift.WpfControls.Controls
 			}
 
 			object resource = TryFindResource(imageName);
-			ControlTemplate template = resource as ControlTemplate;
-			return template;
+			return resource as ControlTemplate;
 		}
 
 		private void startTimer()

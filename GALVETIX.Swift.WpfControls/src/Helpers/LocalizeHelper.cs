@@ -142,8 +142,7 @@ namespace GALVETIX.Swift.WpfControls.Helpers
             // The key is the runtime class name of the module, so renaming a module class requires
             // renaming its resource entry too.
             var key = ruleObject.GetType().Name;
-            var retVal = LocalizeHelper.GetLocalizedString(key, out isLocalized);
-            return retVal;
+            return LocalizeHelper.GetLocalizedString(key, out isLocalized);
         }
         
         /// <summary>

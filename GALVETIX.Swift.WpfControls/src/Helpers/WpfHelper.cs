@@ -799,9 +799,7 @@ namespace GALVETIX.Swift.WpfControls.Helpers
                 return null;
             }
 
-            var retVal = Imaging.CreateBitmapSourceFromHIcon(icon.Handle, Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
-
-            return retVal;
+            return Imaging.CreateBitmapSourceFromHIcon(icon.Handle, Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
         }
 
         /// <summary>
