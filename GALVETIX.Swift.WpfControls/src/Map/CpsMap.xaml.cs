@@ -2429,59 +2429,59 @@ namespace GALVETIX.Swift.WpfControls.Map
             }
             else
             {
-                var po = elConfiguration_FindPolygonalRegion(sourceName);
-                var ro = elConfiguration_FindRadialRegion(sourceName);
+                var polygonalRegion = elConfiguration_FindPolygonalRegion(sourceName);
+                var radialRegion = elConfiguration_FindRadialRegion(sourceName);
 
                 //регион с таким именем не найден, поэтому просто его возвращаем
-                if (po == null && ro == null)
+                if (polygonalRegion == null && radialRegion == null)
                 {
                     return sourceName;
                 }
             }
 
             //регион с таким именем уже есть, поэтому дописываем цифры
-            string calcc = sourceName;
+            string baseName = sourceName;
 
-            if (!string.IsNullOrEmpty(calcc))
+            if (!string.IsNullOrEmpty(baseName))
             {
-                string tempcalcc;
+                string previousBaseName;
                 do
                 {
                     // A name made only of digits is stripped to nothing, and the result is a bare
                     // number.
-                    if (string.IsNullOrWhiteSpace(calcc))
+                    if (string.IsNullOrWhiteSpace(baseName))
                     {
-                        calcc = string.Empty;
+                        baseName = string.Empty;
                         break;
                     }
 
-                    tempcalcc = calcc;
+                    previousBaseName = baseName;
                     // Each pass cuts at most one trailing character per digit value. The loop
                     // repeats until a pass changes nothing, so all trailing digits go.
-                    calcc = StringHelper.CutTailIfEqual(calcc, "0");
-                    calcc = StringHelper.CutTailIfEqual(calcc, "1");
-                    calcc = StringHelper.CutTailIfEqual(calcc, "2");
-                    calcc = StringHelper.CutTailIfEqual(calcc, "3");
-                    calcc = StringHelper.CutTailIfEqual(calcc, "4");
-                    calcc = StringHelper.CutTailIfEqual(calcc, "5");
-                    calcc = StringHelper.CutTailIfEqual(calcc, "6");
-                    calcc = StringHelper.CutTailIfEqual(calcc, "7");
-                    calcc = StringHelper.CutTailIfEqual(calcc, "8");
-                    calcc = StringHelper.CutTailIfEqual(calcc, "9");
+                    baseName = StringHelper.CutTailIfEqual(baseName, "0");
+                    baseName = StringHelper.CutTailIfEqual(baseName, "1");
+                    baseName = StringHelper.CutTailIfEqual(baseName, "2");
+                    baseName = StringHelper.CutTailIfEqual(baseName, "3");
+                    baseName = StringHelper.CutTailIfEqual(baseName, "4");
+                    baseName = StringHelper.CutTailIfEqual(baseName, "5");
+                    baseName = StringHelper.CutTailIfEqual(baseName, "6");
+                    baseName = StringHelper.CutTailIfEqual(baseName, "7");
+                    baseName = StringHelper.CutTailIfEqual(baseName, "8");
+                    baseName = StringHelper.CutTailIfEqual(baseName, "9");
 
-                } while (string.Compare(tempcalcc, calcc) != 0);
+                } while (string.Compare(previousBaseName, baseName) != 0);
             }
 
             // Numbering starts at 1 and stops at the first name used by no region of either kind.
-            int c = 0;
-            string nstr;
+            int number = 0;
+            string candidateName;
             do
             {
-                c++;
-                nstr = calcc + c;
-            } while (elConfiguration_FindPolygonalRegion(nstr) != null || elConfiguration_FindRadialRegion(nstr) != null);
+                number++;
+                candidateName = baseName + number;
+            } while (elConfiguration_FindPolygonalRegion(candidateName) != null || elConfiguration_FindRadialRegion(candidateName) != null);
 
-            return nstr;
+            return candidateName;
         }
 
         private int getPositionForInsert(GeoPoint mouseClick)
