@@ -9,7 +9,7 @@ namespace GALVETIX.Swift.CPS.Controls
 
         public object CustomTag
         {
-            get { return (object)GetValue(CustomTagProperty); }
+            get { return GetValue(CustomTagProperty); }
             set { SetValue(CustomTagProperty, value); }
         }
 

@@ -28,7 +28,7 @@ namespace GALVETIX.Swift.CPS.Views
             System.Windows.DependencyProperty.Register(
                 "AlowMode",
                 typeof(bool),
-                typeof(UpdateFirmwareWindowView), new FrameworkPropertyMetadata((bool)false));
+                typeof(UpdateFirmwareWindowView), new FrameworkPropertyMetadata(false));
 
         public bool AlowMode
         {

@@ -162,7 +162,7 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
                         if (node != null)
                         {
                             // DoDragDrop blocks until the drop completes or is cancelled.
-                            DragDrop.DoDragDrop(treeViewItem, (DataCity)node, DragDropEffects.Move);
+                            DragDrop.DoDragDrop(treeViewItem, node, DragDropEffects.Move);
                         }
                     }
                     else
@@ -172,7 +172,7 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
 
                         if (node != null)
                         {
-                            DragDrop.DoDragDrop(treeViewItem, (CanLogModel)node, DragDropEffects.Move);
+                            DragDrop.DoDragDrop(treeViewItem, node, DragDropEffects.Move);
                         }
                     }
                 }

@@ -77,7 +77,7 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews.Helper
             {
 
             }
-            return dataTemplate as DataTemplate;
+            return dataTemplate;
         }
 
         public override DataTemplate SelectTemplate(object item, DependencyObject container)
