@@ -17,19 +17,19 @@ namespace GALVETIX.Swift.CPS.ViewModels.ConfigurationViewModels
         /// These hold the slider positions, not the stored gains. They start at the stored gain
         /// plus 10, or at 0 when the configuration holds no gain.
         /// </summary>
-        private int m_adcGain2;
-        private int m_dacGain2;
+        private int m_adcGainPosition;
+        private int m_dacGainPosition;
 
         public AudioSettingsViewModel(AudioSettingsBase audioSettings)
         {
             m_configuration = audioSettings;
             if (m_configuration.AdcGain.HasValue)
             {
-                m_adcGain2 = m_configuration.AdcGain.Value + 10;
+                m_adcGainPosition = m_configuration.AdcGain.Value + 10;
             }
             if (m_configuration.DacGain.HasValue)
             {
-                m_dacGain2 = m_configuration.DacGain.Value + 10;
+                m_dacGainPosition = m_configuration.DacGain.Value + 10;
             }
         }
 
@@ -41,11 +41,11 @@ namespace GALVETIX.Swift.CPS.ViewModels.ConfigurationViewModels
         {
             get
             {
-                return m_adcGain2;
+                return m_adcGainPosition;
             }
             set
             {
-                m_adcGain2 = value;
+                m_adcGainPosition = value;
                 // The sbyte cast is unchecked, so a value outside -128..127 after the offset wraps
                 // around rather than failing.
                 m_configuration.AdcGain = (sbyte)(value - 10);
@@ -88,11 +88,11 @@ namespace GALVETIX.Swift.CPS.ViewModels.ConfigurationViewModels
         {
             get
             {
-                return m_dacGain2;
+                return m_dacGainPosition;
             }
             set
             {
-                m_dacGain2 = value;
+                m_dacGainPosition = value;
                 m_configuration.DacGain = (sbyte)(value - 10);
                 OnPropertyChanged(nameof(DacGain));
                 OnPropertyChanged(nameof(DacGainRealy));
