@@ -184,18 +184,18 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
 
         #endregion
 
-        private readonly EnumConverterModel _enum1 = new EnumConverterModel();
-        private readonly GPSNoSend _gpsBindingAdd = new GPSNoSend();
-        private readonly GPSSend _gpsBindingAdd2 = new GPSSend();
-        private readonly GPSSendRevert _gpsBindingAdd3 = new GPSSendRevert();
+        private readonly EnumConverterModel _triggerTexts = new EnumConverterModel();
+        private readonly GPSNoSend _noSendBinding = new GPSNoSend();
+        private readonly GPSSend _sendBinding = new GPSSend();
+        private readonly GPSSendRevert _sendRevertBinding = new GPSSendRevert();
         private ListBox _usedRulesList;
 
         public GPS()
         {
             InitializeComponent();
-            _gpsBindingAdd.SetBinding(_enum1, EnumConverterModel.FirstEnumItemProperty);
-            _gpsBindingAdd2.SetBinding(_enum1, EnumConverterModel.SecondEnumItemProperty);
-            _gpsBindingAdd3.SetBinding(_enum1, EnumConverterModel.ThirdEnumItemProperty);
+            _noSendBinding.SetBinding(_triggerTexts, EnumConverterModel.FirstEnumItemProperty);
+            _sendBinding.SetBinding(_triggerTexts, EnumConverterModel.SecondEnumItemProperty);
+            _sendRevertBinding.SetBinding(_triggerTexts, EnumConverterModel.ThirdEnumItemProperty);
             GPSTrigger = TriggerFeature.MinDeltaPosForAddReport | TriggerFeature.AbovePositionReportPeriod;
             Loaded += GPS_Loaded;
         }

@@ -44,19 +44,19 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
                     style;
             }
 
-            // The three combo items show text taken from enum1. AddSpeedDuration2_OnChecked
-            // compares the selected text against the same enum1 strings, so labels and matching
+            // The three combo items show text taken from triggerTexts. AddSpeedDuration2_OnChecked
+            // compares the selected text against the same triggerTexts strings, so labels and matching
             // stay in step.
-            this.@add.SetBinding(
-                this.enum1,
+            this.noSendBinding.SetBinding(
+                this.triggerTexts,
                 EnumConverterModel
                     .FirstEnumItemProperty);
-            this.add2.SetBinding(
-                this.enum1,
+            this.sendBinding.SetBinding(
+                this.triggerTexts,
                 EnumConverterModel
                     .SecondEnumItemProperty);
-            this.add3.SetBinding(
-                this.enum1,
+            this.sendRevertBinding.SetBinding(
+                this.triggerTexts,
                 EnumConverterModel
                     .ThirdEnumItemProperty);
             // This is the same value as the property default, so WPF raises no change callback
@@ -605,13 +605,13 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
         }
 
         /// <summary>
-        /// These supply the trigger item texts. enum1 is also the source the combo selection is
+        /// These supply the trigger item texts. triggerTexts is also the source the combo selection is
         /// matched against.
         /// </summary>
-        private EnumConverterModel enum1 = new EnumConverterModel();
-        private GPSNoSend @add = new GPSNoSend();
-        private GPSSend add2 = new GPSSend();
-        private GPSSendRevert add3 = new GPSSendRevert();
+        private EnumConverterModel triggerTexts = new EnumConverterModel();
+        private GPSNoSend noSendBinding = new GPSNoSend();
+        private GPSSend sendBinding = new GPSSend();
+        private GPSSendRevert sendRevertBinding = new GPSSendRevert();
         /// <summary>
         /// This is shared scratch space for every TryParse in the handlers and holds no lasting
         /// state.
@@ -855,7 +855,7 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
                 {
                     // For a ComboBoxItem, ToString returns the type name, a colon and the content,
                     // for example "System.Windows.Controls.ComboBoxItem: <text>". The part after
-                    // the colon is what gets compared with the enum1 strings.
+                    // the colon is what gets compared with the triggerTexts strings.
                     var str = window.SelectedValue.ToString();
                     if (!string.IsNullOrEmpty(str))
                     {
@@ -865,16 +865,16 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
                         // The first item maps to None, the second to time plus position change,
                         // and the third to time only. Text that matches none of them keeps the
                         // current GPSTrigger.
-                        if (str == this.enum1.FirstEnumItem)
+                        if (str == this.triggerTexts.FirstEnumItem)
                         {
                             this.GPSTrigger = TriggerFeature.MIXEDDATA_REPORT_STOPPED;
                         }
-                        else if (str == this.enum1.SecondEnumItem)
+                        else if (str == this.triggerTexts.SecondEnumItem)
                         {
                             this.GPSTrigger = TriggerFeature.AbovePositionReportPeriod |
                                               TriggerFeature.PositionChange;
                         }
-                        else if (str == this.enum1.ThirdEnumItem)
+                        else if (str == this.triggerTexts.ThirdEnumItem)
                         {
                             this.GPSTrigger = TriggerFeature.AbovePositionReportPeriod;
                         }
