@@ -18,14 +18,14 @@ namespace GALVETIX.Swift.CPS.Converters
 		/// Low uses the first slot and High the second. Convert and ConvertBack depend on this
 		/// order.
 		/// </summary>
-		private ApplicationModels.EnumConverterModel enum1 = new ApplicationModels.EnumConverterModel();
+		private ApplicationModels.EnumConverterModel labels = new ApplicationModels.EnumConverterModel();
 		public ActiveLevelConverter()
 		{
-			var kdp1 = new ActiveLevel();
-			var kdp2 = new DefaultState();
+			var activeLevelLabel = new ActiveLevel();
+			var defaultStateLabel = new DefaultState();
 
-			kdp1.SetBinding(enum1, ApplicationModels.EnumConverterModel.FirstEnumItemProperty);
-			kdp2.SetBinding(enum1, ApplicationModels.EnumConverterModel.SecondEnumItemProperty);
+			activeLevelLabel.SetBinding(labels, ApplicationModels.EnumConverterModel.FirstEnumItemProperty);
+			defaultStateLabel.SetBinding(labels, ApplicationModels.EnumConverterModel.SecondEnumItemProperty);
 		}
 
 		/// <summary>
@@ -39,9 +39,9 @@ namespace GALVETIX.Swift.CPS.Converters
 				if (value != null && !string.IsNullOrEmpty(value.ToString()))
 				{
 					if ((ActiveLevels)value == ActiveLevels.Low)
-						return enum1.FirstEnumItem;
+						return labels.FirstEnumItem;
 					if ((ActiveLevels)value == ActiveLevels.Hi)
-						return enum1.SecondEnumItem;
+						return labels.SecondEnumItem;
 				}
 
 				return null;
@@ -59,9 +59,9 @@ namespace GALVETIX.Swift.CPS.Converters
 
 			var str = value.ToString();
 			if (str.Contains(":")) str = str.Split(':')[1].Trim();
-			if (str == enum1.FirstEnumItem)
+			if (str == labels.FirstEnumItem)
 				return ActiveLevels.Low;
-			if (str == enum1.SecondEnumItem)
+			if (str == labels.SecondEnumItem)
 				return ActiveLevels.Hi;
 			throw new Exception(string.Format("Cannot convert, unknown value {0}", value));
 		}

@@ -18,7 +18,7 @@ namespace GALVETIX.Swift.CPS.Converters
 		/// One slot is reused for every item. Each label is read right after its binding is set,
 		/// before the next item rebinds the slot.
 		/// </summary>
-		private ApplicationModels.EnumConverterModel enum1 = new ApplicationModels.EnumConverterModel();
+		private ApplicationModels.EnumConverterModel labels = new ApplicationModels.EnumConverterModel();
 		/// <summary>
 		/// Turns a sequence of level names into labels. A non-sequence value gives null, and so
 		/// does null.
@@ -44,12 +44,12 @@ namespace GALVETIX.Swift.CPS.Converters
 							if (type != null)
 							{
 								if (Activator.CreateInstance(type) is ResourcesBindingExtension binding)
-									binding.SetBinding(enum1, ApplicationModels.EnumConverterModel.FirstEnumItemProperty);
+									binding.SetBinding(labels, ApplicationModels.EnumConverterModel.FirstEnumItemProperty);
 							}
 
 							// When no type is found, the label from the previous item is added
 							// again, or the unset slot's value for the first item.
-							items.Add(enum1.FirstEnumItem);
+							items.Add(labels.FirstEnumItem);
 						}
 					}
 

@@ -16,38 +16,38 @@ namespace GALVETIX.Swift.CPS.Converters
 	{
 		/// <summary>
 		/// Two models are used because each holds only five label slots, so ten timeouts are split
-		/// five and five across enum1 and enum2.
+		/// five and five across labels and moreLabels.
 		/// </summary>
-		private ApplicationModels.EnumConverterModel enum1 = new ApplicationModels.EnumConverterModel();
-		private ApplicationModels.EnumConverterModel enum2 = new ApplicationModels.EnumConverterModel();
+		private ApplicationModels.EnumConverterModel labels = new ApplicationModels.EnumConverterModel();
+		private ApplicationModels.EnumConverterModel moreLabels = new ApplicationModels.EnumConverterModel();
 		/// <summary>
 		/// Binds each localized label to one slot. Convert and ConvertBack read the same slots, so
 		/// any change to a slot here must be made in both methods too.
 		/// </summary>
 		public DefaultDebounceTimeoutsConverter()
 		{
-			var kdp1 = new Disabled();
-			var kdp2 = new ms_100();
-			var kdp3 = new ms_900();
-			var kdp4 = new ms_200();
-			var kdp5 = new ms_250();
-			var kdp6 = new ms_300();
-			var kdp7 = new ms_350();
-			var kdp8 = new ms_400();
-			var kdp9 = new ms_500();
-			var kdp10 = new ms_700();
-			kdp1.SetBinding(enum1, ApplicationModels.EnumConverterModel.FirstEnumItemProperty);
-			kdp2.SetBinding(enum1, ApplicationModels.EnumConverterModel.SecondEnumItemProperty);
-			kdp3.SetBinding(enum1, ApplicationModels.EnumConverterModel.ThirdEnumItemProperty);
-			kdp4.SetBinding(enum1, ApplicationModels.EnumConverterModel.FourthEnumItemProperty);
-			kdp5.SetBinding(enum2, ApplicationModels.EnumConverterModel.FirstEnumItemProperty);
-			kdp6.SetBinding(enum2, ApplicationModels.EnumConverterModel.SecondEnumItemProperty);
-			kdp7.SetBinding(enum2, ApplicationModels.EnumConverterModel.ThirdEnumItemProperty);
-			kdp10.SetBinding(enum2, ApplicationModels.EnumConverterModel.FourthEnumItemProperty);
+			var disabledLabel = new Disabled();
+			var ms100Label = new ms_100();
+			var ms900Label = new ms_900();
+			var ms200Label = new ms_200();
+			var ms250Label = new ms_250();
+			var ms300Label = new ms_300();
+			var ms350Label = new ms_350();
+			var ms400Label = new ms_400();
+			var ms500Label = new ms_500();
+			var ms700Label = new ms_700();
+			disabledLabel.SetBinding(labels, ApplicationModels.EnumConverterModel.FirstEnumItemProperty);
+			ms100Label.SetBinding(labels, ApplicationModels.EnumConverterModel.SecondEnumItemProperty);
+			ms900Label.SetBinding(labels, ApplicationModels.EnumConverterModel.ThirdEnumItemProperty);
+			ms200Label.SetBinding(labels, ApplicationModels.EnumConverterModel.FourthEnumItemProperty);
+			ms250Label.SetBinding(moreLabels, ApplicationModels.EnumConverterModel.FirstEnumItemProperty);
+			ms300Label.SetBinding(moreLabels, ApplicationModels.EnumConverterModel.SecondEnumItemProperty);
+			ms350Label.SetBinding(moreLabels, ApplicationModels.EnumConverterModel.ThirdEnumItemProperty);
+			ms700Label.SetBinding(moreLabels, ApplicationModels.EnumConverterModel.FourthEnumItemProperty);
 			// These two bindings fill the fifth slots and are set after the others. Order of
 			// binding does not matter; only the slot each label lands in does.
-			kdp8.SetBinding(enum1, ApplicationModels.EnumConverterModel.FifthEnumItemProperty);
-			kdp9.SetBinding(enum2, ApplicationModels.EnumConverterModel.FifthEnumItemProperty);
+			ms400Label.SetBinding(labels, ApplicationModels.EnumConverterModel.FifthEnumItemProperty);
+			ms500Label.SetBinding(moreLabels, ApplicationModels.EnumConverterModel.FifthEnumItemProperty);
 		}
 
 		/// <summary>
@@ -63,25 +63,25 @@ namespace GALVETIX.Swift.CPS.Converters
 					// The cast requires the value to be a boxed DefaultDebounceTimeouts; any other
 					// non-null type throws InvalidCastException.
 					if ((DefaultDebounceTimeouts)value == DefaultDebounceTimeouts.Disabled)
-						return enum1.FirstEnumItem;
+						return labels.FirstEnumItem;
 					if ((DefaultDebounceTimeouts)value == DefaultDebounceTimeouts.ms_100)
-						return enum1.SecondEnumItem;
+						return labels.SecondEnumItem;
 					if ((DefaultDebounceTimeouts)value == DefaultDebounceTimeouts.ms_900)
-						return enum1.ThirdEnumItem;
+						return labels.ThirdEnumItem;
 					if ((DefaultDebounceTimeouts)value == DefaultDebounceTimeouts.ms_200)
-						return enum1.FourthEnumItem;
+						return labels.FourthEnumItem;
 					if ((DefaultDebounceTimeouts)value == DefaultDebounceTimeouts.ms_400)
-						return enum1.FifthEnumItem;
+						return labels.FifthEnumItem;
 					if ((DefaultDebounceTimeouts)value == DefaultDebounceTimeouts.ms_250)
-						return enum2.FirstEnumItem;
+						return moreLabels.FirstEnumItem;
 					if ((DefaultDebounceTimeouts)value == DefaultDebounceTimeouts.ms_300)
-						return enum2.SecondEnumItem;
+						return moreLabels.SecondEnumItem;
 					if ((DefaultDebounceTimeouts)value == DefaultDebounceTimeouts.ms_350)
-						return enum2.ThirdEnumItem;
+						return moreLabels.ThirdEnumItem;
 					if ((DefaultDebounceTimeouts)value == DefaultDebounceTimeouts.ms_700)
-						return enum2.FourthEnumItem;
+						return moreLabels.FourthEnumItem;
 					if ((DefaultDebounceTimeouts)value == DefaultDebounceTimeouts.ms_500)
-						return enum2.FifthEnumItem;
+						return moreLabels.FifthEnumItem;
 				}
 
 				return null;
@@ -103,25 +103,25 @@ namespace GALVETIX.Swift.CPS.Converters
 			if (str.Contains(":")) str = str.Split(':')[1].Trim();
 			// Matching is exact and ordinal, so labels in any other case or with stray spaces fall
 			// through to the exception.
-			if (str == enum1.FirstEnumItem)
+			if (str == labels.FirstEnumItem)
 				return DefaultDebounceTimeouts.Disabled;
-			if (str == enum1.SecondEnumItem)
+			if (str == labels.SecondEnumItem)
 				return DefaultDebounceTimeouts.ms_100;
-			if (str == enum1.ThirdEnumItem)
+			if (str == labels.ThirdEnumItem)
 				return DefaultDebounceTimeouts.ms_900;
-			if (str == enum1.FourthEnumItem)
+			if (str == labels.FourthEnumItem)
 				return DefaultDebounceTimeouts.ms_200;
-			if (str == enum1.FifthEnumItem)
+			if (str == labels.FifthEnumItem)
 				return DefaultDebounceTimeouts.ms_400;
-			if (str == enum2.FirstEnumItem)
+			if (str == moreLabels.FirstEnumItem)
 				return DefaultDebounceTimeouts.ms_250;
-			if (str == enum2.SecondEnumItem)
+			if (str == moreLabels.SecondEnumItem)
 				return DefaultDebounceTimeouts.ms_300;
-			if (str == enum2.ThirdEnumItem)
+			if (str == moreLabels.ThirdEnumItem)
 				return DefaultDebounceTimeouts.ms_350;
-			if (str == enum2.FourthEnumItem)
+			if (str == moreLabels.FourthEnumItem)
 				return DefaultDebounceTimeouts.ms_700;
-			if (str == enum2.FifthEnumItem)
+			if (str == moreLabels.FifthEnumItem)
 				return DefaultDebounceTimeouts.ms_500;
 			throw new Exception(string.Format("Cannot convert, unknown value {0}", value));
 		}

@@ -15,7 +15,7 @@ namespace GALVETIX.Swift.CPS.Converters
     {
         #region Fields
 
-        private EnumConverterModel enum1 = new EnumConverterModel();
+        private EnumConverterModel labels = new EnumConverterModel();
 
         #endregion Fields
 
@@ -31,9 +31,9 @@ namespace GALVETIX.Swift.CPS.Converters
             Hi hi = new Hi();
             Last last = new Last();
 
-            low.SetBinding(enum1, EnumConverterModel.FirstEnumItemProperty);
-            hi.SetBinding(enum1, EnumConverterModel.SecondEnumItemProperty);
-            last.SetBinding(enum1, EnumConverterModel.ThirdEnumItemProperty);
+            low.SetBinding(labels, EnumConverterModel.FirstEnumItemProperty);
+            hi.SetBinding(labels, EnumConverterModel.SecondEnumItemProperty);
+            last.SetBinding(labels, EnumConverterModel.ThirdEnumItemProperty);
         }
 
         #endregion Constructors
@@ -47,11 +47,11 @@ namespace GALVETIX.Swift.CPS.Converters
                 // Casts straight to DefaultPoutStates, so a non-null value of another type throws
                 // InvalidCastException.
                 if ((DefaultPoutStates)value == DefaultPoutStates.Low)
-                    return enum1.FirstEnumItem;
+                    return labels.FirstEnumItem;
                 else if ((DefaultPoutStates)value == DefaultPoutStates.Hi)
-                    return enum1.SecondEnumItem;
+                    return labels.SecondEnumItem;
                 else if ((DefaultPoutStates)value == DefaultPoutStates.Last)
-                    return enum1.ThirdEnumItem;
+                    return labels.ThirdEnumItem;
             }
 
             return null;
@@ -74,15 +74,15 @@ namespace GALVETIX.Swift.CPS.Converters
             }
 
             // Comparison is exact and case-sensitive against the current captions.
-            if (enumValue == enum1.FirstEnumItem)
+            if (enumValue == labels.FirstEnumItem)
             {
                 return DefaultPoutStates.Low;
             }
-            else if (enumValue == enum1.SecondEnumItem)
+            else if (enumValue == labels.SecondEnumItem)
             {
                 return DefaultPoutStates.Hi;
             }
-            else if (enumValue == enum1.ThirdEnumItem)
+            else if (enumValue == labels.ThirdEnumItem)
             {
                 return DefaultPoutStates.Last;
             }

@@ -17,15 +17,15 @@ namespace GALVETIX.Swift.CPS.Converters
 		/// <summary>
 		/// Three pull modes fit within one model, so only the first three slots are used.
 		/// </summary>
-		private ApplicationModels.EnumConverterModel enum1 = new ApplicationModels.EnumConverterModel();
+		private ApplicationModels.EnumConverterModel labels = new ApplicationModels.EnumConverterModel();
 		public DefaultPullStateConverter()
 		{
-			var kdp1 = new Off();
-			var kdp2 = new PullUp();
-			var kdp3 = new Pull12V();
-			kdp1.SetBinding(enum1, ApplicationModels.EnumConverterModel.FirstEnumItemProperty);
-			kdp2.SetBinding(enum1, ApplicationModels.EnumConverterModel.SecondEnumItemProperty);
-			kdp3.SetBinding(enum1, ApplicationModels.EnumConverterModel.ThirdEnumItemProperty);
+			var offLabel = new Off();
+			var pullUpLabel = new PullUp();
+			var pull12VLabel = new Pull12V();
+			offLabel.SetBinding(labels, ApplicationModels.EnumConverterModel.FirstEnumItemProperty);
+			pullUpLabel.SetBinding(labels, ApplicationModels.EnumConverterModel.SecondEnumItemProperty);
+			pull12VLabel.SetBinding(labels, ApplicationModels.EnumConverterModel.ThirdEnumItemProperty);
 
 		}
 
@@ -40,11 +40,11 @@ namespace GALVETIX.Swift.CPS.Converters
 				if (value != null && !string.IsNullOrEmpty(value.ToString()))
 				{
 					if ((PullModes)value == PullModes.Off)
-						return enum1.FirstEnumItem;
+						return labels.FirstEnumItem;
 					if ((PullModes)value == PullModes.PullUp)
-						return enum1.SecondEnumItem;
+						return labels.SecondEnumItem;
 					if ((PullModes)value == PullModes.Pull12V)
-						return enum1.ThirdEnumItem;
+						return labels.ThirdEnumItem;
 				}
 
 				return null;
@@ -63,11 +63,11 @@ namespace GALVETIX.Swift.CPS.Converters
 
 			var str = value.ToString();
 			if (str.Contains(":")) str = str.Split(':')[1].Trim();
-			if (str == enum1.FirstEnumItem)
+			if (str == labels.FirstEnumItem)
 				return PullModes.Off;
-			if (str == enum1.SecondEnumItem)
+			if (str == labels.SecondEnumItem)
 				return PullModes.PullUp;
-			if (str == enum1.ThirdEnumItem)
+			if (str == labels.ThirdEnumItem)
 				return PullModes.Pull12V;
 			throw new Exception(string.Format("Cannot convert, unknown value {0}", value));
 		}

@@ -15,31 +15,31 @@ namespace GALVETIX.Swift.CPS.Converters
 	public class DefaultVoltagesConverter : IValueConverter
 	{
 		/// <summary>
-		/// Seven voltages fill four slots of enum1 and three of enum2; the fourth and fifth slots
-		/// of enum2 stay unbound.
+		/// Seven voltages fill four slots of labels and three of moreLabels; the fourth and fifth slots
+		/// of moreLabels stay unbound.
 		/// </summary>
-		private ApplicationModels.EnumConverterModel enum1 = new ApplicationModels.EnumConverterModel();
-		private ApplicationModels.EnumConverterModel enum2 = new ApplicationModels.EnumConverterModel();
+		private ApplicationModels.EnumConverterModel labels = new ApplicationModels.EnumConverterModel();
+		private ApplicationModels.EnumConverterModel moreLabels = new ApplicationModels.EnumConverterModel();
 		/// <summary>
 		/// Each voltage label is bound to the slot that Convert and ConvertBack use for it. Moving
 		/// a binding means changing both methods.
 		/// </summary>
 		public DefaultVoltagesConverter()
 		{
-			var kdp1 = new U_1V8();
-			var kdp2 = new U_2V5();
-			var kdp3 = new U_3V3();
-			var kdp4 = new U_TTL5V();
-			var kdp5 = new U_CMOS5V();
-			var kdp6 = new U_9V();
-			var kdp7 = new U_12V();
-			kdp1.SetBinding(enum1, ApplicationModels.EnumConverterModel.FirstEnumItemProperty);
-			kdp2.SetBinding(enum1, ApplicationModels.EnumConverterModel.SecondEnumItemProperty);
-			kdp3.SetBinding(enum1, ApplicationModels.EnumConverterModel.ThirdEnumItemProperty);
-			kdp4.SetBinding(enum1, ApplicationModels.EnumConverterModel.FourthEnumItemProperty);
-			kdp5.SetBinding(enum2, ApplicationModels.EnumConverterModel.FirstEnumItemProperty);
-			kdp6.SetBinding(enum2, ApplicationModels.EnumConverterModel.SecondEnumItemProperty);
-			kdp7.SetBinding(enum2, ApplicationModels.EnumConverterModel.ThirdEnumItemProperty);
+			var u1V8Label = new U_1V8();
+			var u2V5Label = new U_2V5();
+			var u3V3Label = new U_3V3();
+			var uTtl5VLabel = new U_TTL5V();
+			var uCmos5VLabel = new U_CMOS5V();
+			var u9VLabel = new U_9V();
+			var u12VLabel = new U_12V();
+			u1V8Label.SetBinding(labels, ApplicationModels.EnumConverterModel.FirstEnumItemProperty);
+			u2V5Label.SetBinding(labels, ApplicationModels.EnumConverterModel.SecondEnumItemProperty);
+			u3V3Label.SetBinding(labels, ApplicationModels.EnumConverterModel.ThirdEnumItemProperty);
+			uTtl5VLabel.SetBinding(labels, ApplicationModels.EnumConverterModel.FourthEnumItemProperty);
+			uCmos5VLabel.SetBinding(moreLabels, ApplicationModels.EnumConverterModel.FirstEnumItemProperty);
+			u9VLabel.SetBinding(moreLabels, ApplicationModels.EnumConverterModel.SecondEnumItemProperty);
+			u12VLabel.SetBinding(moreLabels, ApplicationModels.EnumConverterModel.ThirdEnumItemProperty);
 
 		}
 		/// <summary>
@@ -53,19 +53,19 @@ namespace GALVETIX.Swift.CPS.Converters
 				if (value != null && !string.IsNullOrEmpty(value.ToString()))
 				{
 					if ((DefaultVoltages)value == DefaultVoltages.U_1V8)
-						return enum1.FirstEnumItem;
+						return labels.FirstEnumItem;
 					if ((DefaultVoltages)value == DefaultVoltages.U_2V5)
-						return enum1.SecondEnumItem;
+						return labels.SecondEnumItem;
 					if ((DefaultVoltages)value == DefaultVoltages.U_3V3)
-						return enum1.ThirdEnumItem;
+						return labels.ThirdEnumItem;
 					if ((DefaultVoltages)value == DefaultVoltages.U_TTL5V)
-						return enum1.FourthEnumItem;
+						return labels.FourthEnumItem;
 					if ((DefaultVoltages)value == DefaultVoltages.U_CMOS5V)
-						return enum2.FirstEnumItem;
+						return moreLabels.FirstEnumItem;
 					if ((DefaultVoltages)value == DefaultVoltages.U_9V)
-						return enum2.SecondEnumItem;
+						return moreLabels.SecondEnumItem;
 					if ((DefaultVoltages)value == DefaultVoltages.U_12V)
-						return enum2.ThirdEnumItem;
+						return moreLabels.ThirdEnumItem;
 				}
 
 				return null;
@@ -85,19 +85,19 @@ namespace GALVETIX.Swift.CPS.Converters
 			var str = value.ToString();
 			// Drops any prefix up to the first colon, so "Level: 3.3" compares as "3.3".
 			if (str.Contains(":")) str = str.Split(':')[1].Trim();
-			if (str == enum1.FirstEnumItem)
+			if (str == labels.FirstEnumItem)
 				return DefaultVoltages.U_1V8;
-			if (str == enum1.SecondEnumItem)
+			if (str == labels.SecondEnumItem)
 				return DefaultVoltages.U_2V5;
-			if (str == enum1.ThirdEnumItem)
+			if (str == labels.ThirdEnumItem)
 				return DefaultVoltages.U_3V3;
-			if (str == enum1.FourthEnumItem)
+			if (str == labels.FourthEnumItem)
 				return DefaultVoltages.U_TTL5V;
-			if (str == enum2.FirstEnumItem)
+			if (str == moreLabels.FirstEnumItem)
 				return DefaultVoltages.U_CMOS5V;
-			if (str == enum2.SecondEnumItem)
+			if (str == moreLabels.SecondEnumItem)
 				return DefaultVoltages.U_9V;
-			if (str == enum2.ThirdEnumItem)
+			if (str == moreLabels.ThirdEnumItem)
 				return DefaultVoltages.U_12V;
 			throw new Exception(string.Format("Cannot convert, unknown value {0}", value));
 		}

@@ -23,7 +23,7 @@ namespace GALVETIX.Swift.CPS.Converters
         /// One shared model is rebound for every item, so the caption has to be read right after
         /// each SetBinding.
         /// </summary>
-        private EnumConverterModel enum1 = new EnumConverterModel();
+        private EnumConverterModel labels = new EnumConverterModel();
 
         #endregion Fields
 
@@ -60,9 +60,9 @@ namespace GALVETIX.Swift.CPS.Converters
                                     {
                                         if (Activator.CreateInstance(resourceClass) is ResourcesBindingExtension obj)
                                         {
-                                            obj.SetBinding(this.enum1, EnumConverterModel.FirstEnumItemProperty);
+                                            obj.SetBinding(this.labels, EnumConverterModel.FirstEnumItemProperty);
                                         }
-                                        ls.Add(this.enum1.FirstEnumItem);
+                                        ls.Add(this.labels.FirstEnumItem);
                                     }
                                 }
                             }
