@@ -163,7 +163,7 @@ namespace GALVETIX.Swift.CPS.ViewModels
 			// One Label is reused as a binding target for every localization lookup; its Content
 			// and Tag keep the last bound value, so a type with no resource of its own shows the
 			// text left over from the previous item.
-			var l = new Label();
+			var textHolder = new Label();
 			// Builds the catalogue from the XmlInclude list on CanLogValue: each included type
 			// becomes a choice under the group named by its SortByGroupAttribute, and types
 			// without that attribute are skipped.
@@ -186,7 +186,7 @@ namespace GALVETIX.Swift.CPS.ViewModels
 
 							if (TypeExtension != null)
 							{
-								TypeExtension.SetBinding(l, ContentControl.ContentProperty);
+								TypeExtension.SetBinding(textHolder, ContentControl.ContentProperty);
 							}
 						}
 					}
@@ -199,19 +199,19 @@ namespace GALVETIX.Swift.CPS.ViewModels
 					// Unlike the localization lookup above, there is no null check here, so a
 					// group name with no matching binding class makes Activator.CreateInstance
 					// throw and stops the constructor.
-					var tmp =
+					var groupBinding =
 						Activator.CreateInstance(Type.GetType("GALVETIX.Swift.CPS.Properties.Bindings." + NameGroup)) as
 						ResourcesBindingExtension;
-					if (tmp != null)
+					if (groupBinding != null)
 					{
-						tmp.SetBinding(l, FrameworkElement.TagProperty);
+						groupBinding.SetBinding(textHolder, FrameworkElement.TagProperty);
 					}
 
 					// The localized group title replaces the raw group name, so Name and Country
 					// hold display text and stay consistent across all entries of the group.
-					if (l.Tag != null)
+					if (textHolder.Tag != null)
 					{
-						NameGroup = l.Tag.ToString();
+						NameGroup = textHolder.Tag.ToString();
 					}
 
 					// Groups are matched by localized name, so two raw groups with the same
@@ -227,7 +227,7 @@ namespace GALVETIX.Swift.CPS.ViewModels
 							              {
 								              Name = item.Type.Name,
 								              Country = NameGroup,
-								              NameHidden = l.Content != null ? l.Content.ToString() : item.Type.Name
+								              NameHidden = textHolder.Content != null ? textHolder.Content.ToString() : item.Type.Name
 							              });
 						}
 					}
@@ -248,7 +248,7 @@ namespace GALVETIX.Swift.CPS.ViewModels
 								                   Name = item.Type.Name,
 								                   IsSelected = false,
 								                   Country = NameGroup,
-								                   NameHidden = l.Content != null ? l.Content.ToString() : item.Type.Name
+								                   NameHidden = textHolder.Content != null ? textHolder.Content.ToString() : item.Type.Name
 							                   });
 						}
 						Collection.Add(proverka);
@@ -275,11 +275,11 @@ namespace GALVETIX.Swift.CPS.ViewModels
 									// contains "ru" instead of the resource binding.
 									if (nameFile.Equals("EspWarning")  && UserSettings.Language.Contains("ru"))
 									{
-										l.Content = "ESP(электронный контроль устойчивости)";
+										textHolder.Content = "ESP(электронный контроль устойчивости)";
 									}
 									else if (nameFile.Equals("CarAlarmReinit") && UserSettings.Language.Contains("ru"))
 									{
-										l.Content = "CAN-модуль отправил  сигнал перепостановки на охрану";
+										textHolder.Content = "CAN-модуль отправил  сигнал перепостановки на охрану";
 			
 									}
 									else
@@ -291,7 +291,7 @@ namespace GALVETIX.Swift.CPS.ViewModels
 												Activator.CreateInstance(type) as ResourcesBindingExtension;
 											if (TypeExtension != null)
 											{
-												TypeExtension.SetBinding(l, ContentControl.ContentProperty);
+												TypeExtension.SetBinding(textHolder, ContentControl.ContentProperty);
 											}
 										}
 									}
@@ -305,7 +305,7 @@ namespace GALVETIX.Swift.CPS.ViewModels
 									Collection.Where(x => x.Name == NameGroup).FirstOrDefault().Cites.Add(new DataCity
 									                                                                      {
 										                                                                      Name = enumItem.ToString(),
-										                                                                      NameHidden = l.Content != null ? l.Content.ToString() : enumItem.ToString(),
+										                                                                      NameHidden = textHolder.Content != null ? textHolder.Content.ToString() : enumItem.ToString(),
 										                                                                      ErrorText = classTypePartOFcurClass.ToString(),
 										                                                                      Country = NameGroup,
 										                                                                      TypeMain = item.Type,
@@ -535,17 +535,17 @@ namespace GALVETIX.Swift.CPS.ViewModels
 				// whole group (CanLogModel).
 				if (Mode)
 				{
-					var tmp = param as DataCity;
-					if (tmp != null && !string.IsNullOrEmpty(tmp.Name))
+					var leaf = param as DataCity;
+					if (leaf != null && !string.IsNullOrEmpty(leaf.Name))
 					{
-						var check = "GALVETIX.Swift.EL.Objects.Modules.CanLogModule.CanLogValues." + tmp.Name;
+						var check = "GALVETIX.Swift.EL.Objects.Modules.CanLogModule.CanLogValues." + leaf.Name;
 						// A name that resolves to a CanLogValues type becomes a value result;
 						// otherwise the entry is treated as a flag, which requires ErrorText to
 						// hold the enum type name.
 						var type = typeof(CanLog).Assembly.GetType(check);
 						// The name check stops the same item from being added twice; the catalogue
 						// entry is still hidden either way.
-						if (!ListBoxCollection.Any(x => x.TypeModel.GetName() == tmp.Name))
+						if (!ListBoxCollection.Any(x => x.TypeModel.GetName() == leaf.Name))
 						{
 							if (type != null)
 							{
@@ -561,16 +561,16 @@ namespace GALVETIX.Swift.CPS.ViewModels
 									                      		new CanLogModelResult
 									                      		{
 									                      			Model = item,
-									                      			Name = tmp.Name,
-									                      			Country = tmp.Country,
-									                      			NameHidden = tmp.NameHidden
+									                      			Name = leaf.Name,
+									                      			Country = leaf.Country,
+									                      			NameHidden = leaf.NameHidden
 									                      		}
 									                      });
 								}
 							}
 							else
 							{
-								check = tmp.ErrorText;
+								check = leaf.ErrorText;
 
 								if (!string.IsNullOrEmpty(check))
 								{
@@ -581,31 +581,31 @@ namespace GALVETIX.Swift.CPS.ViewModels
 									                      		new CanLogFlagsResult
 									                      		{
 									                      			Flag = check,
-									                      			FlagValue = tmp.Country,
-									                      			Name = tmp.Name,
-									                      			ClassContainedFlag = tmp.TypeMain.ToString(),
-									                      			NameHidden = tmp.NameHidden
+									                      			FlagValue = leaf.Country,
+									                      			Name = leaf.Name,
+									                      			ClassContainedFlag = leaf.TypeMain.ToString(),
+									                      			NameHidden = leaf.NameHidden
 									                      		}
 									                      });
 								}
 							}
 						}
 
-						if (Collection.Any(x => x.Cites.Any(y => y.Name == tmp.Name)))
+						if (Collection.Any(x => x.Cites.Any(y => y.Name == leaf.Name)))
 						{
-							Collection.Where(x => x.Cites.Any(y => y.Name == tmp.Name)).FirstOrDefault()
-									  .Cites.Where(y => y.Name == tmp.Name).FirstOrDefault().IsVisible = false;
+							Collection.Where(x => x.Cites.Any(y => y.Name == leaf.Name)).FirstOrDefault()
+									  .Cites.Where(y => y.Name == leaf.Name).FirstOrDefault().IsVisible = false;
 						}
 					}
 				}
 				else
 				{
-					var tmp = param as CanLogModel;
-					if (tmp != null && !string.IsNullOrEmpty(tmp.Name))
+					var group = param as CanLogModel;
+					if (group != null && !string.IsNullOrEmpty(group.Name))
 					{
-						var check = "GALVETIX.Swift.EL.Objects.Modules.CanLogModule.CanLogValues." + tmp.Name;
+						var check = "GALVETIX.Swift.EL.Objects.Modules.CanLogModule.CanLogValues." + group.Name;
 						var type = typeof(CanLog).Assembly.GetType(check);
-						if (!ListBoxCollection.Any(x => x.TypeModel.GetName() == tmp.Name))
+						if (!ListBoxCollection.Any(x => x.TypeModel.GetName() == group.Name))
 						{
 							if (type != null)
 							{
@@ -621,16 +621,16 @@ namespace GALVETIX.Swift.CPS.ViewModels
 									                      		new CanLogModelResult
 									                      		{
 									                      			Model = item,
-									                      			Name = tmp.Name,
-									                      			Country = tmp.Country,
-									                      			NameHidden = tmp.NameHidden
+									                      			Name = group.Name,
+									                      			Country = group.Country,
+									                      			NameHidden = group.NameHidden
 									                      		}
 									                      });
 								}
 							}
 							else
 							{
-								check = tmp.ErrorText;
+								check = group.ErrorText;
 
 								if (!string.IsNullOrEmpty(check))
 								{
@@ -641,19 +641,19 @@ namespace GALVETIX.Swift.CPS.ViewModels
 									                      		new CanLogFlagsResult
 									                      		{
 									                      			Flag = check,
-									                      			FlagValue = tmp.Country,
-									                      			Name = tmp.Name,
-									                      			ClassContainedFlag = tmp.TypeMain.ToString(),
-									                      			NameHidden = tmp.NameHidden
+									                      			FlagValue = group.Country,
+									                      			Name = group.Name,
+									                      			ClassContainedFlag = group.TypeMain.ToString(),
+									                      			NameHidden = group.NameHidden
 									                      		}
 									                      });
 								}
 							}
 						}
 
-						if (Collection.Any(x => x.Name == tmp.Name))
+						if (Collection.Any(x => x.Name == group.Name))
 						{
-							Collection.Where(x => x.Name == tmp.Name).FirstOrDefault().IsVisible = false;
+							Collection.Where(x => x.Name == group.Name).FirstOrDefault().IsVisible = false;
 						}
 					}
 				}
@@ -704,15 +704,15 @@ namespace GALVETIX.Swift.CPS.ViewModels
 			// one item left.
 			while (ListBoxCollection.Count > 1)
 			{
-				var tmp = 0;
-				if (ListBoxCollection[tmp].TypeModel.GetName() == "General")
+				var index = 0;
+				if (ListBoxCollection[index].TypeModel.GetName() == "General")
 				{
-					tmp++;
-					ListBoxCollection.RemoveAt(tmp);
+					index++;
+					ListBoxCollection.RemoveAt(index);
 				}
 				else
 				{
-					ListBoxCollection.RemoveAt(tmp);
+					ListBoxCollection.RemoveAt(index);
 				}
 			}
 		}
