@@ -51,7 +51,7 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
         /// Holds entries added by InRight_OnClick; an entry whose name is already present is not
         /// added again.
         /// </summary>
-        private readonly ObservableCollection<ICanLogResult> col2 = new ObservableCollection<ICanLogResult>();
+        private readonly ObservableCollection<ICanLogResult> chosenItems = new ObservableCollection<ICanLogResult>();
 
         private readonly List<ListMatchBorder> ListBoxCollection = new List<ListMatchBorder>();
 
@@ -230,7 +230,7 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
         }
 
         /// <summary>
-        /// Adds the selected tree node to col2 and tells the view model which node moved.
+        /// Adds the selected tree node to chosenItems and tells the view model which node moved.
         /// </summary>
         private void InRight_OnClick(object sender, RoutedEventArgs e)
         {
@@ -244,10 +244,10 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
                     // NS.Swift.EL.Objects.Modules.CanLogModule.CanLogValues.X.
                     string showVehSetting = "NS.Swift.EL.Objects.Modules.CanLogModule.CanLogValues." + contact.Name;
                     Type classType = typeof(CanLog).Assembly.GetType(showVehSetting);
-                    int countBefore = col2.Count;
+                    int countBefore = chosenItems.Count;
 
                     if (
-                        !col2.Any(
+                        !chosenItems.Any(
                             x => x.GetName() == contact.Name))
                     {
                         if (classType != null)
@@ -257,13 +257,13 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
                             var classed = Activator.CreateInstance(classType) as CanLogValue;
                             if (classed != null)
                             {
-                                col2.Add(new CanLogModelResult
+                                chosenItems.Add(new CanLogModelResult
                                 {
                                     Model = classed,
                                     Name = contact.Name,
                                     Country = contact.Country
                                 });
-                                lstCars.ItemsSource = col2;
+                                lstCars.ItemsSource = chosenItems;
                             }
                         }
                         else
@@ -273,20 +273,20 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
                             showVehSetting = contact.ErrorText;
                             if (!string.IsNullOrEmpty(showVehSetting) && contact.TypeMain != null)
                             {
-                                col2.Add(new CanLogFlagsResult
+                                chosenItems.Add(new CanLogFlagsResult
                                 {
                                     Flag = showVehSetting,
                                     FlagValue = contact.Country,
                                     Name = contact.Name,
                                     ClassContainedFlag = contact.TypeMain.ToString()
                                 });
-                                lstCars.ItemsSource = col2;
+                                lstCars.ItemsSource = chosenItems;
                             }
                         }
                         // When an entry was added, the view model receives the node name paired
-                        // with it, the newest entry in col2.
-                        if (col2.Count > countBefore)
-                            model?.DeleteItem(contact.Name, col2.Last());
+                        // with it, the newest entry in chosenItems.
+                        if (chosenItems.Count > countBefore)
+                            model?.DeleteItem(contact.Name, chosenItems.Last());
                     }
                 }
                 else
@@ -296,10 +296,10 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
                     // flag entry does not require TypeMain.
                     string showVehSetting = "NS.Swift.EL.Objects.Modules.CanLogModule.CanLogValues." + model2.Name;
                     Type classType = typeof(CanLog).Assembly.GetType(showVehSetting);
-                    int countBefore = col2.Count;
+                    int countBefore = chosenItems.Count;
 
                     if (
-                        !col2.Any(
+                        !chosenItems.Any(
                             x => x.GetName() == model2.Name))
                     {
                         if (classType != null)
@@ -307,12 +307,12 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
                             var classed = Activator.CreateInstance(classType) as CanLogValue;
                             if (classed != null)
                             {
-                                col2.Add(new CanLogModelResult
+                                chosenItems.Add(new CanLogModelResult
                                 {
                                     Model = classed,
                                     Name = model2.Name
                                 });
-                                lstCars.ItemsSource = col2;
+                                lstCars.ItemsSource = chosenItems;
                             }
                         }
                         else
@@ -321,17 +321,17 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
                             if (!string.IsNullOrEmpty(showVehSetting))
                             {
                                 classType = typeof(CanLog).Assembly.GetType(showVehSetting);
-                                col2.Add(new CanLogFlagsResult
+                                chosenItems.Add(new CanLogFlagsResult
                                 {
                                     Flag = showVehSetting,
                                     FlagValue = model2.Country,
                                     Name = model2.Name,
                                 });
-                                lstCars.ItemsSource = col2;
+                                lstCars.ItemsSource = chosenItems;
                             }
                         }
-                        if (col2.Count > countBefore)
-                            model.DeleteItem(model2.Name, col2.Last());
+                        if (chosenItems.Count > countBefore)
+                            model.DeleteItem(model2.Name, chosenItems.Last());
                     }
                 }
 
