@@ -26,19 +26,19 @@ namespace GALVETIX.Swift.CPS.ViewModels
                 if (itemGeneralModel != null)
                 {
                     var itemGeneralModelTemp = (CanLogGeneralModel)itemGeneralModel;
-                    CanLog temp = itemGeneralModelTemp.Model;
+                    CanLog generalSettings = itemGeneralModelTemp.Model;
 
                     // Only the general settings are copied; UsedValues starts from this new object
                     // rather than from the general model's own list.
                     CanLog canLog = new CanLog()
                     {
-                        DataSendingMethod = temp.DataSendingMethod,
-                        DataTransport = temp.DataTransport,
-                        Debug = temp.Debug,
-                        MainTimerPeriod = temp.MainTimerPeriod,
-                        MaxDataBufferSize = temp.MaxDataBufferSize,
-                        PowerSource = temp.PowerSource,
-                        RequestSupported = temp.RequestSupported,
+                        DataSendingMethod = generalSettings.DataSendingMethod,
+                        DataTransport = generalSettings.DataTransport,
+                        Debug = generalSettings.Debug,
+                        MainTimerPeriod = generalSettings.MainTimerPeriod,
+                        MaxDataBufferSize = generalSettings.MaxDataBufferSize,
+                        PowerSource = generalSettings.PowerSource,
+                        RequestSupported = generalSettings.RequestSupported,
                     };
 
                     if (canLog != null)
@@ -87,8 +87,8 @@ namespace GALVETIX.Swift.CPS.ViewModels
 
                                     if (exist)
                                     {
-                                        var m = Enum.Parse(typeof(CanLog).Assembly.GetType(itemFlagsModel.Flag), itemFlagsModel.Name);
-                                        value.AddFlgasToThreshold(m);
+                                        var flag = Enum.Parse(typeof(CanLog).Assembly.GetType(itemFlagsModel.Flag), itemFlagsModel.Name);
+                                        value.AddFlgasToThreshold(flag);
                                     }
                                 }
                             }

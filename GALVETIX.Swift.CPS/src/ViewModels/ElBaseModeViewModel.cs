@@ -749,12 +749,12 @@ namespace GALVETIX.Swift.CPS.ViewModels
 
                 for (int i = 0; i < rulesFiltes.Count(); i++)
                 {
-                    string v = string.Join(";", rulesFiltes[i].ActionList.Where(x => x is DecoratorGPSAction).Select(y => ((DecoratorGPSAction)y).GPS.Name));
+                    string gpsNames = string.Join(";", rulesFiltes[i].ActionList.Where(x => x is DecoratorGPSAction).Select(y => ((DecoratorGPSAction)y).GPS.Name));
 
                     // Each entry is the rule name followed by the names of its GPS actions, all
                     // separated by ";". For example: "Rule1;Settings 2;Default". The method
                     // returns null when no rule has a GPS action.
-                    ruleNames[i] = rulesFiltes[i].Name + ";" + v;
+                    ruleNames[i] = rulesFiltes[i].Name + ";" + gpsNames;
                 }
 
                 return ruleNames;
