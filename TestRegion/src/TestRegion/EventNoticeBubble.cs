@@ -117,7 +117,7 @@ namespace TestRegion
             _animStateChange = (double)_frameDelay / DropWavesAnimTime;
             // Solid stop of the gradient: the share of the outer diameter covered by the bubble,
             // e.g. 24/64 = 0.375. Rings fade out from there to the rim.
-            double tmp = _myDiameter / DropWavesDiameter;
+            double solidStop = _myDiameter / DropWavesDiameter;
 
             var opacitymask = new DrawingBrush()
             {
@@ -125,7 +125,7 @@ namespace TestRegion
                 (
                     new RadialGradientBrush(new GradientStopCollection()
                     {
-                        new GradientStop(Color.FromArgb(255, 0, 0, 0), tmp),
+                        new GradientStop(Color.FromArgb(255, 0, 0, 0), solidStop),
                         new GradientStop(Color.FromArgb(0, 0, 0, 0), 1)
                     }),
                     null,
@@ -144,7 +144,7 @@ namespace TestRegion
             _dropEllipses.Clear();
             for (int i = 0; i < DropWavesAmount; i++)
             {
-                Ellipse tmpel = new Ellipse
+                Ellipse ring = new Ellipse
                 {
                     Width = 0,
                     Height = 0,
@@ -157,7 +157,7 @@ namespace TestRegion
                     Margin = new Thickness(0, 0, 0, 0)
                 };
 
-                _dropEllipses.Add(tmpel);
+                _dropEllipses.Add(ring);
             }
 
             // Total travel of the wave train in diameter units. Example: 5 rings spaced 5 apart
@@ -282,13 +282,13 @@ namespace TestRegion
 
         private static void OnDropWavesDiameterChanged(DependencyObject dobj, DependencyPropertyChangedEventArgs e)
         {
-            var tmp = dobj as EventNoticeBubble;
-            if (tmp == null) return;
+            var bubble = dobj as EventNoticeBubble;
+            if (bubble == null) return;
 
             // Writes back the value that has just been set. The assignment is equal, so WPF raises
             // no further change.
-            tmp.DropWavesDiameter = (double)e.NewValue;
-            tmp._initDropWaveEllipses();
+            bubble.DropWavesDiameter = (double)e.NewValue;
+            bubble._initDropWaveEllipses();
         }
 
         public double DropWavesDiameter

@@ -26,7 +26,7 @@ namespace TestRegion.Figures
     /// </summary>
     public class DrawRegions : IMapCustomContent
     {
-        private MapRender test;
+        private MapRender m_mapRender;
         private List<GeoPoint> m_points = new List<GeoPoint>();
         /// <summary>
         /// IsDefined set to true marks a point that drawing and export skip. Points with IsDefined
@@ -265,7 +265,7 @@ namespace TestRegion.Figures
         /// <summary>
         /// Despite the Get prefix, this sets a new radius. The rim point is moved along the
         /// centre-to-rim line in screen space by the ratio new/old. For example, old 10 km and new
-        /// 5 km give temp = 0.5, which puts the rim halfway between centre and old rim. Needs test
+        /// 5 km give ratio = 0.5, which puts the rim halfway between centre and old rim. Needs m_mapRender
         /// to be set by an earlier Draw call, and needs a non-zero current radius.
         /// </summary>
         public void GetFigureRadialRadius(int index, double rad)
@@ -278,17 +278,17 @@ namespace TestRegion.Figures
                     {
                         if (rad < 65)
                         {
-                            var temp = (float)(rad / m_fugiresEllipse[index].Radius);
-                            var first = test.GeoToPoint(m_fugiresEllipse[index].GetPoints().First().Latitude, m_fugiresEllipse[index].GetPoints().First().Longitude);
-                            var second = test.GeoToPoint(m_fugiresEllipse[index].GetPoints().Last().Latitude, m_fugiresEllipse[index].GetPoints().Last().Longitude);
+                            var ratio = (float)(rad / m_fugiresEllipse[index].Radius);
+                            var first = m_mapRender.GeoToPoint(m_fugiresEllipse[index].GetPoints().First().Latitude, m_fugiresEllipse[index].GetPoints().First().Longitude);
+                            var second = m_mapRender.GeoToPoint(m_fugiresEllipse[index].GetPoints().Last().Latitude, m_fugiresEllipse[index].GetPoints().Last().Longitude);
                             // The screen X and Y are stored in the Latitude and Longitude slots
                             // only as a carrier. PointToGeo converts them back below.
                             var newvalue = new GeoPoint()
                             {
-                                Latitude = first.X + (second.X - first.X) * temp,
-                                Longitude = first.Y + (second.Y - first.Y) * temp
+                                Latitude = first.X + (second.X - first.X) * ratio,
+                                Longitude = first.Y + (second.Y - first.Y) * ratio
                             };
-                            m_fugiresEllipse[index].SetPoint(test.PointToGeo(new System.Windows.Point(newvalue.Latitude, newvalue.Longitude)), 1);
+                            m_fugiresEllipse[index].SetPoint(m_mapRender.PointToGeo(new System.Windows.Point(newvalue.Latitude, newvalue.Longitude)), 1);
                             m_fugiresEllipse[index].Radius = rad;
                         }
                     }
@@ -425,7 +425,7 @@ namespace TestRegion.Figures
         /// <summary>
         /// Called on every map render. It rebuilds all paths from geo coordinates, so pan and zoom
         /// are followed. The root handler is hooked only once, on the first call, and mapRender is
-        /// kept in test for the mouse handlers and the conversions.
+        /// kept in m_mapRender for the mouse handlers and the conversions.
         /// </summary>
         public void Draw(MapRender mapRender, DrawingContext drawingContext, Canvas root)
         {
@@ -434,7 +434,7 @@ namespace TestRegion.Figures
                 this.root = root;
                 this.root.MouseMove += Root_MouseMove;
             }
-            test = mapRender;
+            m_mapRender = mapRender;
             geometry.Figures.Clear();
             geometryMove.Figures.Clear();
 
@@ -829,10 +829,10 @@ namespace TestRegion.Figures
                             if (find != null)
                             {
                                 var points = new PointCollection();
-                                var capt = test.PointToGeo(new Point(Canvas.GetLeft(captureSelect) - 5, Canvas.GetTop(captureSelect) + 5));
+                                var capt = m_mapRender.PointToGeo(new Point(Canvas.GetLeft(captureSelect) - 5, Canvas.GetTop(captureSelect) + 5));
                                 // Offset is start minus current in geo units, and it is subtracted
                                 // from every vertex so the polygon follows the cursor.
-                                var freezeCapt = test.PointToGeo(new Point(startPointMoveRegion.X - 5, startPointMoveRegion.Y + 5));
+                                var freezeCapt = m_mapRender.PointToGeo(new Point(startPointMoveRegion.X - 5, startPointMoveRegion.Y + 5));
                                 var lat = freezeCapt.Latitude - capt.Latitude;
                                 var log = freezeCapt.Longitude - capt.Longitude;
                                 foreach (var point in find.GetPoints().Where(x => !x.IsDefined))
@@ -1083,7 +1083,7 @@ namespace TestRegion.Figures
                 {
                     if (!point.IsDefined)
                     {
-                        var pointA = test.GeoToPoint(point.Latitude, point.Longitude);
+                        var pointA = m_mapRender.GeoToPoint(point.Latitude, point.Longitude);
                         Ellipse el = new Ellipse();
                         el.Width = 12;
                         el.Height = 12;
@@ -1131,7 +1131,7 @@ namespace TestRegion.Figures
             }
             else
             {
-                var point = test.GeoToPoint(points.Last().Latitude, points.Last().Longitude);
+                var point = m_mapRender.GeoToPoint(points.Last().Latitude, points.Last().Longitude);
                 {
                     Ellipse el = new Ellipse();
                     el.Width = 12;
@@ -1358,18 +1358,18 @@ namespace TestRegion.Figures
         /// </summary>
         public List<IFigure> Check(Vector point, GeoPoint point2)
         {
-            var temp = new List<IFigure>();
+            var hits = new List<IFigure>();
             foreach (var polygon in m_fugires)
             {
                 if (InRegion(point, polygon.GetPoints()))
                 {
-                    temp.Add(polygon);
+                    hits.Add(polygon);
                 }
             }
-            if (temp.Any() && root != null)
+            if (hits.Any() && root != null)
             {
-                temp.Last().IsEditable = true;
-                AddedPointForEdit(temp.Last().GetPoints(), true);
+                hits.Last().IsEditable = true;
+                AddedPointForEdit(hits.Last().GetPoints(), true);
             }
             else
             {
@@ -1379,20 +1379,20 @@ namespace TestRegion.Figures
                     {
                         if (InRegionRadial(point2, polygon.GetPoints().First(), polygon.Radius))
                         {
-                            temp.Add(polygon);
+                            hits.Add(polygon);
                         }
                     }
-                    if (temp.Any())
+                    if (hits.Any())
                     {
                         if (root != null)
                         {
-                            temp.Last().IsEditable = true;
-                            AddedPointForEdit(temp.Last().GetPoints(), false);
+                            hits.Last().IsEditable = true;
+                            AddedPointForEdit(hits.Last().GetPoints(), false);
                         }
                     }
                 }
             }
-            return temp;
+            return hits;
         }
 
         /// <summary>
@@ -1431,7 +1431,7 @@ namespace TestRegion.Figures
                 upLeft = leftBot + ((upLeft - leftBot) / 2);
                 upLeftLongitude = leftBotLongitude + ((upLeftLongitude - leftBotLongitude) / 2);
 
-                var point2 = test.GeoToPoint(upLeft, upLeftLongitude);
+                var point2 = m_mapRender.GeoToPoint(upLeft, upLeftLongitude);
                 Ellipse el = new Ellipse();
                 el.Width = 12;
                 el.Height = 12;
@@ -1451,7 +1451,7 @@ namespace TestRegion.Figures
             }
             else
             {
-                var point2 = test.GeoToPoint(points.First().Latitude, points.First().Longitude);
+                var point2 = m_mapRender.GeoToPoint(points.First().Latitude, points.First().Longitude);
                 {
                     Ellipse el = new Ellipse();
                     el.Width = 12;
@@ -1557,25 +1557,25 @@ namespace TestRegion.Figures
 
         public List<IFigure> CheckSelectRegion(Vector point, GeoPoint point2)
         {
-            var temp = new List<IFigure>();
+            var hits = new List<IFigure>();
             foreach (var polygon in m_fugires)
             {
                 if (InRegion(point, polygon.GetPoints()))
                 {
-                    temp.Add(polygon);
+                    hits.Add(polygon);
                 }
             }
             // With overlapping polygons, AddPointInEditRegion is called and nothing is selected.
-            if (temp.Any() && root != null)
+            if (hits.Any() && root != null)
             {
-                if (temp.Count > 1)
+                if (hits.Count > 1)
                 {
-                    AddPointInEditRegion(point2, temp.Last());
+                    AddPointInEditRegion(point2, hits.Last());
                 }
                 else
                 {
-                    temp.Last().IsSelect = true;
-                    AddCenterPointForSelect(temp.Last().GetPoints().Where(x => !x.IsDefined).ToList(), true);
+                    hits.Last().IsSelect = true;
+                    AddCenterPointForSelect(hits.Last().GetPoints().Where(x => !x.IsDefined).ToList(), true);
                 }
             }
             else
@@ -1586,21 +1586,21 @@ namespace TestRegion.Figures
                     {
                         if (InRegionRadial(point2, polygon.GetPoints().First(), polygon.Radius))
                         {
-                            temp.Add(polygon);
+                            hits.Add(polygon);
                         }
                     }
-                    if (temp.Any())
+                    if (hits.Any())
                     {
                         if (root != null)
                         {
-                            temp.Last().IsSelect = true;
-                            AddCenterPointForSelect(temp.Last().GetPoints(), false);
+                            hits.Last().IsSelect = true;
+                            AddCenterPointForSelect(hits.Last().GetPoints(), false);
                         }
                     }
                 }
             }
             capture = null;
-            return temp;
+            return hits;
         }
         private void Ellipse2_MouseRightButtonDown(object sender, MouseButtonEventArgs e)
         {
@@ -1628,7 +1628,7 @@ namespace TestRegion.Figures
                                 DeletePoint(index2);
                             }
                         }
-                        test.Invalidate();
+                        m_mapRender.Invalidate();
                         e.Handled = true;
                     }
                 }
@@ -1682,7 +1682,7 @@ namespace TestRegion.Figures
                 var find = m_fugiresEllipse.FirstOrDefault(x => x.IsEditable);
                 if (find != null)
                 {
-                    var centerPoint = test.PointToGeo(point.X - 5, point.Y + 5);
+                    var centerPoint = m_mapRender.PointToGeo(point.X - 5, point.Y + 5);
                     radius = MapCentre.MetersToKilometers(TilesCalculator.CalculateDistance(find.GetPoints().First().Latitude, find.GetPoints().First().Longitude, centerPoint.Latitude, centerPoint.Longitude));
                     // The rim handle stops at 65 km. The move is dropped and the handle keeps its
                     // last valid spot.
@@ -1695,7 +1695,7 @@ namespace TestRegion.Figures
                 Canvas.SetTop(capture, point.Y);
                 Canvas.SetLeft(capture, point.X);
 
-                test.Invalidate();
+                m_mapRender.Invalidate();
                 e.Handled = true;
             }
             else if (capture != null && e.LeftButton != MouseButtonState.Pressed)
@@ -1721,7 +1721,7 @@ namespace TestRegion.Figures
                 var find = m_fugires.FirstOrDefault(x => x.IsEditable);
                 if (find != null)
                 {
-                    var ptr = test.PointToGeo(new Point(Canvas.GetLeft(capture) + 5, Canvas.GetTop(capture) + 5));
+                    var ptr = m_mapRender.PointToGeo(new Point(Canvas.GetLeft(capture) + 5, Canvas.GetTop(capture) + 5));
                     ptr.IsDefined = false;
                     if (capture.Name.Contains("Middle"))
                     {
@@ -1743,7 +1743,7 @@ namespace TestRegion.Figures
                     find = m_fugiresEllipse.FirstOrDefault(x => x.IsEditable);
                     if (find != null)
                     {
-                        var ptr = test.PointToGeo(new Point(Canvas.GetLeft(capture) + 5, Canvas.GetTop(capture) + 5));
+                        var ptr = m_mapRender.PointToGeo(new Point(Canvas.GetLeft(capture) + 5, Canvas.GetTop(capture) + 5));
                         ptr.IsDefined = false;
                         radius = MapCentre.MetersToKilometers(TilesCalculator.CalculateDistance(find.GetPoints().First().Latitude, find.GetPoints().First().Longitude, ptr.Latitude, ptr.Longitude));
                         find.Radius = radius;
@@ -1780,8 +1780,8 @@ namespace TestRegion.Figures
                 var find = m_fugires.FirstOrDefault(x => x.IsSelect);
                 if (find != null)
                 {
-                    var ptr = test.PointToGeo(new Point(Canvas.GetLeft(captureSelect) + 10, Canvas.GetTop(captureSelect)));
-                    var ptr2 = test.PointToGeo(new Point(startPointMoveRegion.X, startPointMoveRegion.Y));
+                    var ptr = m_mapRender.PointToGeo(new Point(Canvas.GetLeft(captureSelect) + 10, Canvas.GetTop(captureSelect)));
+                    var ptr2 = m_mapRender.PointToGeo(new Point(startPointMoveRegion.X, startPointMoveRegion.Y));
                     var count = 0;
                     // Copies the points with ToList before the loop, because SetPoint changes the
                     // figure's points while they are iterated. IsDefined is carried over so
@@ -1805,7 +1805,7 @@ namespace TestRegion.Figures
                         // first is read before the centre moves. The rim is then shifted by the
                         // same delta as the centre, so the radius stays the same.
                         var first = find.GetPoints().First();
-                        find.SetPoint(test.PointToGeo(new Point(Canvas.GetLeft(captureSelect) + 5, Canvas.GetTop(captureSelect) + 5)), 0);
+                        find.SetPoint(m_mapRender.PointToGeo(new Point(Canvas.GetLeft(captureSelect) + 5, Canvas.GetTop(captureSelect) + 5)), 0);
                         var lat = find.GetPoints().Last().Latitude + (find.GetPoints().First().Latitude - first.Latitude);
                         var log = find.GetPoints().Last().Longitude + (find.GetPoints().First().Longitude - first.Longitude);
                         find.SetPoint(new GeoPoint(lat, log), 1);
@@ -1817,7 +1817,7 @@ namespace TestRegion.Figures
                 captureSelect = null;
                 e.Handled = true;
             }
-            test.Invalidate();
+            m_mapRender.Invalidate();
         }
 
 
@@ -1839,12 +1839,12 @@ namespace TestRegion.Figures
         {
             var count = 0;
             var j = polygon.Count - 1;
-            var pp = test.GeoToPoint(polygon[j].Latitude, polygon[j].Longitude);
+            var pp = m_mapRender.GeoToPoint(polygon[j].Latitude, polygon[j].Longitude);
             var yi = pp.Y < point.Y;
             for (var i = 0; i < polygon.Count; i++)
             {
-                var pp2 = test.GeoToPoint(polygon[j].Latitude, polygon[j].Longitude);
-                var pp3 = test.GeoToPoint(polygon[i].Latitude, polygon[i].Longitude);
+                var pp2 = m_mapRender.GeoToPoint(polygon[j].Latitude, polygon[j].Longitude);
+                var pp3 = m_mapRender.GeoToPoint(polygon[i].Latitude, polygon[i].Longitude);
                 var yi2 = pp3.Y < point.Y;
                 var p = new Vector(pp2.X - point.X, pp2.Y - point.Y);
                 var p2 = new Vector(pp3.X - point.X, pp3.Y - point.Y);

@@ -668,9 +668,9 @@ namespace TestRegion.ViewModels
 
                         if (CheckSend) // заходим если далее новая заточка
                         {
-                            var temp = indexPoint + 1;
+                            var nextIndex = indexPoint + 1;
 
-                            distanceBetweenTwoPoints = TilesCalculator.CalculateDistance(point0.Latitude, point0.Longitude, m_customLocations.ResultDistance(temp).Latitude, m_customLocations.ResultDistance(temp).Longitude);
+                            distanceBetweenTwoPoints = TilesCalculator.CalculateDistance(point0.Latitude, point0.Longitude, m_customLocations.ResultDistance(nextIndex).Latitude, m_customLocations.ResultDistance(nextIndex).Longitude);
 
                             // distanses holds one length in km per completed segment, indexed by
                             // the vertex index. The first pass appends. A repeated pass over the
@@ -686,7 +686,7 @@ namespace TestRegion.ViewModels
 
                             // From here on point0 is the vertex just reached. It is both the point
                             // sent and the base for the partial distance to the car.
-                            point0 = m_customLocations.ResultDistance(temp); // смотрим наш предыдущий отправленный пункт
+                            point0 = m_customLocations.ResultDistance(nextIndex); // смотрим наш предыдущий отправленный пункт
                             distanceBetweenTwoPoints = TilesCalculator.CalculateDistance(point0.Latitude, point0.Longitude, point1.Latitude, point1.Longitude);
 
                             prevDistance = Distance;
@@ -697,7 +697,7 @@ namespace TestRegion.ViewModels
                             Distance = distanses.Sum() + MapCentre.MetersToKilometers(distanceBetweenTwoPoints); // по сути длина всей карты, грубо говоря, 
                             // Advancing the index makes the next tick measure from the vertex just
                             // sent.
-                            indexPoint = temp; // создаем новый индекс для отправленного пункта
+                            indexPoint = nextIndex; // создаем новый индекс для отправленного пункта
 
                             m_customLocations.AddPointSend(point0);
 
