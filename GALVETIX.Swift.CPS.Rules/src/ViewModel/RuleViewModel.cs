@@ -286,8 +286,8 @@ namespace GALVETIX.Swift.CPS.Rules.ViewModel
                 {
                     var newInst = (IModels)Activator.CreateInstance(myType);
 
-                    // Flag false means no setup window opens after the add.
-                    var flag = true;
+                    // False means no setup window opens after the add.
+                    var opensSetupWindow = true;
 
                     if (newInst != null)
                     {
@@ -335,7 +335,7 @@ namespace GALVETIX.Swift.CPS.Rules.ViewModel
                             // name.
                             if (newInst is DecoratorSendEmergancyMot)
                             {
-                                flag = false;
+                                opensSetupWindow = false;
 
                                 var condit = (DecoratorActions)newInst;
 
@@ -356,9 +356,9 @@ namespace GALVETIX.Swift.CPS.Rules.ViewModel
                             // Otherwise it is added after the dialog is confirmed.
                             if (!DictionaryInstanceView.eventsDict.ContainsKey(Name[0]))
                             {
-                                if (flag)
+                                if (opensSetupWindow)
                                 {
-                                    flag = false;
+                                    opensSetupWindow = false;
 
                                     var condit = (DecoratorConditions)newInst;
 
@@ -374,7 +374,7 @@ namespace GALVETIX.Swift.CPS.Rules.ViewModel
                         {
                             // Any other type is taken to be an event. It replaces the rule's event
                             // and renames the rule.
-                            flag = false;
+                            opensSetupWindow = false;
 
                             event_name = HelperNames.CorrectName(Name[0]);
                             newInst.Name(event_name);
@@ -419,10 +419,10 @@ namespace GALVETIX.Swift.CPS.Rules.ViewModel
                             }
                         }
 
-                        flag = false;
+                        opensSetupWindow = false;
                     }
 
-                    if (DictionaryInstanceView.eventsDict.ContainsKey(Name[0]) && flag)
+                    if (DictionaryInstanceView.eventsDict.ContainsKey(Name[0]) && opensSetupWindow)
                     {
                         HelpAddWindow(newInst, Name[0]);
                     }
