@@ -30,8 +30,7 @@ namespace GALVETIX.Swift.Configurations.Configurations
 				// A malformed block makes the constructor throw; the catch below turns that into a
 				// null result.
 				var mainNrfSettings = new NrfSettingsV2Swift7(data, ref index);
-				var config = new Swift7TrackerDeviceConfigurationV2 { MainNrfSettings = mainNrfSettings };
-				return config;
+				return new Swift7TrackerDeviceConfigurationV2 { MainNrfSettings = mainNrfSettings };
 			}
 			catch (Exception e)
 			{
