@@ -534,8 +534,7 @@ namespace TestRegion.Figures {
                 int i = PointsSend.Count;
                 // Returns the distance between the last two sent points, in the unit
                 // CalculateDistance gives, with no time involved.
-                var res =  TilesCalculator.CalculateDistance(PointsSend[i - 2].Latitude, PointsSend[i - 2].Longitude, PointsSend[i - 1].Latitude, PointsSend[i - 1].Longitude);
-                return res;
+                return TilesCalculator.CalculateDistance(PointsSend[i - 2].Latitude, PointsSend[i - 2].Longitude, PointsSend[i - 1].Latitude, PointsSend[i - 1].Longitude);
             }
             return 0;
         }
