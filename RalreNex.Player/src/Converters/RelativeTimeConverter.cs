@@ -29,7 +29,7 @@ namespace RalreNex.Player.Converters
             TimeSpan time = (TimeSpan)value;
 
             if (targetType == typeof(double))
-                return (double)time.TotalMilliseconds;
+                return time.TotalMilliseconds;
 
             string result = string.Empty;
 

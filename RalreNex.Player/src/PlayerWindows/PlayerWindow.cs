@@ -317,11 +317,11 @@ namespace RalreNex.Player.PlayerWindows
             var hMapFile = PlayerWindow.OpenFileMapping(FILE_MAP_READ, false, "1C9CB609-CF38-4773-AF33-8F56C49AFF2B");
             if (hMapFile.ToInt64() != 0)
             {
-                var pBuf = MapViewOfFile(hMapFile, FILE_MAP_READ, 0, 0, (Int32)size);
+                var pBuf = MapViewOfFile(hMapFile, FILE_MAP_READ, 0, 0, size);
                 if (pBuf.ToInt64() != 0)
                 {
                     result = new byte[size];
-                    Marshal.Copy(pBuf, result, 0, (Int32)size);
+                    Marshal.Copy(pBuf, result, 0, size);
                     UnmapViewOfFile(pBuf);
                 }
                 CloseHandle(hMapFile);
@@ -351,7 +351,7 @@ namespace RalreNex.Player.PlayerWindows
 
                 if (pBuffer.ToInt64() != 0)
                 {
-                    Marshal.Copy(data, 0, pBuffer, (Int32)data.Length);
+                    Marshal.Copy(data, 0, pBuffer, data.Length);
                     UnmapViewOfFile(pBuffer);
                     // SendMessage blocks until the receiver has read the mapping, which is why the
                     // handle can be closed right after it.
