@@ -63,18 +63,18 @@ namespace GALVETIX.Swift.CPS.Rules
                         Properties.Resources.InvalidAction);
                     return;
                 }
-                var me = DataContext as DecoratorRegionCondition;
-                if (me != null && Actions != null && Actions.SelectedItems != null)
+                var condition = DataContext as DecoratorRegionCondition;
+                if (condition != null && Actions != null && Actions.SelectedItems != null)
                 {
                     // Regions is rebuilt from the current selection on every accept. Items are
                     // stored by ToString and equal strings are kept once, so two selections that
                     // both read "North" give one entry.
-                    me.Regions.Clear();
+                    condition.Regions.Clear();
                     foreach (var region in Actions.SelectedItems)
                     {
-                        if (!me.Regions.Any(x=>x == region.ToString()))
+                        if (!condition.Regions.Any(x=>x == region.ToString()))
                         {
-                            me.Regions.Add(region.ToString());
+                            condition.Regions.Add(region.ToString());
                         }
                     }
                 }

@@ -208,12 +208,12 @@ namespace GALVETIX.Swift.CPS.Rules.View
                 // SelectedValue and SelectedItem are used without a null check, so this handler
                 // expects an item to be selected whenever it runs.
                 EventText.Text = comboBox.SelectedValue.ToString();
-                var or = this.DataContext as RuleViewModel;
+                var viewModel = this.DataContext as RuleViewModel;
                 presenter.Content = comboBox.SelectedIndex;
-                if (or != null)
+                if (viewModel != null)
                 {
-                    presenter.DataContext = or.Rule.Events;
-                    or.Rule.NameType = comboBox.SelectedItem.ToString().Trim();
+                    presenter.DataContext = viewModel.Rule.Events;
+                    viewModel.Rule.NameType = comboBox.SelectedItem.ToString().Trim();
                 }
             }
         }
@@ -228,8 +228,8 @@ namespace GALVETIX.Swift.CPS.Rules.View
         /// </summary>
         private void Presenter_OnDataContextChanged(object sender, DependencyPropertyChangedEventArgs e)
         {
-            var ss = sender as ContentPresenter;
-            if (ss != null)
+            var contentPresenter = sender as ContentPresenter;
+            if (contentPresenter != null)
             {
                 var model = this.DataContext as RuleViewModel;
                 if (model != null)
@@ -328,10 +328,10 @@ namespace GALVETIX.Swift.CPS.Rules.View
             var viewModel = DataContext as RuleViewModel;
             if (viewModel != null && viewModel.Rule != null && viewModel.Rule.Events is DecoratorRegionEvent)
             {
-                var dateGrid = FindResource("RegionEvent") as DataTemplate;
-                var dateGrid2 = FindResource("RegionEventInput") as DataTemplate;
+                var regionEventTemplate = FindResource("RegionEvent") as DataTemplate;
+                var regionEventInputTemplate = FindResource("RegionEventInput") as DataTemplate;
 
-                if ((dateGrid != null || dateGrid2 != null) )
+                if ((regionEventTemplate != null || regionEventInputTemplate != null) )
                 {
                     foreach (var combo in FindVisualChildren<MultiSelectComboBox>(this))
                     {
@@ -473,10 +473,10 @@ namespace GALVETIX.Swift.CPS.Rules.View
                 // open.
                 if (region != null || regionInput != null)
                 {
-                    var dateGrid = FindResource("RegionEvent") as DataTemplate;
-                    var dateGrid2 = FindResource("RegionEventInput") as DataTemplate;
+                    var regionEventTemplate = FindResource("RegionEvent") as DataTemplate;
+                    var regionEventInputTemplate = FindResource("RegionEventInput") as DataTemplate;
 
-                    if ((dateGrid != null || dateGrid2 != null))
+                    if ((regionEventTemplate != null || regionEventInputTemplate != null))
                     {
 
                         foreach (var combo in FindVisualChildren<MultiSelectComboBox>(this))

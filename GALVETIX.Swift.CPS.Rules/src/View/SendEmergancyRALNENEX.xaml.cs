@@ -57,26 +57,26 @@ namespace GALVETIX.Swift.CPS.Rules.View
         /// </summary>
         private void EventName_OnTextChanged(object sender, TextChangedEventArgs e)
         {
-            var my = sender as TextBox;
-            if(my != null)
+            var textBox = sender as TextBox;
+            if(textBox != null)
             {
-                if (string.IsNullOrEmpty(my.Text))
+                if (string.IsNullOrEmpty(textBox.Text))
                 {
-                    my.BorderBrush = Brushes.Red;
-                    my.BorderThickness = new Thickness(1.5, 1.5, 1.5, 1.5);
+                    textBox.BorderBrush = Brushes.Red;
+                    textBox.BorderThickness = new Thickness(1.5, 1.5, 1.5, 1.5);
                 }
                 else
                 {
                     // The hover branch keeps the current thickness, so a box emptied and then
                     // refilled under the mouse keeps the thick border until the next change.
-                    if (my.IsMouseOver)
+                    if (textBox.IsMouseOver)
                     {
-                        my.BorderBrush = new SolidColorBrush(Color.FromArgb(255, 62, 153, 240));
+                        textBox.BorderBrush = new SolidColorBrush(Color.FromArgb(255, 62, 153, 240));
                     }
                     else
                     {
-                        my.BorderBrush = new SolidColorBrush(Color.FromArgb(255, 168, 168, 168));
-                        my.BorderThickness = new Thickness(1);
+                        textBox.BorderBrush = new SolidColorBrush(Color.FromArgb(255, 168, 168, 168));
+                        textBox.BorderThickness = new Thickness(1);
                     }
                 }
             }
