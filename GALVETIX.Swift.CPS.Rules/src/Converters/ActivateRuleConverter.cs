@@ -9,7 +9,7 @@ namespace GALVETIX.Swift.CPS.Rules.Converters
     {
         #region Fields
 
-        private EnumConverterModel enum1 = new EnumConverterModel();
+        private EnumConverterModel stateTexts = new EnumConverterModel();
 
         #endregion Fields
 
@@ -20,10 +20,10 @@ namespace GALVETIX.Swift.CPS.Rules.Converters
             Enable enable = new Enable();
             Disable disable = new Disable();
 
-            // enum1's first item is fed from Enable and its second from Disable; Convert depends
+            // stateTexts' first item is fed from Enable and its second from Disable; Convert depends
             // on this pairing.
-            enable.SetBinding(enum1, EnumConverterModel.FirstEnumItemProperty);
-            disable.SetBinding(enum1, EnumConverterModel.SecondEnumItemProperty);
+            enable.SetBinding(stateTexts, EnumConverterModel.FirstEnumItemProperty);
+            disable.SetBinding(stateTexts, EnumConverterModel.SecondEnumItemProperty);
         }
 
         #endregion Constructors
@@ -38,13 +38,13 @@ namespace GALVETIX.Swift.CPS.Rules.Converters
                 // else, including null or empty, gets the Enable text.
                 if (value.ToString().Equals("Active"))
                 {
-                    return enum1.SecondEnumItem;
+                    return stateTexts.SecondEnumItem;
                 }
 
-                return enum1.FirstEnumItem;
+                return stateTexts.FirstEnumItem;
             }
 
-            return enum1.FirstEnumItem;
+            return stateTexts.FirstEnumItem;
         }
 
         public object ConvertBack(object value, Type targetType, object parameter,

@@ -58,7 +58,7 @@ namespace GALVETIX.Swift.CPS.Rules.ViewModel
         /// <summary>
         ///     Выбранный Actions.
         /// </summary>
-        private int _event2 = -1; 
+        private int _action = -1; 
 
         public int SelectItem
         {
@@ -75,12 +75,12 @@ namespace GALVETIX.Swift.CPS.Rules.ViewModel
 
         public int SelectItemActions
         {
-            get { return _event2; }
+            get { return _action; }
             set
             {
-                if (_event2 != value)
+                if (_action != value)
                 {
-                    _event2 = value;
+                    _action = value;
                     RaisePropertyChanged("SelectItemActions");
                 }
             }
