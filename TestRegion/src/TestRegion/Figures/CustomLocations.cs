@@ -81,9 +81,9 @@ namespace TestRegion.Figures {
 
         private List<PointReceive> PointsReceave = new List<PointReceive>();
 
-        private double resTranslate;
+        private double resTranslateX;
 
-        private double resTranslate2;
+        private double resTranslateY;
 
         public event EventHandler<EventArgs> endAnimation;
 
@@ -1172,13 +1172,13 @@ namespace TestRegion.Figures {
         }
 
         public Double[] GetScale() {
-            return new[] { resTranslate, resTranslate2 };
+            return new[] { resTranslateX, resTranslateY };
         }
 
         public void SetPositionCanvas(Point start, Point finish) {
             // Offset is start minus finish, returned as is by GetScale.
-            this.resTranslate = start.X - finish.X;
-            this.resTranslate2 = start.Y - finish.Y;
+            this.resTranslateX = start.X - finish.X;
+            this.resTranslateY = start.Y - finish.Y;
 
             var lenght = root.Children.Count;
         }

@@ -15,7 +15,7 @@ namespace TestRegion.Figures
         private bool _select;
         private bool _isedit;
         private string _name = string.Empty;
-        private double _r = 0;
+        private double _radius = 0;
         bool IFigure.IsSelect
         {
             get { return _select; }
@@ -108,11 +108,11 @@ namespace TestRegion.Figures
         {
             get
             {
-                return _r;
+                return _radius;
             }
             set
             {
-                _r = value;
+                _radius = value;
             }
         }
     }

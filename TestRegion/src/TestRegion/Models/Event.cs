@@ -13,8 +13,8 @@ namespace TestRegion.Models
         string time = string.Empty;
         private GeoPoint point = new GeoPoint();
         private SwiftEventTypes data;
-        private uint p1;
-        private uint p2;
+        private uint param1;
+        private uint param2;
         public int Index
         {
             get { return _index; }
@@ -83,23 +83,23 @@ namespace TestRegion.Models
 
         public uint Param1
         {
-            get { return p1; }
+            get { return param1; }
             set
             {
-                if (value != p1)
+                if (value != param1)
                 {
-                    p1 = value; RaisePropertyChanged(nameof(Param1));
+                    param1 = value; RaisePropertyChanged(nameof(Param1));
                 }
             }
         }
         public uint Param2
         {
-            get { return p2; }
+            get { return param2; }
             set
             {
-                if (value != p2)
+                if (value != param2)
                 {
-                    p2 = value; RaisePropertyChanged(nameof(Param2));
+                    param2 = value; RaisePropertyChanged(nameof(Param2));
                 }
             }
         }

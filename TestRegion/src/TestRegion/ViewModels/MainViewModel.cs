@@ -92,8 +92,8 @@ namespace TestRegion.ViewModels
         private ICommand _CloneCommand;
         private ICommand _loadPathFromDevice;
         private DateTime _lastTickTime;
-        private ListCollectionView _searchResults2;
-        private int _radius2;
+        private ListCollectionView _searchResults;
+        private int _valueLoad;
         private double _distance;
         private double _tickFrequency;
         private int turnCount;
@@ -249,10 +249,10 @@ namespace TestRegion.ViewModels
 
         public ListCollectionView SearchResults
         {
-            get => _searchResults2;
+            get => _searchResults;
             set
             {
-                _searchResults2 = value;
+                _searchResults = value;
                 RaisePropertyChanged("SearchResults");
             }
         }
@@ -269,10 +269,10 @@ namespace TestRegion.ViewModels
 
         public int ValueLoad
         {
-            get => _radius2;
+            get => _valueLoad;
             set
             {
-                _radius2 = value;
+                _valueLoad = value;
                 RaisePropertyChanged("ValueLoad");
             }
         }
