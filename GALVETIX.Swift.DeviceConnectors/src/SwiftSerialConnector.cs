@@ -24,7 +24,7 @@ namespace GALVETIX.Swift.DeviceConnectors
         /// Timeout while waiting for the first byte of a burst; ReadThread drops to 30 ms between
         /// the bytes that follow.
         /// </summary>
-        private const int с_readTimeout = 1000;
+        private const int c_readTimeout = 1000;
         private Thread m_rcvThread;
        
         /// <summary>
@@ -43,7 +43,7 @@ namespace GALVETIX.Swift.DeviceConnectors
             // The SerialPort object is created once here and reused for every later Open.
             m_serialPort = new SerialPort(m_localConnection.SerialName, (int) localConnection.Baudrates);
 
-            m_serialPort.ReadTimeout = с_readTimeout;
+            m_serialPort.ReadTimeout = c_readTimeout;
 
             m_serialPort.WriteTimeout = TimeOut;
 
@@ -214,7 +214,7 @@ namespace GALVETIX.Swift.DeviceConnectors
                 { 
                     var reciviedBytes = new byte[m_serialPort.ReadBufferSize];
                     // Restores the long timeout, because the previous pass left it at 30 ms.
-                    m_serialPort.ReadTimeout = с_readTimeout;
+                    m_serialPort.ReadTimeout = c_readTimeout;
                     int readCnt = 0;
                     try
                     {

@@ -9,7 +9,7 @@ namespace GALVETIX.Swift.Configurations.Models.Audio
     public class A100AudioSettings : AudioSettingsBase
     {
         // смещение значений dB при сериализации
-        const byte с_dbValueOffset = 42;
+        const byte c_dbValueOffset = 42;
         // пределы значений dB
         public const sbyte DbMaxValue = 20;
         public const sbyte DbMinValue = -42;
@@ -62,8 +62,8 @@ namespace GALVETIX.Swift.Configurations.Models.Audio
             { throw new ArgumentNullException("AdcPreampliferGain"); }
 
             // Example: AdcGain -10 is written as 32; DacGain 5 becomes 47 | 0x40 = 111.
-            stream.WriteByte((byte)(AdcGain + с_dbValueOffset));
-            stream.WriteByte((byte)((DacGain + с_dbValueOffset) | 0x40));
+            stream.WriteByte((byte)(AdcGain + c_dbValueOffset));
+            stream.WriteByte((byte)((DacGain + c_dbValueOffset) | 0x40));
             stream.WriteByte((byte)AdcPreampliferGain);
             // Fourth byte is written as zero; Parse reads it as the channel but the setter ignores
             // it.
@@ -78,9 +78,9 @@ namespace GALVETIX.Swift.Configurations.Models.Audio
             // relative to it.
             int startAlign = index & 0x3;
 
-            settings.AdcGain = (sbyte)(data[index++] - с_dbValueOffset);
+            settings.AdcGain = (sbyte)(data[index++] - c_dbValueOffset);
             // Masks off the 0x40 flag Render sets, leaving the 6-bit offset gain.
-            settings.DacGain = (sbyte)((data[index++] & 0x3F) - с_dbValueOffset);
+            settings.DacGain = (sbyte)((data[index++] & 0x3F) - c_dbValueOffset);
 
             byte adcPreamp = data[index++];
             // Unknown preamp codes are skipped, leaving the constructor default dB_0.

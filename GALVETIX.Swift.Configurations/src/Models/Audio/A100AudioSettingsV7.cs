@@ -9,7 +9,7 @@ namespace GALVETIX.Swift.Configurations.Models.Audio
     public class A100AudioSettingsV7 : AudioSettingsBase
     {
         // смещение значений dB при сериализации
-        const byte с_dbValueOffset = 42;
+        const byte c_dbValueOffset = 42;
         // пределы значений dB
         public const sbyte DbMaxValue = 20;
         public const sbyte DbMinValue = -42;
@@ -30,8 +30,8 @@ namespace GALVETIX.Swift.Configurations.Models.Audio
         {
             int startAlign = index & 0x3;
 
-            AdcGain = (sbyte)(data[index++] - с_dbValueOffset);
-            DacGain = (sbyte)((data[index++] & 0x3F) - с_dbValueOffset);
+            AdcGain = (sbyte)(data[index++] - c_dbValueOffset);
+            DacGain = (sbyte)((data[index++] & 0x3F) - c_dbValueOffset);
 
             byte adcPreamp = data[index++];
             if (Enum.IsDefined(typeof(AdcPreampliferGains), adcPreamp))
@@ -91,8 +91,8 @@ namespace GALVETIX.Swift.Configurations.Models.Audio
             { throw new ArgumentNullException("AdcPreampliferGain"); }
             
 
-            stream.WriteByte((byte)(AdcGain + с_dbValueOffset));
-            stream.WriteByte((byte)((DacGain + с_dbValueOffset) | 0x40));
+            stream.WriteByte((byte)(AdcGain + c_dbValueOffset));
+            stream.WriteByte((byte)((DacGain + c_dbValueOffset) | 0x40));
             stream.WriteByte((byte)AdcPreampliferGain);
             stream.WriteByte((byte)0);
 

@@ -29,7 +29,7 @@ namespace GALVETIX.Swift.DeviceConnectors.SwiftClients.Trackers
 		/// <summary>
 		/// User data area is 65536 bytes; reads never go past it.
 		/// </summary>
-		private const uint с_cTrackerUserDataSize = 0x00010000;
+		private const uint c_cTrackerUserDataSize = 0x00010000;
 
 		public const uint MinimumFirmvareVer = 0x00020000;
 
@@ -142,10 +142,10 @@ namespace GALVETIX.Swift.DeviceConnectors.SwiftClients.Trackers
 				return null;
 
 			var magic = new byte[] { 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF };
-			byte[] userDataBytes = new byte[с_cTrackerUserDataSize];
+			byte[] userDataBytes = new byte[c_cTrackerUserDataSize];
 
 			var payloadSize = CalculateMessagePayloadSize();
-			var userDataSize = с_cTrackerUserDataSize;
+			var userDataSize = c_cTrackerUserDataSize;
 			for (uint i = 0; i < userDataSize; i += payloadSize)
 			{
 				var request = new SwiftDeviceReadUserDataRequest(i, payloadSize);
@@ -162,7 +162,7 @@ namespace GALVETIX.Swift.DeviceConnectors.SwiftClients.Trackers
 				// is no more data.
 				if (response.UserDataSector.Take(magic.Length).SequenceEqual(magic))
 				{
-					if (userDataSize == с_cTrackerUserDataSize)
+					if (userDataSize == c_cTrackerUserDataSize)
 						userDataSize = i;
 					break;
 				}
@@ -234,7 +234,7 @@ namespace GALVETIX.Swift.DeviceConnectors.SwiftClients.Trackers
 				}
 
 				if (progress != null)
-					progress.Report(new SwiftProgressEventArgs((int)с_cTrackerUserDataSize, (int)sectorAddress));
+					progress.Report(new SwiftProgressEventArgs((int)c_cTrackerUserDataSize, (int)sectorAddress));
 
 				sectorAddress += payloadSize;
 			}

@@ -22,8 +22,8 @@ namespace GALVETIX.Swift.EL.Modules.CanLogModule
         /// <summary>
         /// The top 4 bits of each stored slot hold flags and the low 28 bits hold the value.
         /// </summary>
-        private const uint с_valueFlagsMask = 0xF0000000;
-        private const uint с_valueMask = 0x0FFFFFFF;
+        private const uint c_valueFlagsMask = 0xF0000000;
+        private const uint c_valueMask = 0x0FFFFFFF;
 
         protected CanLogCapacityDivider m_divider = CanLogCapacityDivider.XXXXX;
         [XmlIgnore]
@@ -111,14 +111,14 @@ namespace GALVETIX.Swift.EL.Modules.CanLogModule
             {
                 Variable = GlobalVariable.TGlobalRWVariable.UserVariable3,
                 Action = SwiftElFuncArithmeticWConst.TArithmeticWConst.LogicalAnd,
-                Param = с_valueFlagsMask
+                Param = c_valueFlagsMask
             });
 
             handler.SwiftFuns.Add(new SwiftElFuncArithmeticWConst
             {
                 Variable = GlobalVariable.TGlobalRWVariable.UserVariable2,
                 Action = SwiftElFuncArithmeticWConst.TArithmeticWConst.LogicalAnd,
-                Param = с_valueMask
+                Param = c_valueMask
             });
             handler.SwiftFuns.Add(new SwiftElFuncArithmeticWVariable
             {

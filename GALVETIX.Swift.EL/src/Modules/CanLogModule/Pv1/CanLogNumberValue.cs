@@ -25,8 +25,8 @@ namespace GALVETIX.Swift.EL.Modules.CanLogModule.Pv1
         /// The top four bits of each stored word hold flags; the low 28 bits hold the value. The
         /// two masks must stay complementary.
         /// </summary>
-        private const uint с_valueFlagsMask = 0xF0000000;
-        private const uint с_valueMask = 0x0FFFFFFF;
+        private const uint c_valueFlagsMask = 0xF0000000;
+        private const uint c_valueMask = 0x0FFFFFFF;
 
         #endregion
 
@@ -99,8 +99,8 @@ namespace GALVETIX.Swift.EL.Modules.CanLogModule.Pv1
         {
             handler.SwiftFuns.Add(new SwiftElExtFuncReadArray { Variable = "CanLogValues", Register = GlobalVariable.TGlobalRWVariable.UserVariable2, Index = VariableIndex });
             handler.SwiftFuns.Add(new SwiftElFuncArithmeticWVariable { Variable = GlobalVariable.TGlobalRWVariable.UserVariable3, Action = SwiftElFuncArithmeticWVariable.TArithmeticWVariable.Set, Param = GlobalVariable.TGlobalVariable.UserVariable2 });
-            handler.SwiftFuns.Add(new SwiftElFuncArithmeticWConst { Variable = GlobalVariable.TGlobalRWVariable.UserVariable3, Action = SwiftElFuncArithmeticWConst.TArithmeticWConst.LogicalAnd, Param = с_valueFlagsMask });
-            handler.SwiftFuns.Add(new SwiftElFuncArithmeticWConst { Variable = GlobalVariable.TGlobalRWVariable.UserVariable2, Action = SwiftElFuncArithmeticWConst.TArithmeticWConst.LogicalAnd, Param = с_valueMask });
+            handler.SwiftFuns.Add(new SwiftElFuncArithmeticWConst { Variable = GlobalVariable.TGlobalRWVariable.UserVariable3, Action = SwiftElFuncArithmeticWConst.TArithmeticWConst.LogicalAnd, Param = c_valueFlagsMask });
+            handler.SwiftFuns.Add(new SwiftElFuncArithmeticWConst { Variable = GlobalVariable.TGlobalRWVariable.UserVariable2, Action = SwiftElFuncArithmeticWConst.TArithmeticWConst.LogicalAnd, Param = c_valueMask });
             handler.SwiftFuns.Add(new SwiftElFuncArithmeticWVariable { Variable = GlobalVariable.TGlobalRWVariable.UserVariable3, Action = SwiftElFuncArithmeticWVariable.TArithmeticWVariable.LogicalOr, Param = GlobalVariable.TGlobalVariable.UserVariable1 });
             handler.SwiftFuns.Add(new SwiftElExtFuncWriteArray { Variable = "CanLogValues", Value = new SwiftElParam { Variable = GlobalVariable.TGlobalVariable.UserVariable3 }, Index = VariableIndex });
         }

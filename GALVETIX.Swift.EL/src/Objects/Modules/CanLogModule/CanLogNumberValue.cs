@@ -23,8 +23,8 @@ namespace GALVETIX.Swift.EL.Objects.Modules.CanLogModule
         /// The upper four bits of a stored word hold flags and the lower 28 bits hold the value, so
         /// a value must fit in 28 bits to be stored intact.
         /// </summary>
-        const uint с_valueFlagsMask = 0xf0000000;
-        const uint с_valueMask = ~с_valueFlagsMask;
+        const uint c_valueFlagsMask = 0xf0000000;
+        const uint c_valueMask = ~c_valueFlagsMask;
 
         [XmlAttribute]
         [LocalizByResource("CanLogDivider")]
@@ -101,7 +101,7 @@ namespace GALVETIX.Swift.EL.Objects.Modules.CanLogModule
                         {
                             Variable = TGlobalRWVariable.UserVariable3,
                             Action = SwiftElFuncArithmeticWConst.TArithmeticWConst.LogicalAnd,
-                            Param = с_valueFlagsMask
+                            Param = c_valueFlagsMask
                         }
                 );
 
@@ -112,7 +112,7 @@ namespace GALVETIX.Swift.EL.Objects.Modules.CanLogModule
                         {
                             Variable = TGlobalRWVariable.UserVariable2,
                             Action = SwiftElFuncArithmeticWConst.TArithmeticWConst.LogicalAnd,
-                            Param = с_valueMask
+                            Param = c_valueMask
                         }
                 );
 

@@ -175,7 +175,7 @@ namespace GALVETIX.Swift.DeviceConnectors.Commands.AudioDevice.Stream.V1
                         audio_event(message.SourceAddress, m_incCall, f.Audio);
                         break;
                     }
-                    case IncomingCommands.СallBroadcastAudio:
+                    case IncomingCommands.CallBroadcastAudio:
                     {
                             // A broadcast audio frame clears m_outCall, so a PlayAudio loop still
                             // running on another thread stops at its next check, and the StopAudio

@@ -212,7 +212,7 @@ namespace GALVETIX.Swift.DeviceConnectors.Commands.AudioDevice.Stream.V1
                             audio_event(message.SourceAddress, m_incCall, audio.Audio);
                             break;
                         }
-                    case IncomingCommands.СallBroadcastAudio:
+                    case IncomingCommands.CallBroadcastAudio:
                         {
                             // A broadcast heard from another client clears the own outgoing call,
                             // which also stops a running PlayAudio loop.

@@ -7,7 +7,7 @@ namespace GALVETIX.Swift.DeviceConnectors.Commands.AudioDevice.Stream.V1.Frame
     public enum IncomingCommands : byte
     {
         // Радио -> PC
-        СallBroadcastAudio 			= 0x81,
+        CallBroadcastAudio 			= 0x81,
         CallTransmitEnded 			= 0x83,
         CallIncomingAudio 			= 0xc1,
         CallEnded 					= 0xc3,

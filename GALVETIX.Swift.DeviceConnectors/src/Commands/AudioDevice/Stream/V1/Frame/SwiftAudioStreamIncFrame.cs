@@ -52,7 +52,7 @@ namespace GALVETIX.Swift.DeviceConnectors.Commands.AudioDevice.Stream.V1.Frame
     
             switch (incomingCommand)
             {
-                case IncomingCommands.СallBroadcastAudio:
+                case IncomingCommands.CallBroadcastAudio:
                     return new SwiftAudioStreamIncBroadcastFrame(data, offset);
                 case IncomingCommands.CallIncomingAudio:
                     return new SwiftAudioStreamIncAudioFrame(data, offset);
