@@ -17,7 +17,7 @@ namespace GALVETIX.Swift.WpfControls.Map
 {
     public class DrawRegions : IMapCustomContent
     {
-        private MapRender lastMapRender;
+        private MapRender m_mapRender;
         private List<GeoPoint> m_points = new List<GeoPoint>();
         public GeoPoint CenterPoint = new GeoPoint() { IsDefined = false };
         private GeoPoint CenterPoint2 = new GeoPoint();
@@ -361,13 +361,13 @@ namespace GALVETIX.Swift.WpfControls.Map
                         // the ratio infinite.
                         float centerrad = (float)(rad / m_figuresEllipse[index].Radius);
 
-                        // lastMapRender holds the MapRender from the last Draw, so this throws if called
+                        // m_mapRender holds the MapRender from the last Draw, so this throws if called
                         // before any Draw.
-                        TilePointInt point1 = lastMapRender.GeoToPoint(m_figuresEllipse[index].GetPoints().First().Latitude, m_figuresEllipse[index].GetPoints().First().Longitude);
-                        TilePointInt point2 = lastMapRender.GeoToPoint(m_figuresEllipse[index].GetPoints().Last().Latitude, m_figuresEllipse[index].GetPoints().Last().Longitude);
+                        TilePointInt point1 = m_mapRender.GeoToPoint(m_figuresEllipse[index].GetPoints().First().Latitude, m_figuresEllipse[index].GetPoints().First().Longitude);
+                        TilePointInt point2 = m_mapRender.GeoToPoint(m_figuresEllipse[index].GetPoints().Last().Latitude, m_figuresEllipse[index].GetPoints().Last().Longitude);
 
 
-                        m_figuresEllipse[index].SetPoint(lastMapRender.PointToGeo(new Point(point1.X + (point2.X - point1.X) * centerrad, point1.Y + (point2.Y - point1.Y) * centerrad)), 1);
+                        m_figuresEllipse[index].SetPoint(m_mapRender.PointToGeo(new Point(point1.X + (point2.X - point1.X) * centerrad, point1.Y + (point2.Y - point1.Y) * centerrad)), 1);
                         m_figuresEllipse[index].Radius = rad;
                     }
                 }
@@ -497,7 +497,7 @@ namespace GALVETIX.Swift.WpfControls.Map
             root.MouseMove -= Root_MouseMove;
             root.MouseMove += Root_MouseMove;
 
-            lastMapRender = mapRender;
+            m_mapRender = mapRender;
             geometry.Figures.Clear();
             geometryMove.Figures.Clear();
             #region Эллипсы
@@ -874,8 +874,8 @@ namespace GALVETIX.Swift.WpfControls.Map
                             // The preview shift is computed in geo between the start and current
                             // positions. The subtraction reverses the start-minus-current delta,
                             // so the outline follows the cursor.
-                            GeoPoint oldPoint = lastMapRender.PointToGeo(new Point((int)Canvas.GetLeft(captureSelect) - 5, (int)Canvas.GetTop(captureSelect) + 5));
-                            GeoPoint newPoint = lastMapRender.PointToGeo(new Point(startPointMoveRegion.X - 5, startPointMoveRegion.Y + 5));
+                            GeoPoint oldPoint = m_mapRender.PointToGeo(new Point((int)Canvas.GetLeft(captureSelect) - 5, (int)Canvas.GetTop(captureSelect) + 5));
+                            GeoPoint newPoint = m_mapRender.PointToGeo(new Point(startPointMoveRegion.X - 5, startPointMoveRegion.Y + 5));
                             double latDiff = newPoint.Latitude - oldPoint.Latitude;
                             double longDiff = newPoint.Longitude - oldPoint.Longitude;
                             foreach (GeoPoint currentPoint in m_figure.GetPoints().Where(x => x.IsDefined == false))
@@ -1228,7 +1228,7 @@ namespace GALVETIX.Swift.WpfControls.Map
                 {
                     if (p2.IsDefined == false)
                     {
-                        TilePointInt tp = lastMapRender.GeoToPoint(p2.Latitude, p2.Longitude);
+                        TilePointInt tp = m_mapRender.GeoToPoint(p2.Latitude, p2.Longitude);
                         Ellipse handle = new Ellipse();
                         handle.Width = 12;
                         handle.Height = 12;
@@ -1284,7 +1284,7 @@ namespace GALVETIX.Swift.WpfControls.Map
             {
                 // A circle stores its centre first and its rim point last, so only the rim is
                 // draggable, and dragging it changes the radius.
-                TilePointInt tp = lastMapRender.GeoToPoint(points.Last().Latitude, points.Last().Longitude);
+                TilePointInt tp = m_mapRender.GeoToPoint(points.Last().Latitude, points.Last().Longitude);
                 Ellipse handle = new Ellipse();
                 handle.Width = 12;
                 handle.Height = 12;
@@ -1579,7 +1579,7 @@ namespace GALVETIX.Swift.WpfControls.Map
                 latmax = latmin + ((latmax - latmin) / 2);
                 lonmax = lonmin + ((lonmax - lonmin) / 2);
 
-                TilePointInt tp = lastMapRender.GeoToPoint(latmax, lonmax);
+                TilePointInt tp = m_mapRender.GeoToPoint(latmax, lonmax);
 
                 Ellipse handle = new Ellipse();
                 handle.Width = 12;
@@ -1601,7 +1601,7 @@ namespace GALVETIX.Swift.WpfControls.Map
             }
             else
             {
-                TilePointInt tp = lastMapRender.GeoToPoint(points.First().Latitude, points.First().Longitude);
+                TilePointInt tp = m_mapRender.GeoToPoint(points.First().Latitude, points.First().Longitude);
 
                 Ellipse handle = new Ellipse();
                 handle.Width = 12;
@@ -1751,7 +1751,7 @@ namespace GALVETIX.Swift.WpfControls.Map
                                 DeletePoint(index);
                             }
                         }
-                        lastMapRender.Invalidate();
+                        m_mapRender.Invalidate();
                         e.Handled = true;
                     }
                 }
@@ -1804,7 +1804,7 @@ namespace GALVETIX.Swift.WpfControls.Map
                 {
                     // The handle's top-left is offset by 5 px to approximate its centre before the
                     // radius is measured from the circle's centre.
-                    GeoPoint centerPoint = lastMapRender.PointToGeo(p.X - 5, p.Y + 5);
+                    GeoPoint centerPoint = m_mapRender.PointToGeo(p.X - 5, p.Y + 5);
                     m_radius = MapCentre.MetersToKilometers(TilesCalculator.CalculateDistance(ellipses.GetPoints().First().Latitude, ellipses.GetPoints().First().Longitude, centerPoint.Latitude, centerPoint.Longitude));
                     // Radii of 65 km or more are refused. The handle stays at its last allowed
                     // position and the event stops here.
@@ -1817,7 +1817,7 @@ namespace GALVETIX.Swift.WpfControls.Map
 
                 Canvas.SetTop(capture, p.Y);
                 Canvas.SetLeft(capture, p.X);
-                lastMapRender.Invalidate();
+                m_mapRender.Invalidate();
                 e.Handled = true;
             }
             else if (capture != null)
@@ -1849,7 +1849,7 @@ namespace GALVETIX.Swift.WpfControls.Map
                     if (polygon != null)
                     {
 
-                        GeoPoint p2 = lastMapRender.PointToGeo(new Point(Canvas.GetLeft(capture) + 5, Canvas.GetTop(capture) + 5)); p2.IsDefined = false;
+                        GeoPoint p2 = m_mapRender.PointToGeo(new Point(Canvas.GetLeft(capture) + 5, Canvas.GetTop(capture) + 5)); p2.IsDefined = false;
                         if (capture.Name.Contains("Middle"))
                         {
                             // The midpoint's second index is the insert position, so the new
@@ -1875,7 +1875,7 @@ namespace GALVETIX.Swift.WpfControls.Map
                         if (polygon != null)
                         {
                             polygon.Radius = m_radius;
-                            GeoPoint p2 = lastMapRender.PointToGeo(new Point(Canvas.GetLeft(capture) + 5, Canvas.GetTop(capture) + 5));
+                            GeoPoint p2 = m_mapRender.PointToGeo(new Point(Canvas.GetLeft(capture) + 5, Canvas.GetTop(capture) + 5));
                             p2.IsDefined = false;
                             // Index 1 is the circle's rim point; index 0, the centre, is left
                             // unchanged.
@@ -1923,8 +1923,8 @@ namespace GALVETIX.Swift.WpfControls.Map
                             // Converts the release position back to geo, undoing the -10 applied
                             // just above, and applies the same latitude and longitude delta to
                             // every vertex. IsDefined is kept for each vertex.
-                            GeoPoint p2 = lastMapRender.PointToGeo(new Point(Canvas.GetLeft(captureSelect) + 10, Canvas.GetTop(captureSelect)));
-                            GeoPoint startPoint = lastMapRender.PointToGeo(new Point(startPointMoveRegion.X, startPointMoveRegion.Y));
+                            GeoPoint p2 = m_mapRender.PointToGeo(new Point(Canvas.GetLeft(captureSelect) + 10, Canvas.GetTop(captureSelect)));
+                            GeoPoint startPoint = m_mapRender.PointToGeo(new Point(startPointMoveRegion.X, startPointMoveRegion.Y));
                             int index = 0;
                             // Iterates over a copy because SetPoint replaces entries of the list
                             // being walked.
@@ -1949,7 +1949,7 @@ namespace GALVETIX.Swift.WpfControls.Map
                                 // Takes the old centre before it is overwritten so that the rim
                                 // point can be shifted by the same delta, which keeps the radius.
                                 GeoPoint p3 = polygon.GetPoints().First();
-                                polygon.SetPoint(lastMapRender.PointToGeo(new Point(Canvas.GetLeft(captureSelect) + 5, Canvas.GetTop(captureSelect) + 5)), 0);
+                                polygon.SetPoint(m_mapRender.PointToGeo(new Point(Canvas.GetLeft(captureSelect) + 5, Canvas.GetTop(captureSelect) + 5)), 0);
                                 double pts1 = polygon.GetPoints().Last().Latitude + (polygon.GetPoints().First().Latitude - p3.Latitude);
                                 double pts2 = polygon.GetPoints().Last().Longitude + (polygon.GetPoints().First().Longitude - p3.Longitude);
                                 polygon.SetPoint(new GeoPoint(pts1, pts2), 1);
@@ -1965,7 +1965,7 @@ namespace GALVETIX.Swift.WpfControls.Map
                 }
             }
             // Repaints after every mouse move, including moves with nothing captured.
-            lastMapRender.Invalidate();
+            m_mapRender.Invalidate();
         }
         public bool InRegionRadial(GeoPoint point, GeoPoint center, double rad)
         {
@@ -1988,14 +1988,14 @@ namespace GALVETIX.Swift.WpfControls.Map
             // Starts the edge walk from the last vertex, so the first edge examined closes the
             // ring from last back to first.
             int size = polygon.Count - 1;
-            TilePointInt gp1 = lastMapRender.GeoToPoint(polygon[size].Latitude, polygon[size].Longitude);
+            TilePointInt gp1 = m_mapRender.GeoToPoint(polygon[size].Latitude, polygon[size].Longitude);
             bool first = gp1.Y < point.Y;
             for (int i = 0; i < polygon.Count; ++i)
             {
                 // This re-projects polygon[size] each pass, which is the previous vertex because
                 // size is set to i at the end of every iteration.
-                TilePointInt gp2 = lastMapRender.GeoToPoint(polygon[size].Latitude, polygon[size].Longitude);
-                TilePointInt gp3 = lastMapRender.GeoToPoint(polygon[i].Latitude, polygon[i].Longitude);
+                TilePointInt gp2 = m_mapRender.GeoToPoint(polygon[size].Latitude, polygon[size].Longitude);
+                TilePointInt gp3 = m_mapRender.GeoToPoint(polygon[i].Latitude, polygon[i].Longitude);
                 bool secound = gp3.Y < point.Y;
                 Vector p1 = new Vector(gp2.X - point.X, gp2.Y - point.Y);
                 Vector p2 = new Vector(gp3.X - point.X, gp3.Y - point.Y);
@@ -2088,13 +2088,13 @@ namespace GALVETIX.Swift.WpfControls.Map
         public EllipseGeometry Capture(TilePointInt grPoint)
         {
             IFigure figure = m_figures.FirstOrDefault(x => x.IsEditable) ?? m_figuresEllipse.FirstOrDefault(x => x.IsEditable);
-            if (figure == null || lastMapRender == null)
+            if (figure == null || m_mapRender == null)
             {
                 return null;
             }
             foreach (GeoPoint point in figure.GetPoints())
             {
-                TilePointInt pixel = lastMapRender.GeoToPoint(point.Latitude, point.Longitude);
+                TilePointInt pixel = m_mapRender.GeoToPoint(point.Latitude, point.Longitude);
                 if (new Vector(pixel.X - grPoint.X, pixel.Y - grPoint.Y).Length <= 6)
                 {
                     return new EllipseGeometry(new Point(pixel.X, pixel.Y), 6, 6);
