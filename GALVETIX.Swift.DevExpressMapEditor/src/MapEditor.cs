@@ -398,35 +398,35 @@ namespace GALVETIX.Swift.DevExpressMapEditor
         /// </summary>
         private void _RadialRegionRadiusName_TextChanged(object sender, TextChangedEventArgs e)
         {
-            double res = 0;
+            double diameter = 0;
             if (!string.IsNullOrEmpty(_RadialRegionRadiusName.Text))
             {
                 string[] radiusTextParts = _RadialRegionRadiusName.Text.Split(' ');
-                if (radiusTextParts.Length > 1 && double.TryParse(radiusTextParts[0].Trim(), out res))
+                if (radiusTextParts.Length > 1 && double.TryParse(radiusTextParts[0].Trim(), out diameter))
                 {
-                    res *= 2;
+                    diameter *= 2;
                     if (_listOfRadialRegions != null)
                     {
-                        var elli = _listOfRadialRegions.SelectedItem as EditableEllipse;
-                        // elli is used before the null check, so a non-ellipse selection throws
-                        // here.
-                        var round = Math.Round((res - elli.Width), MidpointRounding.ToEven);
-                        if (elli != null && Math.Round((res - elli.Width), MidpointRounding.ToEven) != 0)
+                        var selectedEllipse = _listOfRadialRegions.SelectedItem as EditableEllipse;
+                        // selectedEllipse is used before the null check, so a non-ellipse
+                        // selection throws here.
+                        var round = Math.Round((diameter - selectedEllipse.Width), MidpointRounding.ToEven);
+                        if (selectedEllipse != null && Math.Round((diameter - selectedEllipse.Width), MidpointRounding.ToEven) != 0)
                         {
-                            elli.IsEditing = false;
-                            var ellif = EditableEllipses.First(x => x.Name.Equals(elli.Name));
+                            selectedEllipse.IsEditing = false;
+                            var ellipse = EditableEllipses.First(x => x.Name.Equals(selectedEllipse.Name));
                             var layer = MapControl.Layers[1] as VectorLayer;
                             if (layer != null)
                             {
-                                var geo = new GeoPoint(ellif.Location.GetY(), ellif.Location.GetX());
-                                var newRes = new Size(ellif.Width - res, ellif.Width - res);
-                                newRes = layer.KilometersToGeoSize(geo, newRes);
-                                ellif.Location =
-                                    new GeoPoint(ellif.Location.GetY() + newRes.Height,
-                                            ellif.Location.GetX() - newRes.Width);
+                                var geo = new GeoPoint(ellipse.Location.GetY(), ellipse.Location.GetX());
+                                var sizeChange = new Size(ellipse.Width - diameter, ellipse.Width - diameter);
+                                sizeChange = layer.KilometersToGeoSize(geo, sizeChange);
+                                ellipse.Location =
+                                    new GeoPoint(ellipse.Location.GetY() + sizeChange.Height,
+                                            ellipse.Location.GetX() - sizeChange.Width);
                             }
-                            ellif.Width = res;
-                            ellif.Height = res;
+                            ellipse.Width = diameter;
+                            ellipse.Height = diameter;
                         }
                     }
                 }
