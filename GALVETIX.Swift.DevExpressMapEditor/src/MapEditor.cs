@@ -936,13 +936,13 @@ namespace GALVETIX.Swift.DevExpressMapEditor
                             // A screen polygon is matched to a region only by point count; if
                             // exactly one region has that many points it is taken directly,
                             // otherwise every same-count region is scored.
-                            var polyg = EditablePolygons.Where(h => h.Points.Count() == obj.Points.Count());
-                            if (polyg.Count() == 1)
+                            var sameCountPolygons = EditablePolygons.Where(h => h.Points.Count() == obj.Points.Count());
+                            if (sameCountPolygons.Count() == 1)
                             {
-                                if (!polyg.First().IsEditing)
+                                if (!sameCountPolygons.First().IsEditing)
                                 {
-                                    MapControl.CenterPoint = polyg.First().Center;
-                                    regionsUnder.Add(polyg.First().NameHiddenForUser);
+                                    MapControl.CenterPoint = sameCountPolygons.First().Center;
+                                    regionsUnder.Add(sameCountPolygons.First().NameHiddenForUser);
                                 }
                                 else
                                 {
@@ -950,7 +950,7 @@ namespace GALVETIX.Swift.DevExpressMapEditor
                                 }
                                 continue;
                             }
-                            foreach (var polygon in polyg)
+                            foreach (var polygon in sameCountPolygons)
                             {
                                 // For the topmost shape, each candidate is scored by how far the
                                 // shape's pixel size differs from the region's summed coordinate
@@ -1002,14 +1002,14 @@ namespace GALVETIX.Swift.DevExpressMapEditor
                                     double newX = 0.0;
                                     double newY = 0.0;
                                     var count = 0;
-                                    foreach (GeoPoint _poi in polygon.Points)
+                                    foreach (GeoPoint vertex in polygon.Points)
                                     {
-                                        if (_poi.GetX() > pt.GetX())
-                                            newX += _poi.GetX() - pt.GetX();
-                                        else newX += pt.GetX() - _poi.GetX();
-                                        if (_poi.GetY() > pt.GetY())
-                                            newY += _poi.GetY() - pt.GetY();
-                                        else newY += pt.GetY() - _poi.GetY();
+                                        if (vertex.GetX() > pt.GetX())
+                                            newX += vertex.GetX() - pt.GetX();
+                                        else newX += pt.GetX() - vertex.GetX();
+                                        if (vertex.GetY() > pt.GetY())
+                                            newY += vertex.GetY() - pt.GetY();
+                                        else newY += pt.GetY() - vertex.GetY();
                                         count++;
                                     }
                                     if (!mdX.ContainsKey(newX) && polygon.Visible)
@@ -1024,32 +1024,32 @@ namespace GALVETIX.Swift.DevExpressMapEditor
                             }
                             if (mdX.Any() && mdY.Any())
                             {
-                                EditablePolygon _polygon = mdX[mdX.Keys.Min()];
-                                EditablePolygon _polygon2 = mdY[mdY.Keys.Min()];
+                                EditablePolygon chosenPolygon = mdX[mdX.Keys.Min()];
+                                EditablePolygon mdYBestPolygon = mdY[mdY.Keys.Min()];
                                 // When the X and Y scores pick different regions, the one whose
                                 // rank in the other dictionary is further from that dictionary's
                                 // minimum loses, and mdX is switched to a copy of the winner's
                                 // dictionary for the loop below.
-                                if (_polygon.Name != _polygon2.Name)
+                                if (chosenPolygon.Name != mdYBestPolygon.Name)
                                 {
-                                    var shor = Math.Abs(mdY.Keys.Min() - mdY.Where(x => x.Value == _polygon).FirstOrDefault().Key);
-                                    var dlin = Math.Abs(mdX.Keys.Min() - mdX.Where(x => x.Value == _polygon2).FirstOrDefault().Key);
-                                    _polygon = dlin > shor ? _polygon2 : _polygon;
-                                    mdX = dlin > shor ? new Dictionary<double, EditablePolygon>(mdY) : mdX;
+                                    var mdXBestGapInMdY = Math.Abs(mdY.Keys.Min() - mdY.Where(x => x.Value == chosenPolygon).FirstOrDefault().Key);
+                                    var mdYBestGapInMdX = Math.Abs(mdX.Keys.Min() - mdX.Where(x => x.Value == mdYBestPolygon).FirstOrDefault().Key);
+                                    chosenPolygon = mdYBestGapInMdX > mdXBestGapInMdY ? mdYBestPolygon : chosenPolygon;
+                                    mdX = mdYBestGapInMdX > mdXBestGapInMdY ? new Dictionary<double, EditablePolygon>(mdY) : mdX;
                                 }
                                 // Skips regions already listed by dropping the lowest score until
                                 // a new name comes up; the count check stops once every hit shape
                                 // has a name, and the loop ends if an edited region is reached.
-                                while (regionsUnder.Any(x => x == _polygon.NameHiddenForUser)
+                                while (regionsUnder.Any(x => x == chosenPolygon.NameHiddenForUser)
                                     && regionsUnder.Count != list.Count && mdX.Any() && !isEditing)
                                 {
                                     mdX.Remove(mdX.Keys.Min());
-                                    if (mdX.Any()) _polygon = mdX[mdX.Keys.Min()];
-                                    if (_polygon.IsEditing)
+                                    if (mdX.Any()) chosenPolygon = mdX[mdX.Keys.Min()];
+                                    if (chosenPolygon.IsEditing)
                                         isEditing = true;
                                 }
-                                if (_polygon.Visible)
-                                    regionsUnder.Add(_polygon.NameHiddenForUser);
+                                if (chosenPolygon.Visible)
+                                    regionsUnder.Add(chosenPolygon.NameHiddenForUser);
                             }
                         }
 
