@@ -784,105 +784,105 @@ namespace GALVETIX.Swift.DevExpressMapEditor
             var sb = new Storyboard();
             for (int i = 0; i < _listReys.Items.Count; ++i)
             {
-                var aniVisualNew = new ObjectAnimationUsingKeyFrames();
-                aniVisualNew.BeginTime = TimeSpan.FromSeconds(0);
-                var endDiscrete1New = new DiscreteObjectKeyFrame
+                var hideItem = new ObjectAnimationUsingKeyFrames();
+                hideItem.BeginTime = TimeSpan.FromSeconds(0);
+                var hideFrame = new DiscreteObjectKeyFrame
                 {
                     Value = Visibility.Hidden,
                     KeyTime = KeyTime.FromTimeSpan(TimeSpan.FromSeconds(0))
                 };
-                aniVisualNew.KeyFrames.Add(endDiscrete1New);
+                hideItem.KeyFrames.Add(hideFrame);
 
-                Storyboard.SetTargetProperty(aniVisualNew, new PropertyPath("(UIElement.Visibility)"));
-                Storyboard.SetTarget(aniVisualNew,
+                Storyboard.SetTargetProperty(hideItem, new PropertyPath("(UIElement.Visibility)"));
+                Storyboard.SetTarget(hideItem,
                     _listReys.ItemContainerGenerator.ContainerFromIndex(i) as ListBoxItem);
-                sb.Children.Add(aniVisualNew);
+                sb.Children.Add(hideItem);
 
 
 
 
-                var endDiscrete1 = new LinearDoubleKeyFrame
+                var shrinkYFrame = new LinearDoubleKeyFrame
                 {
                     Value = 0.3,
                     KeyTime = KeyTime.FromTimeSpan(TimeSpan.FromSeconds(0))
                 };
-                DoubleAnimationUsingKeyFrames anim =
+                DoubleAnimationUsingKeyFrames shrinkY =
                     new DoubleAnimationUsingKeyFrames();
-                anim.KeyFrames.Add(endDiscrete1);
+                shrinkY.KeyFrames.Add(shrinkYFrame);
 
-                anim.BeginTime = TimeSpan.FromSeconds(0);
-                sb.Children.Add(anim);
-                Storyboard.SetTarget(anim,
+                shrinkY.BeginTime = TimeSpan.FromSeconds(0);
+                sb.Children.Add(shrinkY);
+                Storyboard.SetTarget(shrinkY,
                     _listReys.ItemContainerGenerator.ContainerFromIndex(i) as MyListBoxItem);
-                Storyboard.SetTargetProperty(anim, new PropertyPath("RenderTransform.ScaleY"));
+                Storyboard.SetTargetProperty(shrinkY, new PropertyPath("RenderTransform.ScaleY"));
 
-                var endDiscrete = new LinearDoubleKeyFrame
+                var shrinkXFrame = new LinearDoubleKeyFrame
                 {
                     Value = 0.3,
                     KeyTime = KeyTime.FromTimeSpan(TimeSpan.FromSeconds(0))
                 };
-                DoubleAnimationUsingKeyFrames anim3 =
+                DoubleAnimationUsingKeyFrames shrinkX =
                     new DoubleAnimationUsingKeyFrames();
-                anim3.KeyFrames.Add(endDiscrete);
+                shrinkX.KeyFrames.Add(shrinkXFrame);
 
-                anim3.BeginTime = TimeSpan.FromSeconds(0);
-                sb.Children.Add(anim3);
-                Storyboard.SetTarget(anim3,
+                shrinkX.BeginTime = TimeSpan.FromSeconds(0);
+                sb.Children.Add(shrinkX);
+                Storyboard.SetTarget(shrinkX,
                     _listReys.ItemContainerGenerator.ContainerFromIndex(i) as MyListBoxItem);
-                Storyboard.SetTargetProperty(anim3, new PropertyPath("RenderTransform.ScaleX"));
-                var _visual = new ObjectAnimationUsingKeyFrames();
-                _visual.BeginTime = i == 0 ? TimeSpan.FromSeconds(0.2) : TimeSpan.FromSeconds((i + 1) * 0.2);
-                var endDiscrete2 = new DiscreteObjectKeyFrame
+                Storyboard.SetTargetProperty(shrinkX, new PropertyPath("RenderTransform.ScaleX"));
+                var showItem = new ObjectAnimationUsingKeyFrames();
+                showItem.BeginTime = i == 0 ? TimeSpan.FromSeconds(0.2) : TimeSpan.FromSeconds((i + 1) * 0.2);
+                var showFrame = new DiscreteObjectKeyFrame
                 {
                     Value = Visibility.Visible,
                     KeyTime = KeyTime.FromTimeSpan(TimeSpan.FromSeconds(0.2))
                 };
-                _visual.KeyFrames.Add(endDiscrete2);
+                showItem.KeyFrames.Add(showFrame);
 
-                Storyboard.SetTargetProperty(_visual, new PropertyPath("(UIElement.Visibility)"));
-                Storyboard.SetTarget(_visual,
+                Storyboard.SetTargetProperty(showItem, new PropertyPath("(UIElement.Visibility)"));
+                Storyboard.SetTarget(showItem,
                     _listReys.ItemContainerGenerator.ContainerFromIndex(i) as ListBoxItem);
-                sb.Children.Add(_visual);
+                sb.Children.Add(showItem);
 
 
 
-                DoubleAnimation da = new DoubleAnimation();
-                da.Duration = TimeSpan.FromSeconds(.8);
-                da.BeginTime = i == 0 ? TimeSpan.FromSeconds(0.2) : TimeSpan.FromSeconds((i + 1) * 0.2);
-                da.From = 0.2;
-                da.To = 0.8;
-                sb.Children.Add(da);
-                Storyboard.SetTarget(da,
+                DoubleAnimation fadeIn = new DoubleAnimation();
+                fadeIn.Duration = TimeSpan.FromSeconds(.8);
+                fadeIn.BeginTime = i == 0 ? TimeSpan.FromSeconds(0.2) : TimeSpan.FromSeconds((i + 1) * 0.2);
+                fadeIn.From = 0.2;
+                fadeIn.To = 0.8;
+                sb.Children.Add(fadeIn);
+                Storyboard.SetTarget(fadeIn,
                     _listReys.ItemContainerGenerator.ContainerFromIndex(i) as MyListBoxItem);
-                Storyboard.SetTargetProperty(da, new PropertyPath("Opacity"));
+                Storyboard.SetTargetProperty(fadeIn, new PropertyPath("Opacity"));
 
-                var endDiscrete3 = new LinearDoubleKeyFrame
+                var growYFrame = new LinearDoubleKeyFrame
                 {
                     Value = 1,
                     KeyTime = KeyTime.FromTimeSpan(TimeSpan.FromSeconds(animationTime))
                 };
-                DoubleAnimationUsingKeyFrames anim2 =
+                DoubleAnimationUsingKeyFrames growY =
                     new DoubleAnimationUsingKeyFrames();
-                anim2.KeyFrames.Add(endDiscrete3);
-                anim2.BeginTime = i == 0 ? TimeSpan.FromSeconds(0.4) : TimeSpan.FromSeconds((i + 1) * 0.2 + 0.2);
-                sb.Children.Add(anim2);
-                Storyboard.SetTarget(anim2,
+                growY.KeyFrames.Add(growYFrame);
+                growY.BeginTime = i == 0 ? TimeSpan.FromSeconds(0.4) : TimeSpan.FromSeconds((i + 1) * 0.2 + 0.2);
+                sb.Children.Add(growY);
+                Storyboard.SetTarget(growY,
                     _listReys.ItemContainerGenerator.ContainerFromIndex(i) as MyListBoxItem);
-                Storyboard.SetTargetProperty(anim2, new PropertyPath("RenderTransform.ScaleY"));
+                Storyboard.SetTargetProperty(growY, new PropertyPath("RenderTransform.ScaleY"));
 
-                var endDiscrete4 = new LinearDoubleKeyFrame
+                var growXFrame = new LinearDoubleKeyFrame
                 {
                     Value = 1,
                     KeyTime = KeyTime.FromTimeSpan(TimeSpan.FromSeconds(animationTime))
                 };
-                DoubleAnimationUsingKeyFrames anim4 =
+                DoubleAnimationUsingKeyFrames growX =
                     new DoubleAnimationUsingKeyFrames();
-                anim4.KeyFrames.Add(endDiscrete4);
-                anim4.BeginTime = i == 0 ? TimeSpan.FromSeconds(0.4) : TimeSpan.FromSeconds((i + 1) * 0.2 + 0.2);
-                sb.Children.Add(anim4);
-                Storyboard.SetTarget(anim4,
+                growX.KeyFrames.Add(growXFrame);
+                growX.BeginTime = i == 0 ? TimeSpan.FromSeconds(0.4) : TimeSpan.FromSeconds((i + 1) * 0.2 + 0.2);
+                sb.Children.Add(growX);
+                Storyboard.SetTarget(growX,
                     _listReys.ItemContainerGenerator.ContainerFromIndex(i) as MyListBoxItem);
-                Storyboard.SetTargetProperty(anim4, new PropertyPath("RenderTransform.ScaleX"));
+                Storyboard.SetTargetProperty(growX, new PropertyPath("RenderTransform.ScaleX"));
             }
 
             sb.AutoReverse = false;
