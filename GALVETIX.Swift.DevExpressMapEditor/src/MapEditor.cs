@@ -1261,25 +1261,25 @@ namespace GALVETIX.Swift.DevExpressMapEditor
                             // GetDistanceSphere gives the centre-to-cursor distance, used as the
                             // radius in kilometres; the ellipse width and height are the diameter,
                             // twice that.
-                            var getGrad = GeoMath.GetDistanceSphere(geo, geoPt);
+                            var radiusKm = GeoMath.GetDistanceSphere(geo, geoPt);
                             // A radius is accepted only if it is positive and below 65.535 km
                             // (65535 m); otherwise the shape is left as it was, and in AddPoint
                             // mode the stroke turns red.
-                            if (getGrad > 0 && getGrad*1000 < 65535)
+                            if (radiusKm > 0 && radiusKm*1000 < 65535)
                             {
                                 var layer = ((MapControl) sender).Layers[1] as VectorLayer; 
                                 var ellipse = EditableEllipses.FirstOrDefault(x => x.IsEditing);
                                 if (layer != null && ellipse != null)
                                 {
-                                    var newReso = new Size(getGrad, getGrad);
-                                    newReso = layer.KilometersToGeoSize(geo, newReso);
-                                    ellipse.Location = new GeoPoint(geo.Latitude + newReso.Height,
-                                        geo.Longitude - newReso.Width);
+                                    var radiusSize = new Size(radiusKm, radiusKm);
+                                    radiusSize = layer.KilometersToGeoSize(geo, radiusSize);
+                                    ellipse.Location = new GeoPoint(geo.Latitude + radiusSize.Height,
+                                        geo.Longitude - radiusSize.Width);
                                 }
                                 // When no vector layer or edited ellipse is found, ellipse is null
                                 // here and this line throws.
-                                ellipse.Width = getGrad*2;
-                                ellipse.Height = getGrad*2;
+                                ellipse.Width = radiusKm*2;
+                                ellipse.Height = radiusKm*2;
                                 if (FantomDots.Any())
                                 {
                                     FantomDots.Last().Location = geoPt;
@@ -1317,7 +1317,7 @@ namespace GALVETIX.Swift.DevExpressMapEditor
                                 if (textMap != null)
                                 {
                                     textMap.Location = geoPt;
-                                    textMap.Text = "R=" + getGrad.ToString("0.000") + " km";
+                                    textMap.Text = "R=" + radiusKm.ToString("0.000") + " km";
                                 }
                             }
                             // While dragging an ellipse, the mode handling below is skipped.
@@ -1383,19 +1383,19 @@ namespace GALVETIX.Swift.DevExpressMapEditor
                                 FantomEllipse.Add(_fantomEllipse);
                             }
                             var geo = new GeoPoint(_prevDot.Location.GetY(), _prevDot.Location.GetX());
-                            var getGrad = GeoMath.GetDistanceSphere(geo, geoPt);
-                            if (getGrad > 0 && getGrad*1000 < 65535)
+                            var radiusKm = GeoMath.GetDistanceSphere(geo, geoPt);
+                            if (radiusKm > 0 && radiusKm*1000 < 65535)
                             {
                                 var layer = ((MapControl)sender).Layers[1] as VectorLayer;
                                 if (layer != null)
                                 {
-                                    var newReso = new Size(getGrad, getGrad);
-                                    newReso = layer.KilometersToGeoSize(geo, newReso);
-                                    FantomEllipse.Last().Location = new GeoPoint(geo.Latitude + newReso.Height,
-                                        geo.Longitude - newReso.Width);
+                                    var radiusSize = new Size(radiusKm, radiusKm);
+                                    radiusSize = layer.KilometersToGeoSize(geo, radiusSize);
+                                    FantomEllipse.Last().Location = new GeoPoint(geo.Latitude + radiusSize.Height,
+                                        geo.Longitude - radiusSize.Width);
                                 }
-                                FantomEllipse.Last().Width = getGrad*2;
-                                FantomEllipse.Last().Height = getGrad*2;
+                                FantomEllipse.Last().Width = radiusKm*2;
+                                FantomEllipse.Last().Height = radiusKm*2;
                                 // This runs on every valid move, so _prevDot gets added to
                                 // FantomDots again each time; ClearTemporaryShapes empties them
                                 // all on commit.
@@ -1410,7 +1410,7 @@ namespace GALVETIX.Swift.DevExpressMapEditor
                                 if (textMap != null)
                                 {
                                     textMap.Location = geoPt;
-                                    textMap.Text = "R=" + getGrad.ToString("0.000") + " km";
+                                    textMap.Text = "R=" + radiusKm.ToString("0.000") + " km";
                                 }
                             }
                             else
