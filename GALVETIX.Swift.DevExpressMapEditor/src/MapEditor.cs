@@ -43,7 +43,7 @@ namespace GALVETIX.Swift.DevExpressMapEditor
         private Dictionary<double, EditablePolygon> mdY = new Dictionary<double, EditablePolygon>();
         private ObservableCollection<string> regionsUnder = new ObservableCollection<string>();
         private const string XmlFilter = @"Configuration files (*.kml)|*.kml";
-        private MapPushpin textMap;
+        private MapPushpin radiusLabel;
         private SolidColorBrush blackBrush = new SolidColorBrush();
         private Dictionary<double, EditablePolygon> mdX = new Dictionary<double, EditablePolygon>();
         private List<string> RemoveNames = new List<string>();
@@ -130,7 +130,7 @@ namespace GALVETIX.Swift.DevExpressMapEditor
             FantomDots.Clear();
             FantomLines.Clear();
             FantomEllipse.Clear();
-            if (textMap != null) textMap.Text = "";
+            if (radiusLabel != null) radiusLabel.Text = "";
         }
 
         public void ListReysVisible()
@@ -1291,8 +1291,8 @@ namespace GALVETIX.Swift.DevExpressMapEditor
                                 }
 
                                 // The first MapPushpin in the "mapItems" layer is used as the
-                                // radius label; it is looked up once and cached in textMap.
-                                if (textMap == null)
+                                // radius label; it is looked up once and cached in radiusLabel.
+                                if (radiusLabel == null)
                                 {
                                     foreach (var _layer in ((MapControl)sender).Layers)
                                     {
@@ -1307,17 +1307,17 @@ namespace GALVETIX.Swift.DevExpressMapEditor
                                                     foreach (var item in storage.Items)
                                                     {
                                                         var dotObj = item as MapPushpin;
-                                                        if (dotObj != null) textMap = dotObj;
+                                                        if (dotObj != null) radiusLabel = dotObj;
                                                     }
                                                 }
                                             }
                                         }
                                     }
                                 }
-                                if (textMap != null)
+                                if (radiusLabel != null)
                                 {
-                                    textMap.Location = geoPt;
-                                    textMap.Text = "R=" + radiusKm.ToString("0.000") + " km";
+                                    radiusLabel.Location = geoPt;
+                                    radiusLabel.Text = "R=" + radiusKm.ToString("0.000") + " km";
                                 }
                             }
                             // While dragging an ellipse, the mode handling below is skipped.
@@ -1347,7 +1347,7 @@ namespace GALVETIX.Swift.DevExpressMapEditor
                     case MapEditorMode.AddPoint:
                         if (_prevDot != null)
                         {
-                            if (textMap == null)
+                            if (radiusLabel == null)
                             {
                                 foreach (var _layer in ((MapControl)sender).Layers)
                                 {
@@ -1362,7 +1362,7 @@ namespace GALVETIX.Swift.DevExpressMapEditor
                                                 foreach (var item in storage.Items)
                                                 {
                                                     var dotObj = item as MapPushpin;
-                                                    if (dotObj != null) textMap = dotObj;
+                                                    if (dotObj != null) radiusLabel = dotObj;
                                                 }
                                             }
                                         }
@@ -1407,10 +1407,10 @@ namespace GALVETIX.Swift.DevExpressMapEditor
                                 }
                                 _fantomLine.Point1 = _prevDot.Location;
                                 _fantomLine.Point2 = geoPt;
-                                if (textMap != null)
+                                if (radiusLabel != null)
                                 {
-                                    textMap.Location = geoPt;
-                                    textMap.Text = "R=" + radiusKm.ToString("0.000") + " km";
+                                    radiusLabel.Location = geoPt;
+                                    radiusLabel.Text = "R=" + radiusKm.ToString("0.000") + " km";
                                 }
                             }
                             else
