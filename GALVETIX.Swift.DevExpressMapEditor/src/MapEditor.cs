@@ -37,7 +37,7 @@ namespace GALVETIX.Swift.DevExpressMapEditor
     [TemplatePart(Name = PART_RadialRegionRadius, Type = typeof(TextBox))]
     public class MapEditor : Control
     {
-        private readonly List<Polygon> list = new List<Polygon>();
+        private readonly List<Polygon> hitPolygons = new List<Polygon>();
         private bool editFormMap = false;
         private GeoPoint geoPt2;
         private Dictionary<double, EditablePolygon> mdY = new Dictionary<double, EditablePolygon>();
@@ -524,7 +524,7 @@ namespace GALVETIX.Swift.DevExpressMapEditor
                         .FirstOrDefault();
                 if (item != null)
                 {
-                    var hidePoly = list.Where(x => x.Stroke == Brushes.Yellow).FirstOrDefault();
+                    var hidePoly = hitPolygons.Where(x => x.Stroke == Brushes.Yellow).FirstOrDefault();
                     if (hidePoly != null)
                     {
                         hidePoly.Stroke = Brushes.Transparent;
@@ -906,16 +906,16 @@ namespace GALVETIX.Swift.DevExpressMapEditor
                 {
                     var point = e.GetPosition((IInputElement)sender);
                     blackBrush.Color = Colors.Black;
-                    list.Clear();
-                    // MyHitTestResult gathers every Polygon under the point into list, topmost
-                    // first, and Continue keeps the test running through the overlapping shapes
-                    // below.
+                    hitPolygons.Clear();
+                    // MyHitTestResult gathers every Polygon under the point into hitPolygons,
+                    // topmost first, and Continue keeps the test running through the overlapping
+                    // shapes below.
                     VisualTreeHelper.HitTest(this, null,
                         MyHitTestResult,
                         new PointHitTestParameters(point));
                     // A click on empty map still hits at least one polygon, so the region logic
                     // only runs when more than one shape is found.
-                    if (list.Count() > 1)
+                    if (hitPolygons.Count() > 1)
                     {
                         regionsUnder.Clear();
                         GeoPoint pt = new GeoPoint();
@@ -924,10 +924,10 @@ namespace GALVETIX.Swift.DevExpressMapEditor
                             pt = MapControl.Layers[0].ScreenToGeoPoint(point);
                         }
 
-                        // Reversed so the bottom shape comes first; list.Last() is then the
+                        // Reversed so the bottom shape comes first; hitPolygons.Last() is then the
                         // topmost hit, and the candidate branch below treats it in its own way.
-                        list.Reverse();
-                        foreach (var obj in list)
+                        hitPolygons.Reverse();
+                        foreach (var obj in hitPolygons)
                         {
                             var objHeight = obj.ActualHeight;
                             var objWidth = obj.ActualWidth;
@@ -956,7 +956,7 @@ namespace GALVETIX.Swift.DevExpressMapEditor
                                 // shape's pixel size differs from the region's summed coordinate
                                 // span; when a span crosses zero, the absolute min plus the max
                                 // gives its width, for example -10..30 gives 40.
-                                if (list.Last() == obj)
+                                if (hitPolygons.Last() == obj)
                                 {
                                     var minX = polygon.Points.Min(x => x.GetX());
                                     var maxX = polygon.Points.Max(x => x.GetX());
@@ -1041,7 +1041,7 @@ namespace GALVETIX.Swift.DevExpressMapEditor
                                 // a new name comes up; the count check stops once every hit shape
                                 // has a name, and the loop ends if an edited region is reached.
                                 while (regionsUnder.Any(x => x == chosenPolygon.NameHiddenForUser)
-                                    && regionsUnder.Count != list.Count && mdX.Any() && !isEditing)
+                                    && regionsUnder.Count != hitPolygons.Count && mdX.Any() && !isEditing)
                                 {
                                     mdX.Remove(mdX.Keys.Min());
                                     if (mdX.Any()) chosenPolygon = mdX[mdX.Keys.Min()];
@@ -1058,7 +1058,7 @@ namespace GALVETIX.Swift.DevExpressMapEditor
                             // The chooser is placed at the topmost hit shape's top-left corner and
                             // kept inside the canvas; on overflow it is pulled back by its own
                             // size.
-                            Point poi = list.Last().TransformToVisual(root).Transform(new Point(0, 0));
+                            Point poi = hitPolygons.Last().TransformToVisual(root).Transform(new Point(0, 0));
 
                             if (poi.X < 0)
                             {
@@ -1205,11 +1205,11 @@ namespace GALVETIX.Swift.DevExpressMapEditor
 
         /// <summary>
         /// Highlights in yellow the hit shape at the same index as the hovered name; this takes the
-        /// chooser order to follow list, which holds only when each shape added one name.
+        /// chooser order to follow hitPolygons, which holds only when each shape added one name.
         /// </summary>
         private void it_MouseEnter(object sender, MouseEventArgs e)
         {
-            if (_listReys != null && list != null && list.Count() > 0)
+            if (_listReys != null && hitPolygons != null && hitPolygons.Count() > 0)
             {
                 var item = sender as ListBoxItem;
                 if (item != null && item.Content != null)
@@ -1219,7 +1219,7 @@ namespace GALVETIX.Swift.DevExpressMapEditor
                     {
                         var number = regionsUnder.ToList().FindIndex(x => x == selItem);
                         var p = 0;
-                        foreach (var poly in list)
+                        foreach (var poly in hitPolygons)
                         {
                             if (p == number)
                             {
@@ -1530,15 +1530,15 @@ namespace GALVETIX.Swift.DevExpressMapEditor
         }
 
         /// <summary>
-        /// Collects every Polygon under the hit point in list and keeps testing, so overlapping
-        /// regions are all found.
+        /// Collects every Polygon under the hit point in hitPolygons and keeps testing, so
+        /// overlapping regions are all found.
         /// </summary>
         public HitTestResultBehavior MyHitTestResult(HitTestResult result)
         {
             DependencyObject visual = result.VisualHit;
             if (visual != null && visual is Polygon)
             {
-                list.Add((Polygon) visual);
+                hitPolygons.Add((Polygon) visual);
             }
             return HitTestResultBehavior.Continue;
         }
