@@ -1795,44 +1795,44 @@ namespace GALVETIX.Swift.DevExpressMapEditor
                     XmlResolver = null,
                     IgnoreWhitespace = true
                 };
-                XDocument _t2d;
+                XDocument document;
                 using (var reader = XmlReader.Create(filePath, settings))
                 {
-                    _t2d = XDocument.Load(reader);
+                    document = XDocument.Load(reader);
                 }
-                if (_t2d != null)
+                if (document != null)
                 {
-                    List<IFigure> _polygon = new List<IFigure>();
+                    List<IFigure> figures = new List<IFigure>();
                     // Only KML 2.2 namespace elements are found; a file in another namespace
                     // yields an empty list, not an error.
                     XNamespace xmlns =
                         (XNamespace)"http://www.opengis.net/kml/2.2";
-                    var placeElement = _t2d.Descendants(xmlns + "Placemark");
+                    var placeElement = document.Descendants(xmlns + "Placemark");
                     if (placeElement.Any())
                     {
-                        foreach (XElement _figure in placeElement)
+                        foreach (XElement placemark in placeElement)
                         {
-                            var name = _figure.Descendants(xmlns + "name").FirstOrDefault();
-                            var outerBoundElement = _figure.Descendants(xmlns + "outerBoundaryIs").FirstOrDefault();
+                            var name = placemark.Descendants(xmlns + "name").FirstOrDefault();
+                            var outerBoundElement = placemark.Descendants(xmlns + "outerBoundaryIs").FirstOrDefault();
                             if (outerBoundElement != null)
                             {
-                                var coordinateElement = _figure.Descendants(xmlns + "coordinates").FirstOrDefault();
+                                var coordinateElement = placemark.Descendants(xmlns + "coordinates").FirstOrDefault();
                                 if (coordinateElement != null && !string.IsNullOrEmpty(coordinateElement.Value))
                                 {
                                     var resultString = coordinateElement.Value.Split(' ');
                                     if (resultString.Count() > 0)
                                     {
-                                        Region _road = new Region();
-                                        var figureList = SplitPointKLMToMap(_road, resultString);
+                                        Region region = new Region();
+                                        var figureList = SplitPointKLMToMap(region, resultString);
                                         // A placemark with fewer than two parsed points is
                                         // skipped.
                                         if (figureList != null && figureList.Count() > 1)
                                         {
-                                            _road.Set(figureList);
-                                            _polygon.Add(_road);
+                                            region.Set(figureList);
+                                            figures.Add(region);
                                             if (name != null && !string.IsNullOrEmpty(name.Value))
                                             {
-                                                _road.Name = name.Value;
+                                                region.Name = name.Value;
                                             }
                                         }
                                     }
@@ -1840,7 +1840,7 @@ namespace GALVETIX.Swift.DevExpressMapEditor
                             }
                         }
                     }
-                    return _polygon;
+                    return figures;
                 }
             }
             catch (Exception)
@@ -1860,29 +1860,29 @@ namespace GALVETIX.Swift.DevExpressMapEditor
 
             // Each token keeps only its first two values, longitude and latitude; any altitude is
             // dropped.
-            var test = resultString.Where(x => x.Split(',').Length >= 2).Select(x => string.Join(",", x.Split(',').Take(2))).ToArray();
-            test =
-                    test.SelectMany(x => x.Split(',')).ToArray();
+            var coordinates = resultString.Where(x => x.Split(',').Length >= 2).Select(x => string.Join(",", x.Split(',').Take(2))).ToArray();
+            coordinates =
+                    coordinates.SelectMany(x => x.Split(',')).ToArray();
             CultureInfo provider = (CultureInfo)System.Globalization.CultureInfo.CurrentCulture.Clone();
             // This sets the currency separator, not the number separator, so parsing still uses
             // the current culture's decimal separator.
             provider.NumberFormat.CurrencyDecimalSeparator = ".";
-            for (int j = 0; j < test.Length; j += 2)
+            for (int j = 0; j < coordinates.Length; j += 2)
             {
-                GeoPoint goepoint = new GeoPoint();
+                GeoPoint geoPoint = new GeoPoint();
 
                 // After the split the values alternate longitude then latitude; a tab-joined token
                 // keeps only its last part.
-                goepoint.Longitude = double.Parse(test[j].Split('\t').Length > 1 ? test[j].Split('\t').Last() : test[j], System.Globalization.NumberStyles.Any, provider);
+                geoPoint.Longitude = double.Parse(coordinates[j].Split('\t').Length > 1 ? coordinates[j].Split('\t').Last() : coordinates[j], System.Globalization.NumberStyles.Any, provider);
 
                 // An odd count leaves the last point with latitude 0.
-                if (j + 1 < test.Length)
+                if (j + 1 < coordinates.Length)
                 {
-                    var tempStr = test[j + 1].Split('\t').Length > 1 ? test[j + 1].Split('\t').Last() : test[j + 1];
+                    var tempStr = coordinates[j + 1].Split('\t').Length > 1 ? coordinates[j + 1].Split('\t').Last() : coordinates[j + 1];
                     if (!string.IsNullOrEmpty(tempStr))
-                        goepoint.Latitude = double.Parse(tempStr, System.Globalization.NumberStyles.Any, provider);
+                        geoPoint.Latitude = double.Parse(tempStr, System.Globalization.NumberStyles.Any, provider);
                 }
-                points.Add(goepoint);
+                points.Add(geoPoint);
             }
             return points;
         }
