@@ -459,12 +459,12 @@ namespace GALVETIX.Swift.DevExpressMapEditor
 
                     // Width holds the diameter in kilometres; the box shows the radius.
                     _RadialRegionRadiusName.Text = ((item.Width/2)).ToString("0.000") + " km";
-                    var iss = EditableEllipses.Where(x => x.Name == item.Name).FirstOrDefault();
-                    if (iss != null)
+                    var ellipse = EditableEllipses.Where(x => x.Name == item.Name).FirstOrDefault();
+                    if (ellipse != null)
                     {
                         foreach (var editableEllipse in EditableEllipses)
                         {
-                            if (editableEllipse.Name != iss.Name)
+                            if (editableEllipse.Name != ellipse.Name)
                             {
                                 editableEllipse.IsEditing = false;
                                 editableEllipse.Stroke =
@@ -478,16 +478,16 @@ namespace GALVETIX.Swift.DevExpressMapEditor
                                     var layer = MapControl.Layers[1] as VectorLayer;
                                     if (layer != null)
                                     {
-                                        var newRes = new Size(iss.Height, iss.Width);
-                                        newRes = layer.KilometersToGeoSize(
-                                            new GeoPoint(iss.Center.GetY(), iss.Center.GetX()), newRes);
+                                        var ellipseSize = new Size(ellipse.Height, ellipse.Width);
+                                        ellipseSize = layer.KilometersToGeoSize(
+                                            new GeoPoint(ellipse.Center.GetY(), ellipse.Center.GetX()), ellipseSize);
                                         // Zoom corners come from the ellipse size in degrees; the
                                         // centre is then moved half a size from the ellipse
                                         // Center.
-                                        var pts = iss.GetCoordForZoom(newRes, root.ActualWidth, root.ActualHeight);
+                                        var pts = ellipse.GetCoordForZoom(ellipseSize, root.ActualWidth, root.ActualHeight);
                                         MapControl.ZoomToRegion(pts[0], pts[1], 0.35);
-                                        MapControl.CenterPoint = new GeoPoint(iss.Center.GetY() - newRes.Height / 2,
-                                            iss.Center.GetX() + newRes.Width / 2);
+                                        MapControl.CenterPoint = new GeoPoint(ellipse.Center.GetY() - ellipseSize.Height / 2,
+                                            ellipse.Center.GetX() + ellipseSize.Width / 2);
                                     }
                                 }
                                 catch (Exception)
@@ -564,12 +564,12 @@ namespace GALVETIX.Swift.DevExpressMapEditor
                     // Select is lazy and never enumerated, so this line changes nothing; the loop
                     // below clears the editing state.
                     EditablePolygons.Select(x => x.IsEditing = false);
-                    var pp = EditablePolygons.Where(x => x.Name == item.Name).FirstOrDefault();
-                    if (pp != null)
+                    var polygon = EditablePolygons.Where(x => x.Name == item.Name).FirstOrDefault();
+                    if (polygon != null)
                     {
                         foreach (var editablePolygon in EditablePolygons)
                         {
-                            if (editablePolygon.Name != pp.Name)
+                            if (editablePolygon.Name != polygon.Name)
                             {
                                 editablePolygon.IsEditing = false;
                                 editablePolygon.Stroke =
@@ -581,11 +581,11 @@ namespace GALVETIX.Swift.DevExpressMapEditor
                                 // In this loop the names are swapped: maxX collects the smallest X
                                 // and minX the largest. Because of the else-if, a point that
                                 // lowers the minimum is not checked against the maximum.
-                                var maxX = pp.Points.First().GetX();
-                                var minX = pp.Points.First().GetX();
-                                var maxY = pp.Points.First().GetY();
-                                var minY = pp.Points.First().GetY();
-                                foreach (var point in pp.Points)
+                                var maxX = polygon.Points.First().GetX();
+                                var minX = polygon.Points.First().GetX();
+                                var maxY = polygon.Points.First().GetY();
+                                var minY = polygon.Points.First().GetY();
+                                foreach (var point in polygon.Points)
                                 {
                                     if (point.GetX() < maxX)
                                         maxX = point.GetX();
@@ -612,7 +612,7 @@ namespace GALVETIX.Swift.DevExpressMapEditor
                                         Latitude = minX,
                                         Longitude = minY
                                     }, 0.35);
-                                    MapControl.CenterPoint = pp.Center;
+                                    MapControl.CenterPoint = polygon.Center;
                                 }
                                 catch (Exception)
                                 {
