@@ -1650,7 +1650,7 @@ namespace GALVETIX.Swift.DevExpressMapEditor
 
                 if (newValue.Count() > 0)
                 {
-                    var el = new List<SwiftElRegion>();
+                    var duplicates = new List<SwiftElRegion>();
                     foreach (var region in newValue)
                     {
                         var elRegion = (SwiftElRegion) region;
@@ -1660,20 +1660,20 @@ namespace GALVETIX.Swift.DevExpressMapEditor
                         // removing it while enumerating newValue would invalidate the enumerator.
                         if (mapEditor.EditablePolygons.Any(x => x.Name.Equals(elRegion.Name) || x.Equals(mapReg)))
                         {
-                            el.Add(elRegion);
+                            duplicates.Add(elRegion);
                             continue;
                         }
                         mapEditor.EditablePolygons.Add(mapReg);
                     }
-                    if (el.Any())
+                    if (duplicates.Any())
                     {
                        
-                        foreach (var dr in el)
+                        foreach (var duplicate in duplicates)
                         {
                             // Removing from ElRegions raises
                             // elRegionsCollection_CollectionChanged, which drops any polygon equal
                             // to the duplicate, so a duplicate can also take out its earlier twin.
-                            mapEditor.ElRegions.Remove(dr);    
+                            mapEditor.ElRegions.Remove(duplicate);    
                         }
                          
                     }
@@ -1750,12 +1750,12 @@ namespace GALVETIX.Swift.DevExpressMapEditor
                         var layer = mapEditor.MapControl.Layers[1] as VectorLayer;
                         if (layer != null)
                         {
-                            var newRes = new Size(
+                            var radiusSize = new Size(
                                 elRegion.Radius, elRegion.Radius);
-                            newRes = layer.KilometersToGeoSize(
+                            radiusSize = layer.KilometersToGeoSize(
                                 new GeoPoint(
                                     elRegion.CenterPoint.Latitude,
-                                    elRegion.CenterPoint.Longitude), newRes);
+                                    elRegion.CenterPoint.Longitude), radiusSize);
                             if (
                                 !mapEditor.EditableEllipses.Any(
                                     x => x.Name.Equals(
@@ -1765,12 +1765,12 @@ namespace GALVETIX.Swift.DevExpressMapEditor
                                 // one radius in longitude. MapEllipse.Location appears to be the
                                 // top-left corner, not the centre, and the same offset is used in
                                 // the mouse handlers.
-                                var elll = new SwiftElRadialRegion(elRegion);
-                                elll.CenterPoint =
+                                var shiftedRegion = new SwiftElRadialRegion(elRegion);
+                                shiftedRegion.CenterPoint =
                                             new SwiftGeoPoint(
-                                                elRegion.CenterPoint.Latitude - newRes.Height,
-                                                elRegion.CenterPoint.Longitude + newRes.Width);
-                                mapEditor.EditableEllipses.Add(new EditableEllipse(mapEditor, elll));
+                                                elRegion.CenterPoint.Latitude - radiusSize.Height,
+                                                elRegion.CenterPoint.Longitude + radiusSize.Width);
+                                mapEditor.EditableEllipses.Add(new EditableEllipse(mapEditor, shiftedRegion));
                             }
                         }
                     }
