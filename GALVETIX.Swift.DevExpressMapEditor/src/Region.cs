@@ -8,12 +8,12 @@ namespace GALVETIX.Swift.DevExpressMapEditor
     /// </summary>
     public class Region : IFigure
     {
-        private List<GeoPoint> poin = new List<GeoPoint>();
+        private List<GeoPoint> points = new List<GeoPoint>();
         private string _name = string.Empty;
 
         public List<GeoPoint> GetPoints()
         {
-            return poin;
+            return points;
         }
 
         /// <summary>
@@ -21,7 +21,7 @@ namespace GALVETIX.Swift.DevExpressMapEditor
         /// </summary>
         public void Set(IEnumerable<GeoPoint> items)
         {
-            poin = new List<GeoPoint>(items);
+            points = new List<GeoPoint>(items);
         }
 
         /// <summary>
@@ -31,7 +31,7 @@ namespace GALVETIX.Swift.DevExpressMapEditor
         public void Set(List<GeoPoint> items)
         {
             // Stores the caller's list itself; changes made through either reference are shared.
-            poin = items;
+            points = items;
         }
 
         /// <summary>
