@@ -16,7 +16,7 @@ namespace GALVETIX.Swift.DevExpressMapEditor.Implementation.Shapes
     public sealed class EditableEllipse : MapEllipse, IEquatable<SwiftElRadialRegion>, INotifyPropertyChanged
     {
         internal MapEditor OwnerMap;
-		private Visibility vis = Visibility.Hidden;
+		private Visibility imageVisible = Visibility.Hidden;
 		private Boolean _isEditing;
 		private string _nameHide = string.Empty;
         private readonly SwiftElRadialRegion _associatedElRadialRegion;
@@ -40,13 +40,13 @@ namespace GALVETIX.Swift.DevExpressMapEditor.Implementation.Shapes
 		{
 			get
 			{
-				return this.vis;
+				return this.imageVisible;
 			}
 			set
 			{
-				if (value != this.vis)
+				if (value != this.imageVisible)
 				{
-					this.vis = value;
+					this.imageVisible = value;
 					this.RaisePropertyChanged("ImageVisible");
 				}
 			}

@@ -25,7 +25,7 @@ namespace GALVETIX.Swift.DevExpressMapEditor.Implementation.Shapes
         /// Points added by clicking, in order, so CancelLastAction can undo them newest first.
         /// </summary>
         private readonly List<MyPoint> pointsAdd = new List<MyPoint>();
-        private Visibility vis = Visibility.Hidden;
+        private Visibility imageVisible = Visibility.Hidden;
         private Boolean _isEditing;
         private readonly SwiftElRegion _associatedElRegion;
         private string _nameHide = string.Empty;
@@ -38,13 +38,13 @@ namespace GALVETIX.Swift.DevExpressMapEditor.Implementation.Shapes
 		{
 			get
 			{
-				return this.vis;
+				return this.imageVisible;
 			}
 			set
 			{
-				if (value != this.vis)
+				if (value != this.imageVisible)
 				{
-					this.vis = value;
+					this.imageVisible = value;
 					this.RaisePropertyChanged("ImageVisible");
 				}
 			}
