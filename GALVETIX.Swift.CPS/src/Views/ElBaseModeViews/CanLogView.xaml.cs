@@ -237,31 +237,31 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
             CanLogViewModel model = DataContext as CanLogViewModel;
             if (GeneralTreeView.SelectedItem != null && model != null)
             {
-                if (GeneralTreeView.Mode && GeneralTreeView.SelectedItem is DataCity contact)
+                if (GeneralTreeView.Mode && GeneralTreeView.SelectedItem is DataCity city)
                 {
                     // The node name must match a class in the CanLogValues namespace of the CanLog
                     // assembly; a node named X maps to
                     // NS.Swift.EL.Objects.Modules.CanLogModule.CanLogValues.X.
-                    string showVehSetting = "NS.Swift.EL.Objects.Modules.CanLogModule.CanLogValues." + contact.Name;
-                    Type classType = typeof(CanLog).Assembly.GetType(showVehSetting);
+                    string typeName = "NS.Swift.EL.Objects.Modules.CanLogModule.CanLogValues." + city.Name;
+                    Type classType = typeof(CanLog).Assembly.GetType(typeName);
                     int countBefore = chosenItems.Count;
 
                     if (
                         !chosenItems.Any(
-                            x => x.GetName() == contact.Name))
+                            x => x.GetName() == city.Name))
                     {
                         if (classType != null)
                         {
                             // The class needs a public parameterless constructor; a type that is
                             // not a CanLogValue adds nothing.
-                            var classed = Activator.CreateInstance(classType) as CanLogValue;
-                            if (classed != null)
+                            var canLogValue = Activator.CreateInstance(classType) as CanLogValue;
+                            if (canLogValue != null)
                             {
                                 chosenItems.Add(new CanLogModelResult
                                 {
-                                    Model = classed,
-                                    Name = contact.Name,
-                                    Country = contact.Country
+                                    Model = canLogValue,
+                                    Name = city.Name,
+                                    Country = city.Country
                                 });
                                 lstCars.ItemsSource = chosenItems;
                             }
@@ -270,15 +270,15 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
                         {
                             // Without a matching class the node becomes a flag entry named by
                             // ErrorText, and it is added only if TypeMain is set.
-                            showVehSetting = contact.ErrorText;
-                            if (!string.IsNullOrEmpty(showVehSetting) && contact.TypeMain != null)
+                            typeName = city.ErrorText;
+                            if (!string.IsNullOrEmpty(typeName) && city.TypeMain != null)
                             {
                                 chosenItems.Add(new CanLogFlagsResult
                                 {
-                                    Flag = showVehSetting,
-                                    FlagValue = contact.Country,
-                                    Name = contact.Name,
-                                    ClassContainedFlag = contact.TypeMain.ToString()
+                                    Flag = typeName,
+                                    FlagValue = city.Country,
+                                    Name = city.Name,
+                                    ClassContainedFlag = city.TypeMain.ToString()
                                 });
                                 lstCars.ItemsSource = chosenItems;
                             }
@@ -286,52 +286,52 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
                         // When an entry was added, the view model receives the node name paired
                         // with it, the newest entry in chosenItems.
                         if (chosenItems.Count > countBefore)
-                            model?.DeleteItem(contact.Name, chosenItems.Last());
+                            model?.DeleteItem(city.Name, chosenItems.Last());
                     }
                 }
                 else
-                    if (!GeneralTreeView.Mode && GeneralTreeView.SelectedItem is CanLogModel model2)
+                    if (!GeneralTreeView.Mode && GeneralTreeView.SelectedItem is CanLogModel canLogModel)
                 {
                     // Same as the DataCity branch, but the model result gets no Country and the
                     // flag entry does not require TypeMain.
-                    string showVehSetting = "NS.Swift.EL.Objects.Modules.CanLogModule.CanLogValues." + model2.Name;
-                    Type classType = typeof(CanLog).Assembly.GetType(showVehSetting);
+                    string typeName = "NS.Swift.EL.Objects.Modules.CanLogModule.CanLogValues." + canLogModel.Name;
+                    Type classType = typeof(CanLog).Assembly.GetType(typeName);
                     int countBefore = chosenItems.Count;
 
                     if (
                         !chosenItems.Any(
-                            x => x.GetName() == model2.Name))
+                            x => x.GetName() == canLogModel.Name))
                     {
                         if (classType != null)
                         {
-                            var classed = Activator.CreateInstance(classType) as CanLogValue;
-                            if (classed != null)
+                            var canLogValue = Activator.CreateInstance(classType) as CanLogValue;
+                            if (canLogValue != null)
                             {
                                 chosenItems.Add(new CanLogModelResult
                                 {
-                                    Model = classed,
-                                    Name = model2.Name
+                                    Model = canLogValue,
+                                    Name = canLogModel.Name
                                 });
                                 lstCars.ItemsSource = chosenItems;
                             }
                         }
                         else
                         {
-                            showVehSetting = model2.ErrorText;
-                            if (!string.IsNullOrEmpty(showVehSetting))
+                            typeName = canLogModel.ErrorText;
+                            if (!string.IsNullOrEmpty(typeName))
                             {
-                                classType = typeof(CanLog).Assembly.GetType(showVehSetting);
+                                classType = typeof(CanLog).Assembly.GetType(typeName);
                                 chosenItems.Add(new CanLogFlagsResult
                                 {
-                                    Flag = showVehSetting,
-                                    FlagValue = model2.Country,
-                                    Name = model2.Name,
+                                    Flag = typeName,
+                                    FlagValue = canLogModel.Country,
+                                    Name = canLogModel.Name,
                                 });
                                 lstCars.ItemsSource = chosenItems;
                             }
                         }
                         if (chosenItems.Count > countBefore)
-                            model.DeleteItem(model2.Name, chosenItems.Last());
+                            model.DeleteItem(canLogModel.Name, chosenItems.Last());
                     }
                 }
 
