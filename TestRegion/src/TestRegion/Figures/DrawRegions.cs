@@ -453,20 +453,20 @@ namespace TestRegion.Figures
                             if (!unvisibleFugiresRadial.Any(x => x == index))
                             {
                                 var point = mapRender.GeoToPoint(f.GetPoints().First().Latitude, f.GetPoints().First().Longitude);
-                                var point2 = mapRender.GeoToPoint(f.GetPoints().Last().Latitude, f.GetPoints().Last().Longitude);
+                                var rimPoint = mapRender.GeoToPoint(f.GetPoints().Last().Latitude, f.GetPoints().Last().Longitude);
                                 LineGeometry myLineG = new LineGeometry();
                                 myLineG.StartPoint = new Point(point.X, point.Y);
-                                myLineG.EndPoint = new Point(point2.X, point2.Y);
+                                myLineG.EndPoint = new Point(rimPoint.X, rimPoint.Y);
                                 // Screen radius is the pixel length of the centre-to-rim segment,
                                 // found from the line's bounding box as sqrt(h² + w²). For
                                 // example, a 30 by 40 px box gives 50 px.
-                                var rr = myLineG.Bounds.Size.Height * myLineG.Bounds.Size.Height;
-                                var rs = myLineG.Bounds.Size.Width * myLineG.Bounds.Size.Width;
-                                var c = Math.Sqrt(rr + rs);
+                                var heightSquared = myLineG.Bounds.Size.Height * myLineG.Bounds.Size.Height;
+                                var widthSquared = myLineG.Bounds.Size.Width * myLineG.Bounds.Size.Width;
+                                var screenRadius = Math.Sqrt(heightSquared + widthSquared);
                                 EllipseGeometry ellipse = new EllipseGeometry();
                                 ellipse.Center = new Point(point.X, point.Y);
-                                ellipse.RadiusX = c;
-                                ellipse.RadiusY = c;
+                                ellipse.RadiusX = screenRadius;
+                                ellipse.RadiusY = screenRadius;
                                 ellipse.Freeze();
                                 drawingContext.DrawGeometry(new SolidColorBrush(Color.FromArgb(20, 0, 0, 255)), m_zoomPen, ellipse);
                             }
@@ -481,17 +481,17 @@ namespace TestRegion.Figures
                             if (!unvisibleFugiresRadial.Any(x => x == index))
                             {
                                 var point = mapRender.GeoToPoint(f.GetPoints().First().Latitude, f.GetPoints().First().Longitude);
-                                var point2 = mapRender.GeoToPoint(f.GetPoints().Last().Latitude, f.GetPoints().Last().Longitude);
+                                var rimPoint = mapRender.GeoToPoint(f.GetPoints().Last().Latitude, f.GetPoints().Last().Longitude);
                                 LineGeometry myLineG = new LineGeometry();
                                 myLineG.StartPoint = new Point(point.X, point.Y);
-                                myLineG.EndPoint = new Point(point2.X, point2.Y);
-                                var rr = myLineG.Bounds.Size.Height * myLineG.Bounds.Size.Height;
-                                var rs = myLineG.Bounds.Size.Width * myLineG.Bounds.Size.Width;
-                                var c = Math.Sqrt(rr + rs);
+                                myLineG.EndPoint = new Point(rimPoint.X, rimPoint.Y);
+                                var heightSquared = myLineG.Bounds.Size.Height * myLineG.Bounds.Size.Height;
+                                var widthSquared = myLineG.Bounds.Size.Width * myLineG.Bounds.Size.Width;
+                                var screenRadius = Math.Sqrt(heightSquared + widthSquared);
                                 EllipseGeometry ellipse = new EllipseGeometry();
                                 ellipse.Center = new Point(point.X, point.Y);
-                                ellipse.RadiusX = c;
-                                ellipse.RadiusY = c;
+                                ellipse.RadiusX = screenRadius;
+                                ellipse.RadiusY = screenRadius;
                                 ellipse.Freeze();
                                 drawingContext.DrawGeometry(new SolidColorBrush(Color.FromArgb(20, 0, 0, 255)), m_zoomPen, ellipse);
                             }
@@ -509,17 +509,17 @@ namespace TestRegion.Figures
                         if (!unvisibleFugiresRadial.Any(x => x == index))
                         {
                             var point = mapRender.GeoToPoint(f.GetPoints().First().Latitude, f.GetPoints().First().Longitude);
-                            var point2 = mapRender.GeoToPoint(f.GetPoints().Last().Latitude, f.GetPoints().Last().Longitude);
+                            var rimPoint = mapRender.GeoToPoint(f.GetPoints().Last().Latitude, f.GetPoints().Last().Longitude);
                             LineGeometry myLineG = new LineGeometry();
                             myLineG.StartPoint = new Point(point.X, point.Y);
-                            myLineG.EndPoint = new Point(point2.X, point2.Y);
-                            var rr = myLineG.Bounds.Size.Height * myLineG.Bounds.Size.Height;
-                            var rs = myLineG.Bounds.Size.Width * myLineG.Bounds.Size.Width;
-                            var c = Math.Sqrt(rr + rs);
+                            myLineG.EndPoint = new Point(rimPoint.X, rimPoint.Y);
+                            var heightSquared = myLineG.Bounds.Size.Height * myLineG.Bounds.Size.Height;
+                            var widthSquared = myLineG.Bounds.Size.Width * myLineG.Bounds.Size.Width;
+                            var screenRadius = Math.Sqrt(heightSquared + widthSquared);
                             EllipseGeometry ellipse = new EllipseGeometry();
                             ellipse.Center = new Point(point.X, point.Y);
-                            ellipse.RadiusX = c;
-                            ellipse.RadiusY = c;
+                            ellipse.RadiusX = screenRadius;
+                            ellipse.RadiusY = screenRadius;
                             ellipse.Freeze();
                             drawingContext.DrawGeometry(new SolidColorBrush(Color.FromArgb(20, 0, 0, 255)), m_zoomPen, ellipse);
                         }
@@ -703,7 +703,7 @@ namespace TestRegion.Figures
                             // A vertex handle's Tag is its index in the full point list, counting
                             // points with IsDefined set as well. Those points are therefore
                             // removed only after the dragged point has been swapped in.
-                            int index2 = (int)capture.Tag;
+                            int pointIndex = (int)capture.Tag;
                             if (find != null)
                             {
                                 var points = new PointCollection();
@@ -717,9 +717,9 @@ namespace TestRegion.Figures
                                     }
                                     points.Add(new Point(pointA.X, pointA.Y));
                                 }
-                                if (points.Count > index2)
+                                if (points.Count > pointIndex)
                                 {
-                                    points[index2] = new Point(Canvas.GetLeft(capture) - 5, Canvas.GetTop(capture) + 5);
+                                    points[pointIndex] = new Point(Canvas.GetLeft(capture) - 5, Canvas.GetTop(capture) + 5);
                                     // Removal runs from the highest index down, so earlier
                                     // removals do not shift positions still to be removed.
                                     for (var i = list.Count; i > 0; i--)
@@ -750,19 +750,19 @@ namespace TestRegion.Figures
                             LineGeometry myLineG = new LineGeometry();
                             myLineG.StartPoint = new Point(point.X, point.Y);
                             myLineG.EndPoint = new Point(capt.X, capt.Y);
-                            var rr = myLineG.Bounds.Size.Height * myLineG.Bounds.Size.Height;
-                            var rs = myLineG.Bounds.Size.Width * myLineG.Bounds.Size.Width;
-                            var c = Math.Sqrt(rr + rs);
+                            var heightSquared = myLineG.Bounds.Size.Height * myLineG.Bounds.Size.Height;
+                            var widthSquared = myLineG.Bounds.Size.Width * myLineG.Bounds.Size.Width;
+                            var screenRadius = Math.Sqrt(heightSquared + widthSquared);
                             EllipseGeometry ellipse = new EllipseGeometry();
                             ellipse.Center = new Point(point.X, point.Y);
-                            ellipse.RadiusX = c;
-                            ellipse.RadiusY = c;
+                            ellipse.RadiusX = screenRadius;
+                            ellipse.RadiusY = screenRadius;
                             ellipse.Freeze();
                             drawingContext.DrawGeometry(new SolidColorBrush(Color.FromArgb(20, 0, 0, 255)), m_zoomPen, ellipse);
                             drawingContext.DrawGeometry(Brushes.Black, m_zoomPen, myLineG);
-                            var point2 = new FormattedText(radius.ToString("0.000") + " km", System.Globalization.CultureInfo.CurrentCulture, FlowDirection.LeftToRight, new Typeface("Verdana"), 12, Brushes.Black);
-                            var point3 = new Point(capt.X - 5, capt.Y - 6 - point2.Height);
-                            drawingContext.DrawText(point2, point3);
+                            var label = new FormattedText(radius.ToString("0.000") + " km", System.Globalization.CultureInfo.CurrentCulture, FlowDirection.LeftToRight, new Typeface("Verdana"), 12, Brushes.Black);
+                            var labelOrigin = new Point(capt.X - 5, capt.Y - 6 - label.Height);
+                            drawingContext.DrawText(label, labelOrigin);
                         }
                     }
                 }
@@ -774,22 +774,22 @@ namespace TestRegion.Figures
                 if (radius > 0)
                 {
                     var point = mapRender.GeoToPoint(CenterPoint.Latitude, CenterPoint.Longitude);
-                    var point2 = mapRender.GeoToPoint(CenterPoint2.Latitude, CenterPoint2.Longitude);
+                    var rimPoint = mapRender.GeoToPoint(CenterPoint2.Latitude, CenterPoint2.Longitude);
                     LineGeometry myLineG = new LineGeometry();
                     myLineG.StartPoint = new Point(point.X, point.Y);
-                    myLineG.EndPoint = new Point(point2.X, point2.Y);
-                    var rr = myLineG.Bounds.Size.Height * myLineG.Bounds.Size.Height;
-                    var rs = myLineG.Bounds.Size.Width * myLineG.Bounds.Size.Width;
-                    var c = Math.Sqrt(rr + rs);
+                    myLineG.EndPoint = new Point(rimPoint.X, rimPoint.Y);
+                    var heightSquared = myLineG.Bounds.Size.Height * myLineG.Bounds.Size.Height;
+                    var widthSquared = myLineG.Bounds.Size.Width * myLineG.Bounds.Size.Width;
+                    var screenRadius = Math.Sqrt(heightSquared + widthSquared);
                     EllipseGeometry ellipse = new EllipseGeometry();
                     ellipse.Center = new Point(point.X, point.Y);
-                    ellipse.RadiusX = c;
-                    ellipse.RadiusY = c;
+                    ellipse.RadiusX = screenRadius;
+                    ellipse.RadiusY = screenRadius;
                     drawingContext.DrawGeometry(new SolidColorBrush(Color.FromArgb(20, 0, 0, 255)), m_zoomPen, ellipse);
                     drawingContext.DrawGeometry(Brushes.Black, m_zoomPen, myLineG);
-                    var point3 = new FormattedText(radius.ToString("0.000") + " km", System.Globalization.CultureInfo.CurrentCulture, FlowDirection.LeftToRight, new Typeface("Verdana"), 12, Brushes.Black);
-                    var point4 = new Point(point2.X - 5, point2.Y - 6 - point3.Height);
-                    drawingContext.DrawText(point3, point4);
+                    var label = new FormattedText(radius.ToString("0.000") + " km", System.Globalization.CultureInfo.CurrentCulture, FlowDirection.LeftToRight, new Typeface("Verdana"), 12, Brushes.Black);
+                    var labelOrigin = new Point(rimPoint.X - 5, rimPoint.Y - 6 - label.Height);
+                    drawingContext.DrawText(label, labelOrigin);
                 }
             }
             else
@@ -807,17 +807,17 @@ namespace TestRegion.Figures
                                 // pixel radius.
                                 var capt = new TilePointInt((int)Canvas.GetLeft(captureSelect) - 5, (int)Canvas.GetTop(captureSelect) + 5);
                                 var point = mapRender.GeoToPoint(find.GetPoints().First().Latitude, find.GetPoints().First().Longitude);
-                                var point2 = mapRender.GeoToPoint(find.GetPoints().Last().Latitude, find.GetPoints().Last().Longitude);
+                                var rimPoint = mapRender.GeoToPoint(find.GetPoints().Last().Latitude, find.GetPoints().Last().Longitude);
                                 LineGeometry myLineG = new LineGeometry();
                                 myLineG.StartPoint = new Point(point.X, point.Y);
-                                myLineG.EndPoint = new Point(point2.X, point2.Y);
-                                var rr = myLineG.Bounds.Size.Height * myLineG.Bounds.Size.Height;
-                                var rs = myLineG.Bounds.Size.Width * myLineG.Bounds.Size.Width;
-                                var c = Math.Sqrt(rr + rs);
+                                myLineG.EndPoint = new Point(rimPoint.X, rimPoint.Y);
+                                var heightSquared = myLineG.Bounds.Size.Height * myLineG.Bounds.Size.Height;
+                                var widthSquared = myLineG.Bounds.Size.Width * myLineG.Bounds.Size.Width;
+                                var screenRadius = Math.Sqrt(heightSquared + widthSquared);
                                 EllipseGeometry ellipse = new EllipseGeometry();
                                 ellipse.Center = new Point(capt.X, capt.Y);
-                                ellipse.RadiusX = c;
-                                ellipse.RadiusY = c;
+                                ellipse.RadiusX = screenRadius;
+                                ellipse.RadiusY = screenRadius;
                                 ellipse.Freeze();
                                 drawingContext.DrawGeometry(new SolidColorBrush(Color.FromArgb(20, 0, 0, 255)), m_zoomPen, ellipse);
                             }
@@ -875,10 +875,10 @@ namespace TestRegion.Figures
                     }
                     else
                     {
-                        var find2 = m_fugiresEllipse.Where(x => x.IsEditable).FirstOrDefault();
-                        if (find2 != null)
+                        var circle = m_fugiresEllipse.Where(x => x.IsEditable).FirstOrDefault();
+                        if (circle != null)
                         {
-                            AddedPointForEdit(find2.GetPoints(), false);
+                            AddedPointForEdit(circle.GetPoints(), false);
                         }
                     }
                 }
@@ -989,10 +989,10 @@ namespace TestRegion.Figures
                     }
                     else
                     {
-                        var find2 = m_fugiresEllipse.FirstOrDefault(x => x.IsEditable);
-                        if (find2 != null)
+                        var circle = m_fugiresEllipse.FirstOrDefault(x => x.IsEditable);
+                        if (circle != null)
                         {
-                            find2.IsEditable = false;
+                            circle.IsEditable = false;
                             radius = 0;
                         }
                     }
@@ -1022,10 +1022,10 @@ namespace TestRegion.Figures
                         }
                         else
                         {
-                            var find2 = m_fugiresEllipse.FirstOrDefault(x => x.IsSelect);
-                            if (find2 != null)
+                            var circle = m_fugiresEllipse.FirstOrDefault(x => x.IsSelect);
+                            if (circle != null)
                             {
-                                find2.IsSelect = false;
+                                circle.IsSelect = false;
                                 radius = 0;
                             }
                         }
@@ -1064,10 +1064,10 @@ namespace TestRegion.Figures
                 }
                 else
                 {
-                    var find2 = m_fugiresEllipse.FirstOrDefault(x => x.IsSelect);
-                    if (find2 != null)
+                    var circle = m_fugiresEllipse.FirstOrDefault(x => x.IsSelect);
+                    if (circle != null)
                     {
-                        find2.IsSelect = false;
+                        circle.IsSelect = false;
                         radius = 0;
                     }
                 }
@@ -1191,10 +1191,10 @@ namespace TestRegion.Figures
                     var el = child as Ellipse;
                     if (el != null)
                     {
-                        var tg = int.Parse(el.Tag.ToString());
-                        if (tg >= index)
+                        var tag = int.Parse(el.Tag.ToString());
+                        if (tag >= index)
                         {
-                            el.Tag = tg + 1;
+                            el.Tag = tag + 1;
                         }
                         else
                         {
@@ -1209,21 +1209,21 @@ namespace TestRegion.Figures
                 root.Children.RemoveRange(ind, root.Children.Count - ind);
             }
 
-            Ellipse el2 = new Ellipse();
-            el2.Width = 12;
-            el2.Height = 12;
-            el2.Fill = Brushes.White;
-            el2.Name = "Ellipse" + index;
-            el2.Tag = index;
-            el2.Stroke = new SolidColorBrush(Color.FromArgb(100, 0, 0, 255));
-            Canvas.SetLeft(el2, left);
-            Canvas.SetTop(el2, top);
-            el2.MouseLeftButtonDown += Ellipse2_MouseLeftButtonDown;
-            el2.MouseRightButtonDown += Ellipse2_MouseRightButtonDown;
-            el2.MouseEnter += Ellipse2_MouseEnter;
-            el2.MouseLeave += Ellipse2_MouseLeave;
-            root.Children.Add(el2);
-            el2.Visibility = Visibility.Visible;
+            Ellipse vertexHandle = new Ellipse();
+            vertexHandle.Width = 12;
+            vertexHandle.Height = 12;
+            vertexHandle.Fill = Brushes.White;
+            vertexHandle.Name = "Ellipse" + index;
+            vertexHandle.Tag = index;
+            vertexHandle.Stroke = new SolidColorBrush(Color.FromArgb(100, 0, 0, 255));
+            Canvas.SetLeft(vertexHandle, left);
+            Canvas.SetTop(vertexHandle, top);
+            vertexHandle.MouseLeftButtonDown += Ellipse2_MouseLeftButtonDown;
+            vertexHandle.MouseRightButtonDown += Ellipse2_MouseRightButtonDown;
+            vertexHandle.MouseEnter += Ellipse2_MouseEnter;
+            vertexHandle.MouseLeave += Ellipse2_MouseLeave;
+            root.Children.Add(vertexHandle);
+            vertexHandle.Visibility = Visibility.Visible;
             AddMiddlePoints();
         }
 
@@ -1240,10 +1240,10 @@ namespace TestRegion.Figures
                     var el = child as Ellipse;
                     if (el != null)
                     {
-                        var tg = int.Parse(el.Tag.ToString());
-                        if (tg >= index)
+                        var tag = int.Parse(el.Tag.ToString());
+                        if (tag >= index)
                         {
-                            el.Tag = tg - 1;
+                            el.Tag = tag - 1;
                         }
                         else
                         {
@@ -1275,22 +1275,22 @@ namespace TestRegion.Figures
                 {
                     if (list[i].Name.Contains("Ellipse"))
                     {
-                        Ellipse el2 = new Ellipse();
-                        el2.Width = 10;
-                        el2.Height = 10;
-                        el2.Fill = Brushes.White;
-                        el2.Tag = i;
-                        el2.Name = "Middle_" + i + "_" + (i + 1);
-                        el2.Stroke = new SolidColorBrush(Color.FromArgb(100, 0, 0, 255));
-                        var point = (Canvas.GetLeft(list[i]) + Canvas.GetLeft(list[i + 1])) / 2;
-                        var point2 = (Canvas.GetTop(list[i]) + Canvas.GetTop(list[i + 1])) / 2;
-                        Canvas.SetLeft(el2, point);
-                        Canvas.SetTop(el2, point2);
-                        el2.MouseLeftButtonDown += Ellipse2_MouseLeftButtonDown;
-                        el2.MouseEnter += Ellipse2_MouseEnter;
-                        el2.MouseLeave += Ellipse2_MouseLeave;
-                        root.Children.Add(el2);
-                        el2.Visibility = Visibility.Visible;
+                        Ellipse middleHandle = new Ellipse();
+                        middleHandle.Width = 10;
+                        middleHandle.Height = 10;
+                        middleHandle.Fill = Brushes.White;
+                        middleHandle.Tag = i;
+                        middleHandle.Name = "Middle_" + i + "_" + (i + 1);
+                        middleHandle.Stroke = new SolidColorBrush(Color.FromArgb(100, 0, 0, 255));
+                        var left = (Canvas.GetLeft(list[i]) + Canvas.GetLeft(list[i + 1])) / 2;
+                        var top = (Canvas.GetTop(list[i]) + Canvas.GetTop(list[i + 1])) / 2;
+                        Canvas.SetLeft(middleHandle, left);
+                        Canvas.SetTop(middleHandle, top);
+                        middleHandle.MouseLeftButtonDown += Ellipse2_MouseLeftButtonDown;
+                        middleHandle.MouseEnter += Ellipse2_MouseEnter;
+                        middleHandle.MouseLeave += Ellipse2_MouseLeave;
+                        root.Children.Add(middleHandle);
+                        middleHandle.Visibility = Visibility.Visible;
                     }
                 }
             }
@@ -1431,7 +1431,7 @@ namespace TestRegion.Figures
                 upLeft = leftBot + ((upLeft - leftBot) / 2);
                 upLeftLongitude = leftBotLongitude + ((upLeftLongitude - leftBotLongitude) / 2);
 
-                var point2 = m_mapRender.GeoToPoint(upLeft, upLeftLongitude);
+                var center = m_mapRender.GeoToPoint(upLeft, upLeftLongitude);
                 Ellipse el = new Ellipse();
                 el.Width = 12;
                 el.Height = 12;
@@ -1439,10 +1439,10 @@ namespace TestRegion.Figures
                 el.Name = "Select";
                 el.Tag = "Region";
                 el.Stroke = new SolidColorBrush(Color.FromArgb(100, 0, 0, 255));
-                point2.X -= 5;
-                point2.Y -= 5;
-                Canvas.SetTop(el, point2.Y);
-                Canvas.SetLeft(el, point2.X);
+                center.X -= 5;
+                center.Y -= 5;
+                Canvas.SetTop(el, center.Y);
+                Canvas.SetLeft(el, center.X);
                 el.MouseEnter += Ellipse2_MouseEnter2;
                 el.MouseLeave += Ellipse2_MouseLeave2;
                 el.MouseLeftButtonDown += EllipseSelect_MouseLeftButtonDown;
@@ -1451,7 +1451,7 @@ namespace TestRegion.Figures
             }
             else
             {
-                var point2 = m_mapRender.GeoToPoint(points.First().Latitude, points.First().Longitude);
+                var center = m_mapRender.GeoToPoint(points.First().Latitude, points.First().Longitude);
                 {
                     Ellipse el = new Ellipse();
                     el.Width = 12;
@@ -1460,10 +1460,10 @@ namespace TestRegion.Figures
                     el.Tag = "Radial";
                     el.Fill = Brushes.White;
                     el.Stroke = new SolidColorBrush(Color.FromArgb(100, 0, 0, 255));
-                    point2.X -= 5;
-                    point2.Y -= 5;
-                    Canvas.SetTop(el, point2.Y);
-                    Canvas.SetLeft(el, point2.X);
+                    center.X -= 5;
+                    center.Y -= 5;
+                    Canvas.SetTop(el, center.Y);
+                    Canvas.SetLeft(el, center.X);
                     el.MouseLeftButtonDown += EllipseSelect_MouseLeftButtonDown;
                     root.Children.Add(el);
                     el.Visibility = Visibility.Visible;
@@ -1618,14 +1618,14 @@ namespace TestRegion.Figures
                             // cannot drop below a triangle.
                             if (find.GetPoints().Count(x => !x.IsDefined) > 3)
                             {
-                                int index2 = (int)o.Tag;
-                                find.RemovePoint(index2);
+                                int pointIndex = (int)o.Tag;
+                                find.RemovePoint(pointIndex);
                                 var teg = root.Children.OfType<Ellipse>().FirstOrDefault(x => x.Name.Equals(o.Name));
                                 if (teg != null)
                                 {
                                     root.Children.Remove(teg);
                                 }
-                                DeletePoint(index2);
+                                DeletePoint(pointIndex);
                             }
                         }
                         m_mapRender.Invalidate();
@@ -1650,13 +1650,13 @@ namespace TestRegion.Figures
                     editMode = true;
                     // Other handles are hidden and detached while one is dragged, so the cursor
                     // passing over them starts no second capture. They are re-attached on release.
-                    foreach (var e2 in root.Children.OfType<Ellipse>())
+                    foreach (var handle in root.Children.OfType<Ellipse>())
                     {
 
-                        if (!e2.Name.Equals(el.Name))
+                        if (!handle.Name.Equals(el.Name))
                         {
-                            e2.Visibility = Visibility.Collapsed;
-                            e2.MouseLeftButtonDown -= Ellipse2_MouseLeftButtonDown;
+                            handle.Visibility = Visibility.Collapsed;
+                            handle.MouseLeftButtonDown -= Ellipse2_MouseLeftButtonDown;
                         }
                     }
                     e.Handled = true;
@@ -1713,10 +1713,10 @@ namespace TestRegion.Figures
                     System.Windows.Controls.Canvas.SetLeft(capture, point.X - 10);
                 }
 
-                foreach (var e2 in root.Children.OfType<Ellipse>())
+                foreach (var handle in root.Children.OfType<Ellipse>())
                 {
-                    e2.Visibility = Visibility.Visible;
-                    e2.MouseLeftButtonDown += Ellipse2_MouseLeftButtonDown;
+                    handle.Visibility = Visibility.Visible;
+                    handle.MouseLeftButtonDown += Ellipse2_MouseLeftButtonDown;
                 }
                 var find = m_fugires.FirstOrDefault(x => x.IsEditable);
                 if (find != null)
@@ -1781,15 +1781,15 @@ namespace TestRegion.Figures
                 if (find != null)
                 {
                     var ptr = m_mapRender.PointToGeo(new Point(Canvas.GetLeft(captureSelect) + 10, Canvas.GetTop(captureSelect)));
-                    var ptr2 = m_mapRender.PointToGeo(new Point(startPointMoveRegion.X, startPointMoveRegion.Y));
+                    var moveStart = m_mapRender.PointToGeo(new Point(startPointMoveRegion.X, startPointMoveRegion.Y));
                     var count = 0;
                     // Copies the points with ToList before the loop, because SetPoint changes the
                     // figure's points while they are iterated. IsDefined is carried over so
                     // skipped points stay skipped.
                     foreach (var geo in find.GetPoints().Select(x => x).ToList())
                     {
-                        var lat = geo.Latitude + (ptr.Latitude - ptr2.Latitude);
-                        var log = geo.Longitude + (ptr.Longitude - ptr2.Longitude);
+                        var lat = geo.Latitude + (ptr.Latitude - moveStart.Latitude);
+                        var log = geo.Longitude + (ptr.Longitude - moveStart.Longitude);
                         find.SetPoint(new GeoPoint(lat, log) { IsDefined = geo.IsDefined }, count);
                         count++;
                     }
