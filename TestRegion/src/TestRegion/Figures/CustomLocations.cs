@@ -24,7 +24,7 @@ namespace TestRegion.Figures {
 
         private GeoPoint startPointMoveRegion = new GeoPoint(0, 0);
 
-        private MapRender test = null;
+        private MapRender m_mapRender = null;
 
         private readonly List<GeoPoint> temp_point = new List<GeoPoint>();
 
@@ -455,14 +455,14 @@ namespace TestRegion.Figures {
         }
 
         public bool CheckSetPoint(GeoPoint res) {
-            var posX = TilesCalculator.GetTilePosX(res.Longitude, test.Centre.Zoom);
-            var posY = TilesCalculator.GetTilePosY(res.Latitude, test.Centre.Zoom);
-            var deff = posX - test.Centre.GlobalTilePosX;
+            var posX = TilesCalculator.GetTilePosX(res.Longitude, m_mapRender.Centre.Zoom);
+            var posY = TilesCalculator.GetTilePosY(res.Latitude, m_mapRender.Centre.Zoom);
+            var offsetX = posX - m_mapRender.Centre.GlobalTilePosX;
 
-            var deffY = posY - test.Centre.GlobalTilePosY;
+            var offsetY = posY - m_mapRender.Centre.GlobalTilePosY;
             // True when the point lies more than 1.5 tiles up or down or 3 tiles left or right of
-            // the map centre at the current zoom. Needs test, which is set only on the first Draw.
-            return Math.Abs(deffY) > 1.5 || Math.Abs(deff) > 3.0;
+            // the map centre at the current zoom. Needs m_mapRender, which is set only on the first Draw.
+            return Math.Abs(offsetY) > 1.5 || Math.Abs(offsetX) > 3.0;
         }
 
         public GeoPoint GetPoint(int index, int indexFigure) {
@@ -483,7 +483,7 @@ namespace TestRegion.Figures {
                 IndexSelectPoint = index;
                 // Point ellipses exist on the canvas only at zoom 14 and above, where Draw creates
                 // them.
-                if (test != null && test.Zoom >= 14)
+                if (m_mapRender != null && m_mapRender.Zoom >= 14)
                 {
                     foreach (var child in root.Children.OfType<Ellipse>())
                     {
@@ -563,9 +563,9 @@ namespace TestRegion.Figures {
                 // Points are copied so clearing m_points afterwards does not empty the stored
                 // route.
                 var points = new List<GeoPoint>();
-                foreach (var m_point in m_points)
+                foreach (var point in m_points)
                 {
-                    points.Add(m_point);
+                    points.Add(point);
                 }
                 // A duplicate name keeps the first route's points in figurePoints while the new
                 // figure is still added, so key order and figure order can differ.
@@ -630,12 +630,12 @@ namespace TestRegion.Figures {
             DrawPoints = sel;
             if (sel)
             {
-                int q = 0;
+                int index = 0;
                 // Finds the first point ellipse and removes it and every child after it, so the
                 // marker and anything added before the points stay.
-                foreach (UIElement s in root.Children) if (s is Ellipse el  && el.Name.StartsWith("Ellipse")) break; else q++;
-                // With no point ellipse found q equals the count and nothing is removed.
-                root.Children.RemoveRange(q, root.Children.Count - q);
+                foreach (UIElement child in root.Children) if (child is Ellipse el  && el.Name.StartsWith("Ellipse")) break; else index++;
+                // With no point ellipse found index equals the count and nothing is removed.
+                root.Children.RemoveRange(index, root.Children.Count - index);
                 ellipseByAnim.Visibility = Visibility.Visible;
             }
             else
@@ -658,11 +658,11 @@ namespace TestRegion.Figures {
                     }
                 }
 
-                int q = 0;
+                int index = 0;
                 // Every child before the first point ellipse is counted, so RemoveRange starts at
                 // that ellipse's full child index.
-                foreach (UIElement s in root.Children) if (s is Ellipse el && el.Name.StartsWith("Ellipse")) break; else q++;
-                root.Children.RemoveRange(q, root.Children.Count - q);
+                foreach (UIElement child in root.Children) if (child is Ellipse el && el.Name.StartsWith("Ellipse")) break; else index++;
+                root.Children.RemoveRange(index, root.Children.Count - index);
                 // Stop drops received points; otherwise they are kept and move is set.
                 if (stop)
                     PointsReceave.Clear();
@@ -676,23 +676,23 @@ namespace TestRegion.Figures {
             // Event bubble is shown only for event points while sent points are not being drawn.
             if (even && !DrawPoints)
             {
-                EventNoticeBubble add = null;
+                EventNoticeBubble bubble = null;
                 if (root != null)
                 {
                     foreach (var child in root.Children)
                     {
                         if (child is EventNoticeBubble el && el.Name == "PointAnim")
                         {
-                            add = el;
+                            bubble = el;
                             break;
                         }
                     }
 
-                    if (add == null)
+                    if (bubble == null)
                     {
                         // Bubble is created once and reused for every later event point.
-                        add = new EventNoticeBubble() { DropWavesDiameter = 86, DropWavesInterval = 20, DropWavesAmount = 4, DropWavesAnimTime = 900, Width = 14, HorizontalAlignment=HorizontalAlignment.Center, VerticalAlignment= VerticalAlignment.Center, Name = "PointAnim", Visibility = Visibility.Hidden };
-                           root.Children.Add(add);
+                        bubble = new EventNoticeBubble() { DropWavesDiameter = 86, DropWavesInterval = 20, DropWavesAmount = 4, DropWavesAnimTime = 900, Width = 14, HorizontalAlignment=HorizontalAlignment.Center, VerticalAlignment= VerticalAlignment.Center, Name = "PointAnim", Visibility = Visibility.Hidden };
+                           root.Children.Add(bubble);
                     }
 
 
@@ -716,10 +716,10 @@ namespace TestRegion.Figures {
                         }
                     }
 
-                    add.Visibility = Visibility.Visible;
-                    Canvas.SetLeft(add, grPoint.X);
-                    Canvas.SetTop(add, grPoint.Y);
-                    add.Animate();
+                    bubble.Visibility = Visibility.Visible;
+                    Canvas.SetLeft(bubble, grPoint.X);
+                    Canvas.SetTop(bubble, grPoint.Y);
+                    bubble.Animate();
                     // Without root the point stays in whatever IsDefined state it came with.
                     Point.IsDefined = true;
                  }
@@ -761,7 +761,7 @@ namespace TestRegion.Figures {
             // if other ones are passed.
             if (this.root == null) {
                 this.root = root;
-                test = mapRender;
+                m_mapRender = mapRender;
             }
 
             // Geometry is rebuilt from geographic points on every draw, so routes follow pan and
@@ -803,8 +803,8 @@ namespace TestRegion.Figures {
                 this.figure.IsClosed = false;
 
                 var value = new PointCollection();
-                foreach (var m_point in m_points) {
-                    var loc = mapRender.GeoToPoint(m_point.Latitude, m_point.Longitude);
+                foreach (var point in m_points) {
+                    var loc = mapRender.GeoToPoint(point.Latitude, point.Longitude);
                     value.Add(new Point(loc.X, loc.Y));
                 }
                 this.figure.StartPoint = value.First();
@@ -915,7 +915,7 @@ namespace TestRegion.Figures {
 
                     // Below zoom 14 only the line is drawn and all other canvas children are cleared, so
                     // point ellipses exist only when zoomed in.
-                    if (test.Zoom >= 14) {
+                    if (m_mapRender.Zoom >= 14) {
                         foreach (var point in PointsReceave) {
                             var graphPoint = mapRender.GeoToPoint(point.Latitude, point.Longitude);
 
@@ -925,8 +925,8 @@ namespace TestRegion.Figures {
                             if (!this.mouseMove)
                             {
                                 var nameEllip = "Ellipse" + point.Name;
-                                var contains = Contains(nameEllip);
-                                if (contains == null)
+                                var existing = Contains(nameEllip);
+                                if (existing == null)
                                 {
                                     var eg = new Ellipse();
                                     eg.Name = nameEllip;
@@ -994,18 +994,18 @@ namespace TestRegion.Figures {
                                         graphPoint.Y -= 5;
                                     }
 
-                                    Canvas.SetTop(contains, graphPoint.Y);
-                                    Canvas.SetLeft(contains, graphPoint.X);
+                                    Canvas.SetTop(existing, graphPoint.Y);
+                                    Canvas.SetLeft(existing, graphPoint.X);
                                     // Selected point gets a thicker orange outline; the outline is
                                     // not reset when the selection changes.
                                     if (IndexSelectPoint == i)
                                     {
-                                        contains.Width = 12;
-                                        contains.Height = 12;
-                                        contains.Stroke = new SolidColorBrush(Color.FromArgb(255, 196, 127, 3));
-                                        contains.StrokeThickness = 2;
+                                        existing.Width = 12;
+                                        existing.Height = 12;
+                                        existing.Stroke = new SolidColorBrush(Color.FromArgb(255, 196, 127, 3));
+                                        existing.StrokeThickness = 2;
                                     }
-                                    contains.Visibility = Visibility.Visible;
+                                    existing.Visibility = Visibility.Visible;
                                 }
                             }
 
@@ -1139,7 +1139,7 @@ namespace TestRegion.Figures {
         public void AfterMouseMove(GeoPoint geoPoint) {
             if (this.mouseMove) {
                 this.mouseMove = false;
-                this.test.Invalidate();
+                this.m_mapRender.Invalidate();
             }
         }
 
@@ -1191,7 +1191,7 @@ namespace TestRegion.Figures {
             this.m_fugires.Clear();
             this.geometry.Clear();
             root = null;
-            this.test = null;
+            this.m_mapRender = null;
             this.temp_point.Clear();
             // figure is set to null, so a later Draw with pending route points would fail on it.
             figure = null;
