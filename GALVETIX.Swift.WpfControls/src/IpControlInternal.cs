@@ -1744,70 +1744,70 @@ namespace GALVETIX.Swift.WpfControls
         /// becomes "192.16", "300" becomes "30.0", "1234.5" becomes "123.4.5", and a trailing dot
         /// in "12." is kept.
         /// </summary>
-        public string AutoDot(string sTexxt, string finCut = "")
+        public string AutoDot(string text, string finCut = "")
         {
             // 142 marks that no dot was found in the text.
-            int dotcounter = 142;
-            int strLength = sTexxt.Length;
-            string texstr = finCut;
-            string tmptmptext = sTexxt;
+            int dotIndex = 142;
+            int strLength = text.Length;
+            string finished = finCut;
+            string rest = text;
             if (strLength != 0)
             {
                 for (int i = 0; i < strLength; i++)
                 {
-                    if (tmptmptext.Substring(i, 1) == ".")
+                    if (rest.Substring(i, 1) == ".")
                     {
-                        dotcounter = i;
+                        dotIndex = i;
                         break;
                     }
                 }
             }
-            if (dotcounter != 142)
+            if (dotIndex != 142)
             {
-                if (dotcounter > 3)
+                if (dotIndex > 3)
                 {
-                    texstr = texstr + sTexxt.Substring(0, 3) + ".";
-                    tmptmptext = sTexxt.Substring(3, strLength - 3);
-                    return AutoDot(tmptmptext, texstr);
+                    finished = finished + text.Substring(0, 3) + ".";
+                    rest = text.Substring(3, strLength - 3);
+                    return AutoDot(rest, finished);
                 }
                 else
                 {
-                    string tempstr = "";
-                    if (tmptmptext.Substring(0, dotcounter) != "")
+                    string part = "";
+                    if (rest.Substring(0, dotIndex) != "")
                     {
-                        if (Convert.ToInt64(tmptmptext.Substring(0, dotcounter)) > 255)
+                        if (Convert.ToInt64(rest.Substring(0, dotIndex)) > 255)
                         {
-                            tempstr = tmptmptext.Substring(0, dotcounter - 1) + "." + tmptmptext.Substring(dotcounter - 1, 1);
+                            part = rest.Substring(0, dotIndex - 1) + "." + rest.Substring(dotIndex - 1, 1);
                         }
                         else
-                            tempstr = tmptmptext.Substring(0, dotcounter);
+                            part = rest.Substring(0, dotIndex);
                     }
                     else
-                        tempstr = tmptmptext.Substring(0, dotcounter);
-                    texstr = texstr + tempstr + ".";
-                    if ((strLength - (dotcounter + 1)) == 0)
-                        tmptmptext = string.Empty;
+                        part = rest.Substring(0, dotIndex);
+                    finished = finished + part + ".";
+                    if ((strLength - (dotIndex + 1)) == 0)
+                        rest = string.Empty;
                     else
-                        tmptmptext = sTexxt.Substring(dotcounter + 1, strLength - (dotcounter + 1));
-                    return AutoDot(tmptmptext, texstr);
+                        rest = text.Substring(dotIndex + 1, strLength - (dotIndex + 1));
+                    return AutoDot(rest, finished);
                 }
             }
             else
             {
                 if (strLength > 3)
                 {
-                    texstr = texstr + sTexxt.Substring(0, 3) + ".";
-                    tmptmptext = sTexxt.Substring(3, strLength - 3);
-                    return AutoDot(tmptmptext, texstr);
+                    finished = finished + text.Substring(0, 3) + ".";
+                    rest = text.Substring(3, strLength - 3);
+                    return AutoDot(rest, finished);
                 }
                 else
                 {
-                    if ((tmptmptext != "") && (Convert.ToInt64(tmptmptext) > 255))
+                    if ((rest != "") && (Convert.ToInt64(rest) > 255))
                     {
-                        tmptmptext = tmptmptext.Substring(0, 2) + "." + tmptmptext.Substring(2, 1);
+                        rest = rest.Substring(0, 2) + "." + rest.Substring(2, 1);
                     }
-                    texstr = texstr + tmptmptext;
-                    return texstr;
+                    finished = finished + rest;
+                    return finished;
                 }
             }
         }
