@@ -1715,27 +1715,27 @@ namespace GALVETIX.Swift.WpfControls
         /// counts the removed characters, mapping index i in the original string to the shrinking
         /// builder. Example: "1a2,3" becomes "12.3".
         /// </summary>
-        public string LtrCheck(string stroka)
+        public string LtrCheck(string text)
         {
-            char charVare;
-            StringBuilder tempStr = new StringBuilder(stroka);
-            int L = stroka.Length;
+            char character;
+            StringBuilder cleaned = new StringBuilder(text);
+            int L = text.Length;
             int k = 0;
             for (int i = 0; i < L; i++)
             {
-                charVare = Convert.ToChar(stroka.Substring(i, 1));
-                if (charVare == ',')
+                character = Convert.ToChar(text.Substring(i, 1));
+                if (character == ',')
                 {
-                    tempStr.Replace(",", ".");
-                    charVare = '.';
+                    cleaned.Replace(",", ".");
+                    character = '.';
                 }
-                if (!(char.IsDigit(charVare)) && (charVare != '.'))
+                if (!(char.IsDigit(character)) && (character != '.'))
                 {
-                    tempStr.Remove(i - k, 1);
+                    cleaned.Remove(i - k, 1);
                     k++;
                 }
             }
-            return tempStr.ToString();
+            return cleaned.ToString();
         }
 
         /// <summary>
