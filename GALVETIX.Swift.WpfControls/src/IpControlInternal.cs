@@ -516,12 +516,12 @@ namespace GALVETIX.Swift.WpfControls
             }
             m_testStringBef = Texxt;
             string texxtLtr = this.LtrCheck(Texxt);
-            string finalstroka;
+            string fittedText;
             if (dontCutFlag)
-                finalstroka = this.AutoDot(texxtLtr, "");
+                fittedText = this.AutoDot(texxtLtr, "");
             else
-                finalstroka = this.FourCut(texxtLtr);
-            m_testStringAft = this.TreatMethod(finalstroka, Tet);
+                fittedText = this.FourCut(texxtLtr);
+            m_testStringAft = this.TreatMethod(fittedText, Tet);
             // m_nullCheck is measured once per arming of m_allowNullChange, not on every pass.
             if (m_allowNullChange)
             {
