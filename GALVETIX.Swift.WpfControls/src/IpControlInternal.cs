@@ -463,17 +463,17 @@ namespace GALVETIX.Swift.WpfControls
                         else
                             this.MySelStart = 0;
                     }
-                    // m_noAutoDotUsed1 is set when FourCut or TreatMethod shortened a part away
+                    // m_partTruncated is set when FourCut or TreatMethod shortened a part away
                     // from the caret. If the user also typed a dot, the caret stays where it was.
                     // Otherwise it shifts by the length change minus one: with one character
                     // typed, newLength is oldLength + 1, and the caret ends at oldSelStart.
-                    if ((m_noAutoDotUsed) && (m_noAutoDotUsed1))
+                    if ((m_noAutoDotUsed) && (m_partTruncated))
                         this.MySelStart = oldSelStart;
-                    else if (m_noAutoDotUsed1)
+                    else if (m_partTruncated)
                         MySelStart = oldSelStart - (oldLength - newLength) - 1;
                     // Both flags apply to a single pass only.
                     m_noAutoDotUsed = false;
-                    m_noAutoDotUsed1 = false;
+                    m_partTruncated = false;
                     IPAddress resul;
                     if (IPAddress.TryParse(this.IpText, out resul) && (this.IpText.Split('.').Length == 4))
                         this.IpValue = IPAddress.Parse(this.IpText);
@@ -842,7 +842,7 @@ namespace GALVETIX.Swift.WpfControls
         bool m_isOctetSelected = false;
         private bool m_updownArrowNoChange = false;
         private bool m_noAutoDotUsed = false;
-        private bool m_noAutoDotUsed1 = false;
+        private bool m_partTruncated = false;
         private bool m_isEventFromDropDown = false;
 
         /// <summary>
@@ -1814,7 +1814,7 @@ namespace GALVETIX.Swift.WpfControls
 
         /// <summary>
         /// Used when the caret is inside the text. An over-long or over-255 part is truncated
-        /// rather than split. A part whose end is not at the caret sets m_noAutoDotUsed1 so proc0
+        /// rather than split. A part whose end is not at the caret sets m_partTruncated so proc0
         /// adjusts the caret. Examples: a middle part "2555" becomes "255", "2565" becomes "25",
         /// and a last part "256" becomes "25".
         /// </summary>
@@ -1838,7 +1838,7 @@ namespace GALVETIX.Swift.WpfControls
                             pass += corestr[t].Length + 1;
                         }
                         if ((pass - 1) != MySelStart)
-                            m_noAutoDotUsed1 = true;
+                            m_partTruncated = true;
                         corestr[i] = corestr[i].Substring(0, 3);
                         if (Convert.ToInt64(corestr[i]) > 255)
                             corestr[i] = corestr[i].Substring(0, 2);
@@ -1851,7 +1851,7 @@ namespace GALVETIX.Swift.WpfControls
                     if ((corestr[i] != "") && (Convert.ToInt64(corestr[i]) > 255))
                     {
                         corestr[i] = corestr[i].Substring(0, 2);
-                        m_noAutoDotUsed1 = true;
+                        m_partTruncated = true;
                     }
                     outcomestr += corestr[i];
                 }
@@ -1908,7 +1908,7 @@ namespace GALVETIX.Swift.WpfControls
                             }
                         }
                         if ((pass - 1) != MySelStart)
-                            m_noAutoDotUsed1 = true;
+                            m_partTruncated = true;
                         tempStr[i] = tempStr[i].Substring(0, 2);
                     }
                 }
