@@ -359,15 +359,15 @@ namespace GALVETIX.Swift.WpfControls.Map
                         // of new to old radius. For example, going from 10 km to 5 km gives 0.5,
                         // which puts the rim halfway from the centre. A stored radius of 0 makes
                         // the ratio infinite.
-                        float centerrad = (float)(rad / m_figuresEllipse[index].Radius);
+                        float radiusRatio = (float)(rad / m_figuresEllipse[index].Radius);
 
                         // m_mapRender holds the MapRender from the last Draw, so this throws if called
                         // before any Draw.
-                        TilePointInt point1 = m_mapRender.GeoToPoint(m_figuresEllipse[index].GetPoints().First().Latitude, m_figuresEllipse[index].GetPoints().First().Longitude);
-                        TilePointInt point2 = m_mapRender.GeoToPoint(m_figuresEllipse[index].GetPoints().Last().Latitude, m_figuresEllipse[index].GetPoints().Last().Longitude);
+                        TilePointInt centerPixel = m_mapRender.GeoToPoint(m_figuresEllipse[index].GetPoints().First().Latitude, m_figuresEllipse[index].GetPoints().First().Longitude);
+                        TilePointInt rimPixel = m_mapRender.GeoToPoint(m_figuresEllipse[index].GetPoints().Last().Latitude, m_figuresEllipse[index].GetPoints().Last().Longitude);
 
 
-                        m_figuresEllipse[index].SetPoint(m_mapRender.PointToGeo(new Point(point1.X + (point2.X - point1.X) * centerrad, point1.Y + (point2.Y - point1.Y) * centerrad)), 1);
+                        m_figuresEllipse[index].SetPoint(m_mapRender.PointToGeo(new Point(centerPixel.X + (rimPixel.X - centerPixel.X) * radiusRatio, centerPixel.Y + (rimPixel.Y - centerPixel.Y) * radiusRatio)), 1);
                         m_figuresEllipse[index].Radius = rad;
                     }
                 }
