@@ -1492,14 +1492,14 @@ namespace GALVETIX.Swift.WpfControls.Map
         /// point against circles. The last match becomes editable and gets handles, so among
         /// overlaps the one added later wins.
         /// </summary>
-        public List<IFigure> Check(Vector point, GeoPoint point2)
+        public List<IFigure> Check(Vector point, GeoPoint geoPoint)
         {
             List<IFigure> check = new List<IFigure>();
-            foreach (IFigure f in m_figures)
+            foreach (IFigure figure in m_figures)
             {
-                if (InRegion(point, f.GetPoints()))
+                if (InRegion(point, figure.GetPoints()))
                 {
-                    check.Add(f);
+                    check.Add(figure);
                 }
             }
             if (check.Any() && root != null)
@@ -1511,14 +1511,14 @@ namespace GALVETIX.Swift.WpfControls.Map
             {
                 if (m_figuresEllipse.Any())
                 {
-                    foreach (IFigure f in m_figuresEllipse)
+                    foreach (IFigure figure in m_figuresEllipse)
                     {
                         // A circle contains a point when the great-circle distance from its first
                         // point, its centre, is at most its radius in kilometres. A point exactly
                         // on the rim counts as inside.
-                        if (InRegionRadial(point2, f.GetPoints().First(), f.Radius))
+                        if (InRegionRadial(geoPoint, figure.GetPoints().First(), figure.Radius))
                         {
-                            check.Add(f);
+                            check.Add(figure);
                         }
                     }
                     if (check.Any() && root != null)
@@ -1683,23 +1683,23 @@ namespace GALVETIX.Swift.WpfControls.Map
         /// Проверка полигонов для вибора региона
         /// </summary>
         /// <param name="point"></param>
-        /// <param name="point2"></param>
+        /// <param name="geoPoint"></param>
         /// <returns></returns>
-        public List<IFigure> CheckSelectRegion(Vector point, GeoPoint point2)
+        public List<IFigure> CheckSelectRegion(Vector point, GeoPoint geoPoint)
         {
             List<IFigure> check = new List<IFigure>();
-            foreach (IFigure f in m_figures)
+            foreach (IFigure figure in m_figures)
             {
-                if (InRegion(point, f.GetPoints()))
+                if (InRegion(point, figure.GetPoints()))
                 {
-                    check.Add(f);
+                    check.Add(figure);
                 }
             }
             if (check.Any() && root != null)
             {
                 if (check.Count > 1)
                 {
-                    AddPointInEditRegion(point2, check.Last());
+                    AddPointInEditRegion(geoPoint, check.Last());
                 }
                 else
                 {
@@ -1711,11 +1711,11 @@ namespace GALVETIX.Swift.WpfControls.Map
             {
                 if (m_figuresEllipse.Any())
                 {
-                    foreach (IFigure f in m_figuresEllipse)
+                    foreach (IFigure figure in m_figuresEllipse)
                     {
-                        if (InRegionRadial(point2, f.GetPoints().First(), f.Radius))
+                        if (InRegionRadial(geoPoint, figure.GetPoints().First(), figure.Radius))
                         {
-                            check.Add(f);
+                            check.Add(figure);
                         }
                     }
                     if (check.Any() && root != null)
