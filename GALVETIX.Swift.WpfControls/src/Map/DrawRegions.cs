@@ -1183,11 +1183,11 @@ namespace GALVETIX.Swift.WpfControls.Map
         }
         /// <summary>
         /// Builds the drag handles for the editable figure. Any active selection is cleared first,
-        /// so editing and selection handles never coexist. param true means a polygon: one handle
-        /// per undefined vertex plus midpoints. param false means a circle: one handle on its rim
-        /// point.
+        /// so editing and selection handles never coexist. isPolygon true means a polygon: one
+        /// handle per undefined vertex plus midpoints. isPolygon false means a circle: one handle on
+        /// its rim point.
         /// </summary>
-        private void AddedPointForEdit(List<GeoPoint> points, bool param)
+        private void AddedPointForEdit(List<GeoPoint> points, bool isPolygon)
         {
             if (m_figures.Any(x => x.IsSelect == true) || m_figuresEllipse.Any(x => x.IsSelect == true))
             {
@@ -1221,14 +1221,14 @@ namespace GALVETIX.Swift.WpfControls.Map
                 }
                 captureSelect = null;
             }
-            if (param)
+            if (isPolygon)
             {
                 int i = 0;
-                foreach (GeoPoint p2 in points)
+                foreach (GeoPoint vertex in points)
                 {
-                    if (p2.IsDefined == false)
+                    if (vertex.IsDefined == false)
                     {
-                        TilePointInt tp = m_mapRender.GeoToPoint(p2.Latitude, p2.Longitude);
+                        TilePointInt pixel = m_mapRender.GeoToPoint(vertex.Latitude, vertex.Longitude);
                         Ellipse handle = new Ellipse();
                         handle.Width = 12;
                         handle.Height = 12;
@@ -1243,31 +1243,31 @@ namespace GALVETIX.Swift.WpfControls.Map
                         // looks back one, vertex 0 compares with itself, and every other vertex
                         // looks forward. Because index 0 compares with itself, its latitudes
                         // always match and it always takes the Y-only branch.
-                        GeoPoint geoPoint2 = (points.Count == i + 1) ? points[i - 1] : points[i == 0 ? 0 : i + 1];
+                        GeoPoint neighbour = (points.Count == i + 1) ? points[i - 1] : points[i == 0 ? 0 : i + 1];
                         // The handle is shifted 5 px on the axis or axes where this vertex and its
                         // neighbour differ. Exact double equality is used here, not a tolerance.
-                        if (p2.Latitude == geoPoint2.Latitude)
+                        if (vertex.Latitude == neighbour.Latitude)
                         {
-                            tp.Y -= 5;
+                            pixel.Y -= 5;
                         }
                         else
-                            if (p2.Longitude == geoPoint2.Longitude)
+                            if (vertex.Longitude == neighbour.Longitude)
                         {
-                            tp.X -= 5;
+                            pixel.X -= 5;
                         }
                         else
                         {
-                            tp.X -= 5;
-                            tp.Y -= 5;
+                            pixel.X -= 5;
+                            pixel.Y -= 5;
                         }
-                        Canvas.SetTop(handle, tp.Y);
+                        Canvas.SetTop(handle, pixel.Y);
                         if (i == 0)
                         {
-                            Canvas.SetLeft(handle, tp.X - 5);
+                            Canvas.SetLeft(handle, pixel.X - 5);
                         }
                         else
                         {
-                            Canvas.SetLeft(handle, tp.X);
+                            Canvas.SetLeft(handle, pixel.X);
                         }
                         handle.MouseLeftButtonDown += Ellipse2_MouseLeftButtonDown;
                         handle.MouseRightButtonDown += Ellipse2_MouseRightButtonDown;
@@ -1284,17 +1284,17 @@ namespace GALVETIX.Swift.WpfControls.Map
             {
                 // A circle stores its centre first and its rim point last, so only the rim is
                 // draggable, and dragging it changes the radius.
-                TilePointInt tp = m_mapRender.GeoToPoint(points.Last().Latitude, points.Last().Longitude);
+                TilePointInt pixel = m_mapRender.GeoToPoint(points.Last().Latitude, points.Last().Longitude);
                 Ellipse handle = new Ellipse();
                 handle.Width = 12;
                 handle.Height = 12;
                 handle.Name = "Ellipse" + 0.ToString();
                 handle.Fill = Brushes.White;
                 handle.Stroke = baseColor;
-                tp.X -= 5;
-                tp.Y -= 5;
-                Canvas.SetTop(handle, tp.Y);
-                Canvas.SetLeft(handle, tp.X);
+                pixel.X -= 5;
+                pixel.Y -= 5;
+                Canvas.SetTop(handle, pixel.Y);
+                Canvas.SetLeft(handle, pixel.X);
                 handle.MouseLeftButtonDown += Ellipse2_MouseLeftButtonDown;
                 root.Children.Add(handle);
                 handle.Visibility = Visibility.Visible;
@@ -1543,35 +1543,35 @@ namespace GALVETIX.Swift.WpfControls.Map
                 AddCenterPointForSelect(figure.GetPoints().Where(x => x.IsDefined == false).ToList(), true);
             }
         }
-        private void AddCenterPointForSelect(List<GeoPoint> points, bool param)
+        private void AddCenterPointForSelect(List<GeoPoint> points, bool isPolygon)
         {
-            if (param)
+            if (isPolygon)
             {
                 double latmin = points.First().Latitude;
                 double latmax = points.First().Latitude;
                 double lonmin = points.First().Longitude;
                 double lonmax = points.First().Longitude;
-                foreach (GeoPoint p2 in points)
+                foreach (GeoPoint vertex in points)
                 {
                     // Because else-if is used, a point that raises the maximum is not checked
                     // against the minimum. This is fine because both start at the first point.
-                    if (p2.Latitude > latmax)
+                    if (vertex.Latitude > latmax)
                     {
-                        latmax = p2.Latitude;
+                        latmax = vertex.Latitude;
                     }
                     else
-                       if (p2.Latitude < latmin)
+                       if (vertex.Latitude < latmin)
                     {
-                        latmin = p2.Latitude;
+                        latmin = vertex.Latitude;
                     }
-                    if (p2.Longitude > lonmax)
+                    if (vertex.Longitude > lonmax)
                     {
-                        lonmax = p2.Longitude;
+                        lonmax = vertex.Longitude;
                     }
                     else
-                       if (p2.Longitude < lonmin)
+                       if (vertex.Longitude < lonmin)
                     {
-                        lonmin = p2.Longitude;
+                        lonmin = vertex.Longitude;
                     }
                 }
                 // The handle goes at the centre of the bounding box in degrees, not at the
@@ -1579,7 +1579,7 @@ namespace GALVETIX.Swift.WpfControls.Map
                 latmax = latmin + ((latmax - latmin) / 2);
                 lonmax = lonmin + ((lonmax - lonmin) / 2);
 
-                TilePointInt tp = m_mapRender.GeoToPoint(latmax, lonmax);
+                TilePointInt pixel = m_mapRender.GeoToPoint(latmax, lonmax);
 
                 Ellipse handle = new Ellipse();
                 handle.Width = 12;
@@ -1588,10 +1588,10 @@ namespace GALVETIX.Swift.WpfControls.Map
                 handle.Name = "Select";
                 handle.Tag = "Region";
                 handle.Stroke = baseColor;
-                tp.X -= 5;
-                tp.Y -= 5;
-                Canvas.SetTop(handle, tp.Y);
-                Canvas.SetLeft(handle, tp.X);
+                pixel.X -= 5;
+                pixel.Y -= 5;
+                Canvas.SetTop(handle, pixel.Y);
+                Canvas.SetLeft(handle, pixel.X);
                 handle.MouseEnter += Ellipse2_MouseEnter2;
                 handle.MouseLeave += Ellipse2_MouseLeave2;
                 handle.MouseLeftButtonDown += EllipseSelect_MouseLeftButtonDown;
@@ -1601,7 +1601,7 @@ namespace GALVETIX.Swift.WpfControls.Map
             }
             else
             {
-                TilePointInt tp = m_mapRender.GeoToPoint(points.First().Latitude, points.First().Longitude);
+                TilePointInt pixel = m_mapRender.GeoToPoint(points.First().Latitude, points.First().Longitude);
 
                 Ellipse handle = new Ellipse();
                 handle.Width = 12;
@@ -1610,10 +1610,10 @@ namespace GALVETIX.Swift.WpfControls.Map
                 handle.Tag = "Radial";
                 handle.Fill = Brushes.White;
                 handle.Stroke = baseColor;
-                tp.X -= 5;
-                tp.Y -= 5;
-                Canvas.SetTop(handle, tp.Y);
-                Canvas.SetLeft(handle, tp.X);
+                pixel.X -= 5;
+                pixel.Y -= 5;
+                Canvas.SetTop(handle, pixel.Y);
+                Canvas.SetLeft(handle, pixel.X);
                 handle.MouseLeftButtonDown += EllipseSelect_MouseLeftButtonDown;
                 root.Children.Add(handle);
                 handle.Visibility = Visibility.Visible;
