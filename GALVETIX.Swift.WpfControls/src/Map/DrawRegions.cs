@@ -1797,15 +1797,15 @@ namespace GALVETIX.Swift.WpfControls.Map
             {
                 root.Background = Brushes.White;
                 root.Opacity = 0.1;
-                Point p = e.GetPosition(root);
+                Point position = e.GetPosition(root);
 
-                IFigure ellipses = m_figuresEllipse.FirstOrDefault(x => x.IsEditable == true);
-                if (ellipses != null)
+                IFigure circle = m_figuresEllipse.FirstOrDefault(x => x.IsEditable == true);
+                if (circle != null)
                 {
                     // The handle's top-left is offset by 5 px to approximate its centre before the
                     // radius is measured from the circle's centre.
-                    GeoPoint centerPoint = m_mapRender.PointToGeo(p.X - 5, p.Y + 5);
-                    m_radius = MapCentre.MetersToKilometers(TilesCalculator.CalculateDistance(ellipses.GetPoints().First().Latitude, ellipses.GetPoints().First().Longitude, centerPoint.Latitude, centerPoint.Longitude));
+                    GeoPoint centerPoint = m_mapRender.PointToGeo(position.X - 5, position.Y + 5);
+                    m_radius = MapCentre.MetersToKilometers(TilesCalculator.CalculateDistance(circle.GetPoints().First().Latitude, circle.GetPoints().First().Longitude, centerPoint.Latitude, centerPoint.Longitude));
                     // Radii of 65 km or more are refused. The handle stays at its last allowed
                     // position and the event stops here.
                     if (m_radius >= 65)
@@ -1815,8 +1815,8 @@ namespace GALVETIX.Swift.WpfControls.Map
                     }
                 }
 
-                Canvas.SetTop(capture, p.Y);
-                Canvas.SetLeft(capture, p.X);
+                Canvas.SetTop(capture, position.Y);
+                Canvas.SetLeft(capture, position.X);
                 m_mapRender.Invalidate();
                 e.Handled = true;
             }
@@ -1832,11 +1832,11 @@ namespace GALVETIX.Swift.WpfControls.Map
                     // km keeps the handle where it was dragged instead of snapping to the cursor.
                     if (!(m_figuresEllipse.Any(x => x.IsEditable == true) && m_radius >= 64))
                     {
-                        Point p = e.GetPosition(root);
-                        Canvas.SetTop(capture, p.Y);
+                        Point position = e.GetPosition(root);
+                        Canvas.SetTop(capture, position.Y);
                         // The x-10 here together with the +5 read back below puts the stored point
                         // 5 px left of the cursor.
-                        Canvas.SetLeft(capture, p.X - 10);
+                        Canvas.SetLeft(capture, position.X - 10);
                     }
 
                     foreach (Ellipse el in root.Children.OfType<Ellipse>())
@@ -1849,13 +1849,13 @@ namespace GALVETIX.Swift.WpfControls.Map
                     if (polygon != null)
                     {
 
-                        GeoPoint p2 = m_mapRender.PointToGeo(new Point(Canvas.GetLeft(capture) + 5, Canvas.GetTop(capture) + 5)); p2.IsDefined = false;
+                        GeoPoint handlePoint = m_mapRender.PointToGeo(new Point(Canvas.GetLeft(capture) + 5, Canvas.GetTop(capture) + 5)); handlePoint.IsDefined = false;
                         if (capture.Name.Contains("Middle"))
                         {
                             // The midpoint's second index is the insert position, so the new
                             // corner sits between the two corners it joined.
                             int index = int.Parse(capture.Name.Split('_')[2]);
-                            polygon.InsertPoint(p2, index);
+                            polygon.InsertPoint(handlePoint, index);
                             AddNewPointMiddle(index, Canvas.GetLeft(capture), Canvas.GetTop(capture));
 
                         }
@@ -1864,7 +1864,7 @@ namespace GALVETIX.Swift.WpfControls.Map
                             // Tag is boxed as int for corner handles. Midpoint handles are handled
                             // by the branch above.
                             int index = (int)capture.Tag;
-                            polygon.SetPoint(p2, index); //обновление
+                            polygon.SetPoint(handlePoint, index); //обновление
                             AddPointsMiddleRealse();
                         }
 
@@ -1875,11 +1875,11 @@ namespace GALVETIX.Swift.WpfControls.Map
                         if (polygon != null)
                         {
                             polygon.Radius = m_radius;
-                            GeoPoint p2 = m_mapRender.PointToGeo(new Point(Canvas.GetLeft(capture) + 5, Canvas.GetTop(capture) + 5));
-                            p2.IsDefined = false;
+                            GeoPoint handlePoint = m_mapRender.PointToGeo(new Point(Canvas.GetLeft(capture) + 5, Canvas.GetTop(capture) + 5));
+                            handlePoint.IsDefined = false;
                             // Index 1 is the circle's rim point; index 0, the centre, is left
                             // unchanged.
-                            polygon.SetPoint(p2, 1);
+                            polygon.SetPoint(handlePoint, 1);
                         }
                     }
 
@@ -1894,17 +1894,17 @@ namespace GALVETIX.Swift.WpfControls.Map
                     selectMove = true;
                     root.Background = Brushes.White;
                     root.Opacity = 0.1;
-                    Point p = e.GetPosition(root);
+                    Point position = e.GetPosition(root);
                     // A start of (0,0) means no move is in progress, so the first drag event
                     // records the origin. A real press at canvas origin would be treated as not
                     // started.
                     if (startPointMoveRegion.X == 0 && startPointMoveRegion.Y == 0)
                     {
-                        startPointMoveRegion.X = p.X;
-                        startPointMoveRegion.Y = p.Y;
+                        startPointMoveRegion.X = position.X;
+                        startPointMoveRegion.Y = position.Y;
                     }
-                    Canvas.SetTop(captureSelect, p.Y);
-                    Canvas.SetLeft(captureSelect, p.X);
+                    Canvas.SetTop(captureSelect, position.Y);
+                    Canvas.SetLeft(captureSelect, position.X);
                     e.Handled = true;
                 }
                 else
@@ -1914,27 +1914,27 @@ namespace GALVETIX.Swift.WpfControls.Map
                         root.Background = Brushes.Transparent;
                         root.Opacity = 1;
                         editMode = false;
-                        Point p = e.GetPosition(root);
-                        Canvas.SetTop(captureSelect, p.Y);
-                        Canvas.SetLeft(captureSelect, p.X - 10);
+                        Point position = e.GetPosition(root);
+                        Canvas.SetTop(captureSelect, position.Y);
+                        Canvas.SetLeft(captureSelect, position.X - 10);
                         IFigure polygon = m_figures.FirstOrDefault(x => x.IsSelect == true);
                         if (polygon != null)
                         {
                             // Converts the release position back to geo, undoing the -10 applied
                             // just above, and applies the same latitude and longitude delta to
                             // every vertex. IsDefined is kept for each vertex.
-                            GeoPoint p2 = m_mapRender.PointToGeo(new Point(Canvas.GetLeft(captureSelect) + 10, Canvas.GetTop(captureSelect)));
+                            GeoPoint endPoint = m_mapRender.PointToGeo(new Point(Canvas.GetLeft(captureSelect) + 10, Canvas.GetTop(captureSelect)));
                             GeoPoint startPoint = m_mapRender.PointToGeo(new Point(startPointMoveRegion.X, startPointMoveRegion.Y));
                             int index = 0;
                             // Iterates over a copy because SetPoint replaces entries of the list
                             // being walked.
                             foreach (GeoPoint point in polygon.GetPoints().Select(x => x).ToList())
                             {
-                                double points1 = point.Latitude + (p2.Latitude - startPoint.Latitude);
-                                double points2 = point.Longitude + (p2.Longitude - startPoint.Longitude);
+                                double latitude = point.Latitude + (endPoint.Latitude - startPoint.Latitude);
+                                double longitude = point.Longitude + (endPoint.Longitude - startPoint.Longitude);
 
 
-                                polygon.SetPoint(new GeoPoint(points1, points2) { IsDefined = point.IsDefined }, index);
+                                polygon.SetPoint(new GeoPoint(latitude, longitude) { IsDefined = point.IsDefined }, index);
                                 index++;
                             }
                             startPointMoveRegion.X = 0;
@@ -1948,11 +1948,11 @@ namespace GALVETIX.Swift.WpfControls.Map
                             {
                                 // Takes the old centre before it is overwritten so that the rim
                                 // point can be shifted by the same delta, which keeps the radius.
-                                GeoPoint p3 = polygon.GetPoints().First();
+                                GeoPoint oldCenter = polygon.GetPoints().First();
                                 polygon.SetPoint(m_mapRender.PointToGeo(new Point(Canvas.GetLeft(captureSelect) + 5, Canvas.GetTop(captureSelect) + 5)), 0);
-                                double pts1 = polygon.GetPoints().Last().Latitude + (polygon.GetPoints().First().Latitude - p3.Latitude);
-                                double pts2 = polygon.GetPoints().Last().Longitude + (polygon.GetPoints().First().Longitude - p3.Longitude);
-                                polygon.SetPoint(new GeoPoint(pts1, pts2), 1);
+                                double rimLatitude = polygon.GetPoints().Last().Latitude + (polygon.GetPoints().First().Latitude - oldCenter.Latitude);
+                                double rimLongitude = polygon.GetPoints().Last().Longitude + (polygon.GetPoints().First().Longitude - oldCenter.Longitude);
+                                polygon.SetPoint(new GeoPoint(rimLatitude, rimLongitude), 1);
 
                                 startPointMoveRegion.X = 0;
                                 startPointMoveRegion.Y = 0;
