@@ -1987,18 +1987,18 @@ namespace GALVETIX.Swift.WpfControls.Map
             int wn = 0;
             // Starts the edge walk from the last vertex, so the first edge examined closes the
             // ring from last back to first.
-            int size = polygon.Count - 1;
-            TilePointInt gp1 = m_mapRender.GeoToPoint(polygon[size].Latitude, polygon[size].Longitude);
-            bool first = gp1.Y < point.Y;
+            int previous = polygon.Count - 1;
+            TilePointInt lastPixel = m_mapRender.GeoToPoint(polygon[previous].Latitude, polygon[previous].Longitude);
+            bool first = lastPixel.Y < point.Y;
             for (int i = 0; i < polygon.Count; ++i)
             {
-                // This re-projects polygon[size] each pass, which is the previous vertex because
-                // size is set to i at the end of every iteration.
-                TilePointInt gp2 = m_mapRender.GeoToPoint(polygon[size].Latitude, polygon[size].Longitude);
-                TilePointInt gp3 = m_mapRender.GeoToPoint(polygon[i].Latitude, polygon[i].Longitude);
-                bool secound = gp3.Y < point.Y;
-                Vector p1 = new Vector(gp2.X - point.X, gp2.Y - point.Y);
-                Vector p2 = new Vector(gp3.X - point.X, gp3.Y - point.Y);
+                // This re-projects polygon[previous] each pass, which is the previous vertex
+                // because previous is set to i at the end of every iteration.
+                TilePointInt previousPixel = m_mapRender.GeoToPoint(polygon[previous].Latitude, polygon[previous].Longitude);
+                TilePointInt currentPixel = m_mapRender.GeoToPoint(polygon[i].Latitude, polygon[i].Longitude);
+                bool secound = currentPixel.Y < point.Y;
+                Vector p1 = new Vector(previousPixel.X - point.X, previousPixel.Y - point.Y);
+                Vector p2 = new Vector(currentPixel.X - point.X, currentPixel.Y - point.Y);
                 // This is the cross product of the previous and current vertex offsets from the
                 // point. Its sign says which side of the edge the point lies on. For p1=(1,-1) and
                 // p2=(1,1), f = 1*2 - (-1)*0 = 2, so the edge passes to the right going upward.
@@ -2009,7 +2009,7 @@ namespace GALVETIX.Swift.WpfControls.Map
                 if (secound == false && first == true)
                     if (f < 0)
                         wn--;
-                size = i;
+                previous = i;
                 first = secound;
             }
             // Keeps only the parity of the winding number, so wn=2 and wn=0 both count as outside
