@@ -217,8 +217,8 @@ namespace GALVETIX.Swift.WpfControls.Map
             int resPoint = -1;
             for (int i = 0; i < m_points.Count; i++)
             {
-                GeoPoint p = m_points[i];
-                if (ConvertHelper.IsEqualDouble(p.Latitude, point.Latitude, 1e-6) && ConvertHelper.IsEqualDouble(p.Longitude, point.Longitude, 1e-6))
+                GeoPoint vertex = m_points[i];
+                if (ConvertHelper.IsEqualDouble(vertex.Latitude, point.Latitude, 1e-6) && ConvertHelper.IsEqualDouble(vertex.Longitude, point.Longitude, 1e-6))
                 {
                     resPoint = i;
                     break;
@@ -2027,13 +2027,13 @@ namespace GALVETIX.Swift.WpfControls.Map
             {
                 if (i == (geos.Count - 1))
                 {
-                    int p = 0;
-                    dists.Add(Length(geos[i], geos[p], p0));
+                    int next = 0;
+                    dists.Add(Length(geos[i], geos[next], p0));
                 }
                 else
                 {
-                    int p = i + 1;
-                    dists.Add(Math.Abs(Length(geos[i], geos[p], p0)));
+                    int next = i + 1;
+                    dists.Add(Math.Abs(Length(geos[i], geos[next], p0)));
                 }
             }
 
