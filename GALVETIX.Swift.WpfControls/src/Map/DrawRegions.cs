@@ -917,26 +917,26 @@ namespace GALVETIX.Swift.WpfControls.Map
                 {
                     move = false;
                     endzoom = false;
-                    IFigure polygons = m_figures.FirstOrDefault(x => x.IsEditable == true);
-                    if (polygons != null)
+                    IFigure polygon = m_figures.FirstOrDefault(x => x.IsEditable == true);
+                    if (polygon != null)
                     {
-                        AddedPointForEdit(polygons.GetPoints(), true);
+                        AddedPointForEdit(polygon.GetPoints(), true);
                     }
                     else
                     {
-                        IFigure radials = m_figuresEllipse.FirstOrDefault(x => x.IsEditable == true);
-                        if (radials != null)
+                        IFigure circle = m_figuresEllipse.FirstOrDefault(x => x.IsEditable == true);
+                        if (circle != null)
                         {
-                            AddedPointForEdit(radials.GetPoints(), false);
+                            AddedPointForEdit(circle.GetPoints(), false);
                         }
                     }
                 }
                 else
                 {
-                    IFigure polygons = m_figures.FirstOrDefault(x => x.IsEditable == true);
-                    if (polygons != null)
+                    IFigure polygon = m_figures.FirstOrDefault(x => x.IsEditable == true);
+                    if (polygon != null)
                     {
-                        foreach (GeoPoint geoPoint in polygons.GetPoints().Where(x => x.IsDefined == false))
+                        foreach (GeoPoint geoPoint in polygon.GetPoints().Where(x => x.IsDefined == false))
                         {
                             TilePointInt tilePoint = mapRender.GeoToPoint(geoPoint.Latitude, geoPoint.Longitude);
                             EllipseGeometry ellipseGeometry = new EllipseGeometry();
@@ -1141,10 +1141,10 @@ namespace GALVETIX.Swift.WpfControls.Map
                     }
                     else
                     {
-                        IFigure radials = m_figuresEllipse.FirstOrDefault(x => x.IsEditable == true);
-                        if (radials != null)
+                        IFigure circle = m_figuresEllipse.FirstOrDefault(x => x.IsEditable == true);
+                        if (circle != null)
                         {
-                            radials.IsEditable = false;
+                            circle.IsEditable = false;
                             m_radius = 0;
                         }
                     }
@@ -1171,10 +1171,10 @@ namespace GALVETIX.Swift.WpfControls.Map
                     }
                     else
                     {
-                        IFigure radials = m_figuresEllipse.FirstOrDefault(x => x.IsSelect == true);
-                        if (radials != null)
+                        IFigure circle = m_figuresEllipse.FirstOrDefault(x => x.IsSelect == true);
+                        if (circle != null)
                         {
-                            radials.IsSelect = false;
+                            circle.IsSelect = false;
                             m_radius = 0;
                         }
                     }
@@ -1212,10 +1212,10 @@ namespace GALVETIX.Swift.WpfControls.Map
                 }
                 else
                 {
-                    IFigure radials = m_figuresEllipse.FirstOrDefault(x => x.IsSelect == true);
-                    if (radials != null)
+                    IFigure circle = m_figuresEllipse.FirstOrDefault(x => x.IsSelect == true);
+                    if (circle != null)
                     {
-                        radials.IsSelect = false;
+                        circle.IsSelect = false;
                         m_radius = 0;
                     }
                 }
@@ -1737,15 +1737,15 @@ namespace GALVETIX.Swift.WpfControls.Map
                 {
                     if (el.Tag != null)
                     {
-                        IFigure polygons = m_figures.FirstOrDefault(x => x.IsEditable == true);
-                        if (polygons != null)
+                        IFigure polygon = m_figures.FirstOrDefault(x => x.IsEditable == true);
+                        if (polygon != null)
                         {
                             // A polygon keeps at least three real corners, so deletion is allowed
                             // only while more than three remain.
-                            if (polygons.GetPoints().Where(x => x.IsDefined == false).Count() > 3)
+                            if (polygon.GetPoints().Where(x => x.IsDefined == false).Count() > 3)
                             {
                                 int index = (int)el.Tag;
-                                polygons.RemovePoint(index);
+                                polygon.RemovePoint(index);
                                 Ellipse el2 = root.Children.OfType<Ellipse>().FirstOrDefault(x => x == el);
                                 if (el2 != null) root.Children.Remove(el2);
                                 DeletePoint(index);
