@@ -507,12 +507,12 @@ namespace GALVETIX.Swift.WpfControls.Map
                 if (IsEdit)
                 {
                     int index = 0;
-                    foreach (IFigure m_figure in m_figuresEllipse.Where(x => x.IsEditable == false))
+                    foreach (IFigure figure in m_figuresEllipse.Where(x => x.IsEditable == false))
                     {
                         if (!unvisibleFugiresRadial.Any(x => x == index))
                         {
-                            TilePointInt tilePoint1 = mapRender.GeoToPoint(m_figure.GetPoints().First().Latitude, m_figure.GetPoints().First().Longitude);
-                            TilePointInt tilePoint2 = mapRender.GeoToPoint(m_figure.GetPoints().Last().Latitude, m_figure.GetPoints().Last().Longitude);
+                            TilePointInt tilePoint1 = mapRender.GeoToPoint(figure.GetPoints().First().Latitude, figure.GetPoints().First().Longitude);
+                            TilePointInt tilePoint2 = mapRender.GeoToPoint(figure.GetPoints().Last().Latitude, figure.GetPoints().Last().Longitude);
                             LineGeometry lineGeometryR = new LineGeometry { StartPoint = new Point(tilePoint1.X, tilePoint1.Y), EndPoint = new Point(tilePoint2.X, tilePoint2.Y) };
                             double radiusLine = Math.Sqrt(lineGeometryR.Bounds.Size.Height * lineGeometryR.Bounds.Size.Height +
                                 lineGeometryR.Bounds.Size.Width * lineGeometryR.Bounds.Size.Width);
@@ -527,12 +527,12 @@ namespace GALVETIX.Swift.WpfControls.Map
                if (selectMove)
                 {
                     int index = 0;
-                    foreach (IFigure m_figure in m_figuresEllipse.Where(x => x.IsSelect == false))
+                    foreach (IFigure figure in m_figuresEllipse.Where(x => x.IsSelect == false))
                     {
                         if (!unvisibleFugiresRadial.Any(x => x == index))
                         {
-                            TilePointInt tilePoint1 = mapRender.GeoToPoint(m_figure.GetPoints().First().Latitude, m_figure.GetPoints().First().Longitude);
-                            TilePointInt tilePoint2 = mapRender.GeoToPoint(m_figure.GetPoints().Last().Latitude, m_figure.GetPoints().Last().Longitude);
+                            TilePointInt tilePoint1 = mapRender.GeoToPoint(figure.GetPoints().First().Latitude, figure.GetPoints().First().Longitude);
+                            TilePointInt tilePoint2 = mapRender.GeoToPoint(figure.GetPoints().Last().Latitude, figure.GetPoints().Last().Longitude);
 
                             LineGeometry lineGeometryR = new LineGeometry { StartPoint = new Point(tilePoint1.X, tilePoint1.Y), EndPoint = new Point(tilePoint2.X, tilePoint2.Y) };
                             double radiusLine = Math.Sqrt(lineGeometryR.Bounds.Size.Height * lineGeometryR.Bounds.Size.Height +
@@ -547,12 +547,12 @@ namespace GALVETIX.Swift.WpfControls.Map
                 else
                 {
                     int index = 0;
-                    foreach (IFigure m_figure in m_figuresEllipse)
+                    foreach (IFigure figure in m_figuresEllipse)
                     {
                         if (!unvisibleFugiresRadial.Any(x => x == index))
                         {
-                            TilePointInt tilePoint1 = mapRender.GeoToPoint(m_figure.GetPoints().First().Latitude, m_figure.GetPoints().First().Longitude);
-                            TilePointInt tilePoint2 = mapRender.GeoToPoint(m_figure.GetPoints().Last().Latitude, m_figure.GetPoints().Last().Longitude);
+                            TilePointInt tilePoint1 = mapRender.GeoToPoint(figure.GetPoints().First().Latitude, figure.GetPoints().First().Longitude);
+                            TilePointInt tilePoint2 = mapRender.GeoToPoint(figure.GetPoints().Last().Latitude, figure.GetPoints().Last().Longitude);
 
                             LineGeometry lineGeometryR = new LineGeometry { StartPoint = new Point(tilePoint1.X, tilePoint1.Y), EndPoint = new Point(tilePoint2.X, tilePoint2.Y) };
                             double radiusLine = Math.Sqrt(lineGeometryR.Bounds.Size.Height * lineGeometryR.Bounds.Size.Height +
@@ -579,14 +579,14 @@ namespace GALVETIX.Swift.WpfControls.Map
 
                     // While a midpoint is being dragged, the editable polygon is drawn too,
                     // because the rubber-band lines below show only the new edge.
-                    foreach (IFigure m_figure in capture != null && capture.Name.Contains("Middle") ? m_figures : m_figures.Where(x => x.IsEditable == false))
+                    foreach (IFigure figure in capture != null && capture.Name.Contains("Middle") ? m_figures : m_figures.Where(x => x.IsEditable == false))
                     {
                         if (!unvisibleFugires.Any(x => x == index))
                         {
                             PointCollection pnts = new PointCollection();
                             // Points with IsDefined true are skipped, so only real vertices form
                             // the outline.
-                            foreach (GeoPoint currentPoint in m_figure.GetPoints().Where(x => x.IsDefined == false))
+                            foreach (GeoPoint currentPoint in figure.GetPoints().Where(x => x.IsDefined == false))
                             {
                                 TilePointInt tilePoint = mapRender.GeoToPoint(currentPoint.Latitude, currentPoint.Longitude);
                                 pnts.Add(new Point(tilePoint.X, tilePoint.Y));
@@ -614,12 +614,12 @@ namespace GALVETIX.Swift.WpfControls.Map
                 else if (selectMove)
                 {
                     int index = 0;
-                    foreach (IFigure m_figure in m_figures)
+                    foreach (IFigure figure in m_figures)
                     {
-                        if (!unvisibleFugires.Any(x => x == index) && m_figure.IsSelect == false)
+                        if (!unvisibleFugires.Any(x => x == index) && figure.IsSelect == false)
                         {
                             PointCollection pnts = new PointCollection();
-                            foreach (GeoPoint currentPoint in m_figure.GetPoints().Where(x => x.IsDefined == false))
+                            foreach (GeoPoint currentPoint in figure.GetPoints().Where(x => x.IsDefined == false))
                             {
                                 TilePointInt tilePoint = mapRender.GeoToPoint(currentPoint.Latitude, currentPoint.Longitude);
                                 pnts.Add(new Point(tilePoint.X, tilePoint.Y));
@@ -644,12 +644,12 @@ namespace GALVETIX.Swift.WpfControls.Map
                 else
                 {
                     int index = 0;
-                    foreach (IFigure m_figure in m_figures)
+                    foreach (IFigure figure in m_figures)
                     {
                         if (!unvisibleFugires.Any(x => x == index))
                         {
                             PointCollection pnts = new PointCollection();
-                            foreach (GeoPoint currentPoint in m_figure.GetPoints().Where(x => x.IsDefined == false))
+                            foreach (GeoPoint currentPoint in figure.GetPoints().Where(x => x.IsDefined == false))
                             {
                                 TilePointInt tilePoint = mapRender.GeoToPoint(currentPoint.Latitude, currentPoint.Longitude);
                                 pnts.Add(new Point(tilePoint.X, tilePoint.Y));
@@ -670,7 +670,7 @@ namespace GALVETIX.Swift.WpfControls.Map
                             // cleared, so the highlight lasts for a single render.
                             if (!string.IsNullOrEmpty(indexChoseRegion))
                             {
-                                if (m_figure.Name.Equals(indexChoseRegion))
+                                if (figure.Name.Equals(indexChoseRegion))
                                 {
                                     geometryMove.Figures.Add(pathFigure);
                                     drawingContext.DrawGeometry(middleColor, new Pen(new SolidColorBrush(Colors.White), 1), geometryMove);
@@ -679,7 +679,7 @@ namespace GALVETIX.Swift.WpfControls.Map
 
                             }
 
-                            if (m_figure.IsEditable)
+                            if (figure.IsEditable)
                             {
                                 geometryMove.Figures.Add(pathFigure);
                                 drawingContext.DrawGeometry(middleColor, new Pen(new SolidColorBrush(Color.FromArgb(100, 236, 0, 140)), 1), geometryMove);
@@ -733,12 +733,12 @@ namespace GALVETIX.Swift.WpfControls.Map
                                 string[] indexs = capture.Name.Split('_');
                                 if (indexs.Length == 3)
                                 {
-                                    IFigure m_figure = m_figures.FirstOrDefault(x => x.IsEditable == true);
+                                    IFigure figure = m_figures.FirstOrDefault(x => x.IsEditable == true);
 
-                                    if (m_figure != null)
+                                    if (figure != null)
                                     {
-                                        TilePointInt tilePoint = mapRender.GeoToPoint(m_figure.GetPoints()[int.Parse(indexs[1])].Latitude, m_figure.GetPoints()[int.Parse(indexs[1])].Longitude);
-                                        TilePointInt tilePoint2 = mapRender.GeoToPoint(m_figure.GetPoints()[int.Parse(indexs[2])].Latitude, m_figure.GetPoints()[int.Parse(indexs[2])].Longitude);
+                                        TilePointInt tilePoint = mapRender.GeoToPoint(figure.GetPoints()[int.Parse(indexs[1])].Latitude, figure.GetPoints()[int.Parse(indexs[1])].Longitude);
+                                        TilePointInt tilePoint2 = mapRender.GeoToPoint(figure.GetPoints()[int.Parse(indexs[2])].Latitude, figure.GetPoints()[int.Parse(indexs[2])].Longitude);
                                         // Undoes the handle offset used at creation, giving an
                                         // approximate centre for the handle.
                                         TilePointInt capturePoint = new TilePointInt((int)Canvas.GetLeft(capture) - 5, (int)Canvas.GetTop(capture) + 5);
@@ -758,13 +758,13 @@ namespace GALVETIX.Swift.WpfControls.Map
                             }
                             else
                             {
-                                IFigure m_figure = m_figures.FirstOrDefault(x => x.IsEditable == true);
+                                IFigure figure = m_figures.FirstOrDefault(x => x.IsEditable == true);
                                 int index = (int)capture.Tag;
-                                if (m_figure != null)
+                                if (figure != null)
                                 {
                                     PointCollection pnts = new PointCollection();
                                     var indexDef = new List<int>();
-                                    foreach (GeoPoint currentPoint in m_figure.GetPoints())
+                                    foreach (GeoPoint currentPoint in figure.GetPoints())
                                     {
                                         TilePointInt tilePoint = mapRender.GeoToPoint(currentPoint.Latitude, currentPoint.Longitude);
                                         if (currentPoint.IsDefined)
@@ -804,10 +804,10 @@ namespace GALVETIX.Swift.WpfControls.Map
                         }
                         else
                         {
-                            IFigure m_figure = m_figuresEllipse.FirstOrDefault(x => x.IsEditable == true);
-                            if (m_figure != null)
+                            IFigure figure = m_figuresEllipse.FirstOrDefault(x => x.IsEditable == true);
+                            if (figure != null)
                             {
-                                TilePointInt tilePoint1 = mapRender.GeoToPoint(m_figure.GetPoints().First().Latitude, m_figure.GetPoints().First().Longitude);
+                                TilePointInt tilePoint1 = mapRender.GeoToPoint(figure.GetPoints().First().Latitude, figure.GetPoints().First().Longitude);
                                 TilePointInt tilePoint2 = new TilePointInt((int)Canvas.GetLeft(capture) - 5, (int)Canvas.GetTop(capture) + 5);
                                 LineGeometry lineGeometryR = new LineGeometry { StartPoint = new Point(tilePoint1.X, tilePoint1.Y), EndPoint = new Point(tilePoint2.X, tilePoint2.Y) };
                                 double radiusLine = Math.Sqrt(lineGeometryR.Bounds.Size.Height * lineGeometryR.Bounds.Size.Height + lineGeometryR.Bounds.Size.Width * lineGeometryR.Bounds.Size.Width);
@@ -851,12 +851,12 @@ namespace GALVETIX.Swift.WpfControls.Map
                 {
                     if (captureSelect.Tag.ToString().Equals("Radial"))
                     {
-                        IFigure m_figure = m_figuresEllipse.Where(x => x.IsSelect == true).FirstOrDefault();
-                        if (m_figure != null)
+                        IFigure figure = m_figuresEllipse.Where(x => x.IsSelect == true).FirstOrDefault();
+                        if (figure != null)
                         {
                             TilePointInt capturePoint = new TilePointInt((int)Canvas.GetLeft(captureSelect) - 5, (int)Canvas.GetTop(captureSelect) + 5);
-                            TilePointInt tilePoint1 = mapRender.GeoToPoint(m_figure.GetPoints().First().Latitude, m_figure.GetPoints().First().Longitude);
-                            TilePointInt tilePoint2 = mapRender.GeoToPoint(m_figure.GetPoints().Last().Latitude, m_figure.GetPoints().Last().Longitude);
+                            TilePointInt tilePoint1 = mapRender.GeoToPoint(figure.GetPoints().First().Latitude, figure.GetPoints().First().Longitude);
+                            TilePointInt tilePoint2 = mapRender.GeoToPoint(figure.GetPoints().Last().Latitude, figure.GetPoints().Last().Longitude);
                             LineGeometry lineGeometry1 = new LineGeometry { StartPoint = new Point(tilePoint1.X, tilePoint1.Y), EndPoint = new Point(tilePoint2.X, tilePoint2.Y) };
                             double radiusLine = Math.Sqrt(lineGeometry1.Bounds.Size.Height * lineGeometry1.Bounds.Size.Height + lineGeometry1.Bounds.Size.Width * lineGeometry1.Bounds.Size.Width);
                             EllipseGeometry ellipseGeometry = new EllipseGeometry { Center = new Point(capturePoint.X, capturePoint.Y), RadiusX = radiusLine, RadiusY = radiusLine };
@@ -867,8 +867,8 @@ namespace GALVETIX.Swift.WpfControls.Map
                     else
                     if (captureSelect.Tag.ToString().Equals("Region"))
                     {
-                        IFigure m_figure = m_figures.Where(x => x.IsSelect == true).FirstOrDefault();
-                        if (m_figure != null)
+                        IFigure figure = m_figures.Where(x => x.IsSelect == true).FirstOrDefault();
+                        if (figure != null)
                         {
                             PointCollection pnts = new PointCollection();
                             // The preview shift is computed in geo between the start and current
@@ -878,7 +878,7 @@ namespace GALVETIX.Swift.WpfControls.Map
                             GeoPoint newPoint = m_mapRender.PointToGeo(new Point(startPointMoveRegion.X - 5, startPointMoveRegion.Y + 5));
                             double latDiff = newPoint.Latitude - oldPoint.Latitude;
                             double longDiff = newPoint.Longitude - oldPoint.Longitude;
-                            foreach (GeoPoint currentPoint in m_figure.GetPoints().Where(x => x.IsDefined == false))
+                            foreach (GeoPoint currentPoint in figure.GetPoints().Where(x => x.IsDefined == false))
                             {
                                 TilePointInt capturePoint = mapRender.GeoToPoint(currentPoint.Latitude - latDiff, currentPoint.Longitude - longDiff);
                                 pnts.Add(new Point(capturePoint.X, capturePoint.Y));
