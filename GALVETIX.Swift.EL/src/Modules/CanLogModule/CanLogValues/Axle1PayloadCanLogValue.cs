@@ -54,9 +54,7 @@ namespace GALVETIX.Swift.EL.Modules.CanLogModule.CanLogValues
 
         internal override SwiftElHandler Add(ICollection<SwiftElContainer> collection)
         {
-            // Note that this handler name does not follow the AxleNPayloadHandler pattern used by
-            // the other axles.
-            var axlePayloadFlagsHandler = new SwiftElHandler { Name = "AxlePayloadFlagsHandler" };
+            var axlePayloadFlagsHandler = new SwiftElHandler { Name = "Axle1PayloadHandler" };
             collection.Add(axlePayloadFlagsHandler);
             AddParser(axlePayloadFlagsHandler, " K", GALVETIX.Swift.EL.Enums.TPackAlgorithm.Dec_5Char, 0);
             return axlePayloadFlagsHandler;

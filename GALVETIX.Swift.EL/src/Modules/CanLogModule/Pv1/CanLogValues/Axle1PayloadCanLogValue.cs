@@ -34,7 +34,7 @@ namespace GALVETIX.Swift.EL.Modules.CanLogModule.Pv1.CanLogValues
         /* ----------------------------------  -------------------------------- */
         internal override void Add(SwiftElHandler dataHandler, System.Collections.Generic.ICollection<SwiftElContainer> collection)
         {
-            var axlePayloadFlagsHandler = new SwiftElHandler { Name = "AxlePayloadFlagsHandler" };
+            var axlePayloadFlagsHandler = new SwiftElHandler { Name = "Axle1PayloadHandler" };
             collection.Add(axlePayloadFlagsHandler);
             // Axle 1 reads tag " K", and axles 2 to 5 use " L" to " O". Each axle must keep its
             // own letter, or two entries would log the same field.

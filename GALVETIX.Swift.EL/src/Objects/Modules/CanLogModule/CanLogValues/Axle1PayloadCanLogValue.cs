@@ -64,7 +64,7 @@ namespace GALVETIX.Swift.EL.Objects.Modules.CanLogModule.CanLogValues
         /// </summary>
         internal override SwiftElHandler Add(ICollection<SwiftElContainer> collection)
         {
-            SwiftElHandler container = (new SwiftElHandler() { Name = "AxlePayloadFlagsHandler" });
+            SwiftElHandler container = (new SwiftElHandler() { Name = "Axle1PayloadHandler" });
             collection.Add(container);
             // The leading space is part of the code string that is matched. The Dec_5Char packing
             // gives five decimal characters for this value.
