@@ -207,6 +207,19 @@ namespace GALVETIX.Swift.EL.Tests
         }
 
         [Fact]
+        public void Checking_a_rule_keeps_the_configuration_it_is_built_into()
+        {
+            var cfg = new SwiftElConfiguration();
+            var rule = new Rule(cfg) { Events = new DecoratorSpeedEvent() };
+            rule.ActionList.Add(new DecoratorAddToReportAction());
+
+            Assert.Equal(ErrorStatus.None, rule.IsErrorStatus());
+
+            // The check builds into a configuration of its own; the rule still builds into cfg.
+            Assert.Same(cfg, rule.CreateConfig());
+        }
+
+        [Fact]
         public void Deserialize_reports_unknown_elements_and_still_loads()
         {
             var xml = ConfigurationJobsTests.Save(ConfigurationJobsTests.BuildConfiguration())

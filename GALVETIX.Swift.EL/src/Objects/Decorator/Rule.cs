@@ -284,16 +284,15 @@ namespace GALVETIX.Swift.EL.Objects.Decorator
 
             // The region checks above are replaced by the result of a trial build into a fresh
             // configuration whenever Events is set, so a region error is lost if Create returns
-            // None.
+            // None. The rule's own configuration is put back afterwards for CreateConfig.
+            SwiftElConfiguration suppliedConfiguration = configuration;
             configuration = new SwiftElConfiguration();
             if (Events != null && configuration != null)
             {
                 ErrorStatus ctreateStatus = Events.Create(configuration, this.ActionList, this.ConditionList);
-                // After this call configuration is null, so CreateConfig returns null until
-                // SetConfiguration or a new instance supplies one.
-                configuration = null;
                 status = ctreateStatus;
             }
+            configuration = suppliedConfiguration;
             return status;
         }
         
