@@ -111,7 +111,7 @@ namespace GALVETIX.Swift.DeviceConnectors.Core
         /// <summary>
         /// Creates serial connector.
         /// </summary>
-        public static SwiftSerialConnector Create(SwiftSerialConnection connection)
+        public static SwiftSerialConnectorF Create(SwiftSerialConnection connection)
         {
             // The lookup and the add happen under one lock, so two callers asking for the same
             // connection get one shared connector.
@@ -119,11 +119,11 @@ namespace GALVETIX.Swift.DeviceConnectors.Core
             {
                 // The cast throws if the connector already registered for this connection is of
                 // another type.
-                var connector = (SwiftSerialConnector)LookupConnecotr(connection);
+                var connector = (SwiftSerialConnectorF)LookupConnecotr(connection);
 
                 if (connector == null)
                 {
-                    connector = new SwiftSerialConnector(connection);
+                    connector = new SwiftSerialConnectorF(connection);
                     AllocatedConnectors.Add(connector);
                 }
 
