@@ -28,6 +28,8 @@ namespace GALVETIX.Swift.DeviceConnectors.Devices.StmF2Core.A200
     [XmlInclude(typeof(SwiftAnalogIpGateDevice))]
     [XmlInclude(typeof(SwiftNrfIpGateDevice))]
     [XmlInclude(typeof(SwiftUsbIpGateDevice))]
+    [XmlInclude(typeof(A100.SwiftAnalogIpGateA100Device))]
+    [XmlInclude(typeof(A100.SwiftUsbIpGateA100Device))]
     public abstract class SwiftIpGateDevice : SwiftStmF2CoreBaseDevice, IFwUpdateSwiftClient, ISwiftCommonOperations,
         IConfigurationSwiftClient, ISwiftLoggingDevice
     {
