@@ -256,6 +256,13 @@ namespace GALVETIX.Swift.DeviceConnectors.Tests
                 new SwiftDeviceInfo { DeviceUid = SwiftDeviceID.SWIFT_A100_R2_USB, FirmwareId = new SwiftVersion(4, 5, 0) }));
         }
 
+        [Fact]
+        public void An_analog_gate_of_firmware_5_is_created_as_its_5_7_1_device()
+        {
+            Assert.IsType<Devices.StmF2Core.IpGate.A200.Analog.SwiftAnalogIpGateDeviceV050701>(SwiftDevice.Create(
+                new SwiftDeviceInfo { DeviceUid = SwiftDeviceID.SWIFT_A200_ANALOG, FirmwareId = new SwiftVersion(5, 7, 1) }));
+        }
+
         private static SwiftFirmware Firmware(SwiftVersion version, int codeLength)
         {
             using (var image = new MemoryStream())

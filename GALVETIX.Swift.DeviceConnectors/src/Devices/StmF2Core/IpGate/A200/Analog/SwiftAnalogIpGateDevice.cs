@@ -165,9 +165,8 @@ namespace GALVETIX.Swift.DeviceConnectors.Devices.StmF2Core.IpGate.A200.Analog
                         return new SwiftAnalogIpGateDeviceV040503 { DeviceInfo = deviceInfo };
                     }
                     return new SwiftAnalogIpGateDeviceV040500 { DeviceInfo = deviceInfo };
-                // Generation 5 maps to the 4.6.10 model and not to the 5.7.1 one.
                 case 5:
-                    return new SwiftAnalogIpGateDeviceV040610 { DeviceInfo = deviceInfo };
+                    return new SwiftAnalogIpGateDeviceV050701 { DeviceInfo = deviceInfo };
                 default:
                     return new SwiftUnknownDevice { DeviceInfo = deviceInfo };
             }

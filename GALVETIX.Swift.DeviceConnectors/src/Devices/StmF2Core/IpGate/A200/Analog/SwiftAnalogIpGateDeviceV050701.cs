@@ -5,8 +5,8 @@ using GALVETIX.Swift.DeviceConnectors.Commands.AudioDevice.Stream.V1;
 namespace GALVETIX.Swift.DeviceConnectors.Devices.StmF2Core.IpGate.A200.Analog
 {
     /// <summary>
-    /// Only restates the streaming audio it already inherits. CreateIpGate in this file never
-    /// returns this model.
+    /// Only restates the streaming audio it already inherits. CreateIpGate returns this model for
+    /// every 5.x firmware.
     /// </summary>
     public class SwiftAnalogIpGateDeviceV050701 : SwiftAnalogIpGateDeviceV040610
     {
