@@ -263,6 +263,19 @@ namespace GALVETIX.Swift.DeviceConnectors.Tests
                 new SwiftDeviceInfo { DeviceUid = SwiftDeviceID.SWIFT_A200_ANALOG, FirmwareId = new SwiftVersion(5, 7, 1) }));
         }
 
+        [Fact]
+        public void A_bootloader_takes_the_firmware_of_the_application_it_holds()
+        {
+            var device = SwiftDevice.Create(new SwiftDeviceInfo
+            {
+                DeviceUid = SwiftDeviceID.SWIFT_DFU_DEVICE,
+                AdditionalInfo = { new SwiftDeviceInfo { DeviceUid = SwiftDeviceID.SWIFT_DT100_PLC_1000, FirmwareId = new SwiftVersion(5, 6, 2) } }
+            });
+
+            Assert.IsType<Devices.StmF2Core.Dfu.Stm32DfuDevice>(device);
+            Assert.Equal(CompatibilityOfFirmware.Compatible, device.IsSupportedFirmware(Firmware(new SwiftVersion(5, 6, 3), 64), false));
+        }
+
         private static SwiftFirmware Firmware(SwiftVersion version, int codeLength)
         {
             using (var image = new MemoryStream())

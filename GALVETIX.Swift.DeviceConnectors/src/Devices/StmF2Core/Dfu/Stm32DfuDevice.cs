@@ -45,10 +45,9 @@ namespace GALVETIX.Swift.DeviceConnectors.Devices.StmF2Core.Dfu
                 return CompatibilityOfFirmware.Unknown;
                 }
 
-            // Firmware is accepted only when the installed application's id is Unknown; any
-            // recognised device id gives IncompatibleDeviceId, and the firmware itself is not
-            // examined.
-            return deviceInfo.DeviceUid != SwiftDeviceID.Unknown
+            // Any firmware is accepted when the installed application's id is Unknown; a
+            // recognised device id accepts only firmware built for that same id.
+            return deviceInfo.DeviceUid != SwiftDeviceID.Unknown && deviceInfo.DeviceUid != firmware.DeviceInformation.DeviceUid
                                 ? CompatibilityOfFirmware.IncompatibleDeviceId
                                 : CompatibilityOfFirmware.Compatible;
             }
