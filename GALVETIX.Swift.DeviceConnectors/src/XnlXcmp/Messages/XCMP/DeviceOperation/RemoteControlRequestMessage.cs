@@ -96,6 +96,7 @@ namespace GALVETIX.Swift.DeviceConnectors.XnlXcmp.Messages.XCMP.DeviceOperation
       if ((m_controlFeature == RemoteControlFeatures.RadioDekey) && (m_controlOperation == RemoteControlOperations.ExecuteFeature))
       {
         stream.WriteByte((byte)XcmpAddressTypes.MototrboId);
+        stream.WriteByte(3); //following data is 3 bytes
         SwiftFormatter.WriteBeUInt24(stream, 0);
       }
       else
@@ -105,11 +106,13 @@ namespace GALVETIX.Swift.DeviceConnectors.XnlXcmp.Messages.XCMP.DeviceOperation
         if (m_deviceId == 0)
         {
           stream.WriteByte((byte) XcmpAddressTypes.Local);//local device 
+          stream.WriteByte(3); //following data is 3 bytes
           SwiftFormatter.WriteBeUInt24(stream, 0);
         }
         else
         {
           stream.WriteByte((byte) XcmpAddressTypes.MototrboId); //MotoRALNENEX unit ID
+          stream.WriteByte(3); //following data is 3 bytes
           // Only the low 24 bits of the id are sent, so 0x1000001 goes out as 1.
           SwiftFormatter.WriteBeUInt24(stream, (uint) m_deviceId);
         }        
