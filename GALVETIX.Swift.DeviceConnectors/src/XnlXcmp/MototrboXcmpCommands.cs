@@ -138,9 +138,7 @@ namespace GALVETIX.Swift.DeviceConnectors.XnlXcmp
             if (call == null)
                 throw new ArgumentNullException(nameof(call));
 
-            // The request is built only from the call's type, source and destination; the function
-            // argument is not put into it.
-            var request = new CallControlRequestMessage(call.CallType, call.Source, call.Destination);
+            var request = new CallControlRequestMessage(call.CallType, call.Source, call.Destination) { CallFunction = function };
             m_xcmpConnector.Request(request);
         }
 
