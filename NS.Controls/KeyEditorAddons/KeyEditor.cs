@@ -68,6 +68,19 @@ namespace NS.Controls.KeyEditorAddons
             }
         }
 
+        /// <summary>
+        /// True for S or W. Kept apart from Value, so a hemisphere with 0 degrees is not lost.
+        /// </summary>
+        public bool Negative
+        {
+            get { return m_negative; }
+            set
+            {
+                m_negative = value && m_phase == PhasesType.Coordinates;
+                render();
+            }
+        }
+
         private int limit()
         {
             switch (m_phase)

@@ -32,8 +32,8 @@ namespace GALVETIX.MapCalibrator.Controls
             // Parts are summed on the absolute degrees and the sign applied last, e.g. -10° 30'
             // gives -10.5, not -9.5.
             double latitude = Math.Abs(lat_deg) + lat_min / 60.0 + lat_sec / 3600.0 + lat_msec / 3600000.0;
-            // When degrees are 0 the sign is lost, so -0° 30' gives +0.5.
-            if (lat_deg < 0)
+            // The sign comes from the hemisphere, which 0 degrees cannot carry, so S 0° 30' gives -0.5.
+            if (LatDegreeEditor.Negative)
                 latitude = -latitude;
 
             int lon_deg = Convert.ToInt32(LonDegreeEditor.Value);
@@ -41,7 +41,7 @@ namespace GALVETIX.MapCalibrator.Controls
             int lon_sec = Convert.ToInt32(LonSecondEditor.Value);
             int lon_msec = Convert.ToInt32(LonMSecEditor.Value);
             double longitude = Math.Abs(lon_deg) + lon_min / 60.0 + lon_sec / 3600.0 + lon_msec / 3600000.0;
-            if (lon_deg < 0)
+            if (LonDegreeEditor.Negative)
                 longitude = -longitude;
 
             return new GeoPoint(latitude, longitude);
@@ -54,8 +54,9 @@ namespace GALVETIX.MapCalibrator.Controls
             double tempDegrees = Math.Abs(geo.Latitude); 
 
             // Truncation toward zero keeps the sign on the degrees, e.g. -10.5 gives -10 degrees
-            // and 30 minutes.
+            // and 30 minutes; the hemisphere is set apart, since -0.5 gives 0 degrees.
             LatDegreeEditor.Value = (int)(geo.Latitude);  
+            LatDegreeEditor.Negative = geo.Latitude < 0;
             LatMinuteEditor.Value = (int)((tempDegrees - Math.Floor(tempDegrees)) * 60.0);
             // The fraction in seconds minus whole minutes; for 0.5125 degrees this is 1845 - 30*60
             // = 45 seconds.
@@ -68,6 +69,7 @@ namespace GALVETIX.MapCalibrator.Controls
             tempDegrees = Math.Abs(geo.Longitude);
 
             LonDegreeEditor.Value = (int)(geo.Longitude);
+            LonDegreeEditor.Negative = geo.Longitude < 0;
             LonMinuteEditor.Value = (int)((tempDegrees - Math.Floor(tempDegrees)) * 60.0);
             LonSecondEditor.Value = (int)((tempDegrees - Math.Floor(tempDegrees)) * 3600.0 - (int)(((tempDegrees - Math.Floor(tempDegrees)) * 60.0)) * 60.0);
             LonMSecEditor.Value = (int)(((tempDegrees - Math.Floor(tempDegrees)) * 3600000.0 - (int)(((tempDegrees - Math.Floor(tempDegrees)) * 60.0)) * 60000.0) - (int)(((tempDegrees - Math.Floor(tempDegrees)) * 3600.0 - (int)(((tempDegrees - Math.Floor(tempDegrees)) * 60.0)) * 60.0) * 1000.0));
