@@ -337,10 +337,9 @@ namespace GALVETIX.Swift.EL.Objects
             var body = new MemoryStream();
             var header = new MemoryStream();
 
-            // Dump renders the handler pool twice into one header but throws the first body away.
-            // Only the second body is kept, but element_count and the header carry both passes
-            // into the message. Do not drop or reorder either pass without checking what the
-            // pool's Render writes into the header on each call.
+            // Dump renders the handler pool twice and throws the first body away. The pool's Render
+            // writes neither the header nor element_count; the first pass only sets each pooled
+            // handler's offset, so a handler can point at one written after it.
             uint element_count = 0;
             SwiftHandlersPool.Render(body, header, ref element_count);
 
