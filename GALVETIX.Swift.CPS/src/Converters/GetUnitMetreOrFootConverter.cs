@@ -36,9 +36,8 @@ namespace GALVETIX.Swift.CPS.Converters
                 case EnumMeasurementSystem.Metric:
                     eLength = EnumLength.Meter;
                     break;
-                // Imperial gives Meter here, while both mixed systems give Foot.
                 case EnumMeasurementSystem.Imperial:
-                    eLength = EnumLength.Meter;
+                    eLength = EnumLength.Foot;
                     break;
                 case EnumMeasurementSystem.MetricImperial:
                     eLength = EnumLength.Foot;
