@@ -5,6 +5,7 @@ using System.Xml.Serialization;
 using GALVETIX.Swift.CPS.Models;
 using GALVETIX.Swift.CPS.UIModels;
 using GALVETIX.Swift.CPS.ViewModels;
+using GALVETIX.Swift.EL.Enums;
 using GALVETIX.Swift.EL.Functions;
 using GALVETIX.Swift.EL.Functions.ArithmeticFunctions;
 using GALVETIX.Swift.EL.Functions.Mototrbo;
@@ -92,6 +93,14 @@ namespace GALVETIX.Swift.CPS.Tests
             Assert.Single(model.GetConfig().SwiftStartHandlers);
             Assert.Empty(model.GetConfig().SwiftHandlersPool);
             Assert.Equal(bytes, compile(build(model)));
+        }
+
+        [Fact]
+        public void DefaultReportProfileReportsOnBothPositionTriggers()
+        {
+            var model = new ElBaseModeViewModel();
+            var settings = model.AddGPS(null).Single().ReportParams.ReportSetting;
+            Assert.Equal(TriggerFeature.PositionChange | TriggerFeature.TriggerPosition, settings.TriggerFeature);
         }
 
         /// <summary>Compiles the base mode and counts the conditions of a type naming the region "Gate".</summary>

@@ -53,7 +53,7 @@ namespace GALVETIX.Swift.CPS.ViewModels
                 { 
                     RetransmitCount = 3, 
                     RetransmitDelay=15,
-                    TriggerFeature=TriggerFeature.PositionChange&TriggerFeature.TriggerPosition,
+                    TriggerFeature=TriggerFeature.PositionChange|TriggerFeature.TriggerPosition,
                     MinDeltaPosForSave=50,
                     PositionElements= PositionElements.GpsElement_2D,
                     MinDeltaPosForAddReport=250,
