@@ -96,6 +96,17 @@ namespace GALVETIX.Swift.CPS.Tests
         }
 
         [Fact]
+        public void RfidPortDispatchesEveryRadioCommandItBuilds()
+        {
+            var model = baseMode();
+            model.WriteCanLog("RFID");
+
+            var pool = build(model).SwiftHandlersPool.OfType<SwiftElHandler>().ToList();
+            var dispatched = pool.Single(h => h.Name == "ProcessRequests").SwiftFuns.OfType<SwiftElFuncExecuteHandlerFromPool>().Select(f => f.HandlerName);
+            Assert.Equal(pool.Where(h => h.Name.StartsWith("Cmd")).Select(h => h.Name), dispatched.Where(n => n.StartsWith("Cmd")));
+        }
+
+        [Fact]
         public void DefaultReportProfileReportsOnBothPositionTriggers()
         {
             var model = new ElBaseModeViewModel();

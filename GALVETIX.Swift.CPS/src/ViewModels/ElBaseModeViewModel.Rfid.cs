@@ -204,8 +204,8 @@ namespace GALVETIX.Swift.CPS.ViewModels
             #region ProcessRequests
 
             // Byte 0 must equal 1. Byte 1 then selects the command: 2 is CmdSetPin, 1 is
-            // CmdPinsReq and 3 is CmdPlay1. The value 0 is written to the tx stream before SendErr
-            // runs.
+            // CmdPinsReq, 3 is CmdPlay1 and 4 is CmdPlay2. The value 0 is written to the tx stream
+            // before SendErr runs.
             MyConfig2.SwiftHandlersPool.Add(new SwiftElHandler()
             {
                 Name = "ProcessRequests",
@@ -218,6 +218,7 @@ namespace GALVETIX.Swift.CPS.ViewModels
                     new SwiftElFuncExecuteHandlerFromPool(){HandlerName = "CmdSetPin", ContinueIf = SwiftElFuncExecuteHandlerFromPool.PrerequisiteToContinue.HandlerHasExecuted },
                     new SwiftElFuncExecuteHandlerFromPool(){HandlerName = "CmdPinsReq", ContinueIf = SwiftElFuncExecuteHandlerFromPool.PrerequisiteToContinue.HandlerHasExecuted },
                     new SwiftElFuncExecuteHandlerFromPool(){HandlerName = "CmdPlay1", ContinueIf = SwiftElFuncExecuteHandlerFromPool.PrerequisiteToContinue.HandlerHasExecuted },
+                    new SwiftElFuncExecuteHandlerFromPool(){HandlerName = "CmdPlay2", ContinueIf = SwiftElFuncExecuteHandlerFromPool.PrerequisiteToContinue.HandlerHasExecuted },
                     new SwiftElFuncValueToTxDataStream(){Algorithm = TPackAlgorithm.Uintvar, Value = 0},
                     new SwiftElFuncExecuteHandlerFromPool(){HandlerName = "SendErr", ContinueIf = SwiftElFuncExecuteHandlerFromPool.PrerequisiteToContinue.HandlerHasExecuted }
                     }
