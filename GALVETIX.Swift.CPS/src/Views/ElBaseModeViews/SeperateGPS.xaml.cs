@@ -982,8 +982,11 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
             // value. All the other Unchecked handlers follow this pattern with their own marker.
             var backup =
                 MyReportSetting.MinDeltaPosForSave;
-            this.Model.ReportParams.ReportSetting.MinDeltaPosForSave =
-                0xFFFF;
+            if (this.Model.ReportParams != null)
+            {
+                this.Model.ReportParams.ReportSetting.MinDeltaPosForSave =
+                    0xFFFF;
+            }
             MyReportSetting.MinDeltaPosForSave = backup;
         }
 
@@ -993,8 +996,11 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
                 false;
             var backup =
                 MyReportSetting.MinDeltaPosForAddReport;
-            this.Model.ReportParams.ReportSetting.MinDeltaPosForAddReport =
-                0xFFFF;
+            if (this.Model.ReportParams != null)
+            {
+                this.Model.ReportParams.ReportSetting.MinDeltaPosForAddReport =
+                    0xFFFF;
+            }
             MyReportSetting.MinDeltaPosForAddReport = backup;
         }
 
@@ -1044,8 +1050,11 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
             var backup =
                 MyReportSetting.MinDirectionDeltaForAddReport;
             // 360 turns the direction angle off, matching the test in OnCheckItems.
-            this.Model.ReportParams.ReportSetting.MinDirectionDeltaForAddReport =
-                360;
+            if (this.Model.ReportParams != null)
+            {
+                this.Model.ReportParams.ReportSetting.MinDirectionDeltaForAddReport =
+                    360;
+            }
             MyReportSetting.MinDirectionDeltaForAddReport = backup;
         }
 
@@ -1119,8 +1128,11 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
                 false;
             var backup =
                 MyReportSetting.IntervalForAdding;
-            this.Model.ReportParams.ReportSetting.IntervalForAdding =
-                0xFFFF;
+            if (this.Model.ReportParams != null)
+            {
+                this.Model.ReportParams.ReportSetting.IntervalForAdding =
+                    0xFFFF;
+            }
             MyReportSetting.IntervalForAdding = backup;
         }
 
@@ -1130,8 +1142,11 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
                 false;
             var backup =
                 MyReportSetting.MinDeltaPosForTransferReport;
-            this.Model.ReportParams.ReportSetting.MinDeltaPosForTransferReport =
-                0xFFFF;
+            if (this.Model.ReportParams != null)
+            {
+                this.Model.ReportParams.ReportSetting.MinDeltaPosForTransferReport =
+                    0xFFFF;
+            }
             MyReportSetting.MinDeltaPosForTransferReport = backup;
         }
 
@@ -1173,8 +1188,11 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
                 false;
             var backup =
                 MyReportSetting.ReportPeriod;
-            this.Model.ReportParams.ReportSetting.ReportPeriod =
-                0xFFFF;
+            if (this.Model.ReportParams != null)
+            {
+                this.Model.ReportParams.ReportSetting.ReportPeriod =
+                    0xFFFF;
+            }
             MyReportSetting.ReportPeriod = backup;
         }
 
@@ -1218,8 +1236,11 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
             var backup =
                 MyReportSetting.RetransmitCount;
             // 0 turns retries off, matching the test in OnCheckItems.
-            this.Model.ReportParams.ReportSetting.RetransmitCount =
-                0;
+            if (this.Model.ReportParams != null)
+            {
+                this.Model.ReportParams.ReportSetting.RetransmitCount =
+                    0;
+            }
             MyReportSetting.RetransmitCount = backup;
         }
 
@@ -1262,8 +1283,11 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
                 false;
             var backup =
                 MyReportSetting.RetransmitDelay;
-            this.Model.ReportParams.ReportSetting.RetransmitDelay =
-                0xFFFF;
+            if (this.Model.ReportParams != null)
+            {
+                this.Model.ReportParams.ReportSetting.RetransmitDelay =
+                    0xFFFF;
+            }
             MyReportSetting.RetransmitDelay = backup;
         }
 
