@@ -629,7 +629,7 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
             {
                 // Text that does not parse, including an empty box, leaves the model field
                 // unchanged. The result field is shared by all handlers and is only scratch space.
-                if (Int32.TryParse(window.Text, out this.result))
+                if (this.Model.ReportParams != null && Int32.TryParse(window.Text, out this.result))
                 {
                     // The parsed int is cast to UInt16 without a range check. In the default
                     // unchecked context, 70000 becomes 4464 and -1 becomes 65535, which is the
@@ -646,7 +646,7 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
                 sender as TextBox;
             if (window != null)
             {
-                if (Int32.TryParse(window.Text, out this.result))
+                if (this.Model.ReportParams != null && Int32.TryParse(window.Text, out this.result))
                 {
                     this.Model.ReportParams.ReportSetting.RetransmitDelay =
                         (UInt16)this.result;
@@ -717,7 +717,7 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
         {
             var window =
                 sender as CheckBox;
-            if (window != null)
+            if (window != null && this.Model.ReportParams != null)
             {
                 // Inside the Checked and Unchecked handlers IsChecked is never null, because the
                 // box has no third state. Ticked stores Status and unticked stores None.
@@ -731,7 +731,7 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
         {
             var window =
                 sender as CheckBox;
-            if (window != null)
+            if (window != null && this.Model.ReportParams != null)
             {
                 // The write to Model is bracketed by a backup and restore of
                 // MyReportSetting.PositionElements. Whatever happens during the write, the shared
@@ -751,7 +751,7 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
                 sender as TextBox;
             if (window != null)
             {
-                if (Int32.TryParse(window.Text, out this.result))
+                if (this.Model.ReportParams != null && Int32.TryParse(window.Text, out this.result))
                 {
                     this.Model.ReportParams.ReportSetting.MinDeltaPosForAddReport =
                         (UInt16)this.result;
@@ -765,7 +765,7 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
                 sender as TextBox;
             if (window != null)
             {
-                if (Int32.TryParse(window.Text, out this.result))
+                if (this.Model.ReportParams != null && Int32.TryParse(window.Text, out this.result))
                 {
                     this.Model.ReportParams.ReportSetting.MinDirectionDeltaForAddReport =
                         (UInt16)this.result;
@@ -779,7 +779,7 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
                 sender as TextBox;
             if (window != null)
             {
-                if (Int32.TryParse(window.Text, out this.result))
+                if (this.Model.ReportParams != null && Int32.TryParse(window.Text, out this.result))
                 {
                     this.Model.ReportParams.ReportSetting.
                         IntervalForAdding =
@@ -794,7 +794,7 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
                 sender as TextBox;
             if (window != null)
             {
-                if (Int32.TryParse(window.Text, out this.result))
+                if (this.Model.ReportParams != null && Int32.TryParse(window.Text, out this.result))
                 {
                     this.Model.ReportParams.ReportSetting.
                         MinDeltaPosForTransferReport =
@@ -809,7 +809,7 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
                 sender as TextBox;
             if (window != null)
             {
-                if (Int32.TryParse(window.Text, out this.result))
+                if (this.Model.ReportParams != null && Int32.TryParse(window.Text, out this.result))
                 {
                     this.Model.ReportParams.ReportSetting.
                         ReportPeriod =
@@ -879,10 +879,11 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
                             this.GPSTrigger = TriggerFeature.AbovePositionReportPeriod;
                         }
 
-                        // The trigger is written to the model even when nothing matched, so the
-                        // model always ends equal to GPSTrigger.
-                        this.Model.ReportParams.ReportSetting.TriggerFeature =
-                            this.GPSTrigger;
+                        // The trigger is written to the model even when nothing matched, so a
+                        // model with report settings always ends equal to GPSTrigger.
+                        if (this.Model.ReportParams != null)
+                            this.Model.ReportParams.ReportSetting.TriggerFeature =
+                                this.GPSTrigger;
                     }
                 }
             }
