@@ -660,7 +660,7 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
                 sender as TextBox;
             if (window != null)
             {
-                if (Int32.TryParse(window.Text, out this.result))
+                if (this.Model.TransportParams != null && Int32.TryParse(window.Text, out this.result))
                 {
                     // Only CAI values 1 to 126 or 225 to 239 are stored. Anything else, including
                     // 0, puts the current CAI back into the box, which raises this handler again
@@ -690,7 +690,7 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
                 sender as TextBox;
             if (window != null)
             {
-                if (Int32.TryParse(window.Text, out this.result))
+                if (this.Model.TransportParams != null && Int32.TryParse(window.Text, out this.result))
                 {
                     // A negative ID cast to UInt32 wraps. For example, -1 becomes 4294967295.
                     this.Model.TransportParams.RadioID =
@@ -705,7 +705,7 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
                 sender as TextBox;
             if (window != null)
             {
-                if (Int32.TryParse(window.Text, out this.result))
+                if (this.Model.TransportParams != null && Int32.TryParse(window.Text, out this.result))
                 {
                     this.Model.TransportParams.Port =
                         (UInt16)this.result;
