@@ -48,8 +48,8 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
         }
 
         /// <summary>
-        /// Holds entries added by InRight_OnClick; an entry whose name is already present is not
-        /// added again.
+        /// Holds entries added by InRight_OnClick, each also added to the view model's list that
+        /// lstCars shows; an entry whose name is already in that list is not added again.
         /// </summary>
         private readonly ObservableCollection<ICanLogResult> chosenItems = new ObservableCollection<ICanLogResult>();
 
@@ -194,21 +194,23 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
 
             // Formats are full type names, which is how a plain object passed to DoDragDrop is
             // stored. Any other dropped data is ignored.
-            if (e.Data.GetDataPresent("NS.Swift.CPS.Models.DataCity"))
+            if (e.Data.GetDataPresent("GALVETIX.Swift.CPS.Models.DataCity"))
             {
-                DataCity city = e.Data.GetData("NS.Swift.CPS.Models.DataCity") as DataCity;
+                DataCity city = e.Data.GetData("GALVETIX.Swift.CPS.Models.DataCity") as DataCity;
                 if (city != null && model != null)
                 {
                     model.AddItem(city);
+                    lstCars.ItemsSource = model.ListBoxCollection;
                 }
             }
             else
-                if (e.Data.GetDataPresent("NS.Swift.CPS.Models.CanLogModel"))
+                if (e.Data.GetDataPresent("GALVETIX.Swift.CPS.Models.CanLogModel"))
             {
-                CanLogModel canLogModel = e.Data.GetData("NS.Swift.CPS.Models.CanLogModel") as CanLogModel;
+                CanLogModel canLogModel = e.Data.GetData("GALVETIX.Swift.CPS.Models.CanLogModel") as CanLogModel;
                 if (canLogModel != null && model != null)
                 {
                     model.AddItem(canLogModel);
+                    lstCars.ItemsSource = model.ListBoxCollection;
                 }
             }
         }
@@ -241,14 +243,14 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
                 {
                     // The node name must match a class in the CanLogValues namespace of the CanLog
                     // assembly; a node named X maps to
-                    // NS.Swift.EL.Objects.Modules.CanLogModule.CanLogValues.X.
-                    string typeName = "NS.Swift.EL.Objects.Modules.CanLogModule.CanLogValues." + city.Name;
+                    // GALVETIX.Swift.EL.Objects.Modules.CanLogModule.CanLogValues.X.
+                    string typeName = "GALVETIX.Swift.EL.Objects.Modules.CanLogModule.CanLogValues." + city.Name;
                     Type classType = typeof(CanLog).Assembly.GetType(typeName);
                     int countBefore = chosenItems.Count;
 
                     if (
-                        !chosenItems.Any(
-                            x => x.GetName() == city.Name))
+                        !model.ListBoxCollection.Any(
+                            x => x.TypeModel.GetName() == city.Name))
                     {
                         if (classType != null)
                         {
@@ -263,7 +265,8 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
                                     Name = city.Name,
                                     Country = city.Country
                                 });
-                                lstCars.ItemsSource = chosenItems;
+                                model.ListBoxCollection.Add(new ListMatchBorder { DataContextForDeleteItem = model, TypeModel = chosenItems.Last() });
+                                lstCars.ItemsSource = model.ListBoxCollection;
                             }
                         }
                         else
@@ -280,7 +283,8 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
                                     Name = city.Name,
                                     ClassContainedFlag = city.TypeMain.ToString()
                                 });
-                                lstCars.ItemsSource = chosenItems;
+                                model.ListBoxCollection.Add(new ListMatchBorder { DataContextForDeleteItem = model, TypeModel = chosenItems.Last() });
+                                lstCars.ItemsSource = model.ListBoxCollection;
                             }
                         }
                         // When an entry was added, the view model receives the node name paired
@@ -294,13 +298,13 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
                 {
                     // Same as the DataCity branch, but the model result gets no Country and the
                     // flag entry does not require TypeMain.
-                    string typeName = "NS.Swift.EL.Objects.Modules.CanLogModule.CanLogValues." + canLogModel.Name;
+                    string typeName = "GALVETIX.Swift.EL.Objects.Modules.CanLogModule.CanLogValues." + canLogModel.Name;
                     Type classType = typeof(CanLog).Assembly.GetType(typeName);
                     int countBefore = chosenItems.Count;
 
                     if (
-                        !chosenItems.Any(
-                            x => x.GetName() == canLogModel.Name))
+                        !model.ListBoxCollection.Any(
+                            x => x.TypeModel.GetName() == canLogModel.Name))
                     {
                         if (classType != null)
                         {
@@ -312,7 +316,8 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
                                     Model = canLogValue,
                                     Name = canLogModel.Name
                                 });
-                                lstCars.ItemsSource = chosenItems;
+                                model.ListBoxCollection.Add(new ListMatchBorder { DataContextForDeleteItem = model, TypeModel = chosenItems.Last() });
+                                lstCars.ItemsSource = model.ListBoxCollection;
                             }
                         }
                         else
@@ -327,7 +332,8 @@ namespace GALVETIX.Swift.CPS.Views.ElBaseModeViews
                                     FlagValue = canLogModel.Country,
                                     Name = canLogModel.Name,
                                 });
-                                lstCars.ItemsSource = chosenItems;
+                                model.ListBoxCollection.Add(new ListMatchBorder { DataContextForDeleteItem = model, TypeModel = chosenItems.Last() });
+                                lstCars.ItemsSource = model.ListBoxCollection;
                             }
                         }
                         if (chosenItems.Count > countBefore)
