@@ -37,9 +37,8 @@ namespace GALVETIX.Swift.EL.Modules.CanLogModule.CanLogValues
         {
             var securityFlagsHandler = new SwiftElHandler() { Name = "securityFlagsHandler" };
             collection.Add(securityFlagsHandler);
-            // Unlike the other fields this key has no leading space: "S", parsed as six hex
-            // characters.
-            AddParser(securityFlagsHandler, "S", TPackAlgorithm.Hex_6Char);
+            // The key is " S", parsed as six hex characters.
+            AddParser(securityFlagsHandler, " S", TPackAlgorithm.Hex_6Char);
             return securityFlagsHandler;
         }
 

@@ -39,9 +39,7 @@ namespace GALVETIX.Swift.EL.Modules.CanLogModule.Pv1.CanLogValues
         {
             var securityFlagsHandler = new SwiftElHandler { Name = "securityFlagsHandler" };
             collection.Add(securityFlagsHandler);
-            // " S" is written without a leading space, unlike the other tags. Changing it alters
-            // which field is matched.
-            AddParser(dataHandler, securityFlagsHandler, "S", TPackAlgorithm.Hex_6Char);
+            AddParser(dataHandler, securityFlagsHandler, " S", TPackAlgorithm.Hex_6Char);
         }
 
         public override void AddFlagsToThreshold(object flag)

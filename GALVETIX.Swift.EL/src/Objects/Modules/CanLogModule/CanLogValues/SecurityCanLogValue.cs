@@ -53,14 +53,14 @@ namespace GALVETIX.Swift.EL.Objects.Modules.CanLogModule.CanLogValues
         }
 
         /// <summary>
-        /// The code is "S", which unlike the other codes in this module has no leading space. It is
-        /// parsed with Hex_6Char, six hex characters, which is up to 24 flag bits.
+        /// The code is " S". It is parsed with Hex_6Char, six hex characters, which is up to 24
+        /// flag bits.
         /// </summary>
         internal override SwiftElHandler Add(ICollection<SwiftElContainer> collection)
         {
             SwiftElHandler container = (new SwiftElHandler() { Name = "securityFlagsHandler" });
             collection.Add(container);
-            AddParser(container, "S", Enums.TPackAlgorithm.Hex_6Char);
+            AddParser(container, " S", Enums.TPackAlgorithm.Hex_6Char);
             return container;
         }
 
