@@ -381,6 +381,10 @@ namespace GALVETIX.Swift.DevExpressMapEditor
             }
 
             _RadialRegionRadiusName = this.Template.FindName(PART_RadialRegionRadius, this) as TextBox;
+            if (_RadialRegionRadiusName != null)
+            {
+                _RadialRegionRadiusName.TextChanged += _RadialRegionRadiusName_TextChanged;
+            }
 
             root = this.Template.FindName("DragCanvas", this) as Canvas;
             if (MapControl != null)
@@ -393,8 +397,8 @@ namespace GALVETIX.Swift.DevExpressMapEditor
 
         /// <summary>
         /// Parses "&lt;radius&gt; km" text as a diameter and resizes the selected ellipse, moving
-        /// its corner so the centre stays put. It needs a space-separated unit; a bare number is
-        /// ignored.
+        /// its corner by the change in radius so the centre stays put, and writes the radius and
+        /// corner to its bound region. It needs a space-separated unit; a bare number is ignored.
         /// </summary>
         private void _RadialRegionRadiusName_TextChanged(object sender, TextChangedEventArgs e)
         {
@@ -408,9 +412,7 @@ namespace GALVETIX.Swift.DevExpressMapEditor
                     if (_listOfRadialRegions != null)
                     {
                         var selectedEllipse = _listOfRadialRegions.SelectedItem as EditableEllipse;
-                        // selectedEllipse is used before the null check, so a non-ellipse
-                        // selection throws here.
-                        var round = Math.Round((diameter - selectedEllipse.Width), MidpointRounding.ToEven);
+                        var round = selectedEllipse != null ? Math.Round((diameter - selectedEllipse.Width), MidpointRounding.ToEven) : 0;
                         if (selectedEllipse != null && Math.Round((diameter - selectedEllipse.Width), MidpointRounding.ToEven) != 0)
                         {
                             selectedEllipse.IsEditing = false;
@@ -419,14 +421,17 @@ namespace GALVETIX.Swift.DevExpressMapEditor
                             if (layer != null)
                             {
                                 var geo = new GeoPoint(ellipse.Location.GetY(), ellipse.Location.GetX());
-                                var sizeChange = new Size(ellipse.Width - diameter, ellipse.Width - diameter);
+                                var sizeChange = new Size(Math.Abs(diameter - ellipse.Width)/2, Math.Abs(diameter - ellipse.Width)/2);
                                 sizeChange = layer.KilometersToGeoSize(geo, sizeChange);
+                                var sign = Math.Sign(diameter - ellipse.Width);
                                 ellipse.Location =
-                                    new GeoPoint(ellipse.Location.GetY() + sizeChange.Height,
-                                            ellipse.Location.GetX() - sizeChange.Width);
+                                    new GeoPoint(ellipse.Location.GetY() + sign*sizeChange.Height,
+                                            ellipse.Location.GetX() - sign*sizeChange.Width);
                             }
                             ellipse.Width = diameter;
                             ellipse.Height = diameter;
+                            ElRadialRegions.FirstOrDefault(x => x.Name.Equals(ellipse.Name)).Radius = (diameter/2);
+                            ElRadialRegions.FirstOrDefault(x => x.Name.Equals(ellipse.Name)).LocationDevExpress = new SwiftGeoPoint(ellipse.Location.GetY(), ellipse.Location.GetX());
                         }
                     }
                 }
