@@ -191,6 +191,22 @@ namespace GALVETIX.Swift.EL.Tests
         }
 
         [Fact]
+        public void Every_can_log_tag_starts_with_the_space_that_separates_the_received_fields()
+        {
+            var cfg = new SwiftElConfiguration();
+            var canLog = new CanLog();
+            canLog.UsedValues.Add(new SpeedCanLogValue());
+            canLog.UsedValues.Add(new SecurityCanLogValue());
+
+            canLog.Use(cfg);
+
+            // A bare "S" would also match an S inside another field of the received text.
+            var tags = cfg.SwiftHandlersPool.OfType<SwiftElHandler>().SelectMany(h => h.SwiftConditions.OfType<Conditions.SwiftElConditionRxDataHasStringWAutoInc>()).Select(c => c.Data).ToList();
+            Assert.Equal(2, tags.Count);
+            Assert.All(tags, t => Assert.StartsWith(" ", t));
+        }
+
+        [Fact]
         public void A_rule_s_action_after_a_pause_opens_only_its_own_step()
         {
             var cfg = new SwiftElConfiguration();
