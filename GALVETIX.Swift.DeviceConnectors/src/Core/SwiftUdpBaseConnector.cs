@@ -46,9 +46,10 @@ namespace GALVETIX.Swift.DeviceConnectors.Core
                 {
                     if (BaseSocket != null)
                     {
-                        // Shutdown can throw on an unconnected datagram socket. The catch below
-                        // logs it and still raises Disconnected.
-                        BaseSocket.Shutdown(SocketShutdown.Both);
+                        // Shutdown throws on an unconnected datagram socket, so it is only called
+                        // on a connected one; an only bound socket is just closed.
+                        if (BaseSocket.Connected)
+                            BaseSocket.Shutdown(SocketShutdown.Both);
                         BaseSocket.Close();
                     }
                 }
@@ -119,9 +120,15 @@ namespace GALVETIX.Swift.DeviceConnectors.Core
                     new InternalAsyncState(BaseSocket, buffer));
 
             }
+            catch (SocketException ex) when (ex.SocketErrorCode == SocketError.ConnectionReset)
+            {
+                // A port unreachable notice for an earlier send comes back as a reset; UDP has no
+                // connection to lose, so receiving goes on.
+                ReadAsync();
+            }
             catch (SocketException ex)
             {
-                if (ex.SocketErrorCode == SocketError.ConnectionReset || ex.SocketErrorCode == SocketError.Interrupted || ex.SocketErrorCode == SocketError.ConnectionAborted)
+                if (ex.SocketErrorCode == SocketError.Interrupted || ex.SocketErrorCode == SocketError.ConnectionAborted)
                 {
                     Close(CloseReason.RxThreadTreminated);
                 }
@@ -156,15 +163,15 @@ namespace GALVETIX.Swift.DeviceConnectors.Core
             {
                 int read = asyncState.Socket.EndReceiveFrom(ar, ref remote);
 
+                // read again, after an empty datagram too
+                ReadAsync();
+
                 // notify data is recieved
                 if (read > 0)
                 {
                     var payload = asyncState.Buffer;
                     Array.Resize(ref payload, read);
                     var socketEndpoint = (IPEndPoint) remote;
-
-                    // read again
-                    ReadAsync();
 
                     // notify that data was added.
                     OnDataRecevied(
@@ -177,9 +184,15 @@ namespace GALVETIX.Swift.DeviceConnectors.Core
             {
                 // Nor may a receive whose socket was closed while it ran.
             }
+            catch (SocketException ex) when (ex.SocketErrorCode == SocketError.ConnectionReset)
+            {
+                // A port unreachable notice for an earlier send comes back as a reset; UDP has no
+                // connection to lose, so receiving goes on.
+                ReadAsync();
+            }
             catch (SocketException ex)
             {
-                if (ex.SocketErrorCode == SocketError.ConnectionReset || ex.SocketErrorCode == SocketError.Interrupted || ex.SocketErrorCode == SocketError.ConnectionAborted)
+                if (ex.SocketErrorCode == SocketError.Interrupted || ex.SocketErrorCode == SocketError.ConnectionAborted)
                 {
                     Close(CloseReason.RxThreadTreminated);
                 }
