@@ -1,16 +1,19 @@
 using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using GALVETIX.Swift.DeviceConnectors.Core;
 using GALVETIX.Swift.DeviceConnectors.SystemInterfaces;
+using GALVETIX.Swift.DeviceConnectors.XnlXcmp;
 using Xunit;
 
 namespace GALVETIX.Swift.DeviceConnectors.Tests
 {
     /// <summary>
     /// UDP connectors on loopback: a listener receives on after an empty datagram, a closed
-    /// connector closes its socket.
+    /// connector closes its socket; the XCMP over UDP connector is shared and registered once.
     /// </summary>
     public class UdpConnectorTests
     {
@@ -67,6 +70,18 @@ namespace GALVETIX.Swift.DeviceConnectors.Tests
             connector.DataReceived -= handler;
 
             Assert.Throws<ObjectDisposedException>(() => socket.Available);
+        }
+
+        [Fact]
+        public void Create_returns_the_shared_XCMP_UDP_connector_registered_once()
+        {
+            var connection = new SwiftIpRemoteConnection(IPAddress.Loopback, 65001);
+            var connector = SwiftXcmpUdpConnector.Create(connection);
+
+            Assert.Same(connector, SwiftXcmpUdpConnector.Create(connection));
+            var registered = (List<SwiftConnector>)typeof(SwiftConnector).GetField("AllocatedConnectors", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            lock (registered)
+                Assert.Single(registered, c => c == connector);
         }
     }
 }

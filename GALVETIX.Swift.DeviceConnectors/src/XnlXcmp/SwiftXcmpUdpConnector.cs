@@ -77,26 +77,22 @@ namespace GALVETIX.Swift.DeviceConnectors.XnlXcmp
 
         /// <summary>
         /// Reuses an already registered connector for the same connection when one is found,
-        /// otherwise builds a new one.
+        /// otherwise builds and registers a new one; lookup and add happen under one lock.
         /// </summary>
         public static SwiftXcmpUdpConnector Create(SwiftIpRemoteConnection connection)
         {
-            SwiftXcmpUdpConnector connector = LookupConnecotr(connection) as SwiftXcmpUdpConnector;
-
-            if (connector == null)
-            {
-                connector = new SwiftXcmpUdpConnector(connection);
-            }
-
-            // Every call adds the connector to the shared list under its lock, including when it
-            // was found there already.
             lock (AllocatedConnectors)
             {
-                AllocatedConnectors.Add(connector);
+                SwiftXcmpUdpConnector connector = LookupConnecotr(connection) as SwiftXcmpUdpConnector;
+
+                if (connector == null)
+                {
+                    connector = new SwiftXcmpUdpConnector(connection);
+                    AllocatedConnectors.Add(connector);
+                }
+
+                return connector;
             }
-
-
-            return connector;
         }
     }
 }
