@@ -17,8 +17,8 @@ namespace GALVETIX.Swift.DeviceConnectors.Devices.MicConnector
         {
             TimeOut = 500;
             // Caps the size of one message on this HID link and so limits the payload of each
-            // request.
-            MaxMessageSize = 1028;
+            // request; 508 as the microphone connector device gives its HID client.
+            MaxMessageSize = 508;
         }
 
 	    #region Public Methods
