@@ -135,6 +135,9 @@ namespace GALVETIX.Swift.DeviceConnectors.Devices.StmF2Core.Dfu
 
         [DllImport("STDFU.dll", EntryPoint = "STDFU_Clrstatus", CharSet = CharSet.Ansi)]
         public static extern uint STDFU_ClrStatus(ref IntPtr hDevice);
+
+        [DllImport("STDFU.dll", EntryPoint = "STDFU_Close", CharSet = CharSet.Ansi)]
+        public static extern uint STDFU_Close(ref IntPtr hDevice);
         #endregion
 
         /// <summary>
@@ -304,10 +307,12 @@ namespace GALVETIX.Swift.DeviceConnectors.Devices.StmF2Core.Dfu
             }
 
         /// <summary>
-        /// Only clears the state and the handle; no native close call is made here.
+        /// Closes the native handle that Open got, then clears the state and the handle.
         /// </summary>
         protected override void Close(CloseReason closeReason)
             {
+            if (DeviceHandle != IntPtr.Zero)
+                STDFU_Close(ref DeviceHandle);
             ConnectorState = (int)ConnectorStates.Closed;
             DeviceHandle = IntPtr.Zero;
             }
