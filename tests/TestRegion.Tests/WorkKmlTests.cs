@@ -2,7 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Xml.Linq;
+using GALVETIX.Map.Common.Geometric;
 using GALVETIX.Swift.Proto.Enums;
 using GALVETIX.Swift.Proto.Util;
 using TestRegion.Helper;
@@ -13,7 +15,8 @@ namespace TestRegion.Tests
     /// <summary>
     /// The test tool's KML save (WorkKML.SaveToKML): the file it writes holds the track and its
     /// points as KML 2.2, the namespace that WorkKML.ReadKML (and any KML viewer) reads. ReadKML
-    /// itself cannot run under Mono: its error path shows a WPF message box.
+    /// itself cannot run under Mono: its error path shows a WPF message box, so its coordinates
+    /// parser is called on its own.
     /// </summary>
     public class WorkKmlTests
     {
@@ -51,6 +54,16 @@ namespace TestRegion.Tests
             {
                 Directory.Delete(folder, true);
             }
+        }
+
+        [Fact]
+        public void KML_coordinates_with_any_altitude_or_none_and_any_whitespace_read_as_lon_lat_points()
+        {
+            MethodInfo split = typeof(WorkKML).GetMethod("SplitPointKLMToMap", BindingFlags.NonPublic | BindingFlags.Static);
+            var tokens = "\n\t30.5,50.1,120 31.5,51.25,0\n\t32,-0.5 33.75,52.5,10.5\n".Split(' ');
+            var points = (List<GeoPoint>)split.Invoke(null, new object[] { null, tokens });
+            Assert.Equal(new[] { "30.5 50.1", "31.5 51.25", "32 -0.5", "33.75 52.5" },
+                         points.Select(p => FormattableString.Invariant($"{p.Longitude} {p.Latitude}")));
         }
     }
 }

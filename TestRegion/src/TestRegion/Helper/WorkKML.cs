@@ -257,17 +257,16 @@ namespace TestRegion.Helper
         }
 
         /// <summary>
-        /// Tokens are "lon,lat,0". Only tokens containing ",0" are kept, and their last two
-        /// characters are removed. The rest are split on ',' and read in lon/lat pairs. For
-        /// example, "30.5,50.1,0" becomes 30.5 and 50.1.
+        /// Tokens are "lon,lat[,alt]" tuples, split again on any whitespace. Tuples with at least
+        /// two values are kept, and any altitude is dropped. The rest are split on ',' and read in
+        /// lon/lat pairs. For example, "30.5,50.1,120" becomes 30.5 and 50.1.
         /// </summary>
         private static List<GeoPoint> SplitPointKLMToMap(IFigure road, string[] resultString)
         {
             List<GeoPoint> pointList = new List<GeoPoint>();
 
-            // This assumes the altitude is exactly "0". Any other altitude would misalign the
-            // pairs.
-            resultString = resultString.Where(x => x.Contains(",0")).Select(x => x.Substring(0, x.Length - 2)).ToArray();
+            // Each tuple keeps only its first two values, longitude and latitude.
+            resultString = resultString.SelectMany(x => x.Split((char[])null, StringSplitOptions.RemoveEmptyEntries)).Where(x => x.Split(',').Length >= 2).Select(x => string.Join(",", x.Split(',').Take(2))).ToArray();
             resultString = resultString.SelectMany(x => x.Split(',')).ToArray();
 
             CultureInfo pt = (CultureInfo)CultureInfo.CurrentCulture.Clone();
