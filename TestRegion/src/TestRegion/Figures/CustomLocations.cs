@@ -367,8 +367,8 @@ namespace TestRegion.Figures {
         public void StartAnim() {
             move = false;
 
-            // Handler is attached on every call, so repeated starts add the same handler again and
-            // Stop and endAnimation run once per attachment.
+            // Handler is removed first, so repeated starts attach it once.
+            this.pathAnimX.Completed -= this.PathAnimX_Completed;
             this.pathAnimX.Completed += this.PathAnimX_Completed;
             this.ellipseByAnim.BeginAnimation(Canvas.LeftProperty, this.pathAnimX);
             this.ellipseByAnim.BeginAnimation(Canvas.TopProperty, this.pathAnimY);
