@@ -795,6 +795,9 @@ namespace TestRegion.ViewModels
                                     timer.Stop();
 
                                 turnCount = 0;
+                                indexPoint = 0;
+                                distanses.Clear();
+                                Distance = 0;
                                 PauseProp = true;
                                 stop = true;
                             }
@@ -832,6 +835,7 @@ namespace TestRegion.ViewModels
                     return false;
                 }
 
+                device.Client.DataReceived -= Client_DataReceived;
                 device.Client.DataReceived += Client_DataReceived;
                 return true;
             }
@@ -899,9 +903,14 @@ namespace TestRegion.ViewModels
 
                                 // Map handlers pause the replay while the user zooms or drags, so
                                 // sent points match the car's position on screen.
+                                // Each is removed first, so a resume does not attach it twice.
+                                m_customLocations.endAnimation -= M_customLocations_endAnimation;
                                 m_customLocations.endAnimation += M_customLocations_endAnimation;
+                                WorkMap.MouseWheel -= this.WorkMap_MouseWheel;
                                 WorkMap.MouseWheel += this.WorkMap_MouseWheel;
+                                WorkMap.MouseMove -= this.WorkMap_MouseMove;
                                 WorkMap.MouseMove += this.WorkMap_MouseMove;
+                                WorkMap.MouseLeftButtonDown -= this.WorkMap_MouseLeftButtonDown;
                                 WorkMap.MouseLeftButtonDown += this.WorkMap_MouseLeftButtonDown;
                                 // Returns the route length in km, continuing from turnCount and
                                 // Distance on resume. A value of 0 or less means no usable route.
@@ -1010,6 +1019,8 @@ namespace TestRegion.ViewModels
                         timer.Stop();
 
                     turnCount = 0;
+                    indexPoint = 0;
+                    distanses.Clear();
                     PauseProp = true;
                     stop = true;
                     Distance = 0;
