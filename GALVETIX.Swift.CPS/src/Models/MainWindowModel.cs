@@ -309,9 +309,9 @@ namespace GALVETIX.Swift.CPS.Models
                     else
                         Application.Current.Dispatcher.Invoke(
                                 () => SwiftMessageBoxManager.ShowMessageBox(Resources._msg_FailedToReadExternalMemory, SwiftMessageBoxType.Error, Resources._msg_Title_Error));
-                    worker.Dispose();
                 }
                 SwiftBusyIndicatorManager.Instance.IsBusy = false;
+                worker.Dispose();
             };
             worker.WorkerReportsProgress = true;
             worker.RunWorkerAsync();
