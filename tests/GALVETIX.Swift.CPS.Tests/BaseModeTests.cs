@@ -107,6 +107,19 @@ namespace GALVETIX.Swift.CPS.Tests
         }
 
         [Fact]
+        public void RfidPortWritesANewTagBackIntoTheFreeSlotItJustRead()
+        {
+            var model = baseMode();
+            model.WriteCanLog("RFID");
+
+            var free = build(model).SwiftHandlersPool.OfType<SwiftElHandler>().Single(h => h.Name == "FreeElement");
+            // The read moved the offset past the slot, so the offset steps back one word, wherever the slot is.
+            var offset = (SwiftElFuncArithmeticWConst)free.SwiftFuns[0];
+            Assert.Equal(SwiftElFuncArithmeticWConst.TArithmeticWConst.Dec, offset.Action);
+            Assert.Equal(4u, offset.Param);
+        }
+
+        [Fact]
         public void DefaultReportProfileReportsOnBothPositionTriggers()
         {
             var model = new ElBaseModeViewModel();

@@ -105,13 +105,12 @@ namespace GALVETIX.Swift.CPS.ViewModels
                 Name = "FreeElement",
                 SwiftConditions = { new SwiftElConditionLogical()
                     {
-                        // Matches an empty slot, meaning an element equal to zero. The tag in
-                        // gVariable5 is then written into the user data stream after gVariable24
-                        // is set to 4.
+                        // Matches an empty slot, meaning an element equal to zero. gVariable24 is
+                        // stepped back 4 to that slot, and the tag in gVariable5 is written there.
                         Operation = SwiftElConditionBaseLogical.SwiftLogicalConditionID.Equal, FirstOperand = GlobalVariable.TGlobalVariable.UserVariable1, SecondOperand = 0x00
                     }
                 },
-                SwiftFuns ={ new SwiftElFuncArithmeticWConst() { Action = SwiftElFuncArithmeticWConst.TArithmeticWConst.Set, Variable = GlobalVariable.TGlobalRWVariable.UserDataBufOffset, Param = 4 },
+                SwiftFuns ={ new SwiftElFuncArithmeticWConst() { Action = SwiftElFuncArithmeticWConst.TArithmeticWConst.Dec, Variable = GlobalVariable.TGlobalRWVariable.UserDataBufOffset, Param = 4 },
                     new SwiftElFuncVariableToUserDataStream(){Algorithm = TPackAlgorithm.Hex_4Char, Variable = GlobalVariable.TGlobalVariable.UserVariable2}
                     }
             });
