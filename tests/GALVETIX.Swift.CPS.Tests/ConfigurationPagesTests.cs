@@ -8,6 +8,7 @@ using GALVETIX.Swift.Backbone.Devices;
 using GALVETIX.Swift.Configurations;
 using GALVETIX.Swift.Configurations.Models;
 using GALVETIX.Swift.Configurations.Models.Audio;
+using GALVETIX.Swift.Configurations.Models.Network;
 using GALVETIX.Swift.Configurations.Models.Nrf;
 using GALVETIX.Swift.Configurations.Models.RS232;
 using GALVETIX.Swift.CPS.ViewModels.ConfigurationViewModels;
@@ -121,6 +122,13 @@ namespace GALVETIX.Swift.CPS.Tests
             // A field the page can't leave empty keeps its value.
             gprs.APN = null;
             Assert.Equal("internet", gprs.APN);
+        }
+
+        [Fact]
+        public void NetworkPageTakesAMacAddress()
+        {
+            var network = new NetworkSettingsModel(new WisenetNetworkSettings()) { MacAddress = "02:00:00:00:00:1A" };
+            Assert.Equal(string.Empty, network[nameof(NetworkSettingsModel.MacAddress)]);
         }
     }
 }

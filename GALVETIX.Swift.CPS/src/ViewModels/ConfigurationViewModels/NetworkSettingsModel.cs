@@ -71,6 +71,25 @@ namespace GALVETIX.Swift.CPS.ViewModels.ConfigurationViewModels
         }
         #endregion
 
+        /// <summary>
+        /// Валидация MAC адреса
+        /// </summary>
+        /// <param name="obj">Проверяемый объект</param>
+        /// <param name="context">Контекст проверки</param>
+        /// <returns>Если не ок, то ошибка</returns>
+        public static ValidationResult IsMacAddressValidation(object obj, ValidationContext context)
+        {
+            // Six hex octets split by colons, the form the settings read and show.
+            const string macAddressRegex = @"^(?:[0-9A-Fa-f]{1,2}:){5}[0-9A-Fa-f]{1,2}$";
+
+            if (obj == null || false == System.Text.RegularExpressions.Regex.IsMatch(obj.ToString(), macAddressRegex))
+            {
+                return new ValidationResult(Properties.Resources.txtInvalidMACaddress,
+                    new System.Collections.Generic.List<string> { "MacAddress" });
+            }
+
+            return ValidationResult.Success;
+        }
 
         /// <summary>
         /// IP адрес IGW
@@ -115,7 +134,7 @@ namespace GALVETIX.Swift.CPS.ViewModels.ConfigurationViewModels
         /// <summary>
         /// Mac адрес
         /// </summary>
-        [CustomValidation(typeof(GPRSSettingsViewModel), "IsIpAddressValidation")]
+        [CustomValidation(typeof(NetworkSettingsModel), "IsMacAddressValidation")]
         public string MacAddress
         {
             get
