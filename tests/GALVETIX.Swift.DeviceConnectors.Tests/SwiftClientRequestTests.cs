@@ -113,5 +113,11 @@ namespace GALVETIX.Swift.DeviceConnectors.Tests
                 Assert.Throws<SwiftDeviceConnectorNotOpenedException>(() => client.Request(new SwiftDeviceEchoRequest(new byte[] { 1 })));
             }
         }
+
+        [Fact]
+        public void A_HID_failure_shows_its_own_message()
+        {
+            Assert.Equal("Msg:no report", HidDeviceException.GenerateError("no report").Message);
+        }
     }
 }

@@ -5,8 +5,8 @@ using System.Text;
 namespace GALVETIX.Swift.DeviceConnectors.Exceptions
 {
     /// <summary>
-    /// Base for all connector exceptions. Every constructor calls ToString on the source, so a null
-    /// source throws NullReferenceException.
+    /// Base for all connector exceptions. Every constructor that takes a source calls ToString on
+    /// it, so a null source throws NullReferenceException.
     /// </summary>
     [Serializable]
     public class SwiftDeviceConnectorException : Exception
@@ -19,6 +19,11 @@ namespace GALVETIX.Swift.DeviceConnectors.Exceptions
 
         protected SwiftDeviceConnectorException( SerializationInfo info, StreamingContext context )
             : base( info, context )
+        {
+        }
+
+        public SwiftDeviceConnectorException( string message )
+            : base( message )
         {
         }
 
