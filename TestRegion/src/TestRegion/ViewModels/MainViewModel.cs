@@ -1146,7 +1146,9 @@ namespace TestRegion.ViewModels
                                         figure = regionsOnMap.GetFigurePoints(index);
                                         if (figure != null)
                                         {
-                                            ((SwiftElRegion)elConf.Regions.FirstOrDefault(x => ((SwiftElRegion)x).NameHiddenForUser.Equals(figure.Name))).NameHiddenForUser = name;
+                                            var region = (SwiftElRegion)elConf?.Regions.FirstOrDefault(x => ((SwiftElRegion)x).NameHiddenForUser.Equals(figure.Name));
+                                            if (region != null)
+                                                region.NameHiddenForUser = name;
                                             figure.Name = name;
 
                                         }
@@ -1158,10 +1160,9 @@ namespace TestRegion.ViewModels
                                         {
                                             string nameTemp = figure.Name;
                                             figure.Name = name;
-                                            if (elConf != null)
-                                            {
-                                                elConf.RadialRegions.FirstOrDefault(x => x.NameHiddenForUser.Equals(nameTemp)).NameHiddenForUser = name;
-                                            }
+                                            var radial = elConf?.RadialRegions.FirstOrDefault(x => x.NameHiddenForUser.Equals(nameTemp));
+                                            if (radial != null)
+                                                radial.NameHiddenForUser = name;
                                         }
                                     }
                                 }
