@@ -149,7 +149,7 @@ namespace GALVETIX.Swift.EL.Modules.Bcon
             // Adds the range conditions on major and minor to the handler.
             m_beacons.Include(bconModule.BeaconMajor, bconModule.BeaconMinor, handlerBcon);
 
-            // Only Enter and Lost attach a trigger; any other value leaves the handler without an
+            // Only Found and Lost attach a trigger; any other value leaves the handler without an
             // event.
             if (Event == iBeaconEvents.Found)
             {
