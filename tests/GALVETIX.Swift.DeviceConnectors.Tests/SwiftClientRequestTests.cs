@@ -115,9 +115,11 @@ namespace GALVETIX.Swift.DeviceConnectors.Tests
         }
 
         [Fact]
-        public void A_HID_failure_shows_its_own_message()
+        public void A_connector_failure_shows_its_own_message_and_cause()
         {
             Assert.Equal("Msg:no report", HidDeviceException.GenerateError("no report").Message);
+            var cause = new System.IO.IOException("pipe closed");
+            Assert.Same(cause, new SwiftDeviceConnectorCommunicationException("lost", cause).InnerException);
         }
     }
 }

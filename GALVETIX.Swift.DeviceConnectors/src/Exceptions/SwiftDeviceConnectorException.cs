@@ -27,6 +27,11 @@ namespace GALVETIX.Swift.DeviceConnectors.Exceptions
         {
         }
 
+        public SwiftDeviceConnectorException( string message, Exception inner )
+            : base( message, inner )
+        {
+        }
+
         public SwiftDeviceConnectorException( object exceptionSource ) 
         {
             // Stored as a string, so the exception holds no reference to the live device or
